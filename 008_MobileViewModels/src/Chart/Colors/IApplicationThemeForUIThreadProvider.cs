@@ -1,0 +1,14 @@
+using System;
+
+namespace Mobile.ViewModels.Chart.Colors
+{
+    /// <summary>
+    /// UI-thread counterpart, without the text form.
+    /// </summary>
+    public interface IApplicationThemeForUIThreadProvider
+    {
+        Theme Theme { get; }
+
+        event Action Changed;
+    }
+}
