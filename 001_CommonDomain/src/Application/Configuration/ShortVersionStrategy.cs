@@ -1,0 +1,6 @@
+namespace Common.Domain.Application.Configuration
+{
+    public sealed class ShortVersionStrategy : IShortVersionStrategy
+    {
+    }
+}

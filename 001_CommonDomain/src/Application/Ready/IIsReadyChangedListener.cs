@@ -1,0 +1,7 @@
+namespace Common.Domain.Application.Ready
+{
+    public interface IIsReadyChangedListener
+    {
+        void OnIsReadyChanged(IReadyStatusProvider sender);
+    }
+}

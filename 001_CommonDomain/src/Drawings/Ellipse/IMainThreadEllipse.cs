@@ -1,0 +1,6 @@
+namespace Common.Domain.Drawings.Ellipse
+{
+    public interface IMainThreadEllipse : IMainThreadDrawing
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.Domain.Drawings.EquidistantChannel
+{
+    public interface IMainThreadEquidistantPriceChannel : IMainThreadDrawing
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Common.Domain.Drawings.EquidistantChannel
+{
+    public sealed class MainThreadEquidistantPriceChannel : MainThreadDrawing, IMainThreadEquidistantPriceChannel
+    {
+        public MainThreadEquidistantPriceChannel(DrawingMemento memento) : base(memento)
+        {
+        }
+    }
+}

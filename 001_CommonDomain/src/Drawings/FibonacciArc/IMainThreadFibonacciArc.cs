@@ -1,0 +1,6 @@
+namespace Common.Domain.Drawings.FibonacciArc
+{
+    public interface IMainThreadFibonacciArc : IMainThreadDrawing
+    {
+    }
+}

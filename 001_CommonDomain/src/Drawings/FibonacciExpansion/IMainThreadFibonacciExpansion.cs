@@ -1,0 +1,6 @@
+namespace Common.Domain.Drawings.FibonacciExpansion
+{
+    public interface IMainThreadFibonacciExpansion : IMainThreadDrawing
+    {
+    }
+}

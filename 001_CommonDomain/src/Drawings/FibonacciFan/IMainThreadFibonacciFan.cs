@@ -1,0 +1,6 @@
+namespace Common.Domain.Drawings.FibonacciFan
+{
+    public interface IMainThreadFibonacciFan : IMainThreadDrawing
+    {
+    }
+}

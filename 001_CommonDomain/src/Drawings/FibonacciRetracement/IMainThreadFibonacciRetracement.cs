@@ -1,0 +1,6 @@
+namespace Common.Domain.Drawings.FibonacciRetracement
+{
+    public interface IMainThreadFibonacciRetracement : IMainThreadDrawing
+    {
+    }
+}

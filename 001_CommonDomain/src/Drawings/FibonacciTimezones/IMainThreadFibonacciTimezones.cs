@@ -1,0 +1,6 @@
+namespace Common.Domain.Drawings.FibonacciTimezones
+{
+    public interface IMainThreadFibonacciTimezones : IMainThreadDrawing
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.Domain.Drawings.HorizontalLine
+{
+    public interface IHorizontalLine : IMainThreadDrawing
+    {
+    }
+}

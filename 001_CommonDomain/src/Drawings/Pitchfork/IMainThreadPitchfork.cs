@@ -1,0 +1,6 @@
+namespace Common.Domain.Drawings.Pitchfork
+{
+    public interface IMainThreadPitchfork : IMainThreadDrawing
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Common.Domain.Drawings.PlacementMode
+{
+    public interface IDrawingPlacementModeDetectionService
+    {
+        DrawingPlacementMode GetPlacementMode(bool addedFromChart);
+    }
+}

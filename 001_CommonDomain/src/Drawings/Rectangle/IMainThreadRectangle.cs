@@ -1,0 +1,6 @@
+namespace Common.Domain.Drawings.Rectangle
+{
+    public interface IMainThreadRectangle : IMainThreadDrawing
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.Domain.Drawings.Text
+{
+    public interface IMainThreadText : IMainThreadDrawing
+    {
+    }
+}

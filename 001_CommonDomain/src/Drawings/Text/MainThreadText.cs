@@ -1,0 +1,9 @@
+namespace Common.Domain.Drawings.Text
+{
+    public sealed class MainThreadText : MainThreadDrawing, IMainThreadText
+    {
+        public MainThreadText(DrawingMemento memento) : base(memento)
+        {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.Domain.Drawings.Triangle
+{
+    public interface IMainThreadTriangle : IMainThreadDrawing
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Common.Domain.Drawings.VerticalLine
+{
+    public interface IVerticalLine : IMainThreadDrawing
+    {
+    }
+}

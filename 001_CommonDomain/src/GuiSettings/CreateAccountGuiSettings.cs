@@ -1,0 +1,6 @@
+namespace Common.Domain.GuiSettings
+{
+    public sealed class CreateAccountGuiSettings<TSection> : ICreateAccountGuiSettings<TSection>
+    {
+    }
+}

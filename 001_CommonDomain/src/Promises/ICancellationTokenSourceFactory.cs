@@ -1,0 +1,9 @@
+using System.Threading;
+
+namespace Common.Domain.Promises
+{
+    public interface ICancellationTokenSourceFactory
+    {
+        CancellationTokenSource Create();
+    }
+}

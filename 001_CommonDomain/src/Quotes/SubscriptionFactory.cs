@@ -1,0 +1,6 @@
+namespace Common.Domain.Quotes
+{
+    public sealed class SubscriptionFactory<T> : ISubscriptionFactory<T>
+    {
+    }
+}

@@ -1,0 +1,15 @@
+namespace Common.Domain.Symbols
+{
+    public interface ISymbol
+    {
+        IAsset BaseAsset { get; }
+        IAsset QuoteAsset { get; }
+
+        MinCommissionType MinCommissionType { get; }
+
+        /// <summary>
+        /// The asset of the minimum commission when <see cref="MinCommissionType"/> is Currency.
+        /// </summary>
+        string MinCommissionAssetName { get; }
+    }
+}

@@ -1,0 +1,11 @@
+using Common.Domain.Application.Ready;
+using Common.Domain.Promises;
+using Core.Framework.Extension.Cancellation;
+
+namespace Common.Domain.Symbols
+{
+    public interface ISymbolRepository : IReadyStatusProvider
+    {
+        IPromise<GetSymbolModelResult> GetSymbolModelByName(string symbolName, IPublicCancellationToken cancellationToken);
+    }
+}

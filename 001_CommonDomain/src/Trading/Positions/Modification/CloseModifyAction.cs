@@ -1,0 +1,6 @@
+namespace Common.Domain.Trading.Positions.Modification
+{
+    public sealed class CloseModifyAction : IModifyAction
+    {
+    }
+}

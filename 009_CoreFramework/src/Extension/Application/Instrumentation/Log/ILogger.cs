@@ -1,0 +1,9 @@
+namespace Core.Framework.Extension.Application.Instrumentation.Log
+{
+    public interface ILogger
+    {
+        void Info(string message);
+
+        void Error(string message);
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Core.Framework.Extension.Extensions
+{
+    /// <summary>
+    /// Raises events that may have no subscribers.
+    /// </summary>
+    public static class EventExtensions
+    {
+        public static void Raise(this Action handler)
+        {
+            handler?.Invoke();
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace Core.Framework.Extension.Extensions
+{
+    /// <summary>
+    /// Checks on any reference.
+    /// </summary>
+    public static class ObjectExtensions
+    {
+        /// <summary>
+        /// Returns the value, or throws <see cref="ArgumentNullException"/> when it is null.
+        /// </summary>
+        public static T NotNull<T>(this T value, string name = null) where T : class
+        {
+            if (value == null)
+            {
+                throw new ArgumentNullException(name ?? typeof(T).Name);
+            }
+
+            return value;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Core.BrokerConfiguration
+{
+    /// <summary>
+    /// How a build works across brokers.
+    /// </summary>
+    public enum CrossBrokerType
+    {
+        None
+    }
+}

@@ -1,0 +1,9 @@
+namespace Core.BrokerConfiguration
+{
+    /// <summary>
+    /// The partner a build is made for.
+    /// </summary>
+    public interface IPartnerInfo
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Core.GuiSettings
+{
+    /// <summary>
+    /// The screen settings a build ships with.
+    /// </summary>
+    public interface IGUISettingsBuildConfiguration
+    {
+    }
+}
