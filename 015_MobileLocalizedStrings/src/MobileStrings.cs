@@ -37,7 +37,15 @@ namespace Mobile.LocalizedStrings
         public static string Period_1Y => Get(nameof(Period_1Y));
         public static string Period_3M => Get(nameof(Period_3M));
         public static string Period_6M => Get(nameof(Period_6M));
+        public static string PositionImpact_Close => Get(nameof(PositionImpact_Close));
+        public static string PositionImpact_Increase => Get(nameof(PositionImpact_Increase));
+        public static string PositionImpact_Open => Get(nameof(PositionImpact_Open));
+        public static string PositionImpact_PartialClose => Get(nameof(PositionImpact_PartialClose));
+        public static string PositionImpact_Reverse => Get(nameof(PositionImpact_Reverse));
         public static string SixMonths => Get(nameof(SixMonths));
+        public static string TargetTerm_LongTerm => Get(nameof(TargetTerm_LongTerm));
+        public static string TargetTerm_MediumTerm => Get(nameof(TargetTerm_MediumTerm));
+        public static string TargetTerm_ShortTerm => Get(nameof(TargetTerm_ShortTerm));
         public static string TheAmountMustBeEqualOrGreaterThan_0_ => Get(nameof(TheAmountMustBeEqualOrGreaterThan_0_));
         public static string TheAmountMustBeLessOrEqualThan_0_ => Get(nameof(TheAmountMustBeLessOrEqualThan_0_));
         public static string ThreeMonths => Get(nameof(ThreeMonths));

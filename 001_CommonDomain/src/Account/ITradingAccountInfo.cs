@@ -5,5 +5,9 @@ namespace Common.Domain.Account
     /// </summary>
     public interface ITradingAccountInfo
     {
+        /// <summary>
+        /// True when the account trades every asset class in fake spread betting mode.
+        /// </summary>
+        bool IsFakeSpreadBetting { get; }
     }
 }

@@ -1,4 +1,4 @@
-using MvvmCross.Platform.Converters;
+using Core.Binding.Converters;
 
 namespace Mobile.ViewModels.Converters
 {

@@ -1,5 +1,5 @@
 using Common.Domain.Deals;
-using MvvmCross.Platform.Converters;
+using Core.Binding.Converters;
 
 namespace Mobile.ViewModels.Converters
 {

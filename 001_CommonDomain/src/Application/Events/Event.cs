@@ -14,6 +14,13 @@ namespace Common.Domain.Application.Events
         private readonly ThreadKind _threadKind;
         private readonly bool _uniqueListeners;
 
+        /// <summary>
+        /// An event used on the main thread, which keeps a listener as often as it is subscribed.
+        /// </summary>
+        public Event() : this(ThreadKind.Main, false)
+        {
+        }
+
         /// <param name="threadKind">The thread the event is used on.</param>
         /// <param name="uniqueListeners">When true, a listener that is already subscribed is not added again.</param>
         public Event(ThreadKind threadKind, bool uniqueListeners)

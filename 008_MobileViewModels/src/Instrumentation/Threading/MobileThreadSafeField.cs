@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using Mobile.ViewModels.Base;
 
 namespace Mobile.ViewModels.Instrumentation.Threading
@@ -9,6 +10,7 @@ namespace Mobile.ViewModels.Instrumentation.Threading
         private readonly object _lock = new object();
         private readonly Action<T> _onChanged;
         private readonly ViewModel _owner;
+        private bool _isDisposed;
         private T _value;
 
         public MobileThreadSafeField(ViewModel owner, T value, Action<T> onChanged)
@@ -26,7 +28,7 @@ namespace Mobile.ViewModels.Instrumentation.Threading
             }
         }
 
-        public void Set(T value, string propertyName = null)
+        public void Set(T value, [CallerMemberName] string propertyName = null)
         {
             lock (_lock)
             {
@@ -36,12 +38,24 @@ namespace Mobile.ViewModels.Instrumentation.Threading
                 }
 
                 _value = value;
+                if (_isDisposed)
+                {
+                    return;
+                }
             }
 
             _onChanged?.Invoke(value);
             if (propertyName != null)
             {
                 _owner.RaisePropertyChanged(propertyName);
+            }
+        }
+
+        public void Dispose()
+        {
+            lock (_lock)
+            {
+                _isDisposed = true;
             }
         }
     }

@@ -19,5 +19,13 @@ namespace Core.Framework.Extension.Extensions
 
             return value;
         }
+
+        /// <summary>
+        /// An array holding just the value.
+        /// </summary>
+        public static T[] AsArray<T>(this T value)
+        {
+            return new[] { value };
+        }
     }
 }

@@ -1,0 +1,11 @@
+using System;
+
+namespace Mobile.ViewModels.Commands.Navigation
+{
+    /// <summary>
+    /// A command that opens a screen; once disposed it does nothing.
+    /// </summary>
+    public interface INavigationCommand : IMobileCommand, IDisposable
+    {
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+
+namespace Mobile.ViewModels.Commands.Navigation
+{
+    public sealed class NavigationCommand : INavigationCommand
+    {
+        private Action _navigate;
+
+        public NavigationCommand(Action navigate)
+        {
+            _navigate = navigate;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter)
+        {
+            return _navigate != null;
+        }
+
+        public void Execute(object parameter)
+        {
+            _navigate?.Invoke();
+        }
+
+        public void RaiseCanExecuteChanged()
+        {
+            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Drops the action, so the owner that made it is no longer held.
+        /// </summary>
+        public void Dispose()
+        {
+            _navigate = null;
+            RaiseCanExecuteChanged();
+        }
+    }
+}
