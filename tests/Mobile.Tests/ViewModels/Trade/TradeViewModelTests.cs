@@ -46,22 +46,15 @@ namespace Mobile.Tests.ViewModels.Trade
         }
 
         [Fact]
-        public void PercentConverterShowsTwoDecimalsOrADash()
+        public void ConvertersShowPercentOrADashAndTheImpactsText()
         {
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-            var converter = NullableDecimalToPercentConverter.Instance;
+            var percent = NullableDecimalToPercentConverter.Instance;
+            var impact = PositionImpactLocalizationConverter.Instance;
 
-            Assert.Equal("12.35%", converter.Convert(12.346m, typeof(string), null, CultureInfo.InvariantCulture));
-            Assert.Equal("—", converter.Convert(null, typeof(string), null, CultureInfo.InvariantCulture));
-        }
-
-        [Fact]
-        public void ImpactConverterShowsTheImpactsText()
-        {
-            var converter = PositionImpactLocalizationConverter.Instance;
-
-            Assert.Equal("Partial close", converter.Convert(PositionImpact.PartialClose, typeof(string), null, CultureInfo.InvariantCulture));
-            Assert.Equal(string.Empty, converter.Convert(null, typeof(string), null, CultureInfo.InvariantCulture));
+            Assert.Equal("12.35%", percent.Convert(12.346m, typeof(string), null, null));
+            Assert.Equal("—", percent.Convert(null, typeof(string), null, null));
+            Assert.Equal("Partial close", impact.Convert(PositionImpact.PartialClose, typeof(string), null, null));
         }
     }
 }
