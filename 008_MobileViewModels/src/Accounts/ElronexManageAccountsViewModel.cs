@@ -2,7 +2,6 @@ using Common.Domain.Application.Ready;
 using Core.Container;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Extensions;
-using MvvmCross.Platform.Core;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Apps.Menu.Items.Commands.Elronex;
 using Mobile.ViewModels.Base;

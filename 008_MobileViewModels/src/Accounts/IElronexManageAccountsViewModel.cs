@@ -1,4 +1,4 @@
-using MvvmCross.Platform.Core;
+using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Apps.Menu.Items.Commands.Elronex;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands.Navigation;

@@ -1,11 +1,13 @@
+using System;
 using System.Windows.Input;
 
 namespace Mobile.ViewModels.Commands
 {
     /// <summary>
-    /// A command that views bind to; it says when whether it can run may have changed.
+    /// A command that views bind to; it says when whether it can run may have changed. Its owner
+    /// disposes it, which drops the views' handlers.
     /// </summary>
-    public interface IMobileCommand : ICommand
+    public interface IMobileCommand : ICommand, IDisposable
     {
         void RaiseCanExecuteChanged();
     }

@@ -36,5 +36,10 @@ namespace Mobile.ViewModels.Commands
         {
             CanExecuteChanged?.Invoke(this, EventArgs.Empty);
         }
+
+        public void Dispose()
+        {
+            CanExecuteChanged = null;
+        }
     }
 }

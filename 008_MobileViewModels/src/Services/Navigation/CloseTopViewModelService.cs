@@ -3,6 +3,7 @@ using Mobile.ViewModels.Base;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Exceptions;
+using Core.Framework.Extension.Extensions;
 using IocRegistration = Core.Container.Attributes.ExportAttribute;
 
 namespace Mobile.ViewModels.Services.Navigation

@@ -1,0 +1,7 @@
+namespace Common.Domain.Localization
+{
+    public interface ICurrentCultureChangedListener
+    {
+        void OnCurrentCultureChanged();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Common.Domain.User
+{
+    /// <summary>
+    /// The user logged in to the identity server.
+    /// </summary>
+    public interface IUser
+    {
+        string Email { get; }
+    }
+}

@@ -1,0 +1,11 @@
+using Mobile.ViewModels.Commands;
+
+namespace Mobile.ViewModels.Apps.Menu.Items.Commands.Elronex
+{
+    /// <summary>
+    /// Opens the broker's website in the device's browser.
+    /// </summary>
+    public interface IOpenMyElronexCommand : IMobileCommand
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.Commands.ManageAccount
+{
+    /// <summary>
+    /// Asks the identity server to delete the logged-in user's account.
+    /// </summary>
+    public interface IDeleteAccountCommand : IMobileCommand
+    {
+    }
+}
