@@ -1,11 +1,9 @@
-using System;
-
 namespace Mobile.ViewModels.Commands.Navigation
 {
     /// <summary>
     /// A command that opens a screen; once disposed it does nothing.
     /// </summary>
-    public interface INavigationCommand : IMobileCommand, IDisposable
+    public interface INavigationCommand : IMobileCommand
     {
     }
 }

@@ -43,6 +43,7 @@ namespace Mobile.Tests.ViewModels.Trade
         public void Unsubscribe() => _unsubscribed++;
         public void Push(IViewModel viewModel) => _pushed.Add(viewModel);
         public void Push(Type viewModelType) => _pushed.Add(viewModelType);
+        public void Close(INavigatableViewModel viewModel) => _pushed.Remove(viewModel);
         public ITargetTradingDataProvider Create(ITargetConstantContext<ITradingCentralTarget> targetContext) => _screen;
         public IViewModel Create(ISymbolContext symbolContext, ITargetConstantContext<ITradingCentralTarget> targetContext) => _screen;
 
