@@ -12,6 +12,7 @@ namespace Mobile.LocalizedStrings
 
         public static string All => Get(nameof(All));
         public static string AllPeriod => Get(nameof(AllPeriod));
+        public static string ChartOption_InvertMainChartBackgroundColor => Get(nameof(ChartOption_InvertMainChartBackgroundColor));
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Error => Get(nameof(Error));

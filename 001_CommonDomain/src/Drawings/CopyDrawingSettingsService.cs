@@ -3,8 +3,7 @@ using Core.Container.Attributes;
 namespace Common.Domain.Drawings
 {
     /// <summary>
-    /// Copies a drawing's settings into a new memento with a new id. Drawings keep no points yet,
-    /// so both copies take the same settings.
+    /// Copies a drawing's settings, and on request its points, into a new memento with a new id.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(ICopyDrawingSettingsService))]
     public sealed class CopyDrawingSettingsService : ICopyDrawingSettingsService
@@ -21,12 +20,16 @@ namespace Common.Domain.Drawings
             var copy = _drawingMementoFactory.Create(drawing.Memento.DrawingType);
             copy.SymbolName = drawing.Memento.SymbolName;
             copy.MagnetType = drawing.Memento.MagnetType;
+            copy.Color = drawing.Memento.Color;
             return copy;
         }
 
         public DrawingMemento CopySettingsAndPoints(IMainThreadDrawing drawing)
         {
-            return CopySettings(drawing);
+            var copy = CopySettings(drawing);
+            copy.StartPoint = drawing.Memento.StartPoint;
+            copy.EndPoint = drawing.Memento.EndPoint;
+            return copy;
         }
     }
 }

@@ -1,4 +1,6 @@
+using Common.Domain.Chart;
 using Common.Domain.Drawings.Magnet;
+using Core.Framework.Extension.System;
 
 namespace Common.Domain.Drawings
 {
@@ -14,5 +16,14 @@ namespace Common.Domain.Drawings
         public string SymbolName { get; set; }
 
         public MagnetType MagnetType { get; set; }
+
+        public Color Color { get; set; }
+
+        /// <summary>
+        /// The first and second points of a drawing placed by two points.
+        /// </summary>
+        public Point StartPoint { get; set; }
+
+        public Point EndPoint { get; set; }
     }
 }

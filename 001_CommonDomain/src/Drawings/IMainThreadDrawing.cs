@@ -1,5 +1,6 @@
 using System;
 using Common.Domain.Drawings.Selection;
+using Core.Framework.Extension.System;
 
 namespace Common.Domain.Drawings
 {
@@ -15,9 +16,15 @@ namespace Common.Domain.Drawings
         /// </summary>
         DrawingMemento Memento { get; }
 
+        Color Color { get; }
+
+        SelectedShape SelectedShape { get; }
+
         event Action<IMainThreadDrawing> SettingsChanged;
         event Action<IMainThreadDrawing> PointsUpdatedFromMainThread;
         event Action<IMainThreadDrawing> PointsUpdatedFromUiThread;
+        event Action<IMainThreadDrawing> SelectedShapeChangedFromMainThread;
+        event Action<IMainThreadDrawing> SelectedShapeUpdatedFromUiThread;
 
         void SetSelectedShapeFromMainThread(SelectedShape selectedShape);
     }

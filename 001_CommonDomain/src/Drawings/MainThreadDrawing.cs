@@ -1,5 +1,6 @@
 using System;
 using Common.Domain.Drawings.Selection;
+using Core.Framework.Extension.System;
 
 namespace Common.Domain.Drawings
 {
@@ -17,15 +18,20 @@ namespace Common.Domain.Drawings
 
         public DrawingMemento Memento { get; }
 
+        public Color Color => Memento.Color;
+
         public SelectedShape SelectedShape { get; private set; } = SelectedShape.Nothing;
 
         public event Action<IMainThreadDrawing> SettingsChanged;
         public event Action<IMainThreadDrawing> PointsUpdatedFromMainThread;
         public event Action<IMainThreadDrawing> PointsUpdatedFromUiThread;
+        public event Action<IMainThreadDrawing> SelectedShapeChangedFromMainThread;
+        public event Action<IMainThreadDrawing> SelectedShapeUpdatedFromUiThread;
 
         public void SetSelectedShapeFromMainThread(SelectedShape selectedShape)
         {
             SelectedShape = selectedShape;
+            SelectedShapeChangedFromMainThread?.Invoke(this);
         }
     }
 }

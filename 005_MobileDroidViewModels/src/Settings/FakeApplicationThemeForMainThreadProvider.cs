@@ -1,5 +1,6 @@
 using System;
 using Mobile.ViewModels.Chart.Colors;
+using Theme = Common.Domain.Application.Themes.Theme;
 
 namespace Mobile.Droid.ViewModels.Settings
 {

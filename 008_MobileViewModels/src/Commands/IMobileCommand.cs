@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Input;
 
 namespace Mobile.ViewModels.Commands
@@ -5,7 +6,7 @@ namespace Mobile.ViewModels.Commands
     /// <summary>
     /// A command that views bind to; it says when whether it can run may have changed.
     /// </summary>
-    public interface IMobileCommand : ICommand
+    public interface IMobileCommand : ICommand, IDisposable
     {
         void RaiseCanExecuteChanged();
     }

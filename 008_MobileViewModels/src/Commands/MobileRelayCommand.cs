@@ -36,5 +36,13 @@ namespace Mobile.ViewModels.Commands
         {
             CanExecuteChanged?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>
+        /// Drops the listeners, so views bound to the command no longer hear of it.
+        /// </summary>
+        public void Dispose()
+        {
+            CanExecuteChanged = null;
+        }
     }
 }

@@ -1,3 +1,5 @@
+using Common.Domain.Chart;
+
 namespace Common.Domain.Drawings.Rectangle
 {
     public sealed class MainThreadRectangle : MainThreadDrawing, IMainThreadRectangle
@@ -5,5 +7,9 @@ namespace Common.Domain.Drawings.Rectangle
         public MainThreadRectangle(DrawingMemento memento) : base(memento)
         {
         }
+
+        public Point StartPoint => Memento.StartPoint;
+
+        public Point EndPoint => Memento.EndPoint;
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Common.Domain.Drawings.Selection
 {
     /// <summary>
@@ -6,6 +8,29 @@ namespace Common.Domain.Drawings.Selection
     public class SelectedShape
     {
         public static readonly SelectedShape Nothing = new SelectedShape();
+
+        /// <summary>
+        /// Two selections are equal when they are of the same kind and name the same part.
+        /// </summary>
+        public static bool operator ==(SelectedShape left, SelectedShape right)
+        {
+            return Equals(left, right);
+        }
+
+        public static bool operator !=(SelectedShape left, SelectedShape right)
+        {
+            return !Equals(left, right);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return ReferenceEquals(this, obj);
+        }
+
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
     }
 
     /// <summary>
@@ -15,10 +40,21 @@ namespace Common.Domain.Drawings.Selection
     {
         protected SelectedShape(TShape shape)
         {
-            Shape = shape;
+            Value = shape;
         }
 
-        public TShape Shape { get; }
+        public TShape Value { get; }
+
+        public override bool Equals(object obj)
+        {
+            return obj != null && obj.GetType() == GetType()
+                   && EqualityComparer<TShape>.Default.Equals(Value, ((SelectedShape<TShape>)obj).Value);
+        }
+
+        public override int GetHashCode()
+        {
+            return EqualityComparer<TShape>.Default.GetHashCode(Value);
+        }
     }
 
     public sealed class SelectedBeam : SelectedShape<BeamSelectedShape>

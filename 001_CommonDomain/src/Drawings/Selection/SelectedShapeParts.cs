@@ -2,7 +2,11 @@ namespace Common.Domain.Drawings.Selection
 {
     public enum BeamSelectedShape
     {
-        Frame
+        Frame,
+        Line,
+        StartMarker,
+        MiddleLine,
+        EndMarker
     }
 
     public enum TriangleSelectedShape
@@ -12,7 +16,9 @@ namespace Common.Domain.Drawings.Selection
 
     public enum RectangleSelectedShape
     {
-        Frame
+        Frame,
+        StartPoint,
+        EndPoint
     }
 
     public enum PitchforkSelectedShape

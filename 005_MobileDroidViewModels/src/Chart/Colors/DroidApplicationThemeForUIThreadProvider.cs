@@ -7,7 +7,9 @@ using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension.Threading;
 using Core.Framework.Extension.Threading.Asserts;
 using Mobile.ViewModels.Chart.Colors;
+using Theme = Common.Domain.Application.Themes.Theme;
 using Mobile.ViewModels.Chart.Settings;
+using DisplayOptions = Mobile.ViewModels.Chart.ChartOption;
 
 namespace Mobile.Droid.ViewModels.Chart.Colors
 {

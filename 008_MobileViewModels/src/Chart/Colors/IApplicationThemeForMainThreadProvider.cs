@@ -7,7 +7,7 @@ namespace Mobile.ViewModels.Chart.Colors
     /// </summary>
     public interface IApplicationThemeForMainThreadProvider
     {
-        Theme Theme { get; }
+        Common.Domain.Application.Themes.Theme Theme { get; }
         string ThemeString { get; }
 
         event Action Changed;

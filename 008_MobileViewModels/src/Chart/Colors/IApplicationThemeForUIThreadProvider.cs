@@ -7,7 +7,7 @@ namespace Mobile.ViewModels.Chart.Colors
     /// </summary>
     public interface IApplicationThemeForUIThreadProvider
     {
-        Theme Theme { get; }
+        Common.Domain.Application.Themes.Theme Theme { get; }
 
         event Action Changed;
     }

@@ -6,13 +6,13 @@ namespace Mobile.ViewModels.Chart.Colors
         /// Only Light and Dark are mapped. Any other value throws rather than falling back to a
         /// default.
         /// </summary>
-        public static string ToUrlParameterString(this Theme theme)
+        public static string ToUrlParameterString(this Common.Domain.Application.Themes.Theme theme)
         {
             switch (theme)
             {
-                case Theme.Light:
+                case Common.Domain.Application.Themes.Theme.Light:
                     return "light";
-                case Theme.Dark:
+                case Common.Domain.Application.Themes.Theme.Dark:
                     return "dark";
                 default:
                     throw new System.ArgumentOutOfRangeException(nameof(theme), theme, null);

@@ -1,9 +1,11 @@
+using System;
+
 namespace Mobile.ViewModels.Instrumentation.Threading
 {
     /// <summary>
     /// A view model's property value that may be read and set from any thread.
     /// </summary>
-    public interface IMobileThreadSafeField<T>
+    public interface IMobileThreadSafeField<T> : IDisposable
     {
         T Get();
 

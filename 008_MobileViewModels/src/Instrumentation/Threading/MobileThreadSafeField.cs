@@ -44,5 +44,12 @@ namespace Mobile.ViewModels.Instrumentation.Threading
                 _owner.RaisePropertyChanged(propertyName);
             }
         }
+
+        /// <summary>
+        /// The field holds no resources; disposing it changes nothing.
+        /// </summary>
+        public void Dispose()
+        {
+        }
     }
 }

@@ -1,6 +1,6 @@
 using Common.Domain.Drawings.FibonacciRetracement.Levels;
 
-using MvvmCross.Platform.Core;
+using Core.Binding.Core;
 
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
@@ -40,12 +40,12 @@ namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings
 
             // Flips the current visibility rather than setting a fixed value.
             ToggleIsDisplayedCommand = new MobileRelayCommand(
-                action: () =>
+                execute: () =>
                         {
                             IsDisplayed = !IsDisplayed;
                         },
                 canExecute: null,
-                canProcessOnUiThread: true);
+                checkCanExecuteOnExecute: true);
         }
         
         public IMobileCommand ToggleIsDisplayedCommand { get; }

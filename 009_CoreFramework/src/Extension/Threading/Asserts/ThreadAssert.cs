@@ -19,5 +19,11 @@ namespace Core.Framework.Extension.Threading.Asserts
         {
             AlwaysThreadIs(ThreadKind.Main);
         }
+
+        [Conditional("THREAD_ASSERTS")]
+        public static void IsUI()
+        {
+            AlwaysThreadIs(ThreadKind.Ui);
+        }
     }
 }

@@ -7,7 +7,7 @@ using Mobile.ViewModels.Chart.Settings.Parameters;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Instrumentation.Threading;
 
-using MvvmCross.Platform.Core;
+using Core.Binding.Core;
 
 namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet
 {

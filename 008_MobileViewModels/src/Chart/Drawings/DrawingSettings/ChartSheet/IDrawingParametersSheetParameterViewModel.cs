@@ -1,0 +1,18 @@
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Commands;
+
+namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet
+{
+    /// <summary>
+    /// An entry of a drawing's settings sheet: an icon to tap, shown selected or not.
+    /// </summary>
+    public interface IDrawingParametersSheetParameterViewModel : IViewModel
+    {
+        IMobileCommand TapCommand { get; }
+        SheetDrawingParameterIcon Icon { get; }
+        bool IsGroupStarter { get; }
+        bool IsSelected { get; }
+        IMainThreadChartColorsViewModel MainThreadChartColorsViewModel { get; }
+    }
+}

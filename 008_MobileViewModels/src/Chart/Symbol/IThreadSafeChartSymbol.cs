@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.Chart.Symbol
+{
+    /// <summary>
+    /// The chart's symbol as served by the trading server, readable from any thread.
+    /// </summary>
+    public interface IThreadSafeChartSymbol
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Core.Framework.Extension.Threading
+{
+    /// <summary>
+    /// Runs work on the main thread, on which the domain runs, one action after another.
+    /// </summary>
+    public interface IMainThreadDispatcher
+    {
+        /// <summary>
+        /// Queues the action; it is skipped when the token is cancelled before it starts.
+        /// </summary>
+        Task ExecuteAsync(Action action, CancellationToken cancellationToken = default);
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Core.Container.Attributes;
+
+namespace Core.Framework.Extension.Threading
+{
+    /// <summary>
+    /// Plain dispatcher for both thread kinds: queued actions run one at a time, in the order they
+    /// were queued, off the caller's thread. A platform dispatcher registered later takes its place.
+    /// </summary>
+    [Export(InstanceKind.Singleton, typeof(IMainThreadDispatcher), typeof(IUIThreadDispatcher))]
+    public sealed class SerialDispatcher : IMainThreadDispatcher, IUIThreadDispatcher
+    {
+        private readonly TaskFactory _taskFactory =
+            new TaskFactory(new ConcurrentExclusiveSchedulerPair().ExclusiveScheduler);
+
+        public Task ExecuteAsync(Action action, CancellationToken cancellationToken = default)
+        {
+            return _taskFactory.StartNew(action, cancellationToken);
+        }
+    }
+}
