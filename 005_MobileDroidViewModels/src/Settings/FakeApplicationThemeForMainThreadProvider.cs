@@ -1,5 +1,6 @@
 using System;
 using Mobile.ViewModels.Chart.Colors;
+using Common.Domain.Application.Themes;
 
 namespace Mobile.Droid.ViewModels.Settings
 {

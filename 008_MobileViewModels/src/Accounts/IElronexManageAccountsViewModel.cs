@@ -1,4 +1,4 @@
-using Mobile.ViewModels.Commands;
+using Core.Binding.Core;
 using Mobile.ViewModels.Apps.Menu.Items.Commands.Elronex;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands.Navigation;

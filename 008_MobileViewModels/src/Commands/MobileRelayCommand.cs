@@ -1,21 +1,34 @@
 using System;
+using Core.Binding.Core;
 
 namespace Mobile.ViewModels.Commands
 {
     public sealed class MobileRelayCommand : IMobileCommand
     {
         private readonly Func<bool> _canExecute;
-        private readonly bool _checkCanExecuteOnExecute;
-        private readonly Action _execute;
+        private readonly Action _action;
 
-        public MobileRelayCommand(Action execute, Func<bool> canExecute, bool checkCanExecuteOnExecute)
+        /// <param name="action">What the command does.</param>
+        /// <param name="canExecute">Whether it can run now; null when it always can.</param>
+        /// <param name="canProcessOnUiThread">Whether the action may run on the UI thread that invokes it.
+        /// Every command of the app may, so this build runs each action where it is invoked.</param>
+        public MobileRelayCommand(Action action, Func<bool> canExecute, bool canProcessOnUiThread)
         {
-            _execute = execute;
+            _action = action;
             _canExecute = canExecute;
-            _checkCanExecuteOnExecute = checkCanExecuteOnExecute;
         }
 
         public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute()
+        {
+            return CanExecute(null);
+        }
+
+        public void Execute()
+        {
+            Execute(null);
+        }
 
         public bool CanExecute(object parameter)
         {
@@ -24,12 +37,12 @@ namespace Mobile.ViewModels.Commands
 
         public void Execute(object parameter)
         {
-            if (_checkCanExecuteOnExecute && !CanExecute(parameter))
+            if (!CanExecute(parameter))
             {
                 return;
             }
 
-            _execute();
+            _action();
         }
 
         public void RaiseCanExecuteChanged()
@@ -37,6 +50,9 @@ namespace Mobile.ViewModels.Commands
             CanExecuteChanged?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// Drops the listeners, so views bound to the command no longer hear of it.
+        /// </summary>
         public void Dispose()
         {
             CanExecuteChanged = null;

@@ -1,14 +1,15 @@
 using System;
 using Core.Container.Attributes;
+using Core.Binding.Core;
 
 namespace Mobile.ViewModels.Commands
 {
     [Export(InstanceKind.Singleton, typeof(IMobileRelayCommandFactory))]
     public sealed class MobileRelayCommandFactory : IMobileRelayCommandFactory
     {
-        public IMobileCommand Create(Action execute, Func<bool> canExecute, bool checkCanExecuteOnExecute)
+        public IMobileCommand Create(Action action, Func<bool> canExecute, bool canProcessOnUiThread)
         {
-            return new MobileRelayCommand(execute, canExecute, checkCanExecuteOnExecute);
+            return new MobileRelayCommand(action, canExecute, canProcessOnUiThread);
         }
     }
 }

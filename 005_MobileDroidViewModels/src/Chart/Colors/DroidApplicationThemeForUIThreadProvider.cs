@@ -7,7 +7,9 @@ using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension.Threading;
 using Core.Framework.Extension.Threading.Asserts;
 using Mobile.ViewModels.Chart.Colors;
+using Common.Domain.Application.Themes;
 using Mobile.ViewModels.Chart.Settings;
+using DisplayOptions = Mobile.ViewModels.Chart.ChartOption;
 
 namespace Mobile.Droid.ViewModels.Chart.Colors
 {

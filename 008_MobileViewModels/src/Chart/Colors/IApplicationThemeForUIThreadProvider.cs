@@ -1,4 +1,5 @@
 using System;
+using Common.Domain.Application.Themes;
 
 namespace Mobile.ViewModels.Chart.Colors
 {

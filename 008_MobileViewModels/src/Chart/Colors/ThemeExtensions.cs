@@ -1,3 +1,5 @@
+using Common.Domain.Application.Themes;
+
 namespace Mobile.ViewModels.Chart.Colors
 {
     public static class ThemeExtensions

@@ -1,3 +1,5 @@
+using Core.Binding.Core;
+
 namespace Mobile.ViewModels.Commands.ManageAccount
 {
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using Core.Binding.Core;
 
 namespace Mobile.ViewModels.Commands.Navigation
 {
@@ -12,6 +13,16 @@ namespace Mobile.ViewModels.Commands.Navigation
         }
 
         public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute()
+        {
+            return CanExecute(null);
+        }
+
+        public void Execute()
+        {
+            Execute(null);
+        }
 
         public bool CanExecute(object parameter)
         {

@@ -30,7 +30,9 @@ namespace Mobile.Tests.ViewModels.Accounts
     {
         public event EventHandler CanExecuteChanged;
         public bool CanExecute(object parameter) => true;
+        public bool CanExecute() => true;
         public void Execute(object parameter) { }
+        public void Execute() { }
         public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
         public void Dispose() { }
     }

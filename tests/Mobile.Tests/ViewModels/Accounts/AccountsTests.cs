@@ -110,17 +110,17 @@ namespace Mobile.Tests.ViewModels.Accounts
             page.OpenLiveAccountCommand.CanExecuteChanged += (_, _) => canExecuteChanges++;
 
             // Not ready: the missing section is not read.
-            Assert.False(page.OpenLiveAccountCommand.CanExecute(null));
+            Assert.False(page.OpenLiveAccountCommand.CanExecute());
             settings.Section = new CreateLiveAccountSettingsSection { AllowCreationOfAdditionalLiveAccounts = true };
             settings.IsReady = true;
-            page.OpenLiveAccountCommand.Execute(null);
-            page.OpenTradingAccountsCommand.Execute(null);
+            page.OpenLiveAccountCommand.Execute();
+            page.OpenTradingAccountsCommand.Execute();
 
             Assert.Equal(1, canExecuteChanges);
             Assert.Equal(1, live.Shown);
             Assert.Equal(typeof(TradingAccountsViewModel), navigation.Calls.Single());
             settings.Section.AllowCreationOfAdditionalLiveAccounts = false;
-            Assert.False(page.OpenLiveAccountCommand.CanExecute(null));
+            Assert.False(page.OpenLiveAccountCommand.CanExecute());
         }
 
         [Fact]

@@ -91,7 +91,7 @@ namespace Mobile.Tests.ViewModels.Trade
             var card = CreateCard();
 
             card.IsInVisibleArea = true;
-            card.ShowDetailsCommand.Execute(null);
+            card.ShowDetailsCommand.Execute();
 
             Assert.Null(card.TradeViewModel);
             Assert.Empty(_subscribed);

@@ -1,6 +1,7 @@
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
+using Core.Binding.Core;
 
 namespace Mobile.ViewModels.Apps.Menu.Items
 {

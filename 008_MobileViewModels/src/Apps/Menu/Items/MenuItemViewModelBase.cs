@@ -3,6 +3,7 @@ using Common.Domain.Localization;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
+using Core.Binding.Core;
 
 namespace Mobile.ViewModels.Apps.Menu.Items
 {

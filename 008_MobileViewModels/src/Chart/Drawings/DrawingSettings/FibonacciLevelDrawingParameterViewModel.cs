@@ -1,6 +1,6 @@
 using Common.Domain.Drawings.FibonacciRetracement.Levels;
 
-using MvvmCross.Platform.Core;
+using Core.Binding.Core;
 
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;

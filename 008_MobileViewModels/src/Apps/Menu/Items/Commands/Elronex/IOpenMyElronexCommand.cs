@@ -1,4 +1,5 @@
 using Mobile.ViewModels.Commands;
+using Core.Binding.Core;
 
 namespace Mobile.ViewModels.Apps.Menu.Items.Commands.Elronex
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 
-namespace Mobile.ViewModels.Commands
+namespace Core.Binding.Core
 {
     /// <summary>
     /// A command that views bind to; it says when whether it can run may have changed. Its owner
@@ -9,6 +9,10 @@ namespace Mobile.ViewModels.Commands
     /// </summary>
     public interface IMobileCommand : ICommand, IDisposable
     {
+        bool CanExecute();
+
+        void Execute();
+
         void RaiseCanExecuteChanged();
     }
 }
