@@ -8,5 +8,7 @@ namespace Core.Framework.Extension.Cancellation
     public interface IPublicCancellationToken
     {
         CancellationToken SystemThreadingToken { get; }
+
+        bool IsCanceled { get; }
     }
 }

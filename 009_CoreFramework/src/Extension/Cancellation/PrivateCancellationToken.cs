@@ -13,6 +13,8 @@ namespace Core.Framework.Extension.Cancellation
 
         public CancellationToken SystemThreadingToken => _cancellationTokenSource.Token;
 
+        public bool IsCanceled => _cancellationTokenSource.IsCancellationRequested;
+
         public void Cancel()
         {
             _cancellationTokenSource.Cancel();

@@ -1,3 +1,4 @@
+using System;
 using System.Threading.Tasks;
 
 namespace Core.Framework.Extension.Extensions
@@ -10,6 +11,22 @@ namespace Core.Framework.Extension.Extensions
         public static void IgnoreResult(this Task task)
         {
             task.ContinueWith(t => t.Exception, TaskContinuationOptions.OnlyOnFaulted);
+        }
+
+        /// <summary>
+        /// Gives null in place of a cancellation, so a caller checks one outcome for both a
+        /// cancelled request and one that found nothing. Other faults are rethrown.
+        /// </summary>
+        public static async Task<T> HandleCancellationForNullable<T>(this Task<T> task) where T : class
+        {
+            try
+            {
+                return await task;
+            }
+            catch (OperationCanceledException)
+            {
+                return null;
+            }
         }
     }
 }

@@ -40,10 +40,11 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
             _updateRoiOperation = singularAsyncOperationFactory.Create(UpdateRoiAsync);
 
             _strategyProvider = strategyProvider;
+            // The period is set first: without details the default line's start depends on it.
+            _statisticPeriod = strategyRoiPeriod;
             // Starts with a flat zero line from start time to now, so the chart has two points
             // before the first fetch completes.
             Rois = GetDefaultRoiWithValue();
-            _statisticPeriod = strategyRoiPeriod;
 
             _strategyProviderRoiService.IsReadyChanged += StartUpdateRoi;
             _timeService.IsReadyChanged += StartUpdateRoi;

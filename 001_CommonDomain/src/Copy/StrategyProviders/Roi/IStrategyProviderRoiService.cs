@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Common.Domain.Application.Ready;
+using Common.Domain.Copy.Roi;
+using Core.Framework.Extension.Cancellation;
+
+namespace Common.Domain.Copy.StrategyProviders.Roi
+{
+    // Inside this namespace the name Roi is the namespace itself, so the point type is aliased.
+    using Roi = global::Common.Domain.Copy.Roi.Roi;
+
+    /// <summary>
+    /// Fetches a strategy's return on investment from the copy-trading server. It is ready while
+    /// that server can be asked.
+    /// </summary>
+    public interface IStrategyProviderRoiService : IReadyStatusProvider
+    {
+        /// <summary>
+        /// The strategy's ROI points over <paramref name="period"/>, oldest first. The task is
+        /// cancelled, or ends with null, when the request is given up.
+        /// </summary>
+        Task<IReadOnlyList<Roi>> GetRoiAsync(IStrategyProvider strategyProvider, StrategyRoiPeriod period, IPublicCancellationToken cancellationToken);
+    }
+}
