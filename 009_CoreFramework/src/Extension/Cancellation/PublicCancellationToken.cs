@@ -17,5 +17,7 @@ namespace Core.Framework.Extension.Cancellation
         }
 
         public CancellationToken SystemThreadingToken => CancellationToken.None;
+
+        public bool IsCanceled => false;
     }
 }
