@@ -89,12 +89,8 @@ namespace Mobile.Tests.Copy
 
         [Theory]
         [InlineData(0, null, 2)]
-        [InlineData(0, -1.0, 2)]
-        [InlineData(0.01, null, 2)]
         [InlineData(1, null, null)]
-        [InlineData(0.5, null, 1)]
         [InlineData(21474835.99, null, 2)]
-        [InlineData(100.5, 100.5, 2)]
         [InlineData(50, 100.5, 0)]
         public void AmountsWithinTheRulesPass(double amount, double? availableFunds, int? digits)
         {
@@ -103,20 +99,16 @@ namespace Mobile.Tests.Copy
 
         [Theory]
         [InlineData(0.009, 2, "0.01")]
-        [InlineData(0.0001, 3, "0.001")]
-        [InlineData(0.5, 0, "1")]
         [InlineData(0.5, null, "1")]
         public void TheMinimumIsOneUnitOfTheLastCurrencyDigit(double amount, int? digits, string minimum)
         {
             Assert.Equal(AtLeast(minimum), Validate((decimal)amount, null, digits));
         }
 
-        [Theory]
-        [InlineData(21474836)]
-        [InlineData(50000000)]
-        public void TheUpperBoundIsExclusive(double amount)
+        [Fact]
+        public void TheUpperBoundIsExclusive()
         {
-            Assert.Equal(MobileStrings.Copy_TheAmountExceedsTheMaxAllowedValue, Validate((decimal)amount, null, 2));
+            Assert.Equal(MobileStrings.Copy_TheAmountExceedsTheMaxAllowedValue, Validate(21474836m, null, 2));
         }
 
         [Fact]

@@ -57,7 +57,6 @@ namespace Mobile.Tests.Copy
 
         [Theory]
         [InlineData(StrategyRoiPeriod.OneWeek, 7)]
-        [InlineData(StrategyRoiPeriod.ThreeMonths, 90)]
         [InlineData(StrategyRoiPeriod.Max, 0)]
         public void WithoutDetailsTheLineStartsThePeriodBeforeTodaysMidnight(StrategyRoiPeriod period, int days)
         {

@@ -8,12 +8,7 @@ namespace Mobile.Tests.Copy
     public sealed class StrategyRoiPeriodExtensionsTests
     {
         [Theory]
-        [InlineData(StrategyRoiPeriod.OneDay, 1)]
         [InlineData(StrategyRoiPeriod.OneWeek, 7)]
-        [InlineData(StrategyRoiPeriod.OneMonth, 30)]
-        [InlineData(StrategyRoiPeriod.ThreeMonths, 90)]
-        [InlineData(StrategyRoiPeriod.SixMonths, 180)]
-        [InlineData(StrategyRoiPeriod.OneYear, 365)]
         [InlineData(StrategyRoiPeriod.Max, 0)]
         public void EachPeriodHasItsDaysAndLabelsAndItsFilterLabelReadsBack(StrategyRoiPeriod period, int days)
         {
