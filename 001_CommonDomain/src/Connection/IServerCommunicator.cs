@@ -1,0 +1,9 @@
+namespace Common.Domain.Connection
+{
+    /// <summary>
+    /// Sends requests to the trading server.
+    /// </summary>
+    public interface IServerCommunicator : ICommunicator
+    {
+    }
+}
