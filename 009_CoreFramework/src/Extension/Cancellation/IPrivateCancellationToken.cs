@@ -8,5 +8,10 @@ namespace Core.Framework.Extension.Cancellation
         IPublicCancellationToken PublicToken { get; }
 
         void Cancel();
+
+        /// <summary>
+        /// Cancels unless already cancelled.
+        /// </summary>
+        void TryCancel();
     }
 }

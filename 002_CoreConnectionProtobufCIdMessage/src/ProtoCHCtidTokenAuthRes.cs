@@ -1,0 +1,9 @@
+namespace Core.Connection.Protobuf.CId.Messages
+{
+    /// <summary>
+    /// The response to a sign-in with tokens; joined to its generated message.
+    /// </summary>
+    public sealed partial class ProtoCHCtidTokenAuthRes : IProtoCHAuthCtidRes
+    {
+    }
+}
