@@ -18,6 +18,13 @@ namespace Common.Domain.Server
         public Exception Exception { get; }
 
         /// <summary>
+        /// True when the request ended with a response rather than a failure.
+        /// </summary>
+        public bool Succeed => Exception == null;
+
+        public object Response => _response;
+
+        /// <summary>
         /// Gives the response when it is of the type asked for.
         /// </summary>
         public bool TryGetResponse<TResponse>(out TResponse response) where TResponse : class

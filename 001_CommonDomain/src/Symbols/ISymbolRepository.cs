@@ -7,5 +7,7 @@ namespace Common.Domain.Symbols
     public interface ISymbolRepository : IReadyStatusProvider
     {
         IPromise<GetSymbolModelResult> GetSymbolModelByName(string symbolName, IPublicCancellationToken cancellationToken);
+
+        IPromise<GetSymbolModelResult> GetSymbolModelById(long symbolId, IPublicCancellationToken cancellationToken);
     }
 }

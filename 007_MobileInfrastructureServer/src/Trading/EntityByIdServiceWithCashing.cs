@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Common.Domain.Application.Ready;
 using Common.Domain.Connection;
 using Common.Domain.Promises;
+using Common.Domain.Server;
 using Common.Domain.Trade;
 using Core.Connection.Protobuf.Server.Interfaces;
 using Mobile.Infrastructure.Server.Translators;

@@ -61,6 +61,11 @@ namespace Mobile.Tests.Domain
             Requests.Add((symbolName, promise));
             return promise;
         }
+
+        public readonly Dictionary<long, ISymbol> ById = new Dictionary<long, ISymbol>();
+
+        public IPromise<GetSymbolModelResult> GetSymbolModelById(long symbolId, IPublicCancellationToken cancellationToken)
+            => new Promise<GetSymbolModelResult>(new GetSymbolModelResult(ById.GetValueOrDefault(symbolId)));
     }
 
     public sealed class TestQuotes : IShiftedQuotesProvider

@@ -18,5 +18,13 @@ namespace Core.Framework.Extension.Extensions
 
             return item;
         }
+
+        /// <summary>
+        /// Returns the item under the key, or the default value when there is none.
+        /// </summary>
+        public static TValue GetItemOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> items, TKey key, TValue defaultValue = default(TValue))
+        {
+            return items.TryGetValue(key, out var item) ? item : defaultValue;
+        }
     }
 }
