@@ -1,7 +1,7 @@
 namespace Common.Domain.Account
 {
     /// <summary>
-    /// A trader's account, as far as exchangers are kept apart per account.
+    /// A trader's account on the trading server.
     /// </summary>
     public interface ITradingAccountInfo
     {
@@ -9,5 +9,15 @@ namespace Common.Domain.Account
         /// True when the account trades every asset class in fake spread betting mode.
         /// </summary>
         bool IsFakeSpreadBetting { get; }
+
+        /// <summary>
+        /// The number the trader logs in with.
+        /// </summary>
+        long TraderLogin { get; }
+
+        /// <summary>
+        /// The broker's group the account belongs to.
+        /// </summary>
+        long GroupId { get; }
     }
 }

@@ -11,5 +11,10 @@ namespace Common.Domain.Localization
         /// Tells listeners after the current culture has changed, so they reload their texts.
         /// </summary>
         IEvent<ICurrentCultureChangedListener> CurrentCultureChangedEvent { get; }
+
+        /// <summary>
+        /// The current culture's name, e.g. "en-US".
+        /// </summary>
+        string GetCurrentCultureName();
     }
 }

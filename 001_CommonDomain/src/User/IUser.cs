@@ -5,6 +5,8 @@ namespace Common.Domain.User
     /// </summary>
     public interface IUser
     {
+        long UserId { get; }
+
         string Email { get; }
     }
 }

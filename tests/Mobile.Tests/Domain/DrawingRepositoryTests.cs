@@ -16,7 +16,7 @@ namespace Mobile.Tests.Domain
 
         private MainThreadDrawingRepository CreateRepository()
         {
-            var mementoFactory = new DrawingMementoFactory();
+            var mementoFactory = new DrawingMementoFactory(null);
             return new MainThreadDrawingRepository(_memento, new DrawingFactory(mementoFactory), mementoFactory,
                 new CopyDrawingSettingsService(mementoFactory), new ChartDefaultMagnetTypeProvider { MagnetType = MagnetType.Weak },
                 new DrawingPlacementModeDetectionService(), _persistence, new JointRepositoryItemsCollectionFactory());

@@ -16,7 +16,7 @@ using Core.Framework.Extension.Extensions;
 using Core.GuiSettings.Model;
 using Mobile.Infrastructure.Application.States;
 using Mobile.Infrastructure.Server.ProfileManagement.Translation.Extensions;
-using Mobile.Infrastructure.Themes;
+using Common.Domain.Application.Themes;
 using Mobile.ViewModels.Apps.FundsManagementApp.Deposit;
 using Mobile.ViewModels.Chart.Colors;
 using Common.Domain.Account;
@@ -40,6 +40,18 @@ namespace Mobile.Infrastructure.FundsManagement.EmbeddedDeposit
         private readonly IThemeProvider _themeProvider;
         private readonly ITradingAccountInfo _tradingAccountInfo;
         private readonly IUrlLinkWithParametersBuilder _urlLinkWithParametersBuilder;
+
+        public DepositsInitialUrlValueSource(decimal? amount, IBrokerConfigurationRepository brokerConfigurationRepository, IBuildConfiguration buildConfiguration,
+            ICIdMainConnectionStatusProvider cIdMainConnectionStatusProvider, ICurrentCultureService currentCultureService, IDepositAssetProvider depositAssetProvider,
+            IDeviceInfoService deviceInfoService, IForegroundApplicationState foregroundApplicationState, ICIdGuiSettingsStorage guiSettingsStorage, IKycProfile kycProfile,
+            IServerConnectionStatusProvider serverConnectionStatusProvider, IThemeProvider themeProvider, ITradingAccountInfo tradingAccountInfo,
+            IUrlLinkWithParametersBuilder urlLinkWithParametersBuilder) : base(Core.Framework.Extension.Threading.ThreadKind.Main)
+        {
+            (_amount, _brokerConfigurationRepository, _buildConfiguration, _cIdMainConnectionStatusProvider, _currentCultureService, _depositAssetProvider) =
+                (amount, brokerConfigurationRepository, buildConfiguration, cIdMainConnectionStatusProvider, currentCultureService, depositAssetProvider);
+            (_deviceInfoService, _foregroundApplicationState, _guiSettingsStorage, _kycProfile, _serverConnectionStatusProvider, _themeProvider, _tradingAccountInfo, _urlLinkWithParametersBuilder) =
+                (deviceInfoService, foregroundApplicationState, guiSettingsStorage, kycProfile, serverConnectionStatusProvider, themeProvider, tradingAccountInfo, urlLinkWithParametersBuilder);
+        }
 
         /// <summary>
         /// Returns an empty string when no deposit URL is configured, without reading any account

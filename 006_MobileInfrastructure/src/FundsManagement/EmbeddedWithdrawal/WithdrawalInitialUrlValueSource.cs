@@ -11,7 +11,7 @@ using Core.Container.Attributes;
 using Core.Framework.Extension.Exceptions;
 using Core.Framework.Extension.Extensions;
 using Mobile.Infrastructure.Server.ProfileManagement.Translation.Extensions;
-using Mobile.Infrastructure.Themes;
+using Common.Domain.Application.Themes;
 using Mobile.ViewModels.Apps.FundsManagementApp.Withdrawal;
 using Mobile.ViewModels.Chart.Colors;
 using Common.Domain.Account;
@@ -30,6 +30,17 @@ namespace Mobile.Infrastructure.FundsManagement.EmbeddedWithdrawal
         private readonly IThemeProvider _themeProvider;
         private readonly ITradingAccountInfo _tradingAccountInfo;
         private readonly IUrlLinkWithParametersBuilder _urlLinkWithParametersBuilder;
+
+        public WithdrawalInitialUrlValueSource(IBuildConfiguration buildConfiguration, ICIdMainConnectionStatusProvider cIdMainConnectionStatusProvider,
+            ICurrentCultureService currentCultureService, IDepositAssetProvider depositAssetProvider, IKycProfile kycProfile,
+            IServerConnectionStatusProvider serverConnectionStatusProvider, IThemeProvider themeProvider, ITradingAccountInfo tradingAccountInfo,
+            IUrlLinkWithParametersBuilder urlLinkWithParametersBuilder) : base(Core.Framework.Extension.Threading.ThreadKind.Main)
+        {
+            (_buildConfiguration, _cIdMainConnectionStatusProvider, _currentCultureService, _depositAssetProvider, _kycProfile) =
+                (buildConfiguration, cIdMainConnectionStatusProvider, currentCultureService, depositAssetProvider, kycProfile);
+            (_serverConnectionStatusProvider, _themeProvider, _tradingAccountInfo, _urlLinkWithParametersBuilder) =
+                (serverConnectionStatusProvider, themeProvider, tradingAccountInfo, urlLinkWithParametersBuilder);
+        }
 
         /// <summary>
         /// Returns an empty string when no withdrawal URL is configured, without reading any

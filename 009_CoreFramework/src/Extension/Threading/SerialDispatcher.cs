@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Core.Container.Attributes;
+using Core.Framework.Extension.Cancellation;
 
 namespace Core.Framework.Extension.Threading
 {
@@ -18,6 +19,19 @@ namespace Core.Framework.Extension.Threading
         public Task ExecuteAsync(Action action, CancellationToken cancellationToken = default)
         {
             return _taskFactory.StartNew(action, cancellationToken);
+        }
+
+        /// <summary>
+        /// Every priority joins the one queue, so the action runs after the work already queued.
+        /// </summary>
+        public Task ExecuteAsync(Action action, DispatcherPriority priority, CancellationToken cancellationToken = default)
+        {
+            return ExecuteAsync(action, cancellationToken);
+        }
+
+        public Task ExecuteAsync(Action action, DispatcherPriority priority, IPublicCancellationToken cancellationToken)
+        {
+            return ExecuteAsync(action, cancellationToken.SystemThreadingToken);
         }
     }
 }

@@ -56,9 +56,10 @@ namespace Mobile.Tests.ViewModels.Accounts
     {
         public readonly Event<ICurrentCultureChangedListener> Changed = new Event<ICurrentCultureChangedListener>(ThreadKind.Main, true);
         public IEvent<ICurrentCultureChangedListener> CurrentCultureChangedEvent => Changed;
+        public string GetCurrentCultureName() => "en-US";
     }
 
-    public sealed record TestUser(string Email) : IUser;
+    public sealed record TestUser(string Email, long UserId = 0) : IUser;
 
     public sealed class TestCIdConnection : TestReadyStatus, ICIdMainConnectionStatusProvider
     {

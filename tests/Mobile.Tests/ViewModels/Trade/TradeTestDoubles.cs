@@ -31,6 +31,8 @@ namespace Mobile.Tests.ViewModels.Trade
     public sealed class TestAccount : ITradingAccountInfo
     {
         public bool IsFakeSpreadBetting { get; set; }
+        public long TraderLogin { get; set; }
+        public long GroupId { get; set; }
     }
 
     public sealed class TestDepositAsset : TestReadyStatus, IDepositAssetProvider

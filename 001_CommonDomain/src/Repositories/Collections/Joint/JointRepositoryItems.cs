@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -5,7 +6,8 @@ using System.Linq;
 namespace Common.Domain.Repositories.Collections.Joint
 {
     /// <summary>
-    /// Reads through to the joined collections, so it always shows their current items.
+    /// Reads through to the joined collections, so it always shows their current items; a
+    /// handler of its events is a handler of each collection's events.
     /// </summary>
     public sealed class JointRepositoryItems<T> : IRepositoryItems<T>
     {
@@ -14,6 +16,18 @@ namespace Common.Domain.Repositories.Collections.Joint
         public JointRepositoryItems(IRepositoryItems<T>[] collections)
         {
             _collections = collections;
+        }
+
+        public event Action<IEnumerable<T>> ItemsAdded
+        {
+            add => Array.ForEach(_collections, c => c.ItemsAdded += value);
+            remove => Array.ForEach(_collections, c => c.ItemsAdded -= value);
+        }
+
+        public event Action<IEnumerable<T>> ItemsRemoved
+        {
+            add => Array.ForEach(_collections, c => c.ItemsRemoved += value);
+            remove => Array.ForEach(_collections, c => c.ItemsRemoved -= value);
         }
 
         public IEnumerator<T> GetEnumerator()

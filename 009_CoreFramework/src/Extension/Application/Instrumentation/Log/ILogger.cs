@@ -5,5 +5,10 @@ namespace Core.Framework.Extension.Application.Instrumentation.Log
         void Info(string message);
 
         void Error(string message);
+
+        /// <summary>
+        /// Writes out what the log still holds.
+        /// </summary>
+        void Flush();
     }
 }

@@ -1,0 +1,13 @@
+namespace Mobile.Infrastructure.Network
+{
+    /// <summary>
+    /// The network protocol a connectivity change concerns.
+    /// </summary>
+    public enum ProtocolType
+    {
+        /// <summary>
+        /// No protocol reported.
+        /// </summary>
+        Unset
+    }
+}

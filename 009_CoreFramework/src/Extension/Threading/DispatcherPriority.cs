@@ -1,0 +1,13 @@
+namespace Core.Framework.Extension.Threading
+{
+    /// <summary>
+    /// How urgently a dispatcher runs a queued action.
+    /// </summary>
+    public enum DispatcherPriority
+    {
+        /// <summary>
+        /// After the work already queued.
+        /// </summary>
+        Background
+    }
+}
