@@ -1,5 +1,5 @@
-// Namespaces that the assembly modules import (GeneratedAssemblyModule lists the generated
-// factories' namespaces) and that hold no type of this build yet.
+// Namespaces that the assembly modules or other files import (GeneratedAssemblyModule lists the
+// generated factories' namespaces) and that hold no type of this build yet.
 namespace Common.Domain.Connection.BPA.Download { }
 namespace Common.Domain.Copy.Locales.Design { }
 namespace Common.Domain.Copy.Roi.Design { }
@@ -38,3 +38,4 @@ namespace Common.Domain.Symbols.SpreadIndicatorViewModelFactory.Design { }
 namespace Common.Domain.Tooltips.Design { }
 namespace Common.Domain.Trading.Positions.Modification.TradingStrategy.Design { }
 namespace Common.Domain.Utils.Design { }
+namespace Common.Domain.CId.Authentication { }

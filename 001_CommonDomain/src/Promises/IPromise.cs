@@ -13,5 +13,10 @@ namespace Common.Domain.Promises
         /// Like <see cref="OnCompleted"/>, but the callback runs only for a successful result.
         /// </summary>
         IPromise<TResult> OnSuccess(Action<TResult> callback);
+
+        /// <summary>
+        /// Like <see cref="OnCompleted"/>, but the callback runs only for a failed result.
+        /// </summary>
+        IPromise<TResult> OnFailure(Action<TResult> callback);
     }
 }

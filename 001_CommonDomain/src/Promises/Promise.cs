@@ -59,6 +59,17 @@ namespace Common.Domain.Promises
             });
         }
 
+        public IPromise<TResult> OnFailure(Action<TResult> callback)
+        {
+            return OnCompleted(r =>
+            {
+                if (!r.Succeed)
+                {
+                    callback(r);
+                }
+            });
+        }
+
         /// <summary>
         /// Completes the promise and runs its callbacks in the order they were added. Only the first
         /// call counts; a call after cancellation is dropped.

@@ -41,7 +41,7 @@ namespace Mobile.Infrastructure.Server.Services
 			remove => _serverRequest.Success -= value;
 		}
 
-		public string ClientMessageId { get; }
+		public string ClientMessageId => _serverRequest.ClientMessageId;
 
 		private void OnComplete(OperationResultArgs operationResultArgs)
 		{

@@ -1,3 +1,5 @@
+using System.Threading;
+
 namespace Core.Framework.Extension.Cancellation
 {
     /// <summary>
@@ -7,6 +9,16 @@ namespace Core.Framework.Extension.Cancellation
     {
         IPublicCancellationToken PublicToken { get; }
 
+        /// <summary>
+        /// The token of the public side, for APIs that take a system token.
+        /// </summary>
+        CancellationToken SystemThreadingToken { get; }
+
         void Cancel();
+
+        /// <summary>
+        /// Cancels unless already cancelled.
+        /// </summary>
+        void TryCancel();
     }
 }

@@ -19,5 +19,13 @@ namespace Core.Framework.Extension.Cancellation
         {
             _cancellationTokenSource.Cancel();
         }
+
+        public void TryCancel()
+        {
+            if (!IsCanceled)
+            {
+                Cancel();
+            }
+        }
     }
 }

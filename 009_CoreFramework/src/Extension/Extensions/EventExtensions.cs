@@ -11,5 +11,10 @@ namespace Core.Framework.Extension.Extensions
         {
             handler?.Invoke();
         }
+
+        public static void Raise<T>(this Action<T> handler, T argument)
+        {
+            handler?.Invoke(argument);
+        }
     }
 }

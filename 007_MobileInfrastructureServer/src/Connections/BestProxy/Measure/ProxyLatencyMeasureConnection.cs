@@ -131,6 +131,7 @@ namespace Mobile.Infrastructure.Server.Connections.BestProxy.Measure
 
         private void MakeRoundTrip(TimeSpan timeout)
         {
+            _synchronizationEvent.Reset();
             var outboundMessage = new SendRequestMessage(new ProtoProxyPingReq(), null);
             _pipeline.SendOutboundStream(outboundMessage);
 

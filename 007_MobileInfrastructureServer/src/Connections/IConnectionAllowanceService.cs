@@ -1,0 +1,11 @@
+namespace Mobile.Infrastructure.Server.Connections
+{
+    /// <summary>
+    /// Tells whether the device may open server connections now, e.g. while the app is active and
+    /// has a network.
+    /// </summary>
+    public interface IConnectionAllowanceService
+    {
+        bool IsConnectionAllowed { get; }
+    }
+}
