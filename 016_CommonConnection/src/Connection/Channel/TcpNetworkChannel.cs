@@ -27,6 +27,17 @@ namespace Common.Connection.Connection.Channel
             _logger = logger;
         }
 
+        private TcpClient Current
+        {
+            get
+            {
+                lock (_sync)
+                {
+                    return _tcpClient;
+                }
+            }
+        }
+
         public void Send(IOutboundPipelineMessage message)
         {
             switch (message)
@@ -100,17 +111,6 @@ namespace Common.Connection.Connection.Channel
             catch (Exception exception)
             {
                 Report(tcpClient, new PipelineFailureMessage(exception));
-            }
-        }
-
-        private TcpClient Current
-        {
-            get
-            {
-                lock (_sync)
-                {
-                    return _tcpClient;
-                }
             }
         }
 
