@@ -11,6 +11,11 @@ namespace Common.Domain.Connection
         UserAction,
 
         /// <summary>
+        /// The server or the proxy answered with an error.
+        /// </summary>
+        ConnectionError,
+
+        /// <summary>
         /// The link dropped, or could not be opened.
         /// </summary>
         ConnectionLost

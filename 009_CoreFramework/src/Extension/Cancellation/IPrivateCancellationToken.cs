@@ -1,3 +1,5 @@
+using System.Threading;
+
 namespace Core.Framework.Extension.Cancellation
 {
     /// <summary>
@@ -6,6 +8,11 @@ namespace Core.Framework.Extension.Cancellation
     public interface IPrivateCancellationToken
     {
         IPublicCancellationToken PublicToken { get; }
+
+        /// <summary>
+        /// The token of the public side, for APIs that take a system token.
+        /// </summary>
+        CancellationToken SystemThreadingToken { get; }
 
         void Cancel();
 
