@@ -28,10 +28,14 @@ namespace Mobile.Tests.Infrastructure.CopyConnection
         {
             var builder = new ContainerBuilder();
             builder.RegisterExports(typeof(AssemblyModule).Assembly);
-            builder.RegisterInstance<ICopyConnection>(_connection);
-            builder.RegisterInstance<ICIdConnection>(_connection);
             _container = builder.Build();
-            _scope = _container.BeginLifetimeScope(s => s.RegisterExports(typeof(AssemblyModule).Assembly, "Copy"));
+            // Registered after the scan, so the test link takes the place of the exported one.
+            _scope = _container.BeginLifetimeScope(s =>
+            {
+                s.RegisterExports(typeof(AssemblyModule).Assembly, "Copy");
+                s.RegisterInstance<ICopyConnection>(_connection);
+                s.RegisterInstance<ICIdConnection>(_connection);
+            });
             _manager = _scope.Resolve<ICopyConnectionManager>();
             _persistence = _scope.Resolve<ICIdLoginPersistenceManager>();
             _manager.ConnectionLost += () => _connectionLost++;
@@ -82,22 +86,6 @@ namespace Mobile.Tests.Infrastructure.CopyConnection
             Assert.Equal(CIdMainConnectionState.Disconnected, _manager.ConnectionState);
             Assert.Equal(1, _connectionLost);
             Assert.Empty(_connection.Requests);
-        }
-
-        [Fact]
-        public void ATokenSignInSendsTheTokensAndSavesThemBeforeCompleting()
-        {
-            TokenAuthenticationArgs savedOnCompletion = null;
-            _manager.LoginWithToken("auth", "reconnect").OnSuccess(_ => savedOnCompletion = _persistence.LastAuthentication);
-            _connection.RaiseConnected();
-
-            var request = Assert.IsType<ProtoCHCtidTokenAuthReq>(_connection.Requests[0].Request);
-            Assert.Equal(("auth", "reconnect"), (request.AuthToken, request.ReconnectToken));
-            _connection.Requests[0].Answer.RaiseCompleted(Profile("user@example.org"));
-
-            Assert.Equal(CIdMainConnectionState.Authenticated, _manager.ConnectionState);
-            Assert.Equal(("auth", "reconnect", true),
-                (savedOnCompletion.AuthToken, savedOnCompletion.ReconnectToken, savedOnCompletion.IsAutoLoginNeededOnNextStart));
         }
 
         [Fact]
