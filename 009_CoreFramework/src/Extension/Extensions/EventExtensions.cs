@@ -16,5 +16,10 @@ namespace Core.Framework.Extension.Extensions
         {
             handler?.Invoke(argument);
         }
+
+        public static void Raise<T>(this EventHandler<T> handler, object sender, T args)
+        {
+            handler?.Invoke(sender, args);
+        }
     }
 }

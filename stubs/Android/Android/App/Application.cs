@@ -1,0 +1,21 @@
+// Stand-in for the Android device and its .NET bindings: the app's process-wide object.
+namespace Android.App
+{
+    /// <summary>
+    /// Created first by the host; from then on it is the process's <see cref="Context"/>. The
+    /// host (a test or the Launcher) runs OnCreate through Instrumentation.
+    /// </summary>
+    public class Application : Android.Content.Context
+    {
+        public Application()
+        {
+            Context = this;
+        }
+
+        public static Android.Content.Context Context { get; private set; }
+
+        public virtual void OnCreate()
+        {
+        }
+    }
+}

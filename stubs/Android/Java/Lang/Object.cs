@@ -1,0 +1,22 @@
+// Stand-in for the Android device and its .NET bindings: the base of every bound Java class.
+using System;
+
+namespace Java.Lang
+{
+    /// <summary>
+    /// The base of the bound Java classes. There is no Java peer, so disposing only runs
+    /// <see cref="Dispose(bool)"/>.
+    /// </summary>
+    public class Object : IDisposable
+    {
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+        }
+    }
+}
