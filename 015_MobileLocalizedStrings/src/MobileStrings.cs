@@ -13,6 +13,7 @@ namespace Mobile.LocalizedStrings
         public static string All => Get(nameof(All));
         public static string AllPeriod => Get(nameof(AllPeriod));
         public static string ChartOption_InvertMainChartBackgroundColor => Get(nameof(ChartOption_InvertMainChartBackgroundColor));
+        public static string Close => Get(nameof(Close));
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Deposit => Get(nameof(Deposit));
@@ -104,6 +105,9 @@ namespace Mobile.LocalizedStrings
         public static string Trading_YourRequestTo_0__1_OrderFor_2_Of_3_WasNotSentBecauseYouHaveSentTooManyRequests => Get(nameof(Trading_YourRequestTo_0__1_OrderFor_2_Of_3_WasNotSentBecauseYouHaveSentTooManyRequests));
         public static string Trading_YourRequestTo_0__1_OrderFor_2_Of_3_WasNotSentBecauseYouHaveTooManyOpenPositionsAndOrders => Get(nameof(Trading_YourRequestTo_0__1_OrderFor_2_Of_3_WasNotSentBecauseYouHaveTooManyOpenPositionsAndOrders));
         public static string Trading_YourRequestTo_0__1_of_2_WasNotSentBecauseTheVolumeOfOrderWasAbnormal => Get(nameof(Trading_YourRequestTo_0__1_of_2_WasNotSentBecauseTheVolumeOfOrderWasAbnormal));
+        public static string UsaResidentConfirmation_Confirm => Get(nameof(UsaResidentConfirmation_Confirm));
+        public static string UsaResidentConfirmation_Message => Get(nameof(UsaResidentConfirmation_Message));
+        public static string UsaResidentConfirmation_Title => Get(nameof(UsaResidentConfirmation_Title));
 
         private static string Get(string key)
         {

@@ -8,6 +8,16 @@ namespace Core.Framework.Extension.Threading
         /// <summary>
         /// After the work already queued.
         /// </summary>
-        Background
+        Background,
+
+        /// <summary>
+        /// Only when no other work is waiting.
+        /// </summary>
+        Idle,
+
+        /// <summary>
+        /// Ahead of the work of lower priority.
+        /// </summary>
+        High
     }
 }

@@ -8,6 +8,7 @@ using Common.Domain.Localization;
 using Common.Domain.User;
 using Common.Domain.ValueSources;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Tasks;
 using Core.Framework.Extension.Threading;
 using Core.GuiSettings.Model.AccountCreation;
 using Mobile.Tests.Domain;
@@ -90,6 +91,15 @@ namespace Mobile.Tests.ViewModels.Accounts
         {
             Shown.Add((title, message, buttonText));
             return Task.CompletedTask;
+        }
+
+        public bool Answer;
+
+        public Task<Result<bool>> ShowConfirmationAsync(string title, string message, string okButtonText, string cancelButtonText,
+            IPublicCancellationToken cancellationToken)
+        {
+            Shown.Add((title, message, okButtonText));
+            return Task.FromResult(Result<bool>.Success(Answer));
         }
     }
 
