@@ -3,6 +3,7 @@
 namespace Common.Domain.Connection.BPA.Download { }
 namespace Common.Domain.Copy.Locales.Design { }
 namespace Common.Domain.Copy.Roi.Design { }
+namespace Common.Domain.Performance { }
 namespace Common.Domain.GuiSettings.Design { }
 namespace Common.Domain.Helpers.Design { }
 namespace Common.Domain.History.CachedClosedPositionViewModelItemFactory.Design { }

@@ -6,5 +6,10 @@ namespace Core.BrokerConfiguration
     public interface IBrokerConfiguration
     {
         string Name { get; }
+
+        /// <summary>
+        /// True when the apps are switched from a bottom menu rather than from the drawer.
+        /// </summary>
+        bool IsBottomMenuEnabled { get; }
     }
 }

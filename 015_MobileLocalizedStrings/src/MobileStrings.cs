@@ -16,6 +16,7 @@ namespace Mobile.LocalizedStrings
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Deposit => Get(nameof(Deposit));
+        public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
         public static string Error => Get(nameof(Error));
         public static string FundsManagement_Withdrawal_ErrorDescription_0 => Get(nameof(FundsManagement_Withdrawal_ErrorDescription_0));
         public static string FundsManagement_Withdrawal_SuccessDescription => Get(nameof(FundsManagement_Withdrawal_SuccessDescription));

@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Common.Domain.Async;
 using Common.Domain.Parameters;
+using Common.Domain.Repositories;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Threading;

@@ -9,8 +9,8 @@ namespace Mobile.Infrastructure.Network
         /// <summary>
         /// Leaves ProtocolType as Unset, for callers that have no protocol to report.
         /// </summary>
-        public ConnectivityChangedEventArgs(bool hasInternetAccess, IEnumerable<ConnectionProfile> connectionProfile)
-            : this(hasInternetAccess, connectionProfile, ProtocolType.Unset)
+        public ConnectivityChangedEventArgs(bool hasInternetAccess, IEnumerable<ConnectionProfile> connectionProfiles)
+            : this(hasInternetAccess, connectionProfiles, ProtocolType.Unset)
         {
         }
 

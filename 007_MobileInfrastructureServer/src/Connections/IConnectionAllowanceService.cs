@@ -7,5 +7,10 @@ namespace Mobile.Infrastructure.Server.Connections
     public interface IConnectionAllowanceService
     {
         bool IsConnectionAllowed { get; }
+
+        /// <summary>
+        /// Raised when <see cref="IsConnectionAllowed"/> may have changed.
+        /// </summary>
+        event System.Action AvailabilityChanged;
     }
 }

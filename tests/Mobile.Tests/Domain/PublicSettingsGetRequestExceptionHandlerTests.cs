@@ -16,6 +16,7 @@ namespace Mobile.Tests.Domain
             public readonly List<string> Infos = new List<string>();
             public readonly List<string> Errors = new List<string>();
 
+            public void Info(string message) => Infos.Add(message);
             public void InfoException(Exception exception, string message) => Infos.Add(message);
 
             public void Error(string message) => Errors.Add(message);

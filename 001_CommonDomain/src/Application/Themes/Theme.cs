@@ -6,6 +6,7 @@ namespace Common.Domain.Application.Themes
     public enum Theme
     {
         Light,
-        Dark
+        Dark,
+        LightBlue
     }
 }

@@ -13,5 +13,10 @@ namespace Mobile.Infrastructure.Application.States
         /// Raised each time the app comes to the foreground.
         /// </summary>
         event Action Activated;
+
+        /// <summary>
+        /// Raised each time the app goes to the background.
+        /// </summary>
+        event Action Deactivated;
     }
 }

@@ -8,6 +8,16 @@ namespace Mobile.ViewModels.Services.Navigation
     /// </summary>
     public interface INavigationService
     {
+        /// <summary>
+        /// Raised before each change of the screens shown.
+        /// </summary>
+        event Action BeforeNavigate;
+
+        /// <summary>
+        /// Replaces the screens shown with the given back stack.
+        /// </summary>
+        void Navigate(IBackStackConfiguration backStackConfiguration);
+
         void Push(IViewModel viewModel);
 
         /// <summary>

@@ -17,5 +17,10 @@ namespace Mobile.ViewModels.Services.Navigation
         /// Type of <see cref="NavigatableViewModel"/>, or null while no screen is shown.
         /// </summary>
         Type TypeOfNavigatableViewModel { get; }
+
+        /// <summary>
+        /// The view model of the tab shown in the current app, or null; read on the UI thread.
+        /// </summary>
+        IViewModel UIThreadCurrentTabViewModel { get; }
     }
 }

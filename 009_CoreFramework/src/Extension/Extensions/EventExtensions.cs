@@ -16,5 +16,10 @@ namespace Core.Framework.Extension.Extensions
         {
             handler?.Invoke(argument);
         }
+
+        public static void Raise<T1, T2>(this Action<T1, T2> handler, T1 argument1, T2 argument2)
+        {
+            handler?.Invoke(argument1, argument2);
+        }
     }
 }

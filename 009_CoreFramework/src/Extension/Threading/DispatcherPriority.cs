@@ -8,6 +8,21 @@ namespace Core.Framework.Extension.Threading
         /// <summary>
         /// After the work already queued.
         /// </summary>
-        Background
+        Background,
+
+        /// <summary>
+        /// The ordinary priority of queued work.
+        /// </summary>
+        Normal,
+
+        /// <summary>
+        /// Work that answers the user, such as a sign-in prompt.
+        /// </summary>
+        INTERACTIVE,
+
+        /// <summary>
+        /// Ahead of ordinary work, such as the handling of a back press.
+        /// </summary>
+        High
     }
 }

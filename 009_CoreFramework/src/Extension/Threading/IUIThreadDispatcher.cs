@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using Core.Framework.Extension.Cancellation;
 
 namespace Core.Framework.Extension.Threading
 {
@@ -13,5 +14,7 @@ namespace Core.Framework.Extension.Threading
         /// Queues the action; it is skipped when the token is cancelled before it starts.
         /// </summary>
         Task ExecuteAsync(Action action, CancellationToken cancellationToken = default);
+
+        Task ExecuteAsync(Action action, DispatcherPriority priority, IPublicCancellationToken cancellationToken);
     }
 }

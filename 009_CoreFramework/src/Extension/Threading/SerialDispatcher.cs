@@ -8,9 +8,10 @@ namespace Core.Framework.Extension.Threading
 {
     /// <summary>
     /// Plain dispatcher for both thread kinds: queued actions run one at a time, in the order they
-    /// were queued, off the caller's thread. A platform dispatcher registered later takes its place.
+    /// were queued, off the caller's thread. It is the app's UI-thread dispatcher until a platform
+    /// dispatcher takes its place; the main thread has its own (Common.Domain.Async.MainThreadDispatcher).
     /// </summary>
-    [Export(InstanceKind.Singleton, typeof(IMainThreadDispatcher), typeof(IUIThreadDispatcher))]
+    [Export(InstanceKind.Singleton, typeof(IUIThreadDispatcher))]
     public sealed class SerialDispatcher : IMainThreadDispatcher, IUIThreadDispatcher
     {
         private readonly TaskFactory _taskFactory =

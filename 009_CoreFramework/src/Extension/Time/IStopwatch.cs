@@ -10,6 +10,11 @@ namespace Core.Framework.Extension.Time
         TimeSpan Elapsed { get; }
 
         /// <summary>
+        /// Starts or resumes measuring.
+        /// </summary>
+        void Start();
+
+        /// <summary>
         /// Sets the elapsed time to zero and starts measuring.
         /// </summary>
         void Restart();

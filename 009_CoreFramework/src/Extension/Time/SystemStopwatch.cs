@@ -12,6 +12,11 @@ namespace Core.Framework.Extension.Time
 
         public TimeSpan Elapsed => _stopwatch.Elapsed;
 
+        public void Start()
+        {
+            _stopwatch.Start();
+        }
+
         public void Restart()
         {
             _stopwatch.Restart();

@@ -47,6 +47,9 @@ namespace Mobile.Tests.ViewModels.Accounts
         public readonly List<object> Calls = new List<object>();
         public INavigatableViewModel NavigatableViewModel { get; set; }
         public Type TypeOfNavigatableViewModel => NavigatableViewModel?.GetType();
+        public IViewModel UIThreadCurrentTabViewModel => null;
+        public event Action BeforeNavigate;
+        public void Navigate(IBackStackConfiguration backStackConfiguration) => Calls.Add(backStackConfiguration);
         public void Push(IViewModel viewModel) => Calls.Add(viewModel);
         public void Push(Type viewModelType) => Calls.Add(viewModelType);
         public void Close(INavigatableViewModel viewModel) => Calls.Add(viewModel);

@@ -44,6 +44,8 @@ namespace Mobile.Tests.ViewModels.Trade
         public void Push(IViewModel viewModel) => _pushed.Add(viewModel);
         public void Push(Type viewModelType) => _pushed.Add(viewModelType);
         public void Close(INavigatableViewModel viewModel) => _pushed.Remove(viewModel);
+        public event Action BeforeNavigate;
+        public void Navigate(IBackStackConfiguration backStackConfiguration) => _pushed.Add(backStackConfiguration);
         public ITargetTradingDataProvider Create(ITargetConstantContext<ITradingCentralTarget> targetContext) => _screen;
         public IViewModel Create(ISymbolContext symbolContext, ITargetConstantContext<ITradingCentralTarget> targetContext) => _screen;
 

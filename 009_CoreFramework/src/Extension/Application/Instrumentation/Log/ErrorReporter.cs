@@ -11,6 +11,11 @@ namespace Core.Framework.Extension.Application.Instrumentation.Log
     {
         private static readonly ILogger _logger = LoggerFactory.GetClassLogger(nameof(ErrorReporter));
 
+        public void Info(string message)
+        {
+            _logger.Info(message);
+        }
+
         public void InfoException(Exception exception, string message)
         {
             _logger.Info($"{message}: {exception}");

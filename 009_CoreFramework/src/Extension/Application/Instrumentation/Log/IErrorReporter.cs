@@ -7,6 +7,8 @@ namespace Core.Framework.Extension.Application.Instrumentation.Log
     /// </summary>
     public interface IErrorReporter
     {
+        void Info(string message);
+
         void InfoException(Exception exception, string message);
 
         void Error(string message);

@@ -4,6 +4,8 @@ namespace Core.Framework.Extension.Application.Instrumentation.Log
     {
         void Info(string message);
 
+        void Warn(string message);
+
         void Error(string message);
 
         /// <summary>

@@ -1,0 +1,9 @@
+namespace Common.Domain.Symbols.Quotes
+{
+    /// <summary>
+    /// A spot price of a symbol, as the server sends it.
+    /// </summary>
+    public interface ISpotQuote
+    {
+    }
+}

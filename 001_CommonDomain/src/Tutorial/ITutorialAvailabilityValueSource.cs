@@ -1,0 +1,9 @@
+namespace Common.Domain.Tutorial
+{
+    /// <summary>
+    /// Whether the app's tutorial can be shown.
+    /// </summary>
+    public interface ITutorialAvailabilityValueSource
+    {
+    }
+}

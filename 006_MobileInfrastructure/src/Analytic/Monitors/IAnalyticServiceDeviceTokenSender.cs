@@ -1,0 +1,9 @@
+namespace Mobile.Infrastructure.Analytic.Monitors
+{
+    /// <summary>
+    /// Tells the analytics service the device's push token.
+    /// </summary>
+    public interface IAnalyticServiceDeviceTokenSender
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Mobile.Infrastructure.Services
+{
+    public interface IGarbageCollectionService
+    {
+        void CollectGarbage();
+
+        void WaitForPendingFinalizers();
+    }
+}
