@@ -3,20 +3,13 @@ using System;
 namespace Mobile.Infrastructure.Application
 {
     /// <summary>
-    /// A state of the app or of one of its screens that is either active or not.
+    /// A state of the app that is active part of the time, such as being in the foreground.
     /// </summary>
     public interface IApplicationState
     {
         bool IsActive { get; }
 
-        /// <summary>
-        /// Raised when <see cref="IsActive"/> turns true.
-        /// </summary>
         event Action Activated;
-
-        /// <summary>
-        /// Raised when <see cref="IsActive"/> turns false.
-        /// </summary>
         event Action Deactivated;
     }
 }

@@ -1,10 +1,9 @@
-using Mobile.ViewModels.Base;
-
 namespace Mobile.ViewModels.CId
 {
     /// <summary>
-    /// A sign-in or sign-up screen.
+    /// Marks the view models of the sign-in screens.
     /// </summary>
-    public interface IAuthenticationViewModelBase : IViewModel
-    {}
+    public interface IAuthenticationViewModelBase
+    {
+    }
 }

@@ -3,12 +3,12 @@ using Common.Domain.Services.Files;
 namespace Common.Domain.Chat.Attachments
 {
     /// <summary>
-    /// Reads a file that another app shared with this one.
+    /// Reads files that other apps share with this one.
     /// </summary>
     public interface ISharedAttachmentReader
     {
         /// <summary>
-        /// The file behind <paramref name="uri"/>, or null when it cannot be read.
+        /// The file behind the shared URI, or null when it cannot be read.
         /// </summary>
         IFile GetFile(string uri);
     }

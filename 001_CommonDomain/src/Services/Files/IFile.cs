@@ -1,7 +1,7 @@
 namespace Common.Domain.Services.Files
 {
     /// <summary>
-    /// A file picked or shared by the user.
+    /// A file that the app reads or hands on.
     /// </summary>
     public interface IFile
     {

@@ -1,14 +1,13 @@
 namespace Mobile.Droid.Infrastructure.Services.Culture
 {
     /// <summary>
-    /// The language the phone is set to.
+    /// The language the phone itself is set to.
     /// </summary>
     public interface IPhoneCultureService
     {
         /// <summary>
-        /// True when the phone's language is not <paramref name="languageCode"/>; called on the UI
-        /// thread.
+        /// True when the phone's language is not the app's language given.
         /// </summary>
-        bool CheckIfAppHasDifferentLanguageInUIThread(string languageCode);
+        bool CheckIfAppHasDifferentLanguageInUIThread(string appLanguageCode);
     }
 }

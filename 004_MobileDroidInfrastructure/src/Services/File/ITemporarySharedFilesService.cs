@@ -3,13 +3,13 @@ using System.Threading.Tasks;
 namespace Mobile.Droid.Infrastructure.Services.File
 {
     /// <summary>
-    /// Writes files that other apps may open.
+    /// Files the app writes so that other apps can open them.
     /// </summary>
     public interface ITemporarySharedFilesService
     {
         /// <summary>
-        /// Writes the file unless it exists (or <paramref name="overrideFile"/> is set) and gives
-        /// the address under which other apps open it.
+        /// Writes the file, unless one of that name is there and <paramref name="overrideFile"/> is
+        /// false, and gives the URI other apps open it by.
         /// </summary>
         Task<string> CreateTemporaryFile(string fileName, byte[] data, bool overrideFile = false);
     }

@@ -3,7 +3,8 @@ using Common.Domain.Application.Ready;
 namespace Mobile.Infrastructure.Services.UsaResidency
 {
     /// <summary>
-    /// Asks users from the USA to confirm their residency; ready once that question is settled.
+    /// Ready once the user needs no USA residency confirmation or has given it; other agreement
+    /// prompts wait for it.
     /// </summary>
     public interface IUsaResidentConfirmationService : IReadyStatusProvider
     {

@@ -3,12 +3,12 @@ using System;
 namespace Mobile.ViewModels.Services.Navigation
 {
     /// <summary>
-    /// What the navigation's back stack holds.
+    /// Tells what the back stack of screens holds.
     /// </summary>
     public interface IBackStackInformationService
     {
         /// <summary>
-        /// True when a view model on the back stack is assignable to one of <paramref name="types"/>.
+        /// True when a view model on the back stack is assignable to any of the types.
         /// </summary>
         bool ContainsAnyAssignableType(params Type[] types);
     }

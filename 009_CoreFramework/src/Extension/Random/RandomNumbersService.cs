@@ -7,6 +7,7 @@ namespace Core.Framework.Extension.Random
     {
         public int GetNumberInclusive(int min, int max)
         {
+            // The upper bound of NextInt64 is exclusive; as a long it cannot overflow at int.MaxValue.
             return (int)global::System.Random.Shared.NextInt64(min, (long)max + 1);
         }
     }

@@ -11,6 +11,11 @@ namespace Core.Framework.Extension.Threading
         Background,
 
         /// <summary>
+        /// Only when no other work is waiting.
+        /// </summary>
+        Idle,
+
+        /// <summary>
         /// The ordinary priority of queued work.
         /// </summary>
         Normal,
@@ -21,7 +26,7 @@ namespace Core.Framework.Extension.Threading
         INTERACTIVE,
 
         /// <summary>
-        /// Ahead of ordinary work, such as the handling of a back press.
+        /// Ahead of the work of lower priority.
         /// </summary>
         High
     }

@@ -15,6 +15,12 @@ namespace Core.Framework.Extension.Threading
         /// </summary>
         Task ExecuteAsync(Action action, CancellationToken cancellationToken = default);
 
+        /// <summary>
+        /// Queues the action at the given priority; it is skipped when the token is cancelled
+        /// before it starts.
+        /// </summary>
+        Task ExecuteAsync(Action action, DispatcherPriority priority, CancellationToken cancellationToken = default);
+
         Task ExecuteAsync(Action action, DispatcherPriority priority, IPublicCancellationToken cancellationToken);
     }
 }

@@ -1,16 +1,22 @@
+using System;
 using Core.Container;
-using Mobile.Infrastructure.Application.States;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Services.Navigation;
 
 namespace Mobile.Infrastructure.Instrumentation.IntelligenceLogging.ApplicationState
 {
     /// <summary>
-    /// Describes the app's state for logs and error reports.
+    /// Describes the app's state for the logs sent with an error report.
     /// </summary>
     public abstract class ApplicationDebugStateProvider
     {
         /// <summary>
-        /// Null until <see cref="Initialize"/>.
+        /// How long a caller off the main thread waits for the main thread's answer.
+        /// </summary>
+        private static readonly TimeSpan _mainThreadTimeout = TimeSpan.FromSeconds(2);
+
+        /// <summary>
+        /// The container the state is read from; null until <see cref="Initialize"/>.
         /// </summary>
         protected IResolver ComponentContext { get; private set; }
 
@@ -22,18 +28,23 @@ namespace Mobile.Infrastructure.Instrumentation.IntelligenceLogging.ApplicationS
         public abstract string GetApplicationState();
 
         /// <summary>
-        /// Adds what may only be read on the main thread.
+        /// Reads the state directly; only for callers on the main thread.
         /// </summary>
         protected string GetApplicationStateInMainThread(IResolver componentContext)
         {
-            var isActive = componentContext.Resolve<IForegroundApplicationState>().IsActive;
-            return $"{GetApplicationStateInternal(componentContext)}; foreground: {isActive}";
+            var topScreen = componentContext.Resolve<ITopViewModelService>().TypeOfNavigatableViewModel;
+            return $"Top screen: {topScreen?.Name ?? "none"}";
         }
 
+        /// <summary>
+        /// Reads the state on the main thread and waits a bounded time for it.
+        /// </summary>
         protected string GetApplicationStateInternal(IResolver componentContext)
         {
-            var topViewModelType = componentContext.Resolve<ITopViewModelService>().TypeOfNavigatableViewModel;
-            return $"top screen: {topViewModelType?.Name ?? "none"}";
+            string state = null;
+            var read = componentContext.Resolve<IMainThreadDispatcher>()
+                .ExecuteAsync(() => state = GetApplicationStateInMainThread(componentContext));
+            return read.Wait(_mainThreadTimeout) ? state : "The main thread did not answer in time";
         }
     }
 }

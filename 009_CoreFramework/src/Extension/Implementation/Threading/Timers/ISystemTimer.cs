@@ -3,12 +3,12 @@ using System;
 namespace Core.Framework.Extension.Implementation.Threading.Timers
 {
     /// <summary>
-    /// A timer that calls back on a thread-pool thread.
+    /// A timer whose callback runs on the thread pool.
     /// </summary>
     public interface ISystemTimer : IDisposable
     {
         /// <summary>
-        /// Re-arms the timer; <c>Timeout.Infinite</c> as due time stops it.
+        /// Rearms the timer; Timeout.Infinite as due time stops it, as period fires it once.
         /// </summary>
         void Change(int dueTimeMilliseconds, int periodMilliseconds);
     }

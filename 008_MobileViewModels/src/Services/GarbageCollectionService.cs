@@ -1,7 +1,7 @@
 using System;
 using Core.Container.Attributes;
 
-namespace Mobile.Infrastructure.Services
+namespace Mobile.ViewModels.Services
 {
     [Export(InstanceKind.Singleton, typeof(IGarbageCollectionService))]
     public sealed class GarbageCollectionService : IGarbageCollectionService

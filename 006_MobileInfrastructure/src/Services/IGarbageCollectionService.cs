@@ -1,9 +1,0 @@
-namespace Mobile.Infrastructure.Services
-{
-    public interface IGarbageCollectionService
-    {
-        void CollectGarbage();
-
-        void WaitForPendingFinalizers();
-    }
-}
