@@ -3,13 +3,19 @@ using System;
 namespace Mobile.Infrastructure.Bootstrapper
 {
     /// <summary>
-    /// Leads the app from its start to its first screen.
+    /// Opens the first screen when the app starts.
     /// </summary>
     public interface IApplicationStartupHandler
     {
         /// <summary>
-        /// Raised when startup navigates to any screen other than the login screen.
+        /// Raised when startup has opened a screen other than the sign-in screen.
         /// </summary>
         event Action NavigatesEverywhereExceptLoginScreen;
+
+        /// <summary>
+        /// Starts the startup navigation; a start cancels the one before it.
+        /// </summary>
+        /// <param name="hint">What the platform started the app with, or null.</param>
+        void Start(object hint);
     }
 }

@@ -16,6 +16,16 @@ namespace Core.Framework.Extension.Threading
         Idle,
 
         /// <summary>
+        /// The ordinary priority of queued work.
+        /// </summary>
+        Normal,
+
+        /// <summary>
+        /// Work that answers the user, such as a sign-in prompt.
+        /// </summary>
+        INTERACTIVE,
+
+        /// <summary>
         /// Ahead of the work of lower priority.
         /// </summary>
         High
