@@ -26,7 +26,7 @@ namespace Mobile.Droid.miriNex.Converters
 
             // Non-numeric or out-of-range text makes Convert.ToInt32 throw FormatException or
             // OverflowException.
-            return Convert.ToInt32(value);
+            return System.Convert.ToInt32(value);
         }
     }
 }

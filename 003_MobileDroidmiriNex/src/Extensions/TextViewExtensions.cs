@@ -1,10 +1,7 @@
 using System;
 using Android.Widget;
 using Common.Domain.Symbols;
-using Mobile.AlgoModel.Theme;
 using Mobile.Droid.miriNex.Converters;
-using Mobile.Droid.miriNex.Extensions.Trend;
-using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Symbols.Info;
 

@@ -19,7 +19,10 @@ namespace Core.Binding.Converters
             return TypedConvertBack(value is TTo to ? to : default, parameter);
         }
 
-        protected abstract TTo TypedConvert(TFrom value, object parameter);
+        protected virtual TTo TypedConvert(TFrom value, object parameter)
+        {
+            throw new NotImplementedException();
+        }
 
         protected virtual TFrom TypedConvertBack(TTo value, object parameter)
         {

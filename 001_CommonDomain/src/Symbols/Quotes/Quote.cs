@@ -1,0 +1,23 @@
+namespace Common.Domain.Symbols.Quotes
+{
+    /// <summary>
+    /// One price of a symbol with the digits it is written in.
+    /// </summary>
+    public readonly struct Quote
+    {
+        public Quote(decimal price, DigitsInfo digitsInfo)
+        {
+            Price = price;
+            DigitsInfo = digitsInfo;
+        }
+
+        public decimal Price { get; }
+
+        public DigitsInfo DigitsInfo { get; }
+
+        public string GetFormattedPrice()
+        {
+            return DigitsInfo.FormatPrice(Price);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Android.Views;
+
+namespace Mobile.Droid.miriNex.Extensions
+{
+    public static class BoolExtensions
+    {
+        /// <summary>
+        /// True shows a view, false hides it with Gone.
+        /// </summary>
+        public static ViewStates ToViewState(this bool isVisible)
+        {
+            return isVisible ? ViewStates.Visible : ViewStates.Gone;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview.MainTab.Cards
+{
+    /// <summary>
+    /// Which sentiments card a symbol overview shows.
+    /// </summary>
+    public enum SymbolSentimentVisibility
+    {
+        OnlyPercentageOverview,
+        OnlyDataView
+    }
+}

@@ -1,0 +1,10 @@
+namespace Mobile.ViewModels.Controls.ActionBar
+{
+    /// <summary>
+    /// Which title view an action bar shows.
+    /// </summary>
+    public enum TitleViewType
+    {
+
+    }
+}

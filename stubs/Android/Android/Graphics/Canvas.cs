@@ -1,0 +1,16 @@
+// Stand-in for the Android device and its .NET bindings: a canvas. Nothing is drawn.
+namespace Android.Graphics
+{
+    public class Canvas : Java.Lang.Object
+    {
+        public Canvas(Bitmap bitmap)
+        {
+            Width = bitmap.Width;
+            Height = bitmap.Height;
+        }
+
+        public int Width { get; }
+
+        public int Height { get; }
+    }
+}

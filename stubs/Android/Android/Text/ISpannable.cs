@@ -1,0 +1,8 @@
+// Stand-in for the Android device and its .NET bindings: text whose spans can be set.
+namespace Android.Text
+{
+    public interface ISpannable : ISpanned
+    {
+        void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags);
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in for the Android device and its .NET bindings: an editor's input type flags.
+using System;
+
+namespace Android.Text
+{
+    [Flags]
+    public enum InputTypes
+    {
+        ClassText = 0x1,
+        ClassPhone = 0x3,
+        TextVariationPersonName = 0x60,
+        TextFlagCapWords = 0x2000,
+        TextFlagCapSentences = 0x4000
+    }
+}
