@@ -1,0 +1,50 @@
+using System;
+using Common.Domain.Application;
+using Common.Domain.Application.Configuration;
+using Mobile.Droid.miriNex;
+using Mobile.Droid.miriNex.Infrastructure.GooglePlayServices;
+using Xunit;
+
+namespace Mobile.Tests.App.Configuration
+{
+    public class ConfigurationTests
+    {
+        [Fact]
+        public void BuildConfigurationGivesPortsTimeOutsAndFlagsThroughItsInterfaces()
+        {
+            var droid = DroidBuildConfiguration.Instance;
+            var build = (IBuildConfiguration)droid;
+
+            Assert.Same(droid, DroidBuildConfiguration.Instance);
+            Assert.Equal((443, 443), (build.ServerWebSocketPort, build.CIdWebSocketPort));
+            Assert.Equal((10, 10), (build.SocketConnectTimeoutInSeconds, build.SslStreamAuthenticateTimeoutInSeconds));
+            Assert.Equal((TimeSpan.FromSeconds(15), TimeSpan.FromSeconds(60)), (droid.DefaultKeepAlivePeriod, droid.BackgroundActivityTimeout));
+            Assert.True(build.AgreementNeedConfirm && build.MaintenanceModeEnabled && build.IsGoogleAuthEnabled);
+            Assert.False(build.IsElronexBroker || build.ShowDevelopmentFeatures || build.ShowTestTools || droid.IsSilentStartEnabled);
+        }
+
+        [Fact]
+        public void PrecompiledBrokerSetIsBuiltOnceAndKeyedByBrokerName()
+        {
+            IPrecompiledBrokerConfigurationSetProvider provider = new DroidPrecompiledBrokerConfigurationSetProvider();
+
+            var set = provider.Set;
+
+            Assert.Same(set, provider.Set);
+            Assert.Equal(169, set.Count);
+            Assert.All(set, entry => Assert.Equal(entry.Key, entry.Value.Name));
+            Assert.True(set["Teldalio"].IsBottomMenuEnabled);
+            Assert.False(set["Sales Demo"].IsBottomMenuEnabled);
+        }
+
+        [Fact]
+        public void GooglePlayServicesAreUnavailableOnADeviceWithoutThem()
+        {
+            _ = new Android.App.Application();
+
+            IGooglePlayServicesAvailabilityService service = new GooglePlayServicesAvailabilityService();
+
+            Assert.False(service.IsAvailable);
+        }
+    }
+}
