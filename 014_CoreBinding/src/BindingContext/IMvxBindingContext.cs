@@ -1,4 +1,5 @@
 using System;
+using Core.Binding.Bindings;
 
 namespace Core.Binding.BindingContext
 {
@@ -9,6 +10,17 @@ namespace Core.Binding.BindingContext
     {
         event EventHandler DataContextChanged;
 
+        /// <summary>
+        /// The source of the view's bindings; setting another one rebinds them all to it.
+        /// </summary>
+        object DataContext { get; set; }
+
         void ClearAllBindings();
+
+        /// <summary>
+        /// Keeps the binding, which follows the data context from then on until the bindings are
+        /// cleared.
+        /// </summary>
+        void RegisterBinding(object target, IMvxUpdateableBinding binding);
     }
 }

@@ -7,7 +7,7 @@ namespace Core.Binding.Converters
     /// A binding's typed value converter: subclasses convert <typeparamref name="TFrom"/> into
     /// <typeparamref name="TTo"/>, and back where a two-way binding needs it.
     /// </summary>
-    public abstract class ValueConverter<TFrom, TTo>
+    public abstract class ValueConverter<TFrom, TTo> : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {

@@ -5,7 +5,7 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public class ImageView : View
+    public partial class ImageView : View
     {
         public ImageView(Context context) : this(context, null)
         {

@@ -13,7 +13,7 @@ namespace Android.Content.Res
     /// The app's resources: aapt's symbol table (R.txt) gives each id its type and name, the
     /// values/ files give the values, layout/ the layouts. Only the default configuration is read.
     /// </summary>
-    public class Resources : Java.Lang.Object
+    public partial class Resources : Java.Lang.Object
     {
         #region Constants
 
