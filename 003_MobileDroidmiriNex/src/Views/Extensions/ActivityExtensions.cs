@@ -5,7 +5,6 @@ using AndroidX.Core.Content;
 using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Infrastructure;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
-using Common.Domain.Application.Resolve;
 
 namespace Mobile.Droid.miriNex.Views.Extensions
 {

@@ -11,5 +11,13 @@ namespace Core.Framework.Extension.Extensions
         {
             return TimeSpan.FromMinutes(value);
         }
+
+        /// <summary>
+        /// The nearest whole number, e.g. a length in pixels; halves go away from zero.
+        /// </summary>
+        public static int ToInt(this double value)
+        {
+            return checked((int)Math.Round(value, MidpointRounding.AwayFromZero));
+        }
     }
 }

@@ -12,7 +12,7 @@ namespace Android.App
     /// through <see cref="Instrumentation"/>; going up, the activity's callback runs before its
     /// fragments move, going down after them.
     /// </summary>
-    public class Activity : Context
+    public partial class Activity : Context
     {
         #region Fields
 

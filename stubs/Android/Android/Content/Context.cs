@@ -7,7 +7,7 @@ namespace Android.Content
     /// The app's resources and settings as a component sees them. Every Context of the process
     /// shares the same resources and the same in-memory SharedPreferences.
     /// </summary>
-    public abstract class Context : Java.Lang.Object
+    public abstract partial class Context : Java.Lang.Object
     {
         public virtual Resources Resources => Resources.Package;
 

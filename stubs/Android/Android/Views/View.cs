@@ -10,7 +10,7 @@ namespace Android.Views
     /// visibility and enabled flag from the android: attributes. The device's side (a test or the
     /// Launcher) taps it through <see cref="PerformClick"/> and <see cref="PerformLongClick"/>.
     /// </summary>
-    public class View : Java.Lang.Object
+    public partial class View : Java.Lang.Object
     {
         public const int NoId = -1;
 

@@ -11,7 +11,7 @@ namespace Android.Views
     /// Holds its children in order. A child added to a group that is attached to a window is
     /// attached too, and a removed one is detached.
     /// </summary>
-    public abstract class ViewGroup : View, IViewParent
+    public abstract partial class ViewGroup : View, IViewParent
     {
         private readonly List<View> _children = new List<View>();
 

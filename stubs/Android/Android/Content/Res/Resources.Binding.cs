@@ -1,5 +1,9 @@
-// Stand-in for the Android device and its .NET bindings: the app's drawables.
+// Stand-in for the Android device and its .NET bindings: the app's drawables, colours and values.
+using System;
+using System.Globalization;
+using Android.Graphics;
 using Android.Graphics.Drawables;
+using Android.Util;
 
 namespace Android.Content.Res
 {
@@ -17,6 +21,51 @@ namespace Android.Content.Res
             }
 
             return new Drawable(id);
+        }
+
+        /// <summary>
+        /// A colour resource written as #RGB, #ARGB, #RRGGBB or #AARRGGBB.
+        /// </summary>
+        public Color GetColor(int id)
+        {
+            var value = KeyOf(id).StartsWith("color/") ? Resolve(_values[KeyOf(id)]) : null;
+            if (value == null || !value.StartsWith("#"))
+            {
+                throw new NotFoundException($"Color resource ID #0x{id:x}");
+            }
+
+            var digits = value.Substring(1);
+            if (digits.Length <= 4)
+            {
+                digits = string.Concat(Array.ConvertAll(digits.ToCharArray(), c => new string(c, 2)));
+            }
+
+            var argb = uint.Parse(digits, NumberStyles.HexNumber);
+            return new Color(unchecked((int)(digits.Length == 6 ? argb | 0xFF000000 : argb)));
+        }
+
+        /// <summary>
+        /// Reads a number or a dimension resource into <paramref name="outValue"/>.
+        /// </summary>
+        public void GetValue(int id, TypedValue outValue, bool resolveRefs)
+        {
+            var value = _values.TryGetValue(KeyOf(id), out var written) ? Resolve(written) : throw new NotFoundException($"Resource ID #0x{id:x}");
+            outValue.ResourceId = id;
+            outValue.Float = float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? number : PixelsOf(value);
+        }
+
+        /// <summary>
+        /// The attributes of a theme. The stand-in's themes define none.
+        /// </summary>
+        public sealed class Theme : Java.Lang.Object
+        {
+            /// <summary>
+            /// False: the attribute is not defined, and <paramref name="outValue"/> is left as it was.
+            /// </summary>
+            public bool ResolveAttribute(int resid, TypedValue outValue, bool resolveRefs)
+            {
+                return false;
+            }
         }
     }
 }

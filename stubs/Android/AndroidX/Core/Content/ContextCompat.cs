@@ -6,6 +6,11 @@ namespace AndroidX.Core.Content
 {
     public static class ContextCompat
     {
+        public static int GetColor(Context context, int id)
+        {
+            return context.Resources.GetColor(id).ToArgb();
+        }
+
         /// <summary>
         /// The drawable of a drawable or colour resource of the app; an unknown id throws.
         /// </summary>

@@ -1,0 +1,7 @@
+namespace Mobile.ViewModels.Base.MvcAbstractions
+{
+    public interface ITouchGestureRecognizerFactory
+    {
+        ITouchGestureRecognizer Create(IView view);
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the Android device and its .NET bindings: whether a list is scrolling.
+namespace Android.Widget
+{
+    public enum ScrollState
+    {
+        Idle = 0,
+        TouchScroll = 1,
+        Fling = 2
+    }
+}
