@@ -47,6 +47,11 @@ namespace Android.Views
         /// </summary>
         public int BackgroundResourceId { get; private set; }
 
+        /// <summary>
+        /// The stand-in's record of the colour last set as the background, as ARGB.
+        /// </summary>
+        public int BackgroundColor { get; private set; }
+
         public int Bottom { get; private set; }
 
         public bool Clickable { get; set; }
@@ -149,6 +154,12 @@ namespace Android.Views
         public void Measure(int widthMeasureSpec, int heightMeasureSpec)
         {
             OnMeasure(widthMeasureSpec, heightMeasureSpec);
+        }
+
+        public virtual void SetBackgroundColor(Color color)
+        {
+            BackgroundColor = color.ToArgb();
+            BackgroundResourceId = 0;
         }
 
         public virtual void SetBackgroundResource(int resid)

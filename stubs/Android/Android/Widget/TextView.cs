@@ -11,7 +11,7 @@ namespace Android.Widget
     /// Keeps its text and hint, from android:text and android:hint when inflated. Every write of
     /// Text raises TextChanged, even of the same text, as on the device.
     /// </summary>
-    public class TextView : View
+    public partial class TextView : View
     {
         private string _text;
 

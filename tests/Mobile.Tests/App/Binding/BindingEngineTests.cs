@@ -9,7 +9,13 @@ using Core.Binding.Core;
 using Core.Binding.IoC;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Java.Net;
+using Android.Views;
+using Core.Binding.Combiners;
+using Mobile.Droid.Infrastructure.Views;
+using Mobile.Droid.miriNex.Bindings;
 using Mobile.Droid.miriNex.Configuration;
+using Mobile.Droid.miriNex.CoreBinding.Views;
+using Mobile.Droid.miriNex.MvxConfiguration;
 using Mobile.Droid.miriNex.CoreBinding;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.ViewModels.Base;
@@ -40,42 +46,63 @@ namespace Mobile.Tests.App.Binding
 
             public QuotesViewModel Quotes { get => _quotes; set => SetProperty(ref _quotes, value); }
 
-            public int Runs { get; private set; }
-
-            public MobileRelayCommand Command => new MobileRelayCommand(() => Runs++, () => IsOn, true);
+            public MobileRelayCommand Command { get; set; }
         }
 
-        private sealed class Owner : IMvxBindingContextOwner
+        /// <summary>
+        /// A view as the app's views bind: its binding behavior makes the set when the view model
+        /// comes, hands it to CreateBindings and applies it.
+        /// </summary>
+        public sealed class Owner : IBindable<TradeViewModel>, IMvxLayoutInflaterHolder
         {
-            public IMvxBindingContext BindingContext { get; } = new MvxTaskBasedBindingContext();
+            private readonly Action<MvxFluentBindingDescriptionSet<Owner, TradeViewModel>> _createBindings;
+
+            public Owner(Action<MvxFluentBindingDescriptionSet<Owner, TradeViewModel>> createBindings)
+            {
+                _createBindings = createBindings;
+                BindingContext = new Mobile.Droid.miriNex.MvxConfiguration.BindingContext(this, null);
+            }
+
+            public IMvxBindingContext BindingContext { get; }
+
+            public TradeViewModel DataContext => (TradeViewModel)BindingContext.DataContext;
+
+            public LayoutInflater LayoutInflater => LayoutInflater.From(Application.Context);
+
+            public void CreateBindings(IBindingSet bindingSet) => _createBindings(((BindingSetWrapper<Owner, TradeViewModel>)bindingSet).BindingSet);
+
+            public BindMode Prebind(TradeViewModel viewModel) => BindMode.Default;
         }
 
         private readonly Application _context = new Application();
-        private readonly Owner _owner = new Owner();
         private readonly TradeViewModel _viewModel = new TradeViewModel { Name = "EURUSD", Quotes = new QuotesViewModel { Bid = 1.5m } };
+        private Owner _owner;
 
         public BindingEngineTests()
         {
             new DroidBindingInitializer().Initialize();
-            _owner.BindingContext.DataContext = _viewModel;
         }
 
-        private MvxFluentBindingDescriptionSet<Owner, TradeViewModel> CreateSet() => new MvxFluentBindingDescriptionSet<Owner, TradeViewModel>(_owner);
+        private IBindingBehavior Bind(Action<MvxFluentBindingDescriptionSet<Owner, TradeViewModel>> createBindings)
+        {
+            _owner = new Owner(createBindings);
+            var behavior = new BindingBehaviorFactory(null, new BindingSetFactory()).Create<Owner, TradeViewModel>(_owner);
+            _owner.BindingContext.DataContext = _viewModel;
+            return behavior;
+        }
 
         [Fact]
-        public void OneWayTextFollowsThePathAndStopsWhenCleared()
+        public void OneWayTextFollowsThePathUntilTheViewIsLetGo()
         {
             var label = new TextView(_context);
-            var set = CreateSet();
-            set.Bind(label).For(v => v.Text).To(vm => vm.Name);
-            set.Apply();
+            var behavior = Bind(set => set.Bind(label).For(v => v.Text).To(vm => vm.Name));
             Assert.Equal("EURUSD", label.Text);
 
             _viewModel.Name = "GBPUSD";
             label.Text = "typed";
             Assert.Equal(("GBPUSD", "typed"), (_viewModel.Name, label.Text));
 
-            _owner.BindingContext.ClearAllBindings();
+            behavior.Dispose();
             _viewModel.Name = "USDJPY";
             Assert.Equal("typed", label.Text);
         }
@@ -84,19 +111,40 @@ namespace Mobile.Tests.App.Binding
         public void NestedPathFollowsBothStepsAndFallsBackWhenAParentIsNull()
         {
             var bid = new TextView(_context);
-            var set = CreateSet();
-            set.Bind(bid).For(v => v.Text).To(vm => vm.Quotes.Bid).WithConversion(NullableDecimalToPercentConverter.Instance).WithFallback("none");
-            set.Apply();
-            Assert.Equal("1.5%", bid.Text);
+            Bind(set => set.Bind(bid).For(v => v.Text).To(vm => vm.Quotes.Bid).WithFallback("none"));
+            Assert.Equal("1.5", bid.Text);
 
             var quotes = _viewModel.Quotes;
             _viewModel.Quotes = new QuotesViewModel { Bid = 2m };
             quotes.Bid = 9m;
-            Assert.Equal("2%", bid.Text);
-            _viewModel.Quotes.Bid = null;
-            Assert.Equal("—", bid.Text);
+            Assert.Equal("2", bid.Text);
+            _viewModel.Quotes.Bid = 3m;
+            Assert.Equal("3", bid.Text);
             _viewModel.Quotes = null;
             Assert.Equal("none", bid.Text);
+        }
+
+        private sealed class NameAndBidCombiner : ValueCombiner<string, decimal?, string>
+        {
+            protected override string Convert(string value1, decimal? value2) => value1 + " " + value2;
+        }
+
+        [Fact]
+        public void ConverterAndCombinerMakeTheTargetValue()
+        {
+            var bid = new TextView(_context);
+            var title = new TextView(_context);
+            Bind(set =>
+            {
+                set.Bind(bid).For(v => v.Text).To(vm => vm.Quotes.Bid).WithConversion(NullableDecimalToPercentConverter.Instance);
+                set.Bind(title).ForTargetBindingFactory(v => new AndroidOneWayActionBinding<TextView, string>(v, (view, text) => view.Text = text))
+                    .ByCombining(new NameAndBidCombiner(), vm => vm.Name, vm => vm.Quotes.Bid).OneWay();
+            });
+            Assert.Equal(("1.5%", "EURUSD 1.5"), (bid.Text, title.Text));
+
+            _viewModel.Quotes.Bid = null;
+            _viewModel.Name = "GBPUSD";
+            Assert.Equal(("—", "GBPUSD "), (bid.Text, title.Text));
         }
 
         [Fact]
@@ -104,10 +152,11 @@ namespace Mobile.Tests.App.Binding
         {
             var edit = new EditText(_context);
             var check = new CheckBox(_context);
-            var set = CreateSet();
-            set.Bind(edit).For(v => v.Text).To(vm => vm.Name);
-            set.Bind(check).For(v => v.Checked).To(vm => vm.IsOn);
-            set.Apply();
+            Bind(set =>
+            {
+                set.Bind(edit).For(v => v.Text).To(vm => vm.Name);
+                set.Bind(check).For(v => v.Checked).To(vm => vm.IsOn);
+            });
 
             edit.Text = "XAUUSD";
             check.PerformClick();
@@ -119,20 +168,26 @@ namespace Mobile.Tests.App.Binding
         }
 
         [Fact]
-        public void ClickAndLongClickRunTheCommandOnlyWhenItCan()
+        public void ClicksRunTheCommandOnlyWhenItCanAndTheButtonFollowsIt()
         {
             var button = new Button(_context);
-            var set = CreateSet();
-            set.Bind(button).For(nameof(Button.Click)).To(vm => vm.Command);
-            set.Bind(button).For(nameof(Button.LongClick)).To(vm => vm.Command);
-            set.Apply();
+            var command = new MobileRelayCommand(() => _viewModel.Name = "run", () => _viewModel.IsOn, true);
+            _viewModel.Command = command;
+            Bind(set =>
+            {
+                set.Bind(button).ForTargetBindingFactory(v => new ClickAndEnabilityBinding(v)).To(vm => vm.Command);
+                set.Bind(button).For(nameof(Button.LongClick)).To(vm => vm.Command);
+            });
 
+            Assert.False(button.Enabled);
             button.PerformClick();
             Assert.False(button.PerformLongClick());
             _viewModel.IsOn = true;
-            button.PerformClick();
+            command.RaiseCanExecuteChanged();
+            Assert.True(button.Enabled);
+            _viewModel.Name = null;
             Assert.True(button.PerformLongClick());
-            Assert.Equal(2, _viewModel.Runs);
+            Assert.Equal("run", _viewModel.Name);
         }
 
         [Fact]

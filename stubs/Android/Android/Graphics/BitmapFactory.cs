@@ -1,0 +1,23 @@
+// Stand-in for the Android device and its .NET bindings: decodes images.
+using System;
+
+namespace Android.Graphics
+{
+    public static class BitmapFactory
+    {
+        /// <summary>
+        /// Null when there is nothing to decode.
+        /// </summary>
+        public static Bitmap DecodeByteArray(byte[] data, int offset, int length)
+        {
+            if (data == null || length <= 0)
+            {
+                return null;
+            }
+
+            var copy = new byte[length];
+            Array.Copy(data, offset, copy, 0, length);
+            return new Bitmap(copy);
+        }
+    }
+}

@@ -1,0 +1,36 @@
+// Stand-in for the Android device and its .NET bindings: a text's colour, typeface and links.
+using Android.Graphics;
+using Android.Text.Method;
+
+namespace Android.Widget
+{
+    public partial class TextView
+    {
+        /// <summary>
+        /// The colour of the text, as ARGB.
+        /// </summary>
+        public int CurrentTextColor { get; private set; } = unchecked((int)0xFF000000);
+
+        public IMovementMethod MovementMethod { get; set; }
+
+        public Typeface Typeface { get; private set; } = Typeface.Default;
+
+        public void SetTextColor(Color color)
+        {
+            CurrentTextColor = color.ToArgb();
+        }
+
+        /// <summary>
+        /// The typeface in the given style: a null typeface is the default one.
+        /// </summary>
+        public void SetTypeface(Typeface tf, TypefaceStyle style)
+        {
+            Typeface = Typeface.Create(tf ?? Typeface.Default, style);
+        }
+
+        public void SetTypeface(Typeface tf)
+        {
+            Typeface = tf;
+        }
+    }
+}
