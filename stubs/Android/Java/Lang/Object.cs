@@ -7,7 +7,7 @@ namespace Java.Lang
     /// The base of the bound Java classes. There is no Java peer, so disposing only runs
     /// <see cref="Dispose(bool)"/>.
     /// </summary>
-    public class Object : IDisposable
+    public class Object : Android.Runtime.IJavaObject
     {
         public void Dispose()
         {
