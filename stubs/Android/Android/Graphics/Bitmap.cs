@@ -1,18 +1,25 @@
-// Stand-in for the Android device and its .NET bindings: a bitmap. It keeps its size, no pixels.
+// Stand-in for the Android device and its .NET bindings: a bitmap. It keeps its size and the bytes
+// it was decoded from, no pixels.
 using System;
 
 namespace Android.Graphics
 {
     public sealed class Bitmap : Java.Lang.Object
     {
+        internal Bitmap(byte[] data)
+        {
+            Data = data;
+        }
+
         private Bitmap(int width, int height)
         {
             Width = width;
             Height = height;
         }
 
-        public int Width { get; }
+        public byte[] Data { get; }
 
+        public int Width { get; }
         public int Height { get; }
 
         public static Bitmap CreateBitmap(int width, int height, Config config)

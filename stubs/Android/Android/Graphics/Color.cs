@@ -1,9 +1,6 @@
 // Stand-in for the Android device and its .NET bindings: a colour as one ARGB value.
 namespace Android.Graphics
 {
-    /// <summary>
-    /// An ARGB colour packed in one int, as the device keeps it.
-    /// </summary>
     public readonly struct Color
     {
         private readonly int _argb;
@@ -13,9 +10,9 @@ namespace Android.Graphics
             _argb = argb;
         }
 
-        public Color(byte r, byte g, byte b, byte a)
+        public Color(int r, int g, int b, int a)
         {
-            _argb = (a << 24) | (r << 16) | (g << 8) | b;
+            _argb = (a & 0xFF) << 24 | (r & 0xFF) << 16 | (g & 0xFF) << 8 | b & 0xFF;
         }
 
         public static Color Black => new Color(unchecked((int)0xFF000000));

@@ -1,25 +1,35 @@
-// Stand-in for the Android device and its .NET bindings: a typeface. Nothing is drawn.
-using System.Collections.Concurrent;
-
+// Stand-in for the Android device and its .NET bindings: a font family in a style. Nothing is drawn.
 namespace Android.Graphics
 {
-    /// <summary>
-    /// The default family in one style; as on the device, each style has one shared instance.
-    /// </summary>
     public sealed class Typeface : Java.Lang.Object
     {
-        private static readonly ConcurrentDictionary<TypefaceStyle, Typeface> _defaults = new ConcurrentDictionary<TypefaceStyle, Typeface>();
-
-        private Typeface(TypefaceStyle style)
+        private Typeface(string familyName, TypefaceStyle style)
         {
+            FamilyName = familyName;
             Style = style;
         }
 
+        public static Typeface Default { get; } = new Typeface("sans-serif", TypefaceStyle.Normal);
+
+        public string FamilyName { get; }
+
         public TypefaceStyle Style { get; }
+
+        public bool IsBold => (Style & TypefaceStyle.Bold) != 0;
+
+        public static Typeface Create(string familyName, TypefaceStyle style)
+        {
+            return new Typeface(familyName ?? Default.FamilyName, style);
+        }
+
+        public static Typeface Create(Typeface family, TypefaceStyle style)
+        {
+            return new Typeface((family ?? Default).FamilyName, style);
+        }
 
         public static Typeface DefaultFromStyle(TypefaceStyle style)
         {
-            return _defaults.GetOrAdd(style, s => new Typeface(s));
+            return Create(Default, style);
         }
     }
 }

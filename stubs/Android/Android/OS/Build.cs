@@ -3,12 +3,12 @@ namespace Android.OS
 {
     public static class Build
     {
-        /// <summary>
-        /// The stand-in device runs API level 33.
-        /// </summary>
         public static class VERSION
         {
-            public static BuildVersionCodes SdkInt => (BuildVersionCodes)33;
+            /// <summary>
+            /// The stand-in device runs API level 34.
+            /// </summary>
+            public static BuildVersionCodes SdkInt => (BuildVersionCodes)34;
         }
     }
 }

@@ -1,11 +1,16 @@
-// Stand-in for the Android device and its .NET bindings: a resource value read by id.
+// Stand-in for the Android device and its .NET bindings: a resource's value as read.
 namespace Android.Util
 {
-    /// <summary>
-    /// Filled by Resources.GetValue; the stand-in keeps only the value as a float.
-    /// </summary>
     public class TypedValue : Java.Lang.Object
     {
-        public float Float { get; internal set; }
+        /// <summary>
+        /// The value of a number or dimension (in pixels).
+        /// </summary>
+        public float Float { get; set; }
+
+        /// <summary>
+        /// The id of the resource the value came from, or 0.
+        /// </summary>
+        public int ResourceId { get; set; }
     }
 }

@@ -1,17 +1,11 @@
-// Stand-in for the Android device and its .NET bindings: the app's colours and float values.
+// Stand-in for the Android device and its .NET bindings: the app's colour values.
 using System;
 using System.Globalization;
-using Android.Util;
 
 namespace Android.Content.Res
 {
     public partial class Resources
     {
-        public void GetValue(int id, TypedValue outValue, bool resolveRefs)
-        {
-            outValue.Float = float.Parse(ValueOf(id), CultureInfo.InvariantCulture);
-        }
-
         /// <summary>
         /// A colour value, "#RGB", "#ARGB", "#RRGGBB" or "#AARRGGBB", as one ARGB int.
         /// </summary>

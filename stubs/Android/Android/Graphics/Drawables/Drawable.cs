@@ -1,13 +1,22 @@
-// Stand-in for the Android device and its .NET bindings: something drawable. Nothing is drawn.
+// Stand-in for the Android device and its .NET bindings: something drawable. Nothing is drawn; a
+// drawable read from the resources keeps its resource id.
 using System.Drawing;
 
 namespace Android.Graphics.Drawables
 {
-    public abstract class Drawable : Java.Lang.Object
+    public class Drawable : Java.Lang.Object
     {
-        /// <summary>
-        /// The drawable's own width, or -1 when it has none (a plain colour).
-        /// </summary>
+        protected Drawable()
+        {
+        }
+
+        internal Drawable(int resourceId)
+        {
+            ResourceId = resourceId;
+        }
+
+        public int ResourceId { get; }
+
         public virtual int IntrinsicWidth => -1;
 
         public virtual int IntrinsicHeight => -1;
@@ -19,6 +28,8 @@ namespace Android.Graphics.Drawables
             Bounds = Rectangle.FromLTRB(left, top, right, bottom);
         }
 
-        public abstract void Draw(Canvas canvas);
+        public virtual void Draw(Canvas canvas)
+        {
+        }
     }
 }
