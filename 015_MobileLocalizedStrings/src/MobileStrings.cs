@@ -12,6 +12,7 @@ namespace Mobile.LocalizedStrings
 
         public static string All => Get(nameof(All));
         public static string AllPeriod => Get(nameof(AllPeriod));
+        public static string Buy => Get(nameof(Buy));
         public static string ChartOption_InvertMainChartBackgroundColor => Get(nameof(ChartOption_InvertMainChartBackgroundColor));
         public static string Close => Get(nameof(Close));
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
@@ -48,6 +49,7 @@ namespace Mobile.LocalizedStrings
         public static string PositionImpact_Open => Get(nameof(PositionImpact_Open));
         public static string PositionImpact_PartialClose => Get(nameof(PositionImpact_PartialClose));
         public static string PositionImpact_Reverse => Get(nameof(PositionImpact_Reverse));
+        public static string Sell => Get(nameof(Sell));
         public static string SixMonths => Get(nameof(SixMonths));
         public static string TargetTerm_LongTerm => Get(nameof(TargetTerm_LongTerm));
         public static string TargetTerm_MediumTerm => Get(nameof(TargetTerm_MediumTerm));

@@ -21,7 +21,7 @@ namespace Android.Views
     {
         #region Constants
 
-        private static readonly string[] _prefixes = { "android.widget.", "android.webkit.", "android.app.", "android.view." };
+        private static readonly string[] _prefixes = { "android.widget.", "android.webkit.", "android.app.", "android.view.", "android.views." };
 
         private static readonly Dictionary<string, Type> _viewTypes = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
 

@@ -5,7 +5,7 @@ namespace Android.Widget
 {
     public partial class FrameLayout
     {
-        public new class LayoutParams : ViewGroup.LayoutParams
+        public new partial class LayoutParams : ViewGroup.LayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height)
             {

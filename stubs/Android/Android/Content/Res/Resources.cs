@@ -161,6 +161,13 @@ namespace Android.Content.Res
         {
             var key = KeyOf(id);
             var file = Path.Combine(_directory, key + ".xml");
+
+            // A layout alias of values/ (<item type="layout" name="A">@layout/a</item>) names a file.
+            if (!File.Exists(file) && _values.TryGetValue(key, out var alias) && IdOf(alias) != 0)
+            {
+                return LoadLayout(IdOf(alias));
+            }
+
             if (!key.StartsWith("layout/") || !File.Exists(file))
             {
                 throw new NotFoundException($"Layout resource ID #0x{id:x}");

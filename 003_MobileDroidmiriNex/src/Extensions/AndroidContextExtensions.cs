@@ -1,0 +1,47 @@
+using System;
+using System.Linq;
+using Android.Content;
+using Android.Content.Res;
+using Android.Util;
+
+namespace Mobile.Droid.miriNex.Extensions
+{
+    public static class AndroidContextExtensions
+    {
+        /// <summary>
+        /// Obtains styled attributes for ids in any order: Android wants them sorted, so they are
+        /// sorted for the call and the returned array is read by the caller's own indexes.
+        /// </summary>
+        public static DisposableTypedArray ObtainUnsortedStyledAttributes(this Context context, IAttributeSet attrs, int[] attributeIds)
+        {
+            var sorted = attributeIds.OrderBy(id => id).ToArray();
+            var indexes = attributeIds.Select(id => Array.IndexOf(sorted, id)).ToArray();
+            return new DisposableTypedArray(context.ObtainStyledAttributes(attrs, sorted), indexes);
+        }
+
+        /// <summary>
+        /// A typed array read by the unsorted indexes, recycled on dispose.
+        /// </summary>
+        public sealed class DisposableTypedArray : IDisposable
+        {
+            private readonly TypedArray _array;
+            private readonly int[] _indexes;
+
+            internal DisposableTypedArray(TypedArray array, int[] indexes)
+            {
+                _array = array;
+                _indexes = indexes;
+            }
+
+            public bool GetBoolean(int index, bool defValue) => _array.GetBoolean(_indexes[index], defValue);
+
+            public int GetInt(int index, int defValue) => _array.GetInt(_indexes[index], defValue);
+
+            public void Dispose()
+            {
+                _array.Recycle();
+                _array.Dispose();
+            }
+        }
+    }
+}
