@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Android.Views;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
-using Mobile.ViewModels.Quotes;
 using Mobile.ViewModels.Symbols;
 
 namespace Mobile.Droid.miriNex.Views.Controls
