@@ -37,6 +37,8 @@ namespace Mobile.Droid.miriNex.Extensions
 
             public int GetInt(int index, int defValue) => _array.GetInt(_indexes[index], defValue);
 
+            public int GetResourceId(int index, int defValue) => _array.GetResourceId(_indexes[index], defValue);
+
             public void Dispose()
             {
                 _array.Recycle();

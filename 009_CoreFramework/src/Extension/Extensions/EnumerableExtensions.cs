@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -9,6 +10,14 @@ namespace Core.Framework.Extension.Extensions
         public static bool IsEmpty<T>(this IEnumerable<T> items)
         {
             return !items.Any();
+        }
+
+        /// <summary>
+        /// The number of items of an untyped sequence.
+        /// </summary>
+        public static int GetCount(this IEnumerable items)
+        {
+            return items is ICollection collection ? collection.Count : items.Cast<object>().Count();
         }
 
         /// <summary>

@@ -12,6 +12,11 @@ namespace Core.Framework.Extension.Extensions
             handler?.Invoke();
         }
 
+        public static void Raise(this EventHandler handler, object sender = null)
+        {
+            handler?.Invoke(sender, EventArgs.Empty);
+        }
+
         public static void Raise<T>(this Action<T> handler, T argument)
         {
             handler?.Invoke(argument);

@@ -28,6 +28,11 @@ namespace Core.Framework.Extension.Threading
         /// <summary>
         /// Ahead of the work of lower priority.
         /// </summary>
-        High
+        High,
+
+        /// <summary>
+        /// Ahead of all other queued work.
+        /// </summary>
+        Send
     }
 }

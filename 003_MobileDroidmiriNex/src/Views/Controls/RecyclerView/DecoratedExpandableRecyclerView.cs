@@ -3,7 +3,6 @@ using Android.Runtime;
 using Android.Content;
 using Android.Util;
 using Core.Binding.Attributes;
-using Mobile.Droid.miriNex.Multilevel.ExpandableView;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 
 namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView

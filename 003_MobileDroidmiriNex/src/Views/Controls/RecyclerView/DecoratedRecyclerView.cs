@@ -7,8 +7,6 @@ using AndroidX.RecyclerView.Widget;
 using Core.Binding.Attributes;
 using Core.Framework.Extension.Extensions;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Multilevel.Decorator;
-using Mobile.Droid.Infrastructure.Animators;
 
 namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView
 {

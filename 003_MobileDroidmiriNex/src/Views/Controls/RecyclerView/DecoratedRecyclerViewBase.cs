@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Linq;
 using Mobile.Droid.Infrastructure.Services;
-using AndroidX.SwipeRefreshLayout.Widget;
 using Common.Domain.Application;
 using Android.Content;
 using Android.Graphics;

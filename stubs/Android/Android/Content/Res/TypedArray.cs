@@ -9,13 +9,17 @@ namespace Android.Content.Res
     /// The values of the asked attributes, read from the element by the attribute's name in any
     /// namespace (app:hasPrice="false"), references followed; a missing one gives the default.
     /// </summary>
-    public class TypedArray : Java.Lang.Object
+    public partial class TypedArray : Java.Lang.Object
     {
         private readonly string[] _values;
+        private readonly string[] _references;
+        private readonly Resources _resources;
 
         internal TypedArray(Context context, IAttributeSet set, int[] attrs)
         {
             _values = new string[attrs.Length];
+            _references = new string[attrs.Length];
+            _resources = context.Resources;
             for (var i = 0; i < attrs.Length; i++)
             {
                 var name = context.Resources.GetResourceEntryName(attrs[i]);
@@ -23,7 +27,8 @@ namespace Android.Content.Res
                 {
                     if (set.GetAttributeName(a) == name)
                     {
-                        _values[i] = context.Resources.Resolve(set.GetAttributeValue(a));
+                        _references[i] = set.GetAttributeValue(a);
+                        _values[i] = context.Resources.Resolve(_references[i]);
                     }
                 }
             }

@@ -1,10 +1,88 @@
-// Stand-in for the Android device and its .NET bindings: a list's view holder.
+// Stand-in for the Android device and its .NET bindings: a list's adapter, layout manager and view holder.
+using System;
+using Android.Runtime;
 using Android.Views;
 
 namespace AndroidX.RecyclerView.Widget
 {
     public partial class RecyclerView
     {
+        private Adapter _adapter;
+        private LayoutManager _layoutManager;
+
+        protected RecyclerView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public ItemAnimator CurrentItemAnimator { get; private set; }
+
+        public Adapter GetAdapter() => _adapter;
+
+        public void SetAdapter(Adapter adapter)
+        {
+            _adapter = adapter;
+        }
+
+        public LayoutManager GetLayoutManager() => _layoutManager;
+
+        public virtual void SetLayoutManager(LayoutManager layout)
+        {
+            _layoutManager = layout;
+            if (layout != null)
+            {
+                layout.RecyclerView = this;
+            }
+        }
+
+        public void SetItemAnimator(ItemAnimator animator)
+        {
+            CurrentItemAnimator = animator;
+        }
+
+        /// <summary>
+        /// Gives the list its items; the stand-in lays none out.
+        /// </summary>
+        public abstract class Adapter : Java.Lang.Object
+        {
+            public abstract int ItemCount { get; }
+
+            public virtual int GetItemViewType(int position) => 0;
+
+            public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
+
+            public abstract void OnBindViewHolder(ViewHolder holder, int position);
+
+            public virtual void NotifyDataSetChanged()
+            {
+            }
+        }
+
+        /// <summary>
+        /// Places the list's item views.
+        /// </summary>
+        public abstract class LayoutManager : Java.Lang.Object
+        {
+            internal RecyclerView RecyclerView { get; set; }
+
+            public virtual void RemoveAllViews()
+            {
+                RecyclerView?.RemoveAllViews();
+            }
+
+            /// <summary>
+            /// Nothing is drawn, so every item counts as fully shown: the last one is the last
+            /// fully visible.
+            /// </summary>
+            internal int LastItemPosition => (RecyclerView?.GetAdapter()?.ItemCount ?? 0) - 1;
+        }
+
+        /// <summary>
+        /// Animates item changes.
+        /// </summary>
+        public abstract class ItemAnimator : Java.Lang.Object
+        {
+        }
+
         /// <summary>
         /// Holds the view of one list item.
         /// </summary>

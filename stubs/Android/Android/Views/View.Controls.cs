@@ -1,0 +1,17 @@
+// Stand-in for the Android device and its .NET bindings: a view's tree observer. Nothing is drawn.
+namespace Android.Views
+{
+    public partial class View
+    {
+        private ViewTreeObserver _viewTreeObserver;
+
+        public ViewTreeObserver ViewTreeObserver => _viewTreeObserver ??= new ViewTreeObserver();
+
+        public bool WillNotDraw { get; private set; }
+
+        public void SetWillNotDraw(bool willNotDraw)
+        {
+            WillNotDraw = willNotDraw;
+        }
+    }
+}
