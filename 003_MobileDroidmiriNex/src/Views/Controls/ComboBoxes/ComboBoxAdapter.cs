@@ -7,13 +7,10 @@ using AndroidX.ConstraintLayout.Widget;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension.Threading.Asserts;
-using Google.Android.Material.Card;
 using Mobile.Droid.miriNex.CoreBinding;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Views.Bindings;
-using Mobile.Droid.miriNex.Views.RecyclerView;
 using System.Collections.Specialized;
 
 namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
