@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace Core.Framework.Extension.Extensions
 {
     /// <summary>
@@ -8,6 +10,15 @@ namespace Core.Framework.Extension.Extensions
         public static bool IsNullOrEmpty(this string value)
         {
             return string.IsNullOrEmpty(value);
+        }
+
+        /// <summary>
+        /// The number written in the text (a dot before the decimals), or 0 when the text is empty
+        /// or no number.
+        /// </summary>
+        public static decimal ParseDecimalOrDefault(this string value)
+        {
+            return decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out var result) ? result : 0m;
         }
     }
 }
