@@ -12,7 +12,7 @@ namespace Mobile.Droid.miriNex.Extensions
         /// Obtains styled attributes for ids in any order: Android wants them sorted, so they are
         /// sorted for the call and the returned array is read by the caller's own indexes.
         /// </summary>
-        public static DisposableTypedArray ObtainUnsortedStyledAttributes(this Context context, IAttributeSet attrs, int[] attributeIds)
+        public static DisposableTypedArray ObtainUnsortedStyledAttributes(this Context context, IAttributeSet attrs, params int[] attributeIds)
         {
             var sorted = attributeIds.OrderBy(id => id).ToArray();
             var indexes = attributeIds.Select(id => Array.IndexOf(sorted, id)).ToArray();
@@ -38,6 +38,14 @@ namespace Mobile.Droid.miriNex.Extensions
             public int GetInt(int index, int defValue) => _array.GetInt(_indexes[index], defValue);
 
             public int GetResourceId(int index, int defValue) => _array.GetResourceId(_indexes[index], defValue);
+
+            public string GetString(int index) => _array.GetString(_indexes[index]);
+
+            /// <summary>
+            /// The dimension in pixels; null when the attribute is absent.
+            /// </summary>
+            public float? GetNullableFloatDimension(int index) =>
+                _array.HasValue(_indexes[index]) ? _array.GetDimension(_indexes[index], 0) : null;
 
             public void Dispose()
             {

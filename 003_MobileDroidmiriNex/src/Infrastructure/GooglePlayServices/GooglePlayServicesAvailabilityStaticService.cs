@@ -18,7 +18,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.GooglePlayServices
         {
             // Only ConnectionResult.Success counts; any other status, including ones the user
             // could resolve, is treated as unavailable.
-            return GoogleApiAvailability.Instance.IsGooglePlayServicesAvailable(Application.Context) == ConnectionResult.Success;
+            return GoogleApiAvailability.Instance.IsGooglePlayServicesAvailable(Android.App.Application.Context) == ConnectionResult.Success;
         }
     }
 }

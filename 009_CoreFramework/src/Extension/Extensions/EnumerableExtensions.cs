@@ -21,6 +21,26 @@ namespace Core.Framework.Extension.Extensions
         }
 
         /// <summary>
+        /// The position of the first item equal to the value in an untyped sequence; -1 when there
+        /// is none or the sequence is null.
+        /// </summary>
+        public static int IndexOf(this IEnumerable items, object value)
+        {
+            var index = 0;
+            foreach (var item in items ?? Array.Empty<object>())
+            {
+                if (Equals(item, value))
+                {
+                    return index;
+                }
+
+                index++;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
         /// Disposes every item, in order.
         /// </summary>
         public static void DisposeAll<T>(this IEnumerable<T> items) where T : IDisposable

@@ -27,5 +27,13 @@ namespace Core.Framework.Extension.Extensions
         {
             return new[] { value };
         }
+
+        /// <summary>
+        /// The value's text, or "null" for a null value (for logs).
+        /// </summary>
+        public static string ToStringOrNullValue(this object value)
+        {
+            return value?.ToString() ?? "null";
+        }
     }
 }

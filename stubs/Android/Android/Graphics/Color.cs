@@ -1,7 +1,7 @@
 // Stand-in for the Android device and its .NET bindings: a colour as one ARGB value.
 namespace Android.Graphics
 {
-    public readonly struct Color
+    public readonly partial struct Color
     {
         private readonly int _argb;
 

@@ -7,7 +7,7 @@ namespace Android.Widget
     /// <summary>
     /// Shows its adapter's rows as its children, the first row at position 0.
     /// </summary>
-    public class ListView : ViewGroup
+    public partial class ListView : ViewGroup
     {
         public const int InvalidPosition = -1;
 

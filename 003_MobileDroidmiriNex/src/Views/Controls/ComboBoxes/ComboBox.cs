@@ -12,6 +12,7 @@ using AndroidX.Core.Widget;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Core.Framework.Extension.Extensions;
 using JetBrains.Annotations;
+using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure.Application;
 using Mobile.Droid.miriNex.Views.Extensions;

@@ -6,7 +6,7 @@ using Android.Views;
 
 namespace AndroidX.ConstraintLayout.Widget
 {
-    public class ConstraintLayout : ViewGroup
+    public partial class ConstraintLayout : ViewGroup
     {
         public ConstraintLayout(Context context) : this(context, null)
         {

@@ -1,0 +1,10 @@
+// Stand-in for the Android device and its .NET bindings: how many rows of a list can be chosen.
+namespace Android.Widget
+{
+    public enum ChoiceMode
+    {
+        None = 0,
+        Single = 1,
+        Multiple = 2
+    }
+}

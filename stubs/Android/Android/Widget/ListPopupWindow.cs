@@ -1,0 +1,88 @@
+// Stand-in for the Android device and its .NET bindings: a popup list anchored to a view. Nothing is drawn; while shown, its list holds the adapter's rows.
+using System;
+using Android.Content;
+using Android.Graphics.Drawables;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+    public class ListPopupWindow : Java.Lang.Object
+    {
+        public const int PositionPromptAbove = 0;
+
+        private readonly Context _context;
+        private BaseAdapter _adapter;
+
+        public ListPopupWindow(Context context, IAttributeSet attrs)
+        {
+            _context = context;
+        }
+
+        public event EventHandler DismissEvent;
+
+        public View AnchorView { get; set; }
+
+        public bool Modal { get; set; }
+
+        public int PromptPosition { get; set; }
+
+        public int Width { get; set; }
+
+        public int Height { get; set; }
+
+        public int HorizontalOffset { get; set; }
+
+        public int VerticalOffset { get; set; }
+
+        public ListPopupWindowInputMethodMode InputMethodMode { get; set; }
+
+        public Drawable Background { get; private set; }
+
+        public bool IsShowing { get; private set; }
+
+        /// <summary>
+        /// The list of the shown popup; null until it is first shown.
+        /// </summary>
+        public ListView ListView { get; private set; }
+
+        public void SetAdapter(BaseAdapter adapter)
+        {
+            _adapter = adapter;
+        }
+
+        public void SetBackgroundDrawable(Drawable drawable)
+        {
+            Background = drawable;
+        }
+
+        public void Show()
+        {
+            ListView ??= new ListView(_context);
+            ListView.RemoveAllViews();
+
+            for (var i = 0; i < (_adapter?.Count ?? 0); i++)
+            {
+                ListView.AddView(_adapter.GetView(i, null, ListView));
+            }
+
+            IsShowing = true;
+        }
+
+        public void SetSelection(int position)
+        {
+            ListView?.SetSelection(position);
+        }
+
+        public void Dismiss()
+        {
+            if (!IsShowing)
+            {
+                return;
+            }
+
+            IsShowing = false;
+            DismissEvent?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}

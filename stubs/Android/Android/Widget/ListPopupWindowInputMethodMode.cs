@@ -1,0 +1,10 @@
+// Stand-in for the Android device and its .NET bindings: whether a popup raises the soft keyboard.
+namespace Android.Widget
+{
+    public enum ListPopupWindowInputMethodMode
+    {
+        FromFocusable = 0,
+        Needed = 1,
+        NotNeeded = 2
+    }
+}
