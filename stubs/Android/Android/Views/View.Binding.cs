@@ -101,6 +101,11 @@ namespace Android.Views
         /// </summary>
         public virtual bool DispatchTouchEvent(MotionEvent e)
         {
+            if (_onTouchListener != null && _onTouchListener.OnTouch(this, e))
+            {
+                return true;
+            }
+
             if (Touch == null)
             {
                 return false;
