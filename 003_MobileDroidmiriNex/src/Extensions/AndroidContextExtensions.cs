@@ -20,6 +20,14 @@ namespace Mobile.Droid.miriNex.Extensions
         }
 
         /// <summary>
+        /// The colour errors are shown in.
+        /// </summary>
+        public static Android.Graphics.Color GetErrorColorDependingOnApi(this Context context)
+        {
+            return new Android.Graphics.Color(AndroidX.Core.Content.ContextCompat.GetColor(context, Resource.Color.error_text));
+        }
+
+        /// <summary>
         /// A typed array read by the unsorted indexes, recycled on dispose.
         /// </summary>
         public sealed class DisposableTypedArray : IDisposable

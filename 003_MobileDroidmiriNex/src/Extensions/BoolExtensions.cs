@@ -11,5 +11,13 @@ namespace Mobile.Droid.miriNex.Extensions
         {
             return isVisible ? ViewStates.Visible : ViewStates.Gone;
         }
+
+        /// <summary>
+        /// True shows a view, false hides it with Invisible, so that it keeps its place.
+        /// </summary>
+        public static ViewStates ToVisibleOrInvisible(this bool isVisible)
+        {
+            return isVisible ? ViewStates.Visible : ViewStates.Invisible;
+        }
     }
 }

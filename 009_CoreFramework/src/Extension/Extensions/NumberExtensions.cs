@@ -19,5 +19,21 @@ namespace Core.Framework.Extension.Extensions
         {
             return checked((int)Math.Round(value, MidpointRounding.AwayFromZero));
         }
+
+        /// <summary>
+        /// The given count of milliseconds, e.g. <c>200.Milliseconds()</c>.
+        /// </summary>
+        public static TimeSpan Milliseconds(this int value)
+        {
+            return TimeSpan.FromMilliseconds(value);
+        }
+
+        /// <summary>
+        /// The given count of seconds, e.g. <c>1.Seconds()</c>.
+        /// </summary>
+        public static TimeSpan Seconds(this int value)
+        {
+            return TimeSpan.FromSeconds(value);
+        }
     }
 }

@@ -20,5 +20,13 @@ namespace Core.Framework.Extension.Extensions
         {
             return decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out var result) ? result : 0m;
         }
+
+        /// <summary>
+        /// True when the text holds at least one character.
+        /// </summary>
+        public static bool HasChars(this string value)
+        {
+            return !string.IsNullOrEmpty(value);
+        }
     }
 }

@@ -7,9 +7,11 @@ namespace Android.Text
     public enum InputTypes
     {
         ClassText = 0x1,
+        ClassNumber = 0x2,
         ClassPhone = 0x3,
         TextVariationPersonName = 0x60,
         TextFlagCapWords = 0x2000,
+        NumberFlagDecimal = 0x2000,
         TextFlagCapSentences = 0x4000
     }
 }

@@ -1,0 +1,119 @@
+using System;
+using Android.Content;
+using Android.Text;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+
+namespace Mobile.Droid.miriNex.Views.Controls
+{
+    /// <summary>
+    /// An edit text decorated with an error: the text, its input type, filters and gravity go to
+    /// the inner edit text; a tap on the shown error raises OnErrorTextClicked.
+    /// </summary>
+    public class DecoratedEditText : FrameLayout
+    {
+        #region Fields
+
+        private bool _isFocused;
+
+        #endregion
+
+        #region Constructors
+
+        public DecoratedEditText(Context context, IAttributeSet attrs)
+            : base(context, attrs)
+        {
+            EditText = new EditText(context);
+            AddView(EditText);
+            EditText.TextChanged += (sender, e) => TextChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        #endregion
+
+        #region Events
+
+        public event EventHandler TextChanged;
+
+        public event Action<bool> FocusChanged;
+
+        public event Action OnErrorTextClicked;
+
+        #endregion
+
+        #region Properties
+
+        public EditText EditText { get; }
+
+        public string Text
+        {
+            get => EditText.Text;
+            set => EditText.Text = value;
+        }
+
+        public InputTypes InputType
+        {
+            get => EditText.InputType;
+            set => EditText.InputType = value;
+        }
+
+        public GravityFlags TextHorizontalGravity
+        {
+            get => EditText.Gravity;
+            set => EditText.Gravity = value;
+        }
+
+        public bool IsFocused => _isFocused;
+
+        public bool ErrorEnabled { get; set; }
+
+        #endregion
+
+        #region Public Methods
+
+        public IInputFilter[] GetFilters()
+        {
+            return EditText.GetFilters();
+        }
+
+        public void SetFilters(IInputFilter[] filters)
+        {
+            EditText.SetFilters(filters);
+        }
+
+        /// <summary>
+        /// Takes the underline off the inner edit text: it has no background.
+        /// </summary>
+        public void RemoveEditTextUnderline()
+        {
+            EditText.SetBackgroundColor(Android.Graphics.Color.Transparent);
+        }
+
+        /// <summary>
+        /// Focuses the inner edit text; FocusChanged is raised when it was not focused.
+        /// </summary>
+        public void SetFocusAndShowKeyboard()
+        {
+            if (_isFocused)
+            {
+                return;
+            }
+
+            _isFocused = true;
+            FocusChanged?.Invoke(true);
+        }
+
+        /// <summary>
+        /// A tap on the shown error; nothing happens when no error is shown.
+        /// </summary>
+        public void ClickErrorText()
+        {
+            if (ErrorEnabled)
+            {
+                OnErrorTextClicked?.Invoke();
+            }
+        }
+
+        #endregion
+    }
+}
