@@ -111,6 +111,7 @@ namespace Mobile.LocalizedStrings
         public static string UsaResidentConfirmation_Confirm => Get(nameof(UsaResidentConfirmation_Confirm));
         public static string UsaResidentConfirmation_Message => Get(nameof(UsaResidentConfirmation_Message));
         public static string UsaResidentConfirmation_Title => Get(nameof(UsaResidentConfirmation_Title));
+        public static string _0_WasCopiedToClipboard => Get(nameof(_0_WasCopiedToClipboard));
 
         private static string Get(string key)
         {

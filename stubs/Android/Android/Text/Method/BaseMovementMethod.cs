@@ -1,7 +1,7 @@
 // Stand-in for the Android device and its .NET bindings: how a text view moves on touch.
 namespace Android.Text.Method
 {
-    public class BaseMovementMethod : Java.Lang.Object
+    public partial class BaseMovementMethod : Java.Lang.Object
     {
     }
 }

@@ -1,0 +1,7 @@
+// Stand-in for the Android device and its .NET bindings: an installed activity.
+namespace Android.Content.PM
+{
+    public class ActivityInfo : Java.Lang.Object
+    {
+    }
+}

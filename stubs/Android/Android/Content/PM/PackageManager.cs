@@ -1,0 +1,24 @@
+// Stand-in for the Android device and its .NET bindings: the device's installed apps.
+using System.Collections.Generic;
+
+namespace Android.Content.PM
+{
+    /// <summary>
+    /// The activities installed on the device, by the intent action and data scheme they handle;
+    /// the device's side installs them with <see cref="Install"/>. None are installed at first.
+    /// </summary>
+    public class PackageManager : Java.Lang.Object
+    {
+        private readonly Dictionary<(string Action, string Scheme), ActivityInfo> _activities = new Dictionary<(string, string), ActivityInfo>();
+
+        public void Install(string action, string scheme, ActivityInfo activity)
+        {
+            _activities[(action, scheme)] = activity;
+        }
+
+        internal ActivityInfo Resolve(Intent intent)
+        {
+            return _activities.TryGetValue((intent.Action, intent.Data?.Scheme), out var activity) ? activity : null;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the Android device and its .NET bindings: a link span.
+namespace Android.Text.Style
+{
+    public class URLSpan : ClickableSpan
+    {
+        public URLSpan(string url)
+        {
+            URL = url;
+        }
+
+        public string URL { get; }
+    }
+}
