@@ -12,7 +12,7 @@ namespace AndroidX.Fragment.App
     /// OnResume; down through OnPause, OnStop, OnDestroyView (the view leaves its container),
     /// OnDestroy and OnDetach. There is no saved state, so each Bundle is null.
     /// </summary>
-    public class Fragment : Java.Lang.Object
+    public partial class Fragment : Java.Lang.Object
     {
         #region Fields
 
