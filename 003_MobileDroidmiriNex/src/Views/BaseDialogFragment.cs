@@ -213,7 +213,7 @@ namespace Mobile.Droid.miriNex.Views
                 // and localization runs after bindings exist.
                 Cancelable = IsTouchOutsideCancelable;
                 ApplyStyles();
-                _bindingBehavior = RootResolver.Instance.Resolve<IBindingBehaviorFactory>().Create(this);
+                _bindingBehavior = RootResolver.Instance.Resolve<IBindingBehaviorFactory>().Create<BaseDialogFragment<TViewModel>, TViewModel>(this);
                 Localize(View);
                 View.SetOnTouchListener(this);
             }

@@ -10,7 +10,7 @@ namespace Android.App
     /// Its content view is attached to a window while the dialog shows. Cancel (the device's
     /// back key or an outside tap) tells the cancel listener, then dismisses.
     /// </summary>
-    public class Dialog : Java.Lang.Object, IDialogInterface
+    public partial class Dialog : Java.Lang.Object, IDialogInterface
     {
         private readonly FrameLayout _content;
 

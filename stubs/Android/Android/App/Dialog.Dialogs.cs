@@ -1,0 +1,13 @@
+// Stand-in for the Android device and its .NET bindings: whether an outside touch cancels a dialog.
+namespace Android.App
+{
+    public partial class Dialog
+    {
+        public bool CanceledOnTouchOutside { get; private set; }
+
+        public void SetCanceledOnTouchOutside(bool cancel)
+        {
+            CanceledOnTouchOutside = cancel;
+        }
+    }
+}
