@@ -216,7 +216,7 @@ namespace Mobile.Droid.miriNex.Views
                 // Cancelable is set before bindings are created, so the initial cancel state is in
                 // place when the view model binds.
                 Cancelable = IsTouchOutsideCancelable;
-                _bindingBehavior = RootResolver.Instance.Resolve<IBindingBehaviorFactory>().Create(this);
+                _bindingBehavior = RootResolver.Instance.Resolve<IBindingBehaviorFactory>().Create<BaseBottomSheetDialogFragment<TViewModel>, TViewModel>(this);
                 Localize(View);
                 View.SetOnTouchListener(this);
             }
