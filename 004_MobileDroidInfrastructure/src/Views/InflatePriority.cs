@@ -1,10 +1,20 @@
 namespace Mobile.Droid.Infrastructure.Views
 {
     /// <summary>
-    /// How soon deferred view work runs.
+    /// How soon deferred view work runs, from the first to the last.
     /// </summary>
     public enum InflatePriority
     {
-        Low
+        SuperHigh,
+        VeryHigh,
+        High,
+        Medium,
+        Tertiary,
+        Fourth,
+        Low,
+        Minimum,
+        Last,
+        After,
+        InflateOnIdle
     }
 }

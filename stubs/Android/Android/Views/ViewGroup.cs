@@ -112,7 +112,11 @@ namespace Android.Views
             base.DispatchAttachedToWindow();
             foreach (var child in _children.ToArray())
             {
-                child.DispatchAttachedToWindow();
+                // A child added while the group itself was attaching is attached already.
+                if (!child.IsAttachedToWindow)
+                {
+                    child.DispatchAttachedToWindow();
+                }
             }
         }
 

@@ -151,6 +151,16 @@ namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView
             DataSetChanged.Raise();
         }
 
+        public override void OnViewAttachedToWindow(Java.Lang.Object holder)
+        {
+            (holder as MvxRecyclerViewHolder)?.OnAttachedToWindow();
+        }
+
+        public override void OnViewDetachedFromWindow(Java.Lang.Object holder)
+        {
+            (holder as MvxRecyclerViewHolder)?.OnDetachedFromWindow();
+        }
+
         public override int GetItemViewType(int position)
         {
             if (HasHeader && position == 0)

@@ -33,5 +33,23 @@ namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView
         }
 
         #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// Called when the item's view is shown in its list.
+        /// </summary>
+        public virtual void OnAttachedToWindow()
+        {
+        }
+
+        /// <summary>
+        /// Called when the item's view leaves its list.
+        /// </summary>
+        public virtual void OnDetachedFromWindow()
+        {
+        }
+
+        #endregion
     }
 }

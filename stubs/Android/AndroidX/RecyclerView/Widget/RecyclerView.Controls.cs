@@ -20,7 +20,18 @@ namespace AndroidX.RecyclerView.Widget
 
         public void SetAdapter(Adapter adapter)
         {
+            if (_adapter != null)
+            {
+                _adapter.Owner = null;
+            }
+
             _adapter = adapter;
+            if (adapter != null)
+            {
+                adapter.Owner = this;
+            }
+
+            LayOutItems();
         }
 
         public LayoutManager GetLayoutManager() => _layoutManager;
@@ -40,9 +51,9 @@ namespace AndroidX.RecyclerView.Widget
         }
 
         /// <summary>
-        /// Gives the list its items; the stand-in lays none out.
+        /// Gives the list its items; a change of its data lays the list out again.
         /// </summary>
-        public abstract class Adapter : Java.Lang.Object
+        public abstract partial class Adapter : Java.Lang.Object
         {
             public abstract int ItemCount { get; }
 
@@ -54,6 +65,7 @@ namespace AndroidX.RecyclerView.Widget
 
             public virtual void NotifyDataSetChanged()
             {
+                Owner?.LayOutItems();
             }
         }
 
