@@ -13,6 +13,8 @@ namespace Mobile.LocalizedStrings
         public static string All => Get(nameof(All));
         public static string AllPeriod => Get(nameof(AllPeriod));
         public static string Buy => Get(nameof(Buy));
+        public static string CancelAll => Get(nameof(CancelAll));
+        public static string CancelOrder => Get(nameof(CancelOrder));
         public static string ChartOption_InvertMainChartBackgroundColor => Get(nameof(ChartOption_InvertMainChartBackgroundColor));
         public static string Close => Get(nameof(Close));
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
@@ -32,12 +34,14 @@ namespace Mobile.LocalizedStrings
         public static string ManageAccounts => Get(nameof(ManageAccounts));
         public static string ModifyOrderCommand_NothingToChange => Get(nameof(ModifyOrderCommand_NothingToChange));
         public static string ModifyPositionCommandError_YourRequestToAmendProtectionFailedWithErrorNotAllowedToIncreaseRiskForPositionsWithGuaranteedStopLoss => Get(nameof(ModifyPositionCommandError_YourRequestToAmendProtectionFailedWithErrorNotAllowedToIncreaseRiskForPositionsWithGuaranteedStopLoss));
+        public static string NoOrders => Get(nameof(NoOrders));
         public static string NotEnoughFundsTheAmountMustBeEqualOrGreaterThan_0_ => Get(nameof(NotEnoughFundsTheAmountMustBeEqualOrGreaterThan_0_));
         public static string OK => Get(nameof(OK));
         public static string OneDay => Get(nameof(OneDay));
         public static string OneMonth => Get(nameof(OneMonth));
         public static string OneWeek => Get(nameof(OneWeek));
         public static string OneYear => Get(nameof(OneYear));
+        public static string Orders => Get(nameof(Orders));
         public static string Period_1D => Get(nameof(Period_1D));
         public static string Period_1M => Get(nameof(Period_1M));
         public static string Period_1W => Get(nameof(Period_1W));

@@ -2,6 +2,13 @@ namespace Common.Domain.Symbols
 {
     public interface ISymbol
     {
+        string Name { get; }
+
+        /// <summary>
+        /// What the symbol is, in words, e.g. "Euro vs US Dollar".
+        /// </summary>
+        string Description { get; }
+
         IAsset BaseAsset { get; }
         IAsset QuoteAsset { get; }
 

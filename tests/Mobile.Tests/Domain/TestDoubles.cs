@@ -39,7 +39,8 @@ namespace Mobile.Tests.Domain
 
     public sealed record TestAsset(string Name) : IAsset;
 
-    public sealed record TestSymbol(IAsset BaseAsset, IAsset QuoteAsset, MinCommissionType MinCommissionType = MinCommissionType.Currency, string MinCommissionAssetName = null) : ISymbol;
+    public sealed record TestSymbol(IAsset BaseAsset, IAsset QuoteAsset, MinCommissionType MinCommissionType = MinCommissionType.Currency, string MinCommissionAssetName = null,
+        string Name = null, string Description = null) : ISymbol;
 
     public sealed class TestAssetRepository : TestReadyStatus, IAssetRepository
     {

@@ -25,6 +25,7 @@ namespace Mobile.Tests.Screens
             {
                 var builder = new ContainerBuilder();
                 builder.RegisterInstance<IBindingBehaviorFactory>(new BindingBehaviorFactory(null, new BindingSetFactory()));
+                builder.RegisterInstance<Mobile.Droid.Infrastructure.Services.IRecyclerViewEvents>(new Mobile.Droid.Infrastructure.Services.RecyclerViewEvents());
                 RootResolver.Instance = builder.Build();
             }
         }

@@ -1,0 +1,10 @@
+namespace Mobile.ViewModels.Controls.Progress
+{
+    /// <summary>
+    /// Whether a screen waits for the server, for its loading indicator.
+    /// </summary>
+    public interface ILoadingStatusViewModel : Base.IViewModel
+    {
+        bool IsLoading { get; }
+    }
+}
