@@ -13,6 +13,7 @@ namespace Mobile.LocalizedStrings
         public static string All => Get(nameof(All));
         public static string AllPeriod => Get(nameof(AllPeriod));
         public static string Buy => Get(nameof(Buy));
+        public static string Cancel => Get(nameof(Cancel));
         public static string CancelAll => Get(nameof(CancelAll));
         public static string CancelOrder => Get(nameof(CancelOrder));
         public static string ChartOption_InvertMainChartBackgroundColor => Get(nameof(ChartOption_InvertMainChartBackgroundColor));

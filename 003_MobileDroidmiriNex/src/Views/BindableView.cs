@@ -94,6 +94,19 @@ namespace Mobile.Droid.miriNex.Views
         {
         }
 
+        /// <summary>
+        /// Called each time the view leaves its window.
+        /// </summary>
+        protected virtual void OnLayoutDetachedFromWindow()
+        {
+        }
+
+        protected override void OnDetachedFromWindow()
+        {
+            base.OnDetachedFromWindow();
+            OnLayoutDetachedFromWindow();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

@@ -10,6 +10,11 @@ namespace Mobile.Droid.Infrastructure.Views
         /// <summary>
         /// Binds later, through the view action scheduler.
         /// </summary>
-        Delayed
+        Delayed,
+
+        /// <summary>
+        /// The view set its buttons up in Prebind; the bindings that take them over are made at once.
+        /// </summary>
+        SetInCreateContent
     }
 }

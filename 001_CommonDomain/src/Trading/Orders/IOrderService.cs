@@ -1,4 +1,5 @@
 using Common.Domain.Server;
+using Common.Domain.Traders;
 
 namespace Common.Domain.Trading.Orders
 {
@@ -9,5 +10,10 @@ namespace Common.Domain.Trading.Orders
     public interface IOrderService
     {
         IServerRequest CancelOrder(long orderId);
+
+        /// <summary>
+        /// Buys or sells at the market price; a refusal is told to the user.
+        /// </summary>
+        IServerRequest SendMarketOrder(string symbolName, TradeSide tradeSide, decimal volume);
     }
 }

@@ -46,7 +46,7 @@ namespace Mobile.Tests.Screens.Trade
         public void OrdersTabListsOrdersAndCancelsOneOrAll()
         {
             var server = new TestServer();
-            using var resolver = TestContainer.Build(server);
+            using var resolver = TestContainer.Build(server, new TestDialogs());
             var orders = resolver.Resolve<IOrderRepository>();
             orders.AddOrUpdate(new Order(7, "EURUSD", TradeSide.Buy, OrderType.Limit, 1000m, 1.1m));
             var symbolTab = resolver.Resolve<Core.Container.IFactory<string, SymbolOrdersTabViewModel>>().Create("GBPUSD");

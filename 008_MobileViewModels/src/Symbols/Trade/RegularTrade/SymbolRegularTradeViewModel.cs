@@ -1,0 +1,91 @@
+using System;
+using System.ComponentModel;
+using Common.Domain.Traders;
+using Common.Domain.Trading.Orders;
+using Core.Binding.Core;
+using Core.Framework.Extension.Cancellation;
+using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Services.Dialogs;
+using Mobile.ViewModels.Symbols.Info;
+
+namespace Mobile.ViewModels.Symbols.Trade.RegularTrade
+{
+    /// <summary>
+    /// Sends a market order of the ticket's volume once the user confirms it. The buttons work
+    /// while the symbol has a quote and the volume is above zero. The trade panel creates it with
+    /// its ticket's volume.
+    /// </summary>
+    public sealed class SymbolRegularTradeViewModel : ViewModel, ISymbolRegularTradeViewModel, IDisposable
+    {
+        #region Fields
+
+        private readonly string _symbolName;
+        private readonly Func<decimal?> _volume;
+        private readonly IOrderService _orderService;
+        private readonly IDialogService _dialogService;
+
+        #endregion
+
+        /// <param name="volume">The volume the ticket holds now; null while none is typed.</param>
+        public SymbolRegularTradeViewModel(string symbolName, ISymbolQuotesViewModel symbolInfoViewModel, Func<decimal?> volume,
+            IOrderService orderService, IDialogService dialogService, IMobileRelayCommandFactory commandFactory)
+        {
+            _symbolName = symbolName;
+            _volume = volume;
+            _orderService = orderService;
+            _dialogService = dialogService;
+            SymbolInfoViewModel = symbolInfoViewModel;
+            SellCommand = commandFactory.Create(() => TradeAsync(TradeSide.Sell), () => CanTrade(SymbolInfoViewModel.Bid != null), true);
+            BuyCommand = commandFactory.Create(() => TradeAsync(TradeSide.Buy), () => CanTrade(SymbolInfoViewModel.Ask != null), true);
+            SymbolInfoViewModel.PropertyChanged += OnQuotesChanged;
+        }
+
+        #region Properties
+
+        public ISymbolQuotesViewModel SymbolInfoViewModel { get; }
+
+        public IMobileCommand SellCommand { get; }
+
+        public IMobileCommand BuyCommand { get; }
+
+        #endregion
+
+        /// <summary>
+        /// The ticket tells of a new volume, so that the buttons follow it.
+        /// </summary>
+        public void OnVolumeChanged()
+        {
+            SellCommand.RaiseCanExecuteChanged();
+            BuyCommand.RaiseCanExecuteChanged();
+        }
+
+        public void Dispose()
+        {
+            SymbolInfoViewModel.PropertyChanged -= OnQuotesChanged;
+            SellCommand.Dispose();
+            BuyCommand.Dispose();
+        }
+
+        #region Private Methods
+
+        private bool CanTrade(bool hasQuote) => hasQuote && _volume() > 0;
+
+        private void OnQuotesChanged(object sender, PropertyChangedEventArgs e) => OnVolumeChanged();
+
+        private async void TradeAsync(TradeSide tradeSide)
+        {
+            var volume = _volume().Value;
+            var side = tradeSide == TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell;
+            var answer = await _dialogService.ShowConfirmationAsync(side, $"{side} {volume:0.##} {_symbolName}?", MobileStrings.OK,
+                MobileStrings.Cancel, new PrivateCancellationToken());
+            if (answer.IsSuccess && answer.Value)
+            {
+                _orderService.SendMarketOrder(_symbolName, tradeSide, volume);
+            }
+        }
+
+        #endregion
+    }
+}
