@@ -59,6 +59,8 @@ namespace Mobile.LocalizedStrings
         public static string ThreeMonths => Get(nameof(ThreeMonths));
         public static string TradeOrderCommandExtensions_TradingForThisAccountHasBeenDisabledPleaseContactYourBroker => Get(nameof(TradeOrderCommandExtensions_TradingForThisAccountHasBeenDisabledPleaseContactYourBroker));
         public static string TradingCentral => Get(nameof(TradingCentral));
+        public static string TradingNotification_Errors => Get(nameof(TradingNotification_Errors));
+        public static string TradingNotification_OrdersFilled => Get(nameof(TradingNotification_OrdersFilled));
         public static string Trading_TheEntryPriceAndExpirationDateOfTheOrderWithId_0_WereSuccessfullyModified => Get(nameof(Trading_TheEntryPriceAndExpirationDateOfTheOrderWithId_0_WereSuccessfullyModified));
         public static string Trading_TheEntryPriceOfTheOrderWithId_0_WasSuccessfullyModified => Get(nameof(Trading_TheEntryPriceOfTheOrderWithId_0_WasSuccessfullyModified));
         public static string Trading_TheExpirationDateOfTheOrderWithId_0_WasSuccessfullyModified => Get(nameof(Trading_TheExpirationDateOfTheOrderWithId_0_WasSuccessfullyModified));

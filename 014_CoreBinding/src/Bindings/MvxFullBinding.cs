@@ -136,7 +136,17 @@ namespace Core.Binding.Bindings
             }
             else if (isAvailable && _converter != null)
             {
-                value = _converter.Convert(value, _target.TargetType, _converterParameter, CultureInfo.CurrentUICulture);
+                try
+                {
+                    value = _converter.Convert(value, _target.TargetType, _converterParameter, CultureInfo.CurrentUICulture);
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                    // A value that the converter has no mapping for leaves the target as it was, as
+                    // in the binding engine the views were written for (e.g. a notification state
+                    // that has no icon).
+                    return;
+                }
             }
 
             _isUpdatingTarget = true;

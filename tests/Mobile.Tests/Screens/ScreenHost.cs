@@ -24,6 +24,10 @@ namespace Mobile.Tests.Screens
             if (RootResolver.Instance == null)
             {
                 var builder = new ContainerBuilder();
+                // Views resolve the app's exported services (list events, localized texts) and the
+                // root container's application state, as in the running app.
+                builder.RegisterExports(typeof(Common.Domain.AssemblyModule).Assembly);
+                builder.RegisterModule(new Mobile.Droid.Infrastructure.AssemblyModuleForRootContainer());
                 builder.RegisterInstance<IBindingBehaviorFactory>(new BindingBehaviorFactory(null, new BindingSetFactory()));
                 RootResolver.Instance = builder.Build();
             }
