@@ -19,6 +19,11 @@ namespace Mobile.LocalizedStrings
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Deposit => Get(nameof(Deposit));
         public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
+        public static string EmailConfirmation_PleaseConfirmYourEmail_0 => Get(nameof(EmailConfirmation_PleaseConfirmYourEmail_0));
+        public static string EmailConfirmation_ResendLink => Get(nameof(EmailConfirmation_ResendLink));
+        public static string EmailConfirmation_SendLink => Get(nameof(EmailConfirmation_SendLink));
+        public static string EmailConfirmation_WasNotAbleToSendTheLink => Get(nameof(EmailConfirmation_WasNotAbleToSendTheLink));
+        public static string EmailConfirmation_YourEmail_0_IsConfirmed => Get(nameof(EmailConfirmation_YourEmail_0_IsConfirmed));
         public static string Error => Get(nameof(Error));
         public static string FundsManagement_Withdrawal_ErrorDescription_0 => Get(nameof(FundsManagement_Withdrawal_ErrorDescription_0));
         public static string FundsManagement_Withdrawal_SuccessDescription => Get(nameof(FundsManagement_Withdrawal_SuccessDescription));
