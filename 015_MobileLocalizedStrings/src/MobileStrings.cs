@@ -10,11 +10,16 @@ namespace Mobile.LocalizedStrings
     {
         private static readonly ResourceManager _resourceManager = new ResourceManager("Mobile.LocalizedStrings.MobileStrings", typeof(MobileStrings).Assembly);
 
+        public static string ActiveBonus => Get(nameof(ActiveBonus));
         public static string All => Get(nameof(All));
         public static string AllPeriod => Get(nameof(AllPeriod));
+        public static string Balance => Get(nameof(Balance));
+        public static string BalanceLine_GrossPnL => Get(nameof(BalanceLine_GrossPnL));
+        public static string BalanceLine_NetPL => Get(nameof(BalanceLine_NetPL));
         public static string Buy => Get(nameof(Buy));
         public static string ChartOption_InvertMainChartBackgroundColor => Get(nameof(ChartOption_InvertMainChartBackgroundColor));
         public static string Close => Get(nameof(Close));
+        public static string Converted => Get(nameof(Converted));
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Deposit => Get(nameof(Deposit));
@@ -24,6 +29,7 @@ namespace Mobile.LocalizedStrings
         public static string EmailConfirmation_SendLink => Get(nameof(EmailConfirmation_SendLink));
         public static string EmailConfirmation_WasNotAbleToSendTheLink => Get(nameof(EmailConfirmation_WasNotAbleToSendTheLink));
         public static string EmailConfirmation_YourEmail_0_IsConfirmed => Get(nameof(EmailConfirmation_YourEmail_0_IsConfirmed));
+        public static string Equity => Get(nameof(Equity));
         public static string Error => Get(nameof(Error));
         public static string FundsManagement_Withdrawal_ErrorDescription_0 => Get(nameof(FundsManagement_Withdrawal_ErrorDescription_0));
         public static string FundsManagement_Withdrawal_SuccessDescription => Get(nameof(FundsManagement_Withdrawal_SuccessDescription));
@@ -54,6 +60,7 @@ namespace Mobile.LocalizedStrings
         public static string PositionImpact_Open => Get(nameof(PositionImpact_Open));
         public static string PositionImpact_PartialClose => Get(nameof(PositionImpact_PartialClose));
         public static string PositionImpact_Reverse => Get(nameof(PositionImpact_Reverse));
+        public static string Ratio => Get(nameof(Ratio));
         public static string Sell => Get(nameof(Sell));
         public static string SixMonths => Get(nameof(SixMonths));
         public static string TargetTerm_LongTerm => Get(nameof(TargetTerm_LongTerm));
@@ -62,6 +69,7 @@ namespace Mobile.LocalizedStrings
         public static string TheAmountMustBeEqualOrGreaterThan_0_ => Get(nameof(TheAmountMustBeEqualOrGreaterThan_0_));
         public static string TheAmountMustBeLessOrEqualThan_0_ => Get(nameof(TheAmountMustBeLessOrEqualThan_0_));
         public static string ThreeMonths => Get(nameof(ThreeMonths));
+        public static string TotalBonus => Get(nameof(TotalBonus));
         public static string TradeOrderCommandExtensions_TradingForThisAccountHasBeenDisabledPleaseContactYourBroker => Get(nameof(TradeOrderCommandExtensions_TradingForThisAccountHasBeenDisabledPleaseContactYourBroker));
         public static string TradingCentral => Get(nameof(TradingCentral));
         public static string TradingNotification_Errors => Get(nameof(TradingNotification_Errors));
