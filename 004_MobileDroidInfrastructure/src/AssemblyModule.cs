@@ -8,6 +8,7 @@ using Mobile.Droid.Infrastructure.CallbacksExtensions;
 using Mobile.Droid.Infrastructure.Connection;
 using Mobile.Droid.Infrastructure.Html;
 using Mobile.Droid.Infrastructure.Localization;
+using Mobile.Droid.Infrastructure.MvxConfiguration;
 using Mobile.Droid.Infrastructure.Navigation;
 using Mobile.Droid.Infrastructure.Services;
 using Mobile.Droid.Infrastructure.Services.File;
@@ -18,6 +19,7 @@ using Mobile.Droid.Infrastructure.Warmup;
 using Mobile.Droid.ViewModels.Navigation.BackStack;
 using Mobile.Droid.ViewModels.TestTools.Flags;
 using Mobile.Infrastructure.AgreementConfirm;
+using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.Analytic.Monitors;
 using Mobile.Infrastructure.Bootstrapper;
 using Mobile.Infrastructure.Instrumentation.IntelligenceLogging.ApplicationState;
@@ -66,6 +68,10 @@ namespace Mobile.Droid.Infrastructure
     private static void RegisterSingleInstance(IContainerBuilder builder)
     {
       builder.RegisterSingleInstance<DroidApplicationStartupHandler, IApplicationStartupHandler>();
+      // The start resolves both once the container is built: the strategy runs the main
+      // bootstrapper, and the task completes once binding setup is done.
+      builder.RegisterSingleInstance<DroidMainBootstrapperInitializationStrategy, IMainBootstrapperInitializationStrategy>();
+      builder.RegisterSingleInstance<MvxInitializationTask, IMvxInitializationTask>();
       // Open generic registration: each closed ICacheUIThreadService<TKey, TValue> gets its own
       // single instance, with ownership left to the container.
       builder.RegisterSingleInstanceGeneric(typeof(CacheUIThreadService<,>), Owned.ByContainer)

@@ -33,6 +33,7 @@ namespace Core.Container
             : this(new AutofacContainerBuilder())
         {
             AutomaticFactoryRegistration.Register(_builder);
+            _builder.RegisterSource(new Lazy.LazyOfMissingServiceSource());
         }
 
         /// <summary>

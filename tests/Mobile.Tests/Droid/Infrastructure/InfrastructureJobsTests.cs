@@ -118,7 +118,7 @@ namespace Mobile.Tests.Droid.Infrastructure
         {
             using var container = Build();
             var droid = _recorder.Registered.Where(r => r[0].Namespace.StartsWith("Mobile.Droid")).ToList();
-            Assert.Equal(29, droid.Count);
+            Assert.Equal(31, droid.Count);
             foreach (var types in droid)
             {
                 // The open generic cache is resolved over <int, string>.
@@ -173,7 +173,7 @@ namespace Mobile.Tests.Droid.Infrastructure
         {
             (_values["TopFragment"], _values["CurrentBrokerConfiguration"]) = (Fed(typeof(IFragmentWithDataContext)), Fed(typeof(IBrokerConfiguration)));
             (_values["CanGoBack"], _values["DataContext"]) = (true, new Screen());
-            using var container = Build();
+            using var container = Build(typeof(Mobile.Droid.Infrastructure.Navigation.ITopFragmentUIThreadService), typeof(ICanGoBackOnWebViewService), typeof(Common.Domain.Repositories.IBrokerConfigurationRepository), typeof(INavigationService));
             var (handler, menu, webBacks, handling) = (container.Resolve<IBackPressedUIThreadHandler>(), container.Resolve<IMainMenuVisibilityService>(), 0, new HandlingScreen());
             container.Resolve<IWebViewContainerBackPressedEventSource>().BackPressed += () => webBacks++;
             menu.IsOpened = true;
@@ -239,7 +239,8 @@ namespace Mobile.Tests.Droid.Infrastructure
             foreach (var key in new[] { "CanAutoConnect", "Value", "AgreementNeedConfirm", "IsReady", "ContainsAnyAssignableType" })
                 _values[key] = true;
             (_values["SaveMementoByTypeAsync"], _values["GetAgreementsForConfirmation"]) = (Task.CompletedTask, new[] { AgreementType.Eula });
-            using var container = Build(typeof(IUsaResidentConfirmationService));
+            using var container = Build(typeof(IUsaResidentConfirmationService), typeof(INavigationService), typeof(ILoginScreenService),
+                typeof(Mobile.ViewModels.Services.AutoConnect.IAutoConnectService), typeof(ILastActivityWasMediaPickerWhenAppWasKilledDetector));
             container.Resolve<KycProfileDocumentCommandMemento>().IsGetPhotoStarted = true;
             var startup = container.Resolve<IApplicationStartupHandler>();
             container.Resolve<IEulaConfirmationService>();

@@ -1,0 +1,278 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Android.App;
+using Android.Views;
+using AndroidX.Fragment.App;
+using Core.Binding.BindingContext;
+using Core.Framework.Extension.Application;
+using Core.Container.Attributes;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Core.Framework.Extension.Extensions;
+using Core.Framework.Extension.Threading;
+using Mobile.Droid.Infrastructure.Navigation;
+using Mobile.Droid.Infrastructure.Views;
+using Mobile.Droid.miriNex.Infrastructure.App;
+using Mobile.Droid.miriNex.Views.Main;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Services.Navigation;
+
+namespace Mobile.Droid.miriNex.Infrastructure.Navigation
+{
+    /// <summary>
+    /// Shows the screens of the view models navigated to in <see cref="MainActivity"/>, top one
+    /// only. A view model's view is the app's class named as the view model without "Model" (and
+    /// without the leading "I" of an interface): XViewModel and IXViewModel are shown by XView, a
+    /// fragment or a bindable view, which is created, bound to the view model and put in the
+    /// activity's content frame. Closing the last screen finishes the activity.
+    /// </summary>
+    [Export(InstanceKind.Singleton, typeof(INavigationService), typeof(ITopViewModelService), typeof(ITopFragmentUIThreadService), typeof(IMainThreadMainActivityProvider), typeof(DroidNavigationService))]
+    public sealed class DroidNavigationService : INavigationService, ITopViewModelService, ITopFragmentUIThreadService, IMainThreadMainActivityProvider
+    {
+        #region Fields
+
+        private static readonly ILogger _logger = LoggerFactory.GetClassLogger(nameof(DroidNavigationService));
+
+        private readonly List<Screen> _screens = new List<Screen>();
+        private readonly IUIThreadDispatcher _uiThreadDispatcher;
+        private MainActivity _activity;
+        private Screen _shown;
+
+        #endregion
+
+        #region Constructors
+
+        public DroidNavigationService(IUIThreadDispatcher uiThreadDispatcher)
+        {
+            _uiThreadDispatcher = uiThreadDispatcher;
+        }
+
+        #endregion
+
+        #region Properties
+
+        public Activity MainActivity => _activity;
+
+        public INavigatableViewModel NavigatableViewModel => Top?.ViewModel as INavigatableViewModel;
+
+        public Type TypeOfNavigatableViewModel => NavigatableViewModel?.GetType();
+
+        public IFragmentWithDataContext TopFragment => Top;
+
+        public IViewModel UIThreadCurrentTabViewModel => null;
+
+        private Screen Top
+        {
+            get
+            {
+                lock (_screens)
+                {
+                    return _screens.LastOrDefault();
+                }
+            }
+        }
+
+        #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// The view class of a view model type, by the naming rule; null when the app has none.
+        /// </summary>
+        public static Type FindViewType(Type viewModelType)
+        {
+            var name = viewModelType.Name;
+            if (viewModelType.IsInterface && name.Length > 1 && name[0] == 'I' && char.IsUpper(name[1]))
+            {
+                name = name.Substring(1);
+            }
+
+            if (!name.EndsWith("ViewModel", StringComparison.Ordinal))
+            {
+                return null;
+            }
+
+            var viewName = name.Substring(0, name.Length - "Model".Length);
+            return typeof(DroidNavigationService).Assembly.GetTypes().FirstOrDefault(t => t.Name == viewName && !t.IsAbstract
+                && (typeof(Fragment).IsAssignableFrom(t) || typeof(View).IsAssignableFrom(t)) && typeof(IMvxBindingContextOwner).IsAssignableFrom(t));
+        }
+
+        /// <summary>
+        /// The activity shows the top screen from now on, until <see cref="Detach"/>.
+        /// </summary>
+        public void Attach(MainActivity activity)
+        {
+            _activity = activity;
+            _shown = null;
+            ShowTop();
+        }
+
+        public void Detach(MainActivity activity)
+        {
+            if (_activity == activity)
+            {
+                _activity = null;
+                _shown = null;
+            }
+        }
+
+        #endregion
+
+        #region Implementation of INavigationService
+
+        public event Action BeforeNavigate;
+
+        public void Navigate(IBackStackConfiguration backStackConfiguration)
+        {
+            BeforeNavigate.Raise();
+            Screen[] closed;
+            lock (_screens)
+            {
+                closed = _screens.ToArray();
+                _screens.Clear();
+            }
+
+            foreach (var screen in closed)
+            {
+                (screen.ViewModel as IDisposable)?.Dispose();
+            }
+
+            Push(CreateViewModel(backStackConfiguration.ViewModelType, backStackConfiguration.Parameters));
+        }
+
+        public void Push(IViewModel viewModel)
+        {
+            BeforeNavigate.Raise();
+            var viewType = FindViewType(viewModel.GetType()) ?? viewModel.GetType().GetInterfaces().Select(FindViewType).FirstOrDefault(t => t != null);
+            if (viewType == null)
+            {
+                throw new InvalidOperationException($"No view is named after {viewModel.GetType().Name}");
+            }
+
+            lock (_screens)
+            {
+                _screens.Add(new Screen(viewModel, viewType));
+            }
+
+            ShowTop();
+        }
+
+        public void Push(Type viewModelType)
+        {
+            Push(CreateViewModel(viewModelType, null));
+        }
+
+        public void Close(INavigatableViewModel viewModel)
+        {
+            BeforeNavigate.Raise();
+            lock (_screens)
+            {
+                if (_screens.RemoveAll(s => s.ViewModel == viewModel) == 0)
+                {
+                    _logger.Info($"Close: {viewModel?.GetType().Name} is not shown");
+                    return;
+                }
+            }
+
+            viewModel.Dispose();
+            ShowTop();
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// Created by the container; a view model taking parameters gets them through its
+        /// InitializeAsync.
+        /// </summary>
+        private IViewModel CreateViewModel(Type viewModelType, object parameters)
+        {
+            var viewModel = (IViewModel)Resolver.Instance.Resolve(viewModelType);
+            if (parameters != null)
+            {
+                viewModel.GetType().GetMethod("InitializeAsync", new[] { parameters.GetType() })?.Invoke(viewModel, new[] { parameters });
+            }
+
+            return viewModel;
+        }
+
+        private void ShowTop()
+        {
+            _uiThreadDispatcher.ExecuteAsync(() =>
+            {
+                var activity = _activity;
+                var top = Top;
+                if (activity == null || top == _shown)
+                {
+                    return;
+                }
+
+                _shown?.Hide(activity);
+                _shown = top;
+                if (top == null)
+                {
+                    _logger.Info("The last screen is closed");
+                    activity.Finish();
+                    return;
+                }
+
+                top.Show(activity);
+            });
+        }
+
+        #endregion
+
+        #region Nested Types
+
+        /// <summary>
+        /// A view model with the view shown for it.
+        /// </summary>
+        private sealed class Screen : IFragmentWithDataContext
+        {
+            private readonly Type _viewType;
+            private object _view;
+
+            public Screen(IViewModel viewModel, Type viewType)
+            {
+                ViewModel = viewModel;
+                _viewType = viewType;
+            }
+
+            public IViewModel ViewModel { get; }
+
+            object IFragmentWithDataContext.DataContext => ViewModel;
+
+            public void Show(MainActivity activity)
+            {
+                if (typeof(Fragment).IsAssignableFrom(_viewType))
+                {
+                    var fragment = (Fragment)(_view ??= Activator.CreateInstance(_viewType));
+                    ((IMvxBindingContextOwner)fragment).BindingContext.DataContext = ViewModel;
+                    activity.SupportFragmentManager.BeginTransaction().Add(activity.ContentFrame.Id, fragment, _viewType.Name).Commit();
+                }
+                else
+                {
+                    var view = (View)(_view ??= Activator.CreateInstance(_viewType, BindingFlags.Public | BindingFlags.Instance, null, new object[] { activity }, null));
+                    ((IMvxBindingContextOwner)view).BindingContext.DataContext = ViewModel;
+                    activity.ContentFrame.AddView(view);
+                }
+            }
+
+            public void Hide(MainActivity activity)
+            {
+                if (_view is Fragment fragment)
+                {
+                    activity.SupportFragmentManager.BeginTransaction().Remove(fragment).Commit();
+                }
+                else if (_view is View view)
+                {
+                    activity.ContentFrame.RemoveView(view);
+                }
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,99 @@
+using Android.App;
+using Common.Domain.Application;
+using Common.Domain.Application.Configuration;
+using Common.Domain.Async;
+using Common.Domain.Connection;
+using Common.Domain.Persistence;
+using Core.Container;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Threading.Asserts;
+using Mobile.Droid.Infrastructure.Application;
+using Mobile.Droid.Infrastructure.MvxConfiguration;
+using Mobile.Droid.Infrastructure.Services;
+using Mobile.Droid.Infrastructure.Services.SharedPreferences;
+using Mobile.Droid.miriNex.Configuration;
+using Mobile.Droid.miriNex.Infrastructure.Instrumentation.LeakDetection;
+using Mobile.Infrastructure.Application.Startup.Main;
+using Mobile.Infrastructure.Instrumentation.IntelligenceLogging.ApplicationState;
+using Mobile.Infrastructure.Persistence;
+using Mobile.Infrastructure.PlatformSpecificSettings;
+using Mobile.miriNex;
+
+namespace Mobile.Droid.miriNex
+{
+    /// <summary>
+    /// The app's process-wide object, created first by the host. <see cref="OnCreate"/> builds the
+    /// containers, sets up the bindings and starts the main bootstrapper, which opens the first
+    /// screen in <see cref="Views.Main.MainActivity"/>.
+    /// </summary>
+    public class MainApplication : Application
+    {
+        #region Fields
+
+        private AndroidLeakDetector _androidLeakDetector;
+        private IResolver _rootContainer;
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// The address of the proxy (and the CId server behind it) the app connects to; a setting of
+        /// the host, the local machine unless set.
+        /// </summary>
+        public static string ProxyAddress { get; set; } = "127.0.0.1";
+
+        #endregion
+
+        #region Overridden Members
+
+        public override void OnCreate()
+        {
+            base.OnCreate();
+
+            MainThread.TaskFactory.StartNew(MainThreadAssert.RegisterCurrentThreadAsMain).Wait();
+
+            // Installed before anything else so that a leaked activity or app fragment is reported
+            // from the first screen on.
+            _androidLeakDetector = new AndroidLeakDetector();
+
+            var debugStateProvider = new DroidApplicationDebugStateProvider();
+            var settingsStorage = new DroidPlatformSpecificSettingsStorage(this);
+            var persistenceService = new PersistenceService(settingsStorage, typeof(MainApplication).Assembly);
+
+            // The code resolves exported services through RootResolver as well (dispatchers, binding
+            // behaviours), so the modules and the scanned classes are registered in the root
+            // container; the app container is a lifetime scope of it, where the keyed app scopes
+            // (Chart, Copy, ...) begin.
+            var builder = new ContainerBuilder();
+            builder.RegisterModule(new Common.Domain.AssemblyModuleForRootContainer());
+            builder.RegisterModule(new Mobile.Droid.Infrastructure.AssemblyModuleForRootContainer());
+            builder.RegisterInstance((DroidBuildConfiguration)DroidBuildConfiguration.Instance).As<IBuildConfiguration>().As<IDroidBuildConfiguration>();
+            builder.RegisterInstance<IPrecompiledBrokerConfigurationSetProvider>(new DroidPrecompiledBrokerConfigurationSetProvider());
+            builder.RegisterInstance<IProxyListsBuildConfiguration>(new LocalProxyListsBuildConfiguration(ProxyAddress));
+            builder.RegisterInstance(new ApplicationLifecycleUIThreadEventsSource()).As<IApplicationLifecycleUIThreadEventsSource>().AsSelf();
+            builder.RegisterInstance<ApplicationDebugStateProvider>(debugStateProvider);
+            builder.RegisterInstance<IPlatformSpecificSettingsStorage>(settingsStorage);
+            builder.RegisterInstance<IPersistenceService>(persistenceService);
+            persistenceService.RegisterMementos(builder);
+
+            builder.RegisterModule(new Common.Domain.AssemblyModule());
+            builder.RegisterModule(new Mobile.Droid.Infrastructure.AssemblyModule());
+            builder.RegisterModule(new Common.Domain.GeneratedAssemblyModule());
+            builder.RegisterModule(new Common.Domain.AssemblyModuleForElronex());
+            builder.RegisterExports(typeof(MainApplication).Assembly);
+
+            _rootContainer = builder.Build();
+            RootResolver.Instance = _rootContainer;
+            Resolver.Instance = _rootContainer.BeginLifetimeScope();
+            debugStateProvider.Initialize(Resolver.Instance);
+
+            new DroidBindingInitializer().Initialize();
+            Resolver.Instance.Resolve<IMvxInitializationTask>().TrySetCompleted();
+
+            Resolver.Instance.Resolve<IMainBootstrapperInitializationStrategy>().StartInitialization();
+        }
+
+        #endregion
+    }
+}

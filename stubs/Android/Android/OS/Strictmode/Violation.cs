@@ -1,0 +1,13 @@
+// Stand-in for the Android device and its .NET bindings: a breach of the StrictMode policy.
+namespace Android.OS.Strictmode
+{
+    public class Violation : Java.Lang.Object
+    {
+        public Violation(string message)
+        {
+            LocalizedMessage = message;
+        }
+
+        public string LocalizedMessage { get; }
+    }
+}
