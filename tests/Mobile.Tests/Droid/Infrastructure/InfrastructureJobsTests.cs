@@ -199,7 +199,7 @@ namespace Mobile.Tests.Droid.Infrastructure
         public void ConnectionsAllowedWhileActiveWithNetwork()
         {
             _values["IsNetworkAvailable"] = true;
-            using var container = Build();
+            using var container = Build(typeof(Common.Domain.Network.INetworkStateProvider));
             var (allowance, changes) = (container.Resolve<IConnectionAllowanceService>(), 0);
             allowance.AvailabilityChanged += () => changes++;
             Assert.False(allowance.IsConnectionAllowed);

@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Android.Views;
+using Android.Widget;
+using Common.Domain.Async;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Threading;
+using Google.Android.Material.TextField;
+using Mobile.Droid.miriNex;
+using Mobile.Droid.miriNex.Views.Main;
+
+namespace Launcher
+{
+    /// <summary>
+    /// The host's part: creates the app and its main activity through the device's lifecycle,
+    /// prints the screen as text (each shown view: id, class, text) and runs the typed commands
+    /// show, tap &lt;id&gt;, type &lt;id&gt; &lt;text&gt; and back until the input ends.
+    /// </summary>
+    public static class Program
+    {
+        private static readonly Dictionary<int, string> _idNames = typeof(Resource.Id).GetFields(BindingFlags.Public | BindingFlags.Static)
+            .Where(f => f.FieldType == typeof(int)).GroupBy(f => (int)f.GetValue(null)).ToDictionary(g => g.Key, g => g.First().Name);
+
+        public static void Main()
+        {
+            var host = new Instrumentation();
+            host.CallApplicationOnCreate(new MainApplication());
+            var activity = new MainActivity();
+            host.CallActivityOnCreate(activity, null);
+            host.CallActivityOnStart(activity);
+            host.CallActivityOnResume(activity);
+            var watch = Stopwatch.StartNew();
+            while (activity.ContentFrame.ChildCount == 0 && watch.Elapsed < TimeSpan.FromSeconds(10))
+            {
+                Thread.Sleep(20);
+            }
+
+            Settle();
+            Print(activity);
+
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                var parts = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+                if (parts.Length == 0)
+                {
+                    continue;
+                }
+
+                try
+                {
+                    Run(activity, parts);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("! " + e.GetBaseException().Message);
+                }
+
+                Settle();
+                if (activity.IsFinishing)
+                {
+                    Console.WriteLine("(the app is closed)");
+                    host.CallActivityOnPause(activity);
+                    host.CallActivityOnStop(activity);
+                    host.CallActivityOnDestroy(activity);
+                    return;
+                }
+
+                Print(activity);
+            }
+        }
+
+        private static void Run(MainActivity activity, string[] command)
+        {
+            View Find(string name) => FindByName(activity.ContentFrame, name) ?? throw new ArgumentException("No view " + name);
+            Action action = command[0] switch
+            {
+                "show" => () => { },
+                "back" => activity.OnBackPressed,
+                "tap" when command.Length > 1 => () => Find(command[1]).PerformClick(),
+                "type" when command.Length > 1 => () =>
+                {
+                    var view = Find(command[1]);
+                    var editText = view as EditText ?? (view as TextInputLayout)?.EditText ?? throw new ArgumentException(command[1] + " takes no text");
+                    editText.Text = command.Length > 2 ? command[2] : string.Empty;
+                },
+                _ => throw new ArgumentException("Commands: show, tap <id>, type <id> <text>, back")
+            };
+            Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(action).GetAwaiter().GetResult();
+        }
+
+        /// <summary>
+        /// Waits until the work that the last step queued on the UI and main threads is done.
+        /// </summary>
+        private static void Settle()
+        {
+            for (var i = 0; i < 3; i++)
+            {
+                Thread.Sleep(30);
+                MainThread.TaskFactory.StartNew(() => { }).Wait();
+                Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(() => { }).Wait();
+            }
+        }
+
+        private static View FindByName(View view, string name)
+        {
+            if (view.Visibility == ViewStates.Visible && _idNames.TryGetValue(view.Id, out var id) && id == name)
+            {
+                return view;
+            }
+
+            var group = view as ViewGroup;
+            return Enumerable.Range(0, group?.ChildCount ?? 0).Select(i => FindByName(group.GetChildAt(i), name)).FirstOrDefault(v => v != null);
+        }
+
+        private static void Print(MainActivity activity)
+        {
+            Console.WriteLine("--- screen");
+            Print(activity.ContentFrame, 0);
+            if (activity.FullScreenProgressBar.Visibility == ViewStates.Visible)
+            {
+                Console.WriteLine("(in progress)");
+            }
+        }
+
+        private static void Print(View view, int depth)
+        {
+            if (view.Visibility != ViewStates.Visible)
+            {
+                return;
+            }
+
+            var text = view switch
+            {
+                CompoundButton button => $"[{(button.Checked ? "x" : " ")}] {button.Text}",
+                TextView textView => textView.Text,
+                TextInputLayout field => field.Hint + (field.ErrorEnabled ? "  ! " + field.Error : string.Empty),
+                _ => null
+            };
+            var id = _idNames.TryGetValue(view.Id, out var name) ? name : null;
+            if (id != null || !string.IsNullOrEmpty(text))
+            {
+                Console.WriteLine($"{new string(' ', depth * 2)}{id ?? "-"} ({view.GetType().Name}){(string.IsNullOrEmpty(text) ? string.Empty : ": " + text)}");
+            }
+
+            if (view is ViewGroup group)
+            {
+                for (var i = 0; i < group.ChildCount; i++)
+                {
+                    Print(group.GetChildAt(i), depth + 1);
+                }
+            }
+        }
+    }
+}
