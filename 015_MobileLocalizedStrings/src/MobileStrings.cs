@@ -20,6 +20,7 @@ namespace Mobile.LocalizedStrings
         public static string Deposit => Get(nameof(Deposit));
         public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
         public static string Error => Get(nameof(Error));
+        public static string FindSymbol => Get(nameof(FindSymbol));
         public static string FundsManagement_Withdrawal_ErrorDescription_0 => Get(nameof(FundsManagement_Withdrawal_ErrorDescription_0));
         public static string FundsManagement_Withdrawal_SuccessDescription => Get(nameof(FundsManagement_Withdrawal_SuccessDescription));
         public static string FundsManagement_Withdrawal_SuccessTitle => Get(nameof(FundsManagement_Withdrawal_SuccessTitle));
@@ -29,6 +30,7 @@ namespace Mobile.LocalizedStrings
         public static string Last7DaysPeriod => Get(nameof(Last7DaysPeriod));
         public static string Last90DaysPeriod => Get(nameof(Last90DaysPeriod));
         public static string LastDayPeriod => Get(nameof(LastDayPeriod));
+        public static string Lots => Get(nameof(Lots));
         public static string ManageAccounts => Get(nameof(ManageAccounts));
         public static string ModifyOrderCommand_NothingToChange => Get(nameof(ModifyOrderCommand_NothingToChange));
         public static string ModifyPositionCommandError_YourRequestToAmendProtectionFailedWithErrorNotAllowedToIncreaseRiskForPositionsWithGuaranteedStopLoss => Get(nameof(ModifyPositionCommandError_YourRequestToAmendProtectionFailedWithErrorNotAllowedToIncreaseRiskForPositionsWithGuaranteedStopLoss));
@@ -51,6 +53,7 @@ namespace Mobile.LocalizedStrings
         public static string PositionImpact_Reverse => Get(nameof(PositionImpact_Reverse));
         public static string Sell => Get(nameof(Sell));
         public static string SixMonths => Get(nameof(SixMonths));
+        public static string StakesAndMargin => Get(nameof(StakesAndMargin));
         public static string TargetTerm_LongTerm => Get(nameof(TargetTerm_LongTerm));
         public static string TargetTerm_MediumTerm => Get(nameof(TargetTerm_MediumTerm));
         public static string TargetTerm_ShortTerm => Get(nameof(TargetTerm_ShortTerm));

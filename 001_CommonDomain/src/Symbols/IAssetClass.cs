@@ -7,6 +7,8 @@ namespace Common.Domain.Symbols
     {
         int Id { get; }
 
+        string Name { get; }
+
         /// <summary>
         /// True when the class's volumes are given in lots.
         /// </summary>

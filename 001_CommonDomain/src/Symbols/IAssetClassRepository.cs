@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Common.Domain.Application.Ready;
 
 namespace Common.Domain.Symbols
@@ -7,5 +8,9 @@ namespace Common.Domain.Symbols
     /// </summary>
     public interface IAssetClassRepository : IReadyStatusProvider
     {
+        /// <summary>
+        /// Empty while not ready.
+        /// </summary>
+        IReadOnlyList<IAssetClass> AssetClasses { get; }
     }
 }

@@ -2,6 +2,12 @@ namespace Common.Domain.Symbols
 {
     public interface ISymbol
     {
+        string Name { get; }
+
+        string Description { get; }
+
+        IAssetClass AssetClass { get; }
+
         IAsset BaseAsset { get; }
         IAsset QuoteAsset { get; }
 

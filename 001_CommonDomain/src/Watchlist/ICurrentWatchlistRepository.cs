@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Common.Domain.Application.Ready;
 
 namespace Common.Domain.Watchlist
@@ -11,5 +12,10 @@ namespace Common.Domain.Watchlist
         /// Null while not ready.
         /// </summary>
         IWatchlist Current { get; }
+
+        /// <summary>
+        /// Sends the watchlist's new symbols, in their order, to the server.
+        /// </summary>
+        void Save(IReadOnlyList<string> symbols);
     }
 }

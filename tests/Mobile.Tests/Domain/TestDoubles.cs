@@ -39,7 +39,8 @@ namespace Mobile.Tests.Domain
 
     public sealed record TestAsset(string Name) : IAsset;
 
-    public sealed record TestSymbol(IAsset BaseAsset, IAsset QuoteAsset, MinCommissionType MinCommissionType = MinCommissionType.Currency, string MinCommissionAssetName = null) : ISymbol;
+    public sealed record TestSymbol(IAsset BaseAsset, IAsset QuoteAsset, MinCommissionType MinCommissionType = MinCommissionType.Currency, string MinCommissionAssetName = null,
+        string Name = null, string Description = null, IAssetClass AssetClass = null) : ISymbol;
 
     public sealed class TestAssetRepository : TestReadyStatus, IAssetRepository
     {
@@ -53,6 +54,10 @@ namespace Mobile.Tests.Domain
 
     public sealed class TestSymbolRepository : TestReadyStatus, ISymbolRepository
     {
+        public List<ISymbol> Symbols { get; } = new List<ISymbol>();
+
+        IReadOnlyList<ISymbol> ISymbolRepository.Symbols => Symbols;
+
         public readonly List<(string Name, Promise<GetSymbolModelResult> Promise)> Requests = new List<(string, Promise<GetSymbolModelResult>)>();
 
         public IPromise<GetSymbolModelResult> GetSymbolModelByName(string symbolName, IPublicCancellationToken cancellationToken)

@@ -3,6 +3,7 @@ using Android.Widget;
 using AndroidX.Fragment.App;
 using Common.Domain.Application;
 using Core.Container;
+using Mobile.Droid.Infrastructure.Services;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.miriNex.Configuration;
 using Mobile.Droid.miriNex.MvxConfiguration;
@@ -25,6 +26,7 @@ namespace Mobile.Tests.Screens
             {
                 var builder = new ContainerBuilder();
                 builder.RegisterInstance<IBindingBehaviorFactory>(new BindingBehaviorFactory(null, new BindingSetFactory()));
+                builder.RegisterInstance<IRecyclerViewEvents>(new RecyclerViewEvents());
                 RootResolver.Instance = builder.Build();
             }
         }

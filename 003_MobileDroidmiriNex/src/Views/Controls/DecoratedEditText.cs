@@ -51,6 +51,12 @@ namespace Mobile.Droid.miriNex.Views.Controls
             set => EditText.Text = value;
         }
 
+        public string TextViewHint
+        {
+            get => EditText.Hint;
+            set => EditText.Hint = value;
+        }
+
         public InputTypes InputType
         {
             get => EditText.InputType;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Common.Domain.Account;
 using Common.Domain.Assets.DepositAsset;
 using Common.Domain.Protection;
@@ -42,9 +43,12 @@ namespace Mobile.Tests.ViewModels.Trade
 
     public sealed class TestAssetClasses : TestReadyStatus, IAssetClassRepository
     {
+        public List<IAssetClass> AssetClasses { get; } = new List<IAssetClass>();
+
+        IReadOnlyList<IAssetClass> IAssetClassRepository.AssetClasses => AssetClasses;
     }
 
-    public sealed record TestAssetClass(int Id, bool TradeInLots) : IAssetClass;
+    public sealed record TestAssetClass(int Id, bool TradeInLots, string Name = null) : IAssetClass;
 
     public record TestProtection(ISymbol Symbol, bool IsBuy, decimal Volume, decimal OpenPrice) : IProtection;
 
