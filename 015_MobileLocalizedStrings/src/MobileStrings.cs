@@ -12,15 +12,21 @@ namespace Mobile.LocalizedStrings
 
         public static string All => Get(nameof(All));
         public static string AllPeriod => Get(nameof(AllPeriod));
+        public static string Ascending => Get(nameof(Ascending));
         public static string Buy => Get(nameof(Buy));
         public static string ChartOption_InvertMainChartBackgroundColor => Get(nameof(ChartOption_InvertMainChartBackgroundColor));
         public static string Close => Get(nameof(Close));
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
+        public static string CustomPeriod => Get(nameof(CustomPeriod));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Deposit => Get(nameof(Deposit));
+        public static string Descending => Get(nameof(Descending));
         public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
         public static string Error => Get(nameof(Error));
+        public static string Filter => Get(nameof(Filter));
         public static string FindSymbol => Get(nameof(FindSymbol));
+        public static string From => Get(nameof(From));
+        public static string FromDateIsAfterToDate => Get(nameof(FromDateIsAfterToDate));
         public static string FundsManagement_Withdrawal_ErrorDescription_0 => Get(nameof(FundsManagement_Withdrawal_ErrorDescription_0));
         public static string FundsManagement_Withdrawal_SuccessDescription => Get(nameof(FundsManagement_Withdrawal_SuccessDescription));
         public static string FundsManagement_Withdrawal_SuccessTitle => Get(nameof(FundsManagement_Withdrawal_SuccessTitle));
@@ -40,6 +46,7 @@ namespace Mobile.LocalizedStrings
         public static string OneMonth => Get(nameof(OneMonth));
         public static string OneWeek => Get(nameof(OneWeek));
         public static string OneYear => Get(nameof(OneYear));
+        public static string Period => Get(nameof(Period));
         public static string Period_1D => Get(nameof(Period_1D));
         public static string Period_1M => Get(nameof(Period_1M));
         public static string Period_1W => Get(nameof(Period_1W));
@@ -51,15 +58,21 @@ namespace Mobile.LocalizedStrings
         public static string PositionImpact_Open => Get(nameof(PositionImpact_Open));
         public static string PositionImpact_PartialClose => Get(nameof(PositionImpact_PartialClose));
         public static string PositionImpact_Reverse => Get(nameof(PositionImpact_Reverse));
+        public static string Price => Get(nameof(Price));
+        public static string ResetDefault => Get(nameof(ResetDefault));
         public static string Sell => Get(nameof(Sell));
         public static string SixMonths => Get(nameof(SixMonths));
+        public static string SortBy => Get(nameof(SortBy));
         public static string StakesAndMargin => Get(nameof(StakesAndMargin));
+        public static string Symbol => Get(nameof(Symbol));
         public static string TargetTerm_LongTerm => Get(nameof(TargetTerm_LongTerm));
         public static string TargetTerm_MediumTerm => Get(nameof(TargetTerm_MediumTerm));
         public static string TargetTerm_ShortTerm => Get(nameof(TargetTerm_ShortTerm));
         public static string TheAmountMustBeEqualOrGreaterThan_0_ => Get(nameof(TheAmountMustBeEqualOrGreaterThan_0_));
         public static string TheAmountMustBeLessOrEqualThan_0_ => Get(nameof(TheAmountMustBeLessOrEqualThan_0_));
         public static string ThreeMonths => Get(nameof(ThreeMonths));
+        public static string Time => Get(nameof(Time));
+        public static string To => Get(nameof(To));
         public static string TradeOrderCommandExtensions_TradingForThisAccountHasBeenDisabledPleaseContactYourBroker => Get(nameof(TradeOrderCommandExtensions_TradingForThisAccountHasBeenDisabledPleaseContactYourBroker));
         public static string TradingCentral => Get(nameof(TradingCentral));
         public static string Trading_TheEntryPriceAndExpirationDateOfTheOrderWithId_0_WereSuccessfullyModified => Get(nameof(Trading_TheEntryPriceAndExpirationDateOfTheOrderWithId_0_WereSuccessfullyModified));
@@ -111,10 +124,12 @@ namespace Mobile.LocalizedStrings
         public static string Trading_YourRequestTo_0__1_OrderFor_2_Of_3_WasNotSentBecauseYouHaveSentTooManyRequests => Get(nameof(Trading_YourRequestTo_0__1_OrderFor_2_Of_3_WasNotSentBecauseYouHaveSentTooManyRequests));
         public static string Trading_YourRequestTo_0__1_OrderFor_2_Of_3_WasNotSentBecauseYouHaveTooManyOpenPositionsAndOrders => Get(nameof(Trading_YourRequestTo_0__1_OrderFor_2_Of_3_WasNotSentBecauseYouHaveTooManyOpenPositionsAndOrders));
         public static string Trading_YourRequestTo_0__1_of_2_WasNotSentBecauseTheVolumeOfOrderWasAbnormal => Get(nameof(Trading_YourRequestTo_0__1_of_2_WasNotSentBecauseTheVolumeOfOrderWasAbnormal));
+        public static string Type => Get(nameof(Type));
         public static string UsaResidentConfirmation_Confirm => Get(nameof(UsaResidentConfirmation_Confirm));
         public static string UsaResidentConfirmation_Message => Get(nameof(UsaResidentConfirmation_Message));
         public static string UsaResidentConfirmation_Title => Get(nameof(UsaResidentConfirmation_Title));
         public static string _0_WasCopiedToClipboard => Get(nameof(_0_WasCopiedToClipboard));
+        public static string Volume => Get(nameof(Volume));
 
         private static string Get(string key)
         {

@@ -1,3 +1,4 @@
+using System;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
 
@@ -8,7 +9,7 @@ namespace Common.Domain.Deals
     /// </summary>
     public sealed class Deal : IDeal
     {
-        public Deal(long dealId, long positionId, ISymbol symbol, TradeSide tradeSide, decimal volume, decimal executionPrice, PositionImpact positionImpact)
+        public Deal(long dealId, long positionId, ISymbol symbol, TradeSide tradeSide, decimal volume, decimal executionPrice, PositionImpact positionImpact, DateTime executionTime)
         {
             DealId = dealId;
             PositionId = positionId;
@@ -17,6 +18,7 @@ namespace Common.Domain.Deals
             Volume = volume;
             ExecutionPrice = executionPrice;
             PositionImpact = positionImpact;
+            ExecutionTime = executionTime;
         }
 
         public long DealId { get; }
@@ -26,5 +28,6 @@ namespace Common.Domain.Deals
         public decimal Volume { get; }
         public decimal ExecutionPrice { get; }
         public PositionImpact PositionImpact { get; }
+        public DateTime ExecutionTime { get; }
     }
 }

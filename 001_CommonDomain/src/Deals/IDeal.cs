@@ -1,3 +1,4 @@
+using System;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
 
@@ -15,5 +16,10 @@ namespace Common.Domain.Deals
         decimal Volume { get; }
         decimal ExecutionPrice { get; }
         PositionImpact PositionImpact { get; }
+
+        /// <summary>
+        /// When the deal was filled, in UTC.
+        /// </summary>
+        DateTime ExecutionTime { get; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using Common.Domain.Account;
 using Common.Domain.Deals;
 using Common.Domain.Symbols;
@@ -28,7 +29,8 @@ namespace Mobile.Infrastructure.Server.Translators
                 (TradeSide) protoDeal.TradeSide,
                 (decimal) protoDeal.Volume,
                 (decimal) protoDeal.ExecutionPrice,
-                (PositionImpact) protoDeal.PositionImpact);
+                (PositionImpact) protoDeal.PositionImpact,
+                DateTimeOffset.FromUnixTimeMilliseconds(protoDeal.ExecutionTimestamp).UtcDateTime);
         }
     }
 }

@@ -1,0 +1,8 @@
+namespace Mobile.ViewModels.Apps.TradeApp.History.Filter
+{
+    public enum HistoryFilterSortType
+    {
+        Descending,
+        Ascending
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using Common.Domain.Deals;
+using Common.Domain.Traders;
+using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Base;
+
+namespace Mobile.ViewModels.Apps.TradeApp.History
+{
+    /// <summary>
+    /// A deal's row in the history, with its time in local time.
+    /// </summary>
+    public class HistoryItemViewModel : ViewModel
+    {
+        public HistoryItemViewModel(IDeal deal)
+        {
+            Deal = deal;
+            Time = deal.ExecutionTime.ToLocalTime();
+        }
+
+        public IDeal Deal { get; }
+
+        public DateTime Time { get; }
+
+        public string SymbolName => Deal.Symbol?.Name;
+
+        public string TradeSide => Deal.TradeSide == Common.Domain.Traders.TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell;
+
+        public decimal Volume => Deal.Volume;
+
+        public decimal Price => Deal.ExecutionPrice;
+
+        public PositionImpact? PositionImpact => Deal.PositionImpact;
+    }
+}
