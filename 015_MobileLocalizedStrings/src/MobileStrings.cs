@@ -10,18 +10,32 @@ namespace Mobile.LocalizedStrings
     {
         private static readonly ResourceManager _resourceManager = new ResourceManager("Mobile.LocalizedStrings.MobileStrings", typeof(MobileStrings).Assembly);
 
+        public static string ActiveBonus => Get(nameof(ActiveBonus));
         public static string All => Get(nameof(All));
         public static string AllPeriod => Get(nameof(AllPeriod));
         public static string Ascending => Get(nameof(Ascending));
+        public static string Balance => Get(nameof(Balance));
+        public static string BalanceLine_GrossPnL => Get(nameof(BalanceLine_GrossPnL));
+        public static string BalanceLine_NetPL => Get(nameof(BalanceLine_NetPL));
         public static string Buy => Get(nameof(Buy));
+        public static string Cancel => Get(nameof(Cancel));
+        public static string CancelAll => Get(nameof(CancelAll));
+        public static string CancelOrder => Get(nameof(CancelOrder));
         public static string ChartOption_InvertMainChartBackgroundColor => Get(nameof(ChartOption_InvertMainChartBackgroundColor));
         public static string Close => Get(nameof(Close));
+        public static string Converted => Get(nameof(Converted));
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
         public static string CustomPeriod => Get(nameof(CustomPeriod));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Deposit => Get(nameof(Deposit));
         public static string Descending => Get(nameof(Descending));
         public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
+        public static string EmailConfirmation_PleaseConfirmYourEmail_0 => Get(nameof(EmailConfirmation_PleaseConfirmYourEmail_0));
+        public static string EmailConfirmation_ResendLink => Get(nameof(EmailConfirmation_ResendLink));
+        public static string EmailConfirmation_SendLink => Get(nameof(EmailConfirmation_SendLink));
+        public static string EmailConfirmation_WasNotAbleToSendTheLink => Get(nameof(EmailConfirmation_WasNotAbleToSendTheLink));
+        public static string EmailConfirmation_YourEmail_0_IsConfirmed => Get(nameof(EmailConfirmation_YourEmail_0_IsConfirmed));
+        public static string Equity => Get(nameof(Equity));
         public static string Error => Get(nameof(Error));
         public static string Filter => Get(nameof(Filter));
         public static string FindSymbol => Get(nameof(FindSymbol));
@@ -40,12 +54,14 @@ namespace Mobile.LocalizedStrings
         public static string ManageAccounts => Get(nameof(ManageAccounts));
         public static string ModifyOrderCommand_NothingToChange => Get(nameof(ModifyOrderCommand_NothingToChange));
         public static string ModifyPositionCommandError_YourRequestToAmendProtectionFailedWithErrorNotAllowedToIncreaseRiskForPositionsWithGuaranteedStopLoss => Get(nameof(ModifyPositionCommandError_YourRequestToAmendProtectionFailedWithErrorNotAllowedToIncreaseRiskForPositionsWithGuaranteedStopLoss));
+        public static string NoOrders => Get(nameof(NoOrders));
         public static string NotEnoughFundsTheAmountMustBeEqualOrGreaterThan_0_ => Get(nameof(NotEnoughFundsTheAmountMustBeEqualOrGreaterThan_0_));
         public static string OK => Get(nameof(OK));
         public static string OneDay => Get(nameof(OneDay));
         public static string OneMonth => Get(nameof(OneMonth));
         public static string OneWeek => Get(nameof(OneWeek));
         public static string OneYear => Get(nameof(OneYear));
+        public static string Orders => Get(nameof(Orders));
         public static string Period => Get(nameof(Period));
         public static string Period_1D => Get(nameof(Period_1D));
         public static string Period_1M => Get(nameof(Period_1M));
@@ -59,6 +75,7 @@ namespace Mobile.LocalizedStrings
         public static string PositionImpact_PartialClose => Get(nameof(PositionImpact_PartialClose));
         public static string PositionImpact_Reverse => Get(nameof(PositionImpact_Reverse));
         public static string Price => Get(nameof(Price));
+        public static string Ratio => Get(nameof(Ratio));
         public static string ResetDefault => Get(nameof(ResetDefault));
         public static string Sell => Get(nameof(Sell));
         public static string SixMonths => Get(nameof(SixMonths));
@@ -73,8 +90,11 @@ namespace Mobile.LocalizedStrings
         public static string ThreeMonths => Get(nameof(ThreeMonths));
         public static string Time => Get(nameof(Time));
         public static string To => Get(nameof(To));
+        public static string TotalBonus => Get(nameof(TotalBonus));
         public static string TradeOrderCommandExtensions_TradingForThisAccountHasBeenDisabledPleaseContactYourBroker => Get(nameof(TradeOrderCommandExtensions_TradingForThisAccountHasBeenDisabledPleaseContactYourBroker));
         public static string TradingCentral => Get(nameof(TradingCentral));
+        public static string TradingNotification_Errors => Get(nameof(TradingNotification_Errors));
+        public static string TradingNotification_OrdersFilled => Get(nameof(TradingNotification_OrdersFilled));
         public static string Trading_TheEntryPriceAndExpirationDateOfTheOrderWithId_0_WereSuccessfullyModified => Get(nameof(Trading_TheEntryPriceAndExpirationDateOfTheOrderWithId_0_WereSuccessfullyModified));
         public static string Trading_TheEntryPriceOfTheOrderWithId_0_WasSuccessfullyModified => Get(nameof(Trading_TheEntryPriceOfTheOrderWithId_0_WasSuccessfullyModified));
         public static string Trading_TheExpirationDateOfTheOrderWithId_0_WasSuccessfullyModified => Get(nameof(Trading_TheExpirationDateOfTheOrderWithId_0_WasSuccessfullyModified));

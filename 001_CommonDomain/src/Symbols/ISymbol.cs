@@ -4,6 +4,9 @@ namespace Common.Domain.Symbols
     {
         string Name { get; }
 
+        /// <summary>
+        /// What the symbol is, in words, e.g. "Euro vs US Dollar".
+        /// </summary>
         string Description { get; }
 
         IAssetClass AssetClass { get; }

@@ -3,7 +3,6 @@ using Android.Widget;
 using AndroidX.Fragment.App;
 using Common.Domain.Application;
 using Core.Container;
-using Mobile.Droid.Infrastructure.Services;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.miriNex.Configuration;
 using Mobile.Droid.miriNex.MvxConfiguration;
@@ -25,8 +24,12 @@ namespace Mobile.Tests.Screens
             if (RootResolver.Instance == null)
             {
                 var builder = new ContainerBuilder();
+                // Views resolve the app's exported services (list events, localized texts) and the
+                // root container's application state, as in the running app.
+                builder.RegisterExports(typeof(Common.Domain.AssemblyModule).Assembly);
+                builder.RegisterModule(new Mobile.Droid.Infrastructure.AssemblyModuleForRootContainer());
                 builder.RegisterInstance<IBindingBehaviorFactory>(new BindingBehaviorFactory(null, new BindingSetFactory()));
-                builder.RegisterInstance<IRecyclerViewEvents>(new RecyclerViewEvents());
+                builder.RegisterInstance<Mobile.Droid.Infrastructure.Services.IRecyclerViewEvents>(new Mobile.Droid.Infrastructure.Services.RecyclerViewEvents());
                 RootResolver.Instance = builder.Build();
             }
         }
