@@ -2,10 +2,7 @@ using Android.App;
 using Android.Widget;
 using AndroidX.Fragment.App;
 using Common.Domain.Application;
-using Core.Container;
-using Mobile.Droid.Infrastructure.Views;
-using Mobile.Droid.miriNex.Configuration;
-using Mobile.Droid.miriNex.MvxConfiguration;
+using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Views;
 
 namespace Mobile.Tests.Screens
@@ -20,17 +17,10 @@ namespace Mobile.Tests.Screens
 
         static ScreenHost()
         {
-            new DroidBindingInitializer().Initialize();
+            // The app's own start builds the containers and sets RootResolver, as on a device.
             if (RootResolver.Instance == null)
             {
-                var builder = new ContainerBuilder();
-                // Views resolve the app's exported services (list events, localized texts) and the
-                // root container's application state, as in the running app.
-                builder.RegisterExports(typeof(Common.Domain.AssemblyModule).Assembly);
-                builder.RegisterModule(new Mobile.Droid.Infrastructure.AssemblyModuleForRootContainer());
-                builder.RegisterInstance<IBindingBehaviorFactory>(new BindingBehaviorFactory(null, new BindingSetFactory()));
-                builder.RegisterInstance<Mobile.Droid.Infrastructure.Services.IRecyclerViewEvents>(new Mobile.Droid.Infrastructure.Services.RecyclerViewEvents());
-                RootResolver.Instance = builder.Build();
+                new Instrumentation().CallApplicationOnCreate(new MainApplication());
             }
         }
 
