@@ -12,12 +12,18 @@ namespace Mobile.LocalizedStrings
 
         public static string All => Get(nameof(All));
         public static string AllPeriod => Get(nameof(AllPeriod));
+        public static string Apply => Get(nameof(Apply));
         public static string Buy => Get(nameof(Buy));
+        public static string Cancel => Get(nameof(Cancel));
         public static string ChartOption_InvertMainChartBackgroundColor => Get(nameof(ChartOption_InvertMainChartBackgroundColor));
         public static string Close => Get(nameof(Close));
+        public static string ColorDialogService_SelectColor => Get(nameof(ColorDialogService_SelectColor));
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
+        public static string Custom => Get(nameof(Custom));
+        public static string DefaultShapeSetUpDescription => Get(nameof(DefaultShapeSetUpDescription));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Deposit => Get(nameof(Deposit));
+        public static string DrawingShapeSetUpDescription => Get(nameof(DrawingShapeSetUpDescription));
         public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
         public static string Error => Get(nameof(Error));
         public static string FundsManagement_Withdrawal_ErrorDescription_0 => Get(nameof(FundsManagement_Withdrawal_ErrorDescription_0));
@@ -49,6 +55,7 @@ namespace Mobile.LocalizedStrings
         public static string PositionImpact_Open => Get(nameof(PositionImpact_Open));
         public static string PositionImpact_PartialClose => Get(nameof(PositionImpact_PartialClose));
         public static string PositionImpact_Reverse => Get(nameof(PositionImpact_Reverse));
+        public static string Select => Get(nameof(Select));
         public static string Sell => Get(nameof(Sell));
         public static string SixMonths => Get(nameof(SixMonths));
         public static string TargetTerm_LongTerm => Get(nameof(TargetTerm_LongTerm));

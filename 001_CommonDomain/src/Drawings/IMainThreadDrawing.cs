@@ -26,6 +26,8 @@ namespace Common.Domain.Drawings
         event Action<IMainThreadDrawing> SelectedShapeChangedFromMainThread;
         event Action<IMainThreadDrawing> SelectedShapeUpdatedFromUiThread;
 
+        void SetColor(Color color);
+
         void SetSelectedShapeFromMainThread(SelectedShape selectedShape);
     }
 }

@@ -28,6 +28,20 @@ namespace Common.Domain.Drawings
         public event Action<IMainThreadDrawing> SelectedShapeChangedFromMainThread;
         public event Action<IMainThreadDrawing> SelectedShapeUpdatedFromUiThread;
 
+        /// <summary>
+        /// Recolours the drawing; the repository saves it on the settings change.
+        /// </summary>
+        public void SetColor(Color color)
+        {
+            Memento.Color = color;
+            RaiseSettingsChanged();
+        }
+
+        protected void RaiseSettingsChanged()
+        {
+            SettingsChanged?.Invoke(this);
+        }
+
         public void SetSelectedShapeFromMainThread(SelectedShape selectedShape)
         {
             SelectedShape = selectedShape;

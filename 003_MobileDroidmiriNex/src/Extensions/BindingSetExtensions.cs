@@ -1448,5 +1448,26 @@ namespace Mobile.Droid.miriNex.Extensions
 
             return set;
         }
+
+        /// <summary>
+        /// Colours a numeric control of a chart sheet row from the row's chart colours, found by
+        /// name on the view model (MainThreadChartColorsViewModel.Configuration).
+        /// </summary>
+        public static MvxFluentBindingDescriptionSet<TOwningTarget, TSource> BindMaterialIncrementableNumericControlColors<TOwningTarget, TSource>(
+            this MvxFluentBindingDescriptionSet<TOwningTarget, TSource> set, MaterialIncrementableNumericControl target)
+            where TOwningTarget : class, IMvxBindingContextOwner
+        {
+            Expression<Func<TSource, Core.Framework.Extension.System.Color>> ChartColor(string name)
+            {
+                var viewModel = Expression.Parameter(typeof(TSource), "vm");
+                var colors = Expression.Property(Expression.Property(viewModel, "MainThreadChartColorsViewModel"), "Configuration");
+                return Expression.Lambda<Func<TSource, Core.Framework.Extension.System.Color>>(Expression.Property(colors, name), viewModel);
+            }
+
+            return set
+                .BindOneWay(target, (v, value) => v.TextColor = value.ToAndroidColor(), ChartColor("MenuLabelForeground"))
+                .BindOneWay(target, (v, value) => v.ActiveHintColor = value.ToAndroidColor(), ChartColor("ActiveHintTextColor"))
+                .BindOneWay(target, (v, value) => v.DefaultHintColor = value.ToAndroidColor(), ChartColor("MenuLabelForeground_HalfTransparent"));
+        }
     }
 }

@@ -56,6 +56,8 @@ namespace Mobile.Droid.miriNex.Views
 
         public LayoutInflater LayoutInflater => LayoutInflater.From(Context);
 
+        public virtual InflatePriority InflatePriority => InflatePriority.Low;
+
         protected abstract int LayoutId { get; }
 
         #endregion

@@ -25,8 +25,12 @@ namespace Mobile.Tests.Screens
             {
                 var builder = new ContainerBuilder();
                 builder.RegisterInstance<IBindingBehaviorFactory>(new BindingBehaviorFactory(null, new BindingSetFactory()));
+                // The app's exported services, which controls resolve from the root (lists' events, gravity, timers).
+                builder.RegisterExports(typeof(Common.Domain.AssemblyModule).Assembly);
                 RootResolver.Instance = builder.Build();
             }
+
+            Core.Framework.Extension.Application.Resolver.Instance ??= RootResolver.Instance;
         }
 
         public static TFragment Show<TFragment, TViewModel>(TFragment fragment, TViewModel viewModel)

@@ -7,6 +7,8 @@ namespace Common.Domain.Drawings.FibonacciRetracement
     {
         IFibonacciLevel[] Levels { get; }
 
+        void SetLevels(IFibonacciLevel[] levels);
+
         /// <summary>
         /// Raised after the retracement was given new levels.
         /// </summary>

@@ -29,6 +29,9 @@ namespace Common.Domain.Drawings.FibonacciRetracement
                 .ToArray();
             Levels = CreateLevels();
             LevelsUpdated?.Invoke(this);
+            // Mended: the new levels were never saved, because the repository saves on settings
+            // changes only.
+            RaiseSettingsChanged();
         }
 
         private IFibonacciLevel[] CreateLevels()

@@ -12,5 +12,21 @@ namespace Mobile.ViewModels.Chart.Colors
         Color MenuLabelForeground_QuarterTransparent { get; }
 
         Color ToolsPanelTint { get; }
+
+        Color ActiveHintTextColor { get; }
+
+        Color Background { get; }
+
+        Color IconColor { get; }
+
+        Color MenuLabelAccentForeground { get; }
+
+        Color MenuLabelForeground { get; }
+
+        Color OptionRingOff { get; }
+
+        Color SheetPanelBackground { get; }
+
+        Color SheetPanelDivider { get; }
     }
 }

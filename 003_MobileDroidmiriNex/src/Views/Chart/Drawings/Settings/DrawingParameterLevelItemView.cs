@@ -13,7 +13,7 @@ using Android.Graphics;
 
 namespace Mobile.Droid.miriNex.Views.Chart.Drawings.Settings
 {
-    public sealed class DrawingParameterLevelItemView : BaseRecyclerViewHolder<LevelDrawingParameterViewModel>
+    public sealed class DrawingParameterLevelItemView : BaseRecyclerViewHolder<FibonacciLevelDrawingParameterViewModel>
     {
         public DrawingParameterLevelItemView(View itemView, IMvxAndroidBindingContext context) : base(itemView, context)
         {
@@ -23,12 +23,12 @@ namespace Mobile.Droid.miriNex.Views.Chart.Drawings.Settings
 
         private Controls.MaterialIncrementableNumericControl NumericControl => FindViewById<Controls.MaterialIncrementableNumericControl>(Resource.Id.numeric_control);
 
-        protected override void CreateBindings(View view, Core.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<LevelDrawingParameterViewModel>, LevelDrawingParameterViewModel> bindingSet)
+        protected override void CreateBindings(View view, Core.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<FibonacciLevelDrawingParameterViewModel>, FibonacciLevelDrawingParameterViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
             // PercentConverter sits between Percentage and the shown value, and TwoWay sends edits
             // back through it.
-            bindingSet.BindChecked(CheckBox, vm => vm.IsDisplayed, BindingMode.TwoWay).BindProperty(NumericControl, v => v.Value, vm => vm.Percentage, PercentConverter.Instance, bindingMode: BindingMode.TwoWay).BindBackgroundToPclColor(ItemView, vm => vm.MainThreadChartColorsViewModel.Configuration.SheetPanelBackground).BindMaterialIncrementableNumericControlColors(NumericControl);
+            bindingSet.BindChecked(CheckBox, vm => vm.IsDisplayed, BindingMode.TwoWay).BindProperty(NumericControl, v => v.Value, vm => vm.Percentage, PercentConverter.Instance, bindMode: BindingMode.TwoWay).BindBackgroundToPclColor(ItemView, vm => vm.MainThreadChartColorsViewModel.Configuration.SheetPanelBackground).BindMaterialIncrementableNumericControlColors(NumericControl);
 
             // ButtonTintList needs API 21, so older devices keep the default checkbox colours.
             if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)

@@ -9,7 +9,6 @@ using Mobile.ViewModels.Dialogs.ColorPicker.Standard;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom;
 using Mobile.LocalizedStrings;
-using AndroidX.AppCompat.App;
 using Fragment = AndroidX.Fragment.App.DialogFragment;
 
 
