@@ -13,6 +13,7 @@ namespace Mobile.LocalizedStrings
         public static string ActiveBonus => Get(nameof(ActiveBonus));
         public static string All => Get(nameof(All));
         public static string AllPeriod => Get(nameof(AllPeriod));
+        public static string Apply => Get(nameof(Apply));
         public static string Ascending => Get(nameof(Ascending));
         public static string Balance => Get(nameof(Balance));
         public static string BalanceLine_GrossPnL => Get(nameof(BalanceLine_GrossPnL));
@@ -23,6 +24,7 @@ namespace Mobile.LocalizedStrings
         public static string CancelOrder => Get(nameof(CancelOrder));
         public static string ChartOption_InvertMainChartBackgroundColor => Get(nameof(ChartOption_InvertMainChartBackgroundColor));
         public static string Close => Get(nameof(Close));
+        public static string ColorDialogService_SelectColor => Get(nameof(ColorDialogService_SelectColor));
         public static string Converted => Get(nameof(Converted));
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
         public static string CreateAccount => Get(nameof(CreateAccount));
@@ -31,10 +33,13 @@ namespace Mobile.LocalizedStrings
         public static string CTID_FieldIsRequired => Get(nameof(CTID_FieldIsRequired));
         public static string CTID_OrContinueWith => Get(nameof(CTID_OrContinueWith));
         public static string CTID_UnableToConnect => Get(nameof(CTID_UnableToConnect));
+        public static string Custom => Get(nameof(Custom));
         public static string CustomPeriod => Get(nameof(CustomPeriod));
+        public static string DefaultShapeSetUpDescription => Get(nameof(DefaultShapeSetUpDescription));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Deposit => Get(nameof(Deposit));
         public static string Descending => Get(nameof(Descending));
+        public static string DrawingShapeSetUpDescription => Get(nameof(DrawingShapeSetUpDescription));
         public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
         public static string EmailConfirmation_PleaseConfirmYourEmail_0 => Get(nameof(EmailConfirmation_PleaseConfirmYourEmail_0));
         public static string EmailConfirmation_ResendLink => Get(nameof(EmailConfirmation_ResendLink));
@@ -87,6 +92,7 @@ namespace Mobile.LocalizedStrings
         public static string Ratio => Get(nameof(Ratio));
         public static string ResetDefault => Get(nameof(ResetDefault));
         public static string Retry => Get(nameof(Retry));
+        public static string Select => Get(nameof(Select));
         public static string Sell => Get(nameof(Sell));
         public static string SixMonths => Get(nameof(SixMonths));
         public static string SomethingWentWrongPleaseTryAgainIfProblemStillPersistContactYourBroker => Get(nameof(SomethingWentWrongPleaseTryAgainIfProblemStillPersistContactYourBroker));
