@@ -41,6 +41,11 @@ namespace Mobile.Droid.miriNex.Extensions
                 _indexes = indexes;
             }
 
+            /// <summary>
+            /// The typed array itself, read by the sorted indexes.
+            /// </summary>
+            public TypedArray Array => _array;
+
             public bool GetBoolean(int index, bool defValue) => _array.GetBoolean(_indexes[index], defValue);
 
             public int GetInt(int index, int defValue) => _array.GetInt(_indexes[index], defValue);

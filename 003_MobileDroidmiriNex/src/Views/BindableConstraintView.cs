@@ -58,6 +58,11 @@ namespace Mobile.Droid.miriNex.Views
 
         protected abstract int LayoutId { get; }
 
+        /// <summary>
+        /// How soon the view's deferred work runs.
+        /// </summary>
+        public virtual InflatePriority InflatePriority => InflatePriority.Low;
+
         #endregion
 
         #region Public Methods

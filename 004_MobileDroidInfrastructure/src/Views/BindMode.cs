@@ -10,6 +10,16 @@ namespace Mobile.Droid.Infrastructure.Views
         /// <summary>
         /// Binds later, through the view action scheduler.
         /// </summary>
-        Delayed
+        Delayed,
+
+        /// <summary>
+        /// The view set its first values itself in Prebind; the bindings are made at once.
+        /// </summary>
+        FirstTime,
+
+        /// <summary>
+        /// The view set what it shows first in Prebind; the bindings are made at once.
+        /// </summary>
+        Lazy
     }
 }

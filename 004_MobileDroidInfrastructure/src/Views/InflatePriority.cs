@@ -5,6 +5,10 @@ namespace Mobile.Droid.Infrastructure.Views
     /// </summary>
     public enum InflatePriority
     {
-        Low
+        Low,
+
+        Medium,
+
+        High
     }
 }

@@ -9,5 +9,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.Localization
     public interface ILtrControlsGravityService
     {
         GravityFlags GravityStart { get; }
+
+        GravityFlags GravityEnd { get; }
     }
 }

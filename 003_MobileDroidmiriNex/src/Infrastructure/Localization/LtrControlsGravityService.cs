@@ -11,5 +11,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.Localization
     public sealed class LtrControlsGravityService : ILtrControlsGravityService
     {
         public GravityFlags GravityStart => GravityFlags.Left;
+
+        public GravityFlags GravityEnd => GravityFlags.Right;
     }
 }

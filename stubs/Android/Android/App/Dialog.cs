@@ -34,6 +34,7 @@ namespace Android.App
         public virtual void Cancel()
         {
             Cancelled?.Invoke(this);
+            _cancelListener?.OnCancel(this);
             Dismiss();
         }
 
@@ -60,6 +61,7 @@ namespace Android.App
             if (!IsShowing)
             {
                 IsShowing = true;
+                Current = this;
                 _content.DispatchAttachedToWindow();
             }
         }

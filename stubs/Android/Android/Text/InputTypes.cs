@@ -6,6 +6,7 @@ namespace Android.Text
     [Flags]
     public enum InputTypes
     {
+        Null = 0x0,
         ClassText = 0x1,
         ClassNumber = 0x2,
         ClassPhone = 0x3,

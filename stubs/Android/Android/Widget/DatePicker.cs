@@ -15,5 +15,10 @@ namespace Android.Widget
         }
 
         public DateTime DateTime { get; set; } = DateTime.Today;
+
+        /// <summary>
+        /// The last date that can be picked, in milliseconds since 1970; kept only.
+        /// </summary>
+        public long MaxDate { get; set; }
     }
 }

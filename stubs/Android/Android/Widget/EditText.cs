@@ -5,7 +5,7 @@ using Android.Views;
 
 namespace Android.Widget
 {
-    public class EditText : TextView
+    public partial class EditText : TextView
     {
         public EditText(Context context) : this(context, null)
         {

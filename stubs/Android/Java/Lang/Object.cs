@@ -7,10 +7,11 @@ namespace Java.Lang
     /// The base of the bound Java classes. There is no Java peer, so disposing only runs
     /// <see cref="Dispose(bool)"/>.
     /// </summary>
-    public class Object : Android.Runtime.IJavaObject
+    public partial class Object : Android.Runtime.IJavaObject
     {
         public void Dispose()
         {
+            IsDisposed = true;
             Dispose(true);
             GC.SuppressFinalize(this);
         }

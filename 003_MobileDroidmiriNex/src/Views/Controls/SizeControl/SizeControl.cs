@@ -72,11 +72,11 @@ namespace Mobile.Droid.miriNex.Views.Controls.SizeControl
                         return;
                     }
 
-                    EditableBindableSpinner?.Adapter.SetColoredTextItemView(item => item.DisplayValue, item => item.IsDisabled, ToStringConverter<decimal>.Instance);
+                    EditableBindableSpinner?.Adapter.SetColoredTextItemView<IPredefinedSizeValueViewModel, decimal>(item => item.DisplayValue, item => item.IsDisabled, ToStringConverter<decimal>.Instance);
                     return;
                 }
 
-                EditableBindableSpinner?.Adapter.SetPlainTextItemView(item => item.DisplayValue);
+                EditableBindableSpinner?.Adapter.SetPlainTextItemView<IPredefinedSizeValueViewModel>(item => item.DisplayValue);
             }
         }
 
@@ -111,7 +111,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.SizeControl
             // text is always shown, because IsErrorMessageHidden is constant false.
             bindingSet
                 .BindTextWithValidation(EditableBindableSpinner, vm => vm.SizeValuesViewModel.Value, vm => vm.SizeValuesViewModel.Errors[nameof(ISizeValuesViewModel.Value)],
-                    DecimalToStringConverter.Instance, isErrorHidden: IsErrorMessageHidden);
+                    DecimalToStringConverter.Instance, isErrorMessageHidden: IsErrorMessageHidden);
             bindingSet
                 .BindProperty(EditableBindableSpinner, v => v.ItemsSource, vm => vm.SizeValuesViewModel.PredefinedValues.Value);
 

@@ -20,7 +20,7 @@ namespace Android.Content.Res
                 throw new NotFoundException($"Drawable resource ID #0x{id:x}");
             }
 
-            return new Drawable(id);
+            return DrawableOfFile(id) ?? new Drawable(id);
         }
 
         /// <summary>

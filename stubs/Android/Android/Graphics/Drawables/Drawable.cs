@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace Android.Graphics.Drawables
 {
-    public class Drawable : Java.Lang.Object
+    public partial class Drawable : Java.Lang.Object
     {
         protected Drawable()
         {

@@ -11,7 +11,7 @@ namespace Google.Android.Material.TextField
     /// Holds its edit text among its children. The device's side taps the end icon through
     /// <see cref="PerformEndIconClick"/>.
     /// </summary>
-    public class TextInputLayout : LinearLayout
+    public partial class TextInputLayout : LinearLayout
     {
         private View.IOnClickListener _endIconOnClickListener;
 

@@ -1,0 +1,9 @@
+namespace Mobile.ViewModels.Controls.Base.StopLoss
+{
+    /// <summary>
+    /// The stop loss of an order on a symbol.
+    /// </summary>
+    public interface ISymbolStopLossViewModel : IProtectionViewModel
+    {
+    }
+}

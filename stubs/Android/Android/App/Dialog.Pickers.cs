@@ -1,0 +1,27 @@
+// Stand-in for the Android device and its .NET bindings: a dialog's title and cancel listener, and the dialog shown last.
+using Android.Content;
+
+namespace Android.App
+{
+    public partial class Dialog
+    {
+        private IDialogInterfaceOnCancelListener _cancelListener;
+
+        /// <summary>
+        /// The dialog shown last, for the device's side to act on.
+        /// </summary>
+        public static Dialog Current { get; private set; }
+
+        public string Title { get; private set; }
+
+        public void SetTitle(string title)
+        {
+            Title = title;
+        }
+
+        public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener)
+        {
+            _cancelListener = listener;
+        }
+    }
+}

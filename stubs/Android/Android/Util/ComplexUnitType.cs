@@ -1,0 +1,10 @@
+// Stand-in for the Android device and its .NET bindings: the unit of a dimension.
+namespace Android.Util
+{
+    public enum ComplexUnitType
+    {
+        Px = 0,
+        Dip = 1,
+        Sp = 2
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for the Android device and its .NET bindings: a group of a constraint layout's views shown or hidden together; the stand-in keeps its own visibility.
+using Android.Content;
+using Android.Util;
+using Android.Views;
+
+namespace AndroidX.ConstraintLayout.Widget
+{
+    public class Group : View
+    {
+        public Group(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+}
