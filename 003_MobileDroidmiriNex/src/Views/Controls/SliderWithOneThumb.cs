@@ -8,15 +8,12 @@ using Core.Framework.Extension.Extensions;
 namespace Mobile.Droid.miriNex.Views.Controls
 {
     /// <summary>
-    /// A slider with a single thumb between <see cref="MinValue"/> and <see cref="MaxValue"/>;
-    /// its value is kept inside them.
+    /// A slider with a single thumb between <see cref="MinValue"/> and <see cref="MaxValue"/>.
     /// </summary>
     [Register("mirinex.SliderWithOneThumb")]
     public sealed class SliderWithOneThumb : View
     {
         private decimal _value;
-        private decimal _minValue;
-        private decimal _maxValue = 1;
 
         public SliderWithOneThumb(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -24,41 +21,24 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         public event EventHandler ValueChanged;
 
-        public decimal MinValue
-        {
-            get => _minValue;
-            set
-            {
-                _minValue = value;
-                Value = _value;
-            }
-        }
+        public decimal MinValue { get; set; }
 
-        public decimal MaxValue
-        {
-            get => _maxValue;
-            set
-            {
-                _maxValue = value;
-                Value = _value;
-            }
-        }
+        public decimal MaxValue { get; set; }
 
         /// <summary>
-        /// Moved by the user or set; a value out of the limits is moved to the nearest one.
+        /// Moved by the user or set.
         /// </summary>
         public decimal Value
         {
             get => _value;
             set
             {
-                var clamped = Math.Min(Math.Max(value, _minValue), Math.Max(_minValue, _maxValue));
-                if (_value == clamped)
+                if (_value == value)
                 {
                     return;
                 }
 
-                _value = clamped;
+                _value = value;
                 ValueChanged.Raise(this);
             }
         }
