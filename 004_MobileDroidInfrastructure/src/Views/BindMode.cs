@@ -20,6 +20,11 @@ namespace Mobile.Droid.Infrastructure.Views
         /// <summary>
         /// The view set what it shows first in Prebind; the bindings are made at once.
         /// </summary>
-        Lazy
+        Lazy,
+
+        /// <summary>
+        /// The view set its buttons up in Prebind; the bindings that take them over are made at once.
+        /// </summary>
+        SetInCreateContent
     }
 }

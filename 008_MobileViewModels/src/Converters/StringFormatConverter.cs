@@ -4,32 +4,19 @@ using Core.Binding.Converters;
 namespace Mobile.ViewModels.Converters
 {
     /// <summary>
-    /// Formats the value with the format given as the parameter, for example "{0:dd/MM/yyyy}";
-    /// no value gives empty text.
+    /// Puts the value into the format given as the converter parameter, e.g. "{0} orders filled".
     /// </summary>
     public sealed class StringFormatConverter : ValueConverter<object, string>
     {
-        #region Construction
+        public static readonly StringFormatConverter Instance = new StringFormatConverter();
 
         private StringFormatConverter()
         {
         }
 
-        #endregion
-
-        #region Protected methods
-
         protected override string TypedConvert(object value, object parameter)
         {
-            return value == null ? string.Empty : string.Format(CultureInfo.InvariantCulture, (string)parameter, value);
+            return string.Format(CultureInfo.CurrentCulture, (string)parameter, value);
         }
-
-        #endregion
-
-        #region Singleton
-
-        public static readonly StringFormatConverter Instance = new StringFormatConverter();
-
-        #endregion
     }
 }
