@@ -35,12 +35,14 @@ namespace Mobile.LocalizedStrings
         public static string CTID_UnableToConnect => Get(nameof(CTID_UnableToConnect));
         public static string Custom => Get(nameof(Custom));
         public static string CustomPeriod => Get(nameof(CustomPeriod));
+        public static string Date => Get(nameof(Date));
         public static string DefaultShapeSetUpDescription => Get(nameof(DefaultShapeSetUpDescription));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Deposit => Get(nameof(Deposit));
         public static string Descending => Get(nameof(Descending));
         public static string DrawingShapeSetUpDescription => Get(nameof(DrawingShapeSetUpDescription));
         public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
+        public static string Duration_0 => Get(nameof(Duration_0));
         public static string EmailConfirmation_PleaseConfirmYourEmail_0 => Get(nameof(EmailConfirmation_PleaseConfirmYourEmail_0));
         public static string EmailConfirmation_ResendLink => Get(nameof(EmailConfirmation_ResendLink));
         public static string EmailConfirmation_SendLink => Get(nameof(EmailConfirmation_SendLink));
@@ -48,6 +50,9 @@ namespace Mobile.LocalizedStrings
         public static string EmailConfirmation_YourEmail_0_IsConfirmed => Get(nameof(EmailConfirmation_YourEmail_0_IsConfirmed));
         public static string Equity => Get(nameof(Equity));
         public static string Error => Get(nameof(Error));
+        public static string Expiry => Get(nameof(Expiry));
+        public static string ExpiryDate => Get(nameof(ExpiryDate));
+        public static string ExpiryTime => Get(nameof(ExpiryTime));
         public static string Filter => Get(nameof(Filter));
         public static string FindSymbol => Get(nameof(FindSymbol));
         public static string ForgotPassword => Get(nameof(ForgotPassword));
@@ -98,7 +103,9 @@ namespace Mobile.LocalizedStrings
         public static string SomethingWentWrongPleaseTryAgainIfProblemStillPersistContactYourBroker => Get(nameof(SomethingWentWrongPleaseTryAgainIfProblemStillPersistContactYourBroker));
         public static string SortBy => Get(nameof(SortBy));
         public static string StakesAndMargin => Get(nameof(StakesAndMargin));
+        public static string StopLoss => Get(nameof(StopLoss));
         public static string Symbol => Get(nameof(Symbol));
+        public static string TakeProfit => Get(nameof(TakeProfit));
         public static string TargetTerm_LongTerm => Get(nameof(TargetTerm_LongTerm));
         public static string TargetTerm_MediumTerm => Get(nameof(TargetTerm_MediumTerm));
         public static string TargetTerm_ShortTerm => Get(nameof(TargetTerm_ShortTerm));

@@ -56,9 +56,12 @@ namespace Mobile.Droid.miriNex.Views
 
         public LayoutInflater LayoutInflater => LayoutInflater.From(Context);
 
-        public virtual InflatePriority InflatePriority => InflatePriority.Low;
-
         protected abstract int LayoutId { get; }
+
+        /// <summary>
+        /// How soon the view's deferred work runs.
+        /// </summary>
+        public virtual InflatePriority InflatePriority => InflatePriority.Low;
 
         #endregion
 
