@@ -37,6 +37,14 @@ namespace Mobile.LocalizedStrings
         public static string FundsManagement_Withdrawal_ErrorDescription_0 => Get(nameof(FundsManagement_Withdrawal_ErrorDescription_0));
         public static string FundsManagement_Withdrawal_SuccessDescription => Get(nameof(FundsManagement_Withdrawal_SuccessDescription));
         public static string FundsManagement_Withdrawal_SuccessTitle => Get(nameof(FundsManagement_Withdrawal_SuccessTitle));
+        public static string Kyc_City => Get(nameof(Kyc_City));
+        public static string Kyc_Country => Get(nameof(Kyc_Country));
+        public static string Kyc_FieldIsRequired => Get(nameof(Kyc_FieldIsRequired));
+        public static string Kyc_FirstName => Get(nameof(Kyc_FirstName));
+        public static string Kyc_Phone => Get(nameof(Kyc_Phone));
+        public static string Kyc_StreetAddress => Get(nameof(Kyc_StreetAddress));
+        public static string Kyc_Surname => Get(nameof(Kyc_Surname));
+        public static string Kyc_Zip => Get(nameof(Kyc_Zip));
         public static string Last180DaysPeriod => Get(nameof(Last180DaysPeriod));
         public static string Last30DaysPeriod => Get(nameof(Last30DaysPeriod));
         public static string Last365DaysPeriod => Get(nameof(Last365DaysPeriod));

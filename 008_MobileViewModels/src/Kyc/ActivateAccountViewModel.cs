@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using Mobile.ViewModels.Base;
 
 namespace Mobile.ViewModels.Kyc
@@ -7,5 +8,18 @@ namespace Mobile.ViewModels.Kyc
     /// </summary>
     public class ActivateAccountViewModel : ViewModel
     {
+        /// <summary>
+        /// True when the screen opens at the document upload, to resume an upload the restart cut off.
+        /// </summary>
+        public bool BackUserToDocumentUploading { get; private set; }
+
+        /// <summary>
+        /// Takes the parameters the screen was navigated to with.
+        /// </summary>
+        public Task InitializeAsync(ActivateAccountViewModelParameters parameters)
+        {
+            BackUserToDocumentUploading = parameters.BackUserToDocumentUploading;
+            return Task.CompletedTask;
+        }
     }
 }
