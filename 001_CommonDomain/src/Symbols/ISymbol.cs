@@ -9,6 +9,8 @@ namespace Common.Domain.Symbols
         /// </summary>
         string Description { get; }
 
+        IAssetClass AssetClass { get; }
+
         IAsset BaseAsset { get; }
         IAsset QuoteAsset { get; }
 
