@@ -76,6 +76,7 @@ namespace Mobile.LocalizedStrings
         public static string ManageAccounts => Get(nameof(ManageAccounts));
         public static string ModifyOrderCommand_NothingToChange => Get(nameof(ModifyOrderCommand_NothingToChange));
         public static string ModifyPositionCommandError_YourRequestToAmendProtectionFailedWithErrorNotAllowedToIncreaseRiskForPositionsWithGuaranteedStopLoss => Get(nameof(ModifyPositionCommandError_YourRequestToAmendProtectionFailedWithErrorNotAllowedToIncreaseRiskForPositionsWithGuaranteedStopLoss));
+        public static string NavigationHeader_MiriNexId => Get(nameof(NavigationHeader_MiriNexId));
         public static string NoOrders => Get(nameof(NoOrders));
         public static string NotEnoughFundsTheAmountMustBeEqualOrGreaterThan_0_ => Get(nameof(NotEnoughFundsTheAmountMustBeEqualOrGreaterThan_0_));
         public static string OK => Get(nameof(OK));

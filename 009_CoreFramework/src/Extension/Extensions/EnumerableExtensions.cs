@@ -50,5 +50,16 @@ namespace Core.Framework.Extension.Extensions
                 item.Dispose();
             }
         }
+
+        /// <summary>
+        /// Runs the action on every item, in order.
+        /// </summary>
+        public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)
+        {
+            foreach (var item in items)
+            {
+                action(item);
+            }
+        }
     }
 }
