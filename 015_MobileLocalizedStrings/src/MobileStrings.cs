@@ -13,6 +13,7 @@ namespace Mobile.LocalizedStrings
         public static string All => Get(nameof(All));
         public static string AllPeriod => Get(nameof(AllPeriod));
         public static string Buy => Get(nameof(Buy));
+        public static string Cancel => Get(nameof(Cancel));
         public static string ChartOption_InvertMainChartBackgroundColor => Get(nameof(ChartOption_InvertMainChartBackgroundColor));
         public static string Close => Get(nameof(Close));
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
@@ -20,6 +21,7 @@ namespace Mobile.LocalizedStrings
         public static string Deposit => Get(nameof(Deposit));
         public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
         public static string Error => Get(nameof(Error));
+        public static string Favorites => Get(nameof(Favorites));
         public static string FundsManagement_Withdrawal_ErrorDescription_0 => Get(nameof(FundsManagement_Withdrawal_ErrorDescription_0));
         public static string FundsManagement_Withdrawal_SuccessDescription => Get(nameof(FundsManagement_Withdrawal_SuccessDescription));
         public static string FundsManagement_Withdrawal_SuccessTitle => Get(nameof(FundsManagement_Withdrawal_SuccessTitle));
@@ -49,13 +51,20 @@ namespace Mobile.LocalizedStrings
         public static string PositionImpact_Open => Get(nameof(PositionImpact_Open));
         public static string PositionImpact_PartialClose => Get(nameof(PositionImpact_PartialClose));
         public static string PositionImpact_Reverse => Get(nameof(PositionImpact_Reverse));
+        public static string RemoveFromList => Get(nameof(RemoveFromList));
+        public static string SelectInvestment => Get(nameof(SelectInvestment));
         public static string Sell => Get(nameof(Sell));
         public static string SixMonths => Get(nameof(SixMonths));
+        public static string Strategies => Get(nameof(Strategies));
+        public static string StrategyProvidersTabView_NoStrategiesFound => Get(nameof(StrategyProvidersTabView_NoStrategiesFound));
+        public static string StrategyProvidersTabView_NoStrategiesFoundPleaseAdjust => Get(nameof(StrategyProvidersTabView_NoStrategiesFoundPleaseAdjust));
+        public static string TapOnTheStarIconToAddStrategyToFavorites => Get(nameof(TapOnTheStarIconToAddStrategyToFavorites));
         public static string TargetTerm_LongTerm => Get(nameof(TargetTerm_LongTerm));
         public static string TargetTerm_MediumTerm => Get(nameof(TargetTerm_MediumTerm));
         public static string TargetTerm_ShortTerm => Get(nameof(TargetTerm_ShortTerm));
         public static string TheAmountMustBeEqualOrGreaterThan_0_ => Get(nameof(TheAmountMustBeEqualOrGreaterThan_0_));
         public static string TheAmountMustBeLessOrEqualThan_0_ => Get(nameof(TheAmountMustBeLessOrEqualThan_0_));
+        public static string TheStrategyWasRemovedByProvider => Get(nameof(TheStrategyWasRemovedByProvider));
         public static string ThreeMonths => Get(nameof(ThreeMonths));
         public static string TradeOrderCommandExtensions_TradingForThisAccountHasBeenDisabledPleaseContactYourBroker => Get(nameof(TradeOrderCommandExtensions_TradingForThisAccountHasBeenDisabledPleaseContactYourBroker));
         public static string TradingCentral => Get(nameof(TradingCentral));

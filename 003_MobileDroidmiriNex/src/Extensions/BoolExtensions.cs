@@ -13,6 +13,14 @@ namespace Mobile.Droid.miriNex.Extensions
         }
 
         /// <summary>
+        /// True hides a view with Gone, false shows it.
+        /// </summary>
+        public static ViewStates ToInvertedViewState(this bool isHidden)
+        {
+            return (!isHidden).ToViewState();
+        }
+
+        /// <summary>
         /// True shows a view, false hides it with Invisible, so that it keeps its place.
         /// </summary>
         public static ViewStates ToVisibleOrInvisible(this bool isVisible)

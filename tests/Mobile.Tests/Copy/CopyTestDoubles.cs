@@ -121,7 +121,7 @@ namespace Mobile.Tests.Copy
 
     public sealed record TestFollower(DateTime StartCopyingUtcDateTime) : IFollower;
 
-    public sealed record TestStrategyProvider(IStrategyProviderDetails Details) : IStrategyProvider;
+    public sealed record TestStrategyProvider(IStrategyProviderDetails Details, string Name = null, bool IsDeleted = false, bool IsFavorite = false) : IStrategyProvider;
 
     public sealed record TestStrategyProviderDetails(DateTime CreationUtcTime, IReadOnlyList<StrategyProviderPeriodRoi> PeriodTwroi) : IStrategyProviderDetails;
 }

@@ -9,5 +9,20 @@ namespace Common.Domain.Copy.StrategyProviders
         /// The published details, or null while they are not loaded.
         /// </summary>
         IStrategyProviderDetails Details { get; }
+
+        /// <summary>
+        /// The strategy's name, which the lists search by.
+        /// </summary>
+        string Name { get; }
+
+        /// <summary>
+        /// Whether the provider removed the strategy.
+        /// </summary>
+        bool IsDeleted { get; }
+
+        /// <summary>
+        /// Whether the user keeps the strategy on the favourites list.
+        /// </summary>
+        bool IsFavorite { get; }
     }
 }

@@ -39,6 +39,11 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         public event Action OnErrorTextClicked;
 
+        /// <summary>
+        /// Raised when a view above this one is shown or hidden, with its new visibility.
+        /// </summary>
+        public event Action<ViewStates> ParentViewVisibilityChanged;
+
         #endregion
 
         #region Properties
@@ -111,6 +116,19 @@ namespace Mobile.Droid.miriNex.Views.Controls
             if (ErrorEnabled)
             {
                 OnErrorTextClicked?.Invoke();
+            }
+        }
+
+        #endregion
+
+        #region Protected Methods
+
+        protected override void OnVisibilityChanged(View changedView, ViewStates visibility)
+        {
+            base.OnVisibilityChanged(changedView, visibility);
+            if (changedView != this)
+            {
+                ParentViewVisibilityChanged?.Invoke(visibility);
             }
         }
 

@@ -70,7 +70,14 @@ namespace Android.Views
         public virtual ViewStates Visibility
         {
             get => _visibility;
-            set => _visibility = value;
+            set
+            {
+                if (_visibility != value)
+                {
+                    _visibility = value;
+                    DispatchVisibilityChanged(this, value);
+                }
+            }
         }
 
         #endregion

@@ -35,7 +35,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.List
         /// The service is resolved once on first use and cached in a static field shared by all
         /// instances.
         /// </summary>
-        private static ITopViewModelService TopViewModelService => _topViewModelService ?? (_topViewModelService = Application.Resolver.Instance.Resolve<ITopViewModelService>());
+        private static ITopViewModelService TopViewModelService => _topViewModelService ?? (_topViewModelService = Core.Framework.Extension.Application.Resolver.Instance.Resolve<ITopViewModelService>());
 
         public override BindMode Prebind(IFavoriteStrategyProvidersTabViewModel viewModel)
         {
@@ -92,7 +92,7 @@ namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.List
                 FilterTextView?.HideKeyboard();
         }
 
-        protected override void CreateBindings(View view, BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<IFavoriteStrategyProvidersTabViewModel>, IFavoriteStrategyProvidersTabViewModel> bindingSet)
+        protected override void CreateBindings(View view, Core.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseFragment<IFavoriteStrategyProvidersTabViewModel>, IFavoriteStrategyProvidersTabViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
 

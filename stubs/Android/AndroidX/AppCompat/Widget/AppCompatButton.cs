@@ -1,0 +1,14 @@
+// Stand-in for the Android device and its .NET bindings: a button of the compatibility library.
+using Android.Content;
+using Android.Util;
+using Android.Widget;
+
+namespace AndroidX.AppCompat.Widget
+{
+    public class AppCompatButton : Button
+    {
+        public AppCompatButton(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+}

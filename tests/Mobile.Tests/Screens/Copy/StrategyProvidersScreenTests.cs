@@ -1,0 +1,44 @@
+using System.Linq;
+using Android.Views;
+using Android.Widget;
+using Mobile.Droid.miriNex;
+using Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.List;
+using Mobile.Droid.miriNex.Views.Controls;
+using Mobile.LocalizedStrings;
+using Mobile.Tests.Copy;
+using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs;
+using Xunit;
+
+namespace Mobile.Tests.Screens.Copy
+{
+    public sealed class StrategyProvidersScreenTests
+    {
+        [Fact]
+        public void TypingSearchesTheStrategiesAndTheCancelButtonShowsThemAll()
+        {
+            CopyScreens.Strategies.All.Clear();
+            CopyScreens.Strategies.All.AddRange(new[] { "Gold Trend", "Euro Swing", "Golden Cross" }.Select(n => new TestStrategyProvider(null, n)));
+            var viewModel = CopyScreens.Copy.Resolve<IFilteredStrategyProvidersTabViewModel>();
+            var view = ScreenHost.Show(new FilteredStrategyProvidersTabView(), viewModel).View;
+            ((StrategyProvidersSearchViewModel)viewModel.SearchViewModel).IsSearchVisible = true;
+            var filter = view.FindViewById<DecoratedEditText>(Resource.Id.strategyProvidersFilterTextView);
+            var list = view.FindViewById<ViewGroup>(Resource.Id.filteredStrategyProvidersListView);
+            var noStrategies = view.FindViewById<TextView>(Resource.Id.filteredNoStrategiesFoundTextView);
+            string[] Names() => list.Descendants().Where(v => v.Id == Resource.Id.strategyProviderNameTextView).Select(v => ((TextView)v).Text).ToArray();
+
+            Assert.Equal(3, Names().Length);
+            filter.Text = "gold";
+            Assert.Equal(new[] { "Gold Trend", "Golden Cross" }, Names());
+            Assert.Equal(ViewStates.Gone, noStrategies.Visibility);
+
+            filter.Text = "silver";
+            Assert.Empty(Names());
+            Assert.Equal(ViewStates.Visible, noStrategies.Visibility);
+            Assert.Equal(MobileStrings.StrategyProvidersTabView_NoStrategiesFound, noStrategies.Text);
+
+            Assert.True(view.FindViewById<ImageView>(Resource.Id.strategyProvidersCancelSearchImage).PerformClick());
+            Assert.Equal(ViewStates.Gone, view.FindViewById(Resource.Id.strategyProvidersSearchPanelView).Visibility);
+            Assert.Equal(3, Names().Length);
+        }
+    }
+}
