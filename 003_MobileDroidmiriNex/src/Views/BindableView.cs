@@ -56,6 +56,8 @@ namespace Mobile.Droid.miriNex.Views
 
         public LayoutInflater LayoutInflater => LayoutInflater.From(Context);
 
+        public virtual InflatePriority InflatePriority => InflatePriority.Low;
+
         protected abstract int LayoutId { get; }
 
         #endregion
@@ -92,6 +94,19 @@ namespace Mobile.Droid.miriNex.Views
         /// </summary>
         protected virtual void OnLayoutReady()
         {
+        }
+
+        /// <summary>
+        /// Called each time the view leaves its window.
+        /// </summary>
+        protected virtual void OnLayoutDetachedFromWindow()
+        {
+        }
+
+        protected override void OnDetachedFromWindow()
+        {
+            base.OnDetachedFromWindow();
+            OnLayoutDetachedFromWindow();
         }
 
         protected override void Dispose(bool disposing)

@@ -1,4 +1,4 @@
-// Stand-in for the Android device and its .NET bindings: a button of the compatibility library.
+// Stand-in for the Android device and its .NET bindings: the compat button. Nothing is drawn.
 using Android.Content;
 using Android.Util;
 using Android.Widget;
