@@ -81,6 +81,7 @@ namespace Mobile.Droid.miriNex
             builder.RegisterModule(new Mobile.Droid.Infrastructure.AssemblyModule());
             builder.RegisterModule(new Common.Domain.GeneratedAssemblyModule());
             builder.RegisterModule(new Common.Domain.AssemblyModuleForElronex());
+            builder.RegisterModule(new AssemblyModule());
             builder.RegisterExports(typeof(MainApplication).Assembly);
 
             _rootContainer = builder.Build();

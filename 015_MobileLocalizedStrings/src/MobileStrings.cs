@@ -53,6 +53,7 @@ namespace Mobile.LocalizedStrings
         public static string Expiry => Get(nameof(Expiry));
         public static string ExpiryDate => Get(nameof(ExpiryDate));
         public static string ExpiryTime => Get(nameof(ExpiryTime));
+        public static string Favorites => Get(nameof(Favorites));
         public static string Filter => Get(nameof(Filter));
         public static string FindSymbol => Get(nameof(FindSymbol));
         public static string ForgotPassword => Get(nameof(ForgotPassword));
@@ -102,13 +103,19 @@ namespace Mobile.LocalizedStrings
         public static string PositionImpact_Open => Get(nameof(PositionImpact_Open));
         public static string PositionImpact_PartialClose => Get(nameof(PositionImpact_PartialClose));
         public static string PositionImpact_Reverse => Get(nameof(PositionImpact_Reverse));
+        public static string RemoveFromList => Get(nameof(RemoveFromList));
+        public static string SelectInvestment => Get(nameof(SelectInvestment));
+        public static string Sell => Get(nameof(Sell));
+        public static string SixMonths => Get(nameof(SixMonths));
+        public static string Strategies => Get(nameof(Strategies));
+        public static string StrategyProvidersTabView_NoStrategiesFound => Get(nameof(StrategyProvidersTabView_NoStrategiesFound));
+        public static string StrategyProvidersTabView_NoStrategiesFoundPleaseAdjust => Get(nameof(StrategyProvidersTabView_NoStrategiesFoundPleaseAdjust));
+        public static string TapOnTheStarIconToAddStrategyToFavorites => Get(nameof(TapOnTheStarIconToAddStrategyToFavorites));
         public static string Price => Get(nameof(Price));
         public static string Ratio => Get(nameof(Ratio));
         public static string ResetDefault => Get(nameof(ResetDefault));
         public static string Retry => Get(nameof(Retry));
         public static string Select => Get(nameof(Select));
-        public static string Sell => Get(nameof(Sell));
-        public static string SixMonths => Get(nameof(SixMonths));
         public static string SomethingWentWrongPleaseTryAgainIfProblemStillPersistContactYourBroker => Get(nameof(SomethingWentWrongPleaseTryAgainIfProblemStillPersistContactYourBroker));
         public static string SortBy => Get(nameof(SortBy));
         public static string StakesAndMargin => Get(nameof(StakesAndMargin));
@@ -120,6 +127,7 @@ namespace Mobile.LocalizedStrings
         public static string TargetTerm_ShortTerm => Get(nameof(TargetTerm_ShortTerm));
         public static string TheAmountMustBeEqualOrGreaterThan_0_ => Get(nameof(TheAmountMustBeEqualOrGreaterThan_0_));
         public static string TheAmountMustBeLessOrEqualThan_0_ => Get(nameof(TheAmountMustBeLessOrEqualThan_0_));
+        public static string TheStrategyWasRemovedByProvider => Get(nameof(TheStrategyWasRemovedByProvider));
         public static string ThreeMonths => Get(nameof(ThreeMonths));
         public static string Time => Get(nameof(Time));
         public static string To => Get(nameof(To));

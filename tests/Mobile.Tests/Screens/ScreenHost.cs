@@ -15,19 +15,23 @@ namespace Mobile.Tests.Screens
     {
         private const int ContentId = 0x7f7f0001;
 
-        static ScreenHost()
+        private static readonly (Core.Container.IResolver Root, Core.Container.IResolver App) _containers = Start();
+
+        /// <summary>
+        /// The app's own start builds the containers, as on a device.
+        /// </summary>
+        private static (Core.Container.IResolver, Core.Container.IResolver) Start()
         {
-            // The app's own start builds the containers and sets RootResolver, as on a device.
-            if (RootResolver.Instance == null)
-            {
-                new Instrumentation().CallApplicationOnCreate(new MainApplication());
-            }
+            new Instrumentation().CallApplicationOnCreate(new MainApplication());
+            return (RootResolver.Instance, Core.Framework.Extension.Application.Resolver.Instance);
         }
 
         public static TFragment Show<TFragment, TViewModel>(TFragment fragment, TViewModel viewModel)
             where TFragment : BaseFragment<TViewModel>
             where TViewModel : class
         {
+            // Other tests may have set their own containers since.
+            (RootResolver.Instance, Core.Framework.Extension.Application.Resolver.Instance) = _containers;
             var activity = new FragmentActivity();
             var host = new Instrumentation();
             host.CallActivityOnCreate(activity, null);

@@ -87,7 +87,7 @@ namespace Mobile.Tests.App.Controls
         {
             new DroidBindingInitializer().Initialize();
             var builder = new ContainerBuilder();
-            builder.RegisterExports(typeof(AssemblyModule).Assembly);
+            builder.RegisterExports(typeof(Common.Domain.AssemblyModule).Assembly);
             builder.RegisterInstance<IDroidCachedCultureUIThreadService>(new LtrCulture());
             RootResolver.Instance = builder.Build();
             _ = new Application();
