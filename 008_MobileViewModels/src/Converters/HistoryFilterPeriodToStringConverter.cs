@@ -28,5 +28,13 @@ namespace Mobile.ViewModels.Converters
                 _ => MobileStrings.CustomPeriod
             };
         }
+
+        /// <summary>
+        /// The value whose text is picked in the filter's spinner.
+        /// </summary>
+        protected override HistoryFilterPeriod TypedConvertBack(string value, object parameter)
+        {
+            return System.Array.Find(System.Enum.GetValues<HistoryFilterPeriod>(), option => TypedConvert(option, parameter) == value);
+        }
     }
 }

@@ -25,5 +25,13 @@ namespace Mobile.ViewModels.Converters
                 _ => MobileStrings.Time
             };
         }
+
+        /// <summary>
+        /// The value whose text is picked in the filter's spinner.
+        /// </summary>
+        protected override HistoryFilterSortByOptions TypedConvertBack(string value, object parameter)
+        {
+            return System.Array.Find(System.Enum.GetValues<HistoryFilterSortByOptions>(), option => TypedConvert(option, parameter) == value);
+        }
     }
 }

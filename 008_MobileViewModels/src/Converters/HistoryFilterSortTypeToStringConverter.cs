@@ -23,5 +23,13 @@ namespace Mobile.ViewModels.Converters
                 _ => MobileStrings.Descending
             };
         }
+
+        /// <summary>
+        /// The value whose text is picked in the filter's spinner.
+        /// </summary>
+        protected override HistoryFilterSortType TypedConvertBack(string value, object parameter)
+        {
+            return System.Array.Find(System.Enum.GetValues<HistoryFilterSortType>(), option => TypedConvert(option, parameter) == value);
+        }
     }
 }

@@ -28,5 +28,13 @@ namespace Core.Framework.Extension.Extensions
         {
             return !string.IsNullOrEmpty(value);
         }
+
+        /// <summary>
+        /// The text with its placeholders filled with the given values (string.Format).
+        /// </summary>
+        public static string Format(this string format, params object[] args)
+        {
+            return string.Format(format, args);
+        }
     }
 }

@@ -1,8 +1,13 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using Android.App;
 using Android.Views;
+using Android.Widget;
 using AndroidX.AppCompat.Widget;
+using Mobile.Droid.miriNex.Views.Controls.ComboBoxes;
+using Mobile.ViewModels.Settings.EmailAlerts.MarginCallAlerts;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
@@ -47,6 +52,38 @@ namespace Mobile.Tests.Screens.History
             Assert.False(alert.IsPushNotificationsEnabled);
             alert.IsEnabled = false;
             Assert.False(push.Enabled);
+        }
+
+        internal static ListPopupWindow Popup(ComboBox combo) =>
+            (ListPopupWindow)typeof(ComboBox).GetField("ListPopupWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(combo);
+
+        /// <summary>
+        /// The texts of a combo box: the selected item, then the rows of its open list.
+        /// </summary>
+        internal static string[] ComboTexts(ComboBox combo)
+        {
+            var popup = Popup(combo);
+            var selected = (TextView)combo.FindViewById<FrameLayout>(Resource.Id.selected_item_container).GetChildAt(0);
+            var rows = popup.IsShowing ? Enumerable.Range(0, popup.ListView.ChildCount).Select(i => ((TextView)popup.ListView.GetChildAt(i)).Text) : Enumerable.Empty<string>();
+            return rows.Prepend(selected.Text).ToArray();
+        }
+
+        [Fact]
+        public void MarginCallRowPicksALevelFromItsComboBox()
+        {
+            var levels = new[] { new MarginLevel(50, "Stop out"), new MarginLevel(80, null), new MarginLevel(100, null) };
+            var alert = new MarginCallEmailAlertViewModel("Margin call", true, true, true, levels, levels[1]);
+            var combo = ShowRows("MarginCallAlertItemViewHolder", typeof(MarginCallEmailAlertViewModel), alert).GetChildAt(0)
+                .FindViewById<ComboBox>(Resource.Id.emailNotificationsDefaultMarginLevelsComboboxView);
+            Assert.Equal((ViewStates.Visible, "80%"), (combo.Visibility, ComboTexts(combo)[0]));
+
+            combo.PerformClick();
+            Assert.Equal(new[] { "80%", "50% (Stop out)", "80%", "100%" }, ComboTexts(combo));
+            Popup(combo).ListView.GetChildAt(0).PerformClick();
+            Assert.Equal((levels[0], "50%"), (alert.SelectedMarginLevel, ComboTexts(combo)[0]));
+
+            alert.IsEnabled = false;
+            Assert.False(combo.Enabled);
         }
     }
 }

@@ -118,7 +118,15 @@ namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView
             NotifyDataSetChanged();
         }
 
-        public void SetViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator) => _viewHolderCreator = creator;
+        /// <summary>
+        /// Rows laid out before the creator is set are made again with it, as the next layout pass
+        /// does on a device.
+        /// </summary>
+        public void SetViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator)
+        {
+            _viewHolderCreator = creator;
+            NotifyDataSetChanged();
+        }
 
         public void SetHeaderViewHolderCreator(Func<View, IMvxAndroidBindingContext, MvxRecyclerViewHolder> creator) => _headerViewHolderCreator = creator;
 
