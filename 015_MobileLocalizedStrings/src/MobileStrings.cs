@@ -12,13 +12,20 @@ namespace Mobile.LocalizedStrings
 
         public static string All => Get(nameof(All));
         public static string AllPeriod => Get(nameof(AllPeriod));
+        public static string AskReaches_0 => Get(nameof(AskReaches_0));
+        public static string BidReaches_0 => Get(nameof(BidReaches_0));
         public static string Buy => Get(nameof(Buy));
         public static string ChartOption_InvertMainChartBackgroundColor => Get(nameof(ChartOption_InvertMainChartBackgroundColor));
+        public static string ChartSettings => Get(nameof(ChartSettings));
         public static string Close => Get(nameof(Close));
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
+        public static string CurrentAsk_0 => Get(nameof(CurrentAsk_0));
+        public static string CurrentBid_0 => Get(nameof(CurrentBid_0));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Deposit => Get(nameof(Deposit));
+        public static string DoubleTapToClosePosition => Get(nameof(DoubleTapToClosePosition));
         public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
+        public static string EntryPrice => Get(nameof(EntryPrice));
         public static string Error => Get(nameof(Error));
         public static string FundsManagement_Withdrawal_ErrorDescription_0 => Get(nameof(FundsManagement_Withdrawal_ErrorDescription_0));
         public static string FundsManagement_Withdrawal_SuccessDescription => Get(nameof(FundsManagement_Withdrawal_SuccessDescription));
@@ -29,10 +36,13 @@ namespace Mobile.LocalizedStrings
         public static string Last7DaysPeriod => Get(nameof(Last7DaysPeriod));
         public static string Last90DaysPeriod => Get(nameof(Last90DaysPeriod));
         public static string LastDayPeriod => Get(nameof(LastDayPeriod));
+        public static string LeaveTheHorizontalLine => Get(nameof(LeaveTheHorizontalLine));
+        public static string Magnet => Get(nameof(Magnet));
         public static string ManageAccounts => Get(nameof(ManageAccounts));
         public static string ModifyOrderCommand_NothingToChange => Get(nameof(ModifyOrderCommand_NothingToChange));
         public static string ModifyPositionCommandError_YourRequestToAmendProtectionFailedWithErrorNotAllowedToIncreaseRiskForPositionsWithGuaranteedStopLoss => Get(nameof(ModifyPositionCommandError_YourRequestToAmendProtectionFailedWithErrorNotAllowedToIncreaseRiskForPositionsWithGuaranteedStopLoss));
         public static string NotEnoughFundsTheAmountMustBeEqualOrGreaterThan_0_ => Get(nameof(NotEnoughFundsTheAmountMustBeEqualOrGreaterThan_0_));
+        public static string NotifyMeWhen => Get(nameof(NotifyMeWhen));
         public static string OK => Get(nameof(OK));
         public static string OneDay => Get(nameof(OneDay));
         public static string OneMonth => Get(nameof(OneMonth));
@@ -57,6 +67,7 @@ namespace Mobile.LocalizedStrings
         public static string TheAmountMustBeEqualOrGreaterThan_0_ => Get(nameof(TheAmountMustBeEqualOrGreaterThan_0_));
         public static string TheAmountMustBeLessOrEqualThan_0_ => Get(nameof(TheAmountMustBeLessOrEqualThan_0_));
         public static string ThreeMonths => Get(nameof(ThreeMonths));
+        public static string Tooltip => Get(nameof(Tooltip));
         public static string TradeOrderCommandExtensions_TradingForThisAccountHasBeenDisabledPleaseContactYourBroker => Get(nameof(TradeOrderCommandExtensions_TradingForThisAccountHasBeenDisabledPleaseContactYourBroker));
         public static string TradingCentral => Get(nameof(TradingCentral));
         public static string Trading_TheEntryPriceAndExpirationDateOfTheOrderWithId_0_WereSuccessfullyModified => Get(nameof(Trading_TheEntryPriceAndExpirationDateOfTheOrderWithId_0_WereSuccessfullyModified));

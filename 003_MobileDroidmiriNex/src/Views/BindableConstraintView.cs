@@ -35,6 +35,7 @@ namespace Mobile.Droid.miriNex.Views
             BindingContext = new MvxConfiguration.BindingContext(this, null);
             LayoutInflater.Inflate(LayoutId, this, true);
             OnLayoutReady();
+            ApplyStyles();
             _bindingBehavior = new BindingBehavior<TView, TViewModel>(null, new BindingSetFactory(), (TView)this);
             Localize();
         }
@@ -57,6 +58,16 @@ namespace Mobile.Droid.miriNex.Views
         public LayoutInflater LayoutInflater => LayoutInflater.From(Context);
 
         protected abstract int LayoutId { get; }
+
+        /// <summary>
+        /// How soon the view's deferred work runs.
+        /// </summary>
+        public virtual InflatePriority InflatePriority => InflatePriority.Low;
+
+        /// <summary>
+        /// Whether a touch outside a focused field hides the keyboard.
+        /// </summary>
+        protected virtual bool HasHideKeyboardOnTouchIfNotFocusedBehavior => false;
 
         #endregion
 
@@ -84,6 +95,13 @@ namespace Mobile.Droid.miriNex.Views
         }
 
         protected virtual void Localize()
+        {
+        }
+
+        /// <summary>
+        /// Applies styles the layout cannot give; runs once the layout is ready.
+        /// </summary>
+        protected virtual void ApplyStyles()
         {
         }
 

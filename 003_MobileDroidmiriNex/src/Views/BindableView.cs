@@ -58,6 +58,16 @@ namespace Mobile.Droid.miriNex.Views
 
         protected abstract int LayoutId { get; }
 
+        /// <summary>
+        /// How soon the view's deferred work runs.
+        /// </summary>
+        public virtual InflatePriority InflatePriority => InflatePriority.Low;
+
+        /// <summary>
+        /// Whether a touch outside a focused field hides the keyboard.
+        /// </summary>
+        protected virtual bool HasHideKeyboardOnTouchIfNotFocusedBehavior => false;
+
         #endregion
 
         #region Public Methods

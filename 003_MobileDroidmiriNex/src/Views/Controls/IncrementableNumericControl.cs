@@ -26,6 +26,10 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         public string Error { get; set; }
 
+        public string Hint { get; set; }
+
+        public Android.Graphics.Color TextColor { get; set; }
+
         public Android.Graphics.Color DefaultHintColor { get; set; }
 
         public Android.Graphics.Color ActiveHintColor { get; set; }

@@ -7,9 +7,21 @@ namespace Mobile.ViewModels.Chart.Colors
     /// </summary>
     public interface IChartColorConfiguration
     {
+        Color ActiveHintTextColor { get; }
+
+        Color HintTextColor { get; }
+
+        Color MenuLabelAccentForeground { get; }
+
+        Color MenuLabelForeground { get; }
+
         Color MenuLabelForeground_HalfTransparent { get; }
 
         Color MenuLabelForeground_QuarterTransparent { get; }
+
+        Color SheetPanelBackground { get; }
+
+        Color SheetPanelDivider { get; }
 
         Color ToolsPanelTint { get; }
     }

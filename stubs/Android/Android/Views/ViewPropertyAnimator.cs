@@ -4,7 +4,7 @@ namespace Android.Views
     /// <summary>
     /// Nothing is drawn, so an animation ends at once: the view takes the end value.
     /// </summary>
-    public sealed class ViewPropertyAnimator : Java.Lang.Object
+    public sealed partial class ViewPropertyAnimator : Java.Lang.Object
     {
         private readonly View _view;
 

@@ -9,7 +9,7 @@ namespace Android.Widget
     /// Keeps its checked state, from android:checked when inflated; a click toggles it, and a
     /// change raises CheckedChange.
     /// </summary>
-    public abstract class CompoundButton : Button
+    public abstract partial class CompoundButton : Button
     {
         private bool _checked;
 

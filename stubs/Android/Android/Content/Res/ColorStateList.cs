@@ -6,7 +6,7 @@ namespace Android.Content.Res
     /// <summary>
     /// The stand-in keeps only the colour for the default state.
     /// </summary>
-    public class ColorStateList : Java.Lang.Object
+    public partial class ColorStateList : Java.Lang.Object
     {
         private ColorStateList(int defaultColor)
         {

@@ -4,6 +4,7 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
+using Core.Binding.BindingContext;
 using Core.Framework.Extension.System;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Converters;

@@ -1,0 +1,26 @@
+using Android.Content.Res;
+using Core.Binding.Combiners;
+using Core.Framework.Extension.System;
+using JetBrains.Annotations;
+using Mobile.Droid.miriNex.Extensions;
+
+namespace Mobile.Droid.miriNex.Converters
+{
+    /// <summary>
+    /// A check box tint: the first colour while checked, the second otherwise.
+    /// </summary>
+    [UsedImplicitly]
+    public sealed class ChartCheckBoxButtonColorStateListCombiner : ValueCombiner<Color, Color, ColorStateList>
+    {
+        public static readonly ChartCheckBoxButtonColorStateListCombiner Instance = new ChartCheckBoxButtonColorStateListCombiner();
+
+        private ChartCheckBoxButtonColorStateListCombiner() {}
+
+        protected override ColorStateList Convert(Color checkedColor, Color uncheckedColor)
+        {
+            return new ColorStateList(
+                new[] { new[] { Android.Resource.Attribute.StateChecked }, new int[0] },
+                new[] { checkedColor.ToAndroidColor().ToArgb(), uncheckedColor.ToAndroidColor().ToArgb() });
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Chart.Colors;
+
+namespace Mobile.ViewModels.Chart.PriceAlerts
+{
+    /// <summary>
+    /// Sheet moving a price alert to another price, stepped by the symbol's tick.
+    /// </summary>
+    public interface IChartEditPriceAlertSheetViewModel : IViewModel
+    {
+        ChartPriceAlert PriceAlert { get; }
+
+        decimal Price { get; set; }
+
+        decimal PriceStep { get; }
+
+        int MaxDigitsAfterDot { get; }
+
+        IMainThreadChartColorsViewModel MainThreadChartColorsViewModel { get; }
+    }
+}
