@@ -23,7 +23,6 @@ namespace Mobile.LocalizedStrings
         public static string CurrentBid_0 => Get(nameof(CurrentBid_0));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Deposit => Get(nameof(Deposit));
-        public static string DoubleTapToClosePosition => Get(nameof(DoubleTapToClosePosition));
         public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
         public static string EntryPrice => Get(nameof(EntryPrice));
         public static string Error => Get(nameof(Error));

@@ -7,7 +7,7 @@ namespace Mobile.Droid.Infrastructure.Extensions
         /// </summary>
         public static float ToPixelsFloat(this int dp)
         {
-            return dp * global::Android.App.Application.Context.Resources.DisplayMetrics.Density;
+            return dp * global::Android.Content.Res.Resources.System.DisplayMetrics.Density;
         }
     }
 }

@@ -39,25 +39,26 @@ namespace Mobile.Droid.miriNex.Views.Controls
             get => _value;
             set
             {
-                var rounded = Math.Round(value, MaxDigitsAfterDot, MidpointRounding.AwayFromZero);
-                if (_value == rounded)
+                // A value set is kept whole: its digits may come before MaxDigitsAfterDot does, so
+                // only the steps are cut to it.
+                if (_value == value)
                 {
                     return;
                 }
 
-                _value = rounded;
+                _value = value;
                 ValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
         public void Increment()
         {
-            Value += StepSize;
+            Value = Math.Round(Value + StepSize, MaxDigitsAfterDot, MidpointRounding.AwayFromZero);
         }
 
         public void Decrement()
         {
-            Value -= StepSize;
+            Value = Math.Round(Value - StepSize, MaxDigitsAfterDot, MidpointRounding.AwayFromZero);
         }
     }
 }

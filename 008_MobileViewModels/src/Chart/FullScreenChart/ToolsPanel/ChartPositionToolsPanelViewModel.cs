@@ -1,17 +1,15 @@
 using Core.Binding.Core;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Extensions;
-using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
-using Mobile.ViewModels.Chart.FullScreenChart.Alerts;
 using Mobile.ViewModels.Commands;
 
 namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
 {
     /// <summary>
-    /// Edits, doubles, reverses or closes the selected position line. Closing takes a double tap;
-    /// a single tap only tells so in the chart's alert banner.
+    /// Edits, doubles, reverses or closes the selected position line. A single or a double tap
+    /// closes it once: the close leaves no line selected, which disables the tools.
     /// </summary>
     [Export(typeof(IChartPositionToolsPanelViewModel))]
     public sealed class ChartPositionToolsPanelViewModel : ViewModel, IChartPositionToolsPanelViewModel
@@ -19,7 +17,6 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
         #region Fields
 
         private readonly IChartTradingLinesService _chartTradingLinesService;
-        private readonly IChartAlertsPanelViewModel _chartAlertsPanelViewModel;
         private long? _positionId;
 
         #endregion
@@ -27,18 +24,15 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
         #region Construction
 
         public ChartPositionToolsPanelViewModel(IChartTradingLinesService chartTradingLinesService,
-                                                IChartAlertsPanelViewModel chartAlertsPanelViewModel,
                                                 IMainThreadChartColorsViewModel mainThreadChartColorsViewModel,
                                                 IMobileRelayCommandFactory mobileRelayCommandFactory)
         {
             _chartTradingLinesService = chartTradingLinesService;
-            _chartAlertsPanelViewModel = chartAlertsPanelViewModel;
             MainThreadChartColorsViewModel = mainThreadChartColorsViewModel;
             EditCommand = mobileRelayCommandFactory.Create(() => _chartTradingLinesService.EditPosition(PositionId!.Value), () => PositionId.HasValue, true);
             DoubleCommand = mobileRelayCommandFactory.Create(() => _chartTradingLinesService.DoublePositionAsync(PositionId!.Value).IgnoreResult(), () => PositionId.HasValue, true);
             ReverseCommand = mobileRelayCommandFactory.Create(() => _chartTradingLinesService.ReversePositionAsync(PositionId!.Value).IgnoreResult(), () => PositionId.HasValue, true);
-            CloseSingleTapCommand = mobileRelayCommandFactory.Create(
-                () => _chartAlertsPanelViewModel.ShowAlert(MobileStrings.DoubleTapToClosePosition, AlertMessageIcon.Info), () => PositionId.HasValue, true);
+            CloseSingleTapCommand = mobileRelayCommandFactory.Create(Close, () => PositionId.HasValue, true);
             CloseDoubleTapCommand = mobileRelayCommandFactory.Create(Close, () => PositionId.HasValue, true);
         }
 
