@@ -1,15 +1,13 @@
 using Android.Content.Res;
 using Core.Binding.Combiners;
 using Core.Framework.Extension.System;
-using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
 
 namespace Mobile.Droid.miriNex.Converters
 {
     /// <summary>
-    /// A check box tint: the first colour while checked, the second otherwise.
+    /// A chart check box's mark: the first colour while checked, the second otherwise.
     /// </summary>
-    [UsedImplicitly]
     public sealed class ChartCheckBoxButtonColorStateListCombiner : ValueCombiner<Color, Color, ColorStateList>
     {
         public static readonly ChartCheckBoxButtonColorStateListCombiner Instance = new ChartCheckBoxButtonColorStateListCombiner();

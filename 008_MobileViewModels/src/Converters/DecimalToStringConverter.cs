@@ -4,7 +4,8 @@ using Core.Binding.Converters;
 namespace Mobile.ViewModels.Converters
 {
     /// <summary>
-    /// A price to its text and back; text that is not a number gives null.
+    /// A typed number and its text, with a dot and no trailing zeros: 0.50 gives "0.5", and back;
+    /// no value gives empty text, and text that is no number gives no value.
     /// </summary>
     public sealed class DecimalToStringConverter : ValueConverter<decimal?, string>
     {
@@ -16,16 +17,25 @@ namespace Mobile.ViewModels.Converters
 
         #endregion
 
+        #region Public methods
+
+        public static string ConvertStatic(decimal? value)
+        {
+            return value.HasValue ? value.Value.ToString("0.############################", CultureInfo.InvariantCulture) : string.Empty;
+        }
+
+        #endregion
+
         #region Protected methods
 
         protected override string TypedConvert(decimal? value, object parameter)
         {
-            return value?.ToString(CultureInfo.InvariantCulture);
+            return ConvertStatic(value);
         }
 
         protected override decimal? TypedConvertBack(string value, object parameter)
         {
-            return decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out var result) ? result : null;
+            return decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out var result) ? result : (decimal?)null;
         }
 
         #endregion

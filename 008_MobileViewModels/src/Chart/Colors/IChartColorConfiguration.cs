@@ -7,22 +7,26 @@ namespace Mobile.ViewModels.Chart.Colors
     /// </summary>
     public interface IChartColorConfiguration
     {
+        Color MenuLabelForeground_HalfTransparent { get; }
+
+        Color MenuLabelForeground_QuarterTransparent { get; }
+
+        Color ToolsPanelTint { get; }
+
         Color ActiveHintTextColor { get; }
 
-        Color HintTextColor { get; }
+        Color Background { get; }
+
+        Color IconColor { get; }
 
         Color MenuLabelAccentForeground { get; }
 
         Color MenuLabelForeground { get; }
 
-        Color MenuLabelForeground_HalfTransparent { get; }
-
-        Color MenuLabelForeground_QuarterTransparent { get; }
+        Color OptionRingOff { get; }
 
         Color SheetPanelBackground { get; }
 
         Color SheetPanelDivider { get; }
-
-        Color ToolsPanelTint { get; }
     }
 }

@@ -1,54 +1,45 @@
 using Common.Domain.Application.Themes;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
-using Mobile.ViewModels.Chart.Extensions;
-using Mobile.ViewModels.Chart.Settings;
 
 namespace Mobile.ViewModels.Chart.Colors
 {
     /// <summary>
-    /// The chart is dark while the InvertMainChartBackgroundColor option is on, as the UI-thread
-    /// theme provider reads it; a change of the option swaps the colours.
+    /// Follows the application's theme and gives the chart's colours for it.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(IMainThreadChartColorsViewModel))]
     public sealed class MainThreadChartColorsViewModel : ViewModel, IMainThreadChartColorsViewModel
     {
         #region Fields
 
-        private readonly IChartSettingsPersistenceService _chartSettingsPersistenceService;
+        private readonly IColorConfigurationProvider _colorConfigurationProvider;
+        private readonly IApplicationThemeForMainThreadProvider _themeProvider;
 
         #endregion
 
-        #region Construction
+        #region Constructors
 
-        public MainThreadChartColorsViewModel(IChartSettingsPersistenceService chartSettingsPersistenceService)
+        public MainThreadChartColorsViewModel(IApplicationThemeForMainThreadProvider themeProvider, IColorConfigurationProvider colorConfigurationProvider)
         {
-            _chartSettingsPersistenceService = chartSettingsPersistenceService;
-            _chartSettingsPersistenceService.OptionsUpdated += OnOptionsUpdated;
+            _themeProvider = themeProvider;
+            _colorConfigurationProvider = colorConfigurationProvider;
+            _themeProvider.Changed += OnThemeChanged;
         }
 
         #endregion
 
         #region Properties
 
-        public Theme Theme => _chartSettingsPersistenceService.Options.HasBitFlag(ChartOption.InvertMainChartBackgroundColor)
-            ? Theme.Dark
-            : Theme.Light;
+        public IChartColorConfiguration Configuration => _colorConfigurationProvider.GetConfiguration(Theme);
 
-        public IChartColorConfiguration Configuration => Theme == Theme.Dark
-            ? ChartColorConfiguration.Dark
-            : ChartColorConfiguration.Light;
+        public Theme Theme => _themeProvider.Theme;
 
         #endregion
 
-        #region Private Methods
-
-        private void OnOptionsUpdated()
+        private void OnThemeChanged()
         {
             RaisePropertyChanged(nameof(Theme));
             RaisePropertyChanged(nameof(Configuration));
         }
-
-        #endregion
     }
 }
