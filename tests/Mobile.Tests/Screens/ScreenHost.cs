@@ -26,12 +26,16 @@ namespace Mobile.Tests.Screens
             return (RootResolver.Instance, Core.Framework.Extension.Application.Resolver.Instance);
         }
 
+        /// <summary>
+        /// Puts the app's containers back: other tests may have set their own since.
+        /// </summary>
+        public static void UseAppContainers() => (RootResolver.Instance, Core.Framework.Extension.Application.Resolver.Instance) = _containers;
+
         public static TFragment Show<TFragment, TViewModel>(TFragment fragment, TViewModel viewModel)
             where TFragment : BaseFragment<TViewModel>
             where TViewModel : class
         {
-            // Other tests may have set their own containers since.
-            (RootResolver.Instance, Core.Framework.Extension.Application.Resolver.Instance) = _containers;
+            UseAppContainers();
             var activity = new FragmentActivity();
             var host = new Instrumentation();
             host.CallActivityOnCreate(activity, null);

@@ -34,7 +34,7 @@ namespace Mobile.Tests.Screens.Drawings
 
         public DrawingScreensTests()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ScreenHost).TypeHandle);
+            ScreenHost.UseAppContainers();
             _ = new Application();
             var levels = new LastEditedFibonacciLevels(new Lazy<FibonacciLevelCollectionMemento>(() => new FibonacciLevelCollectionMemento()));
             var mementoFactory = new DrawingMementoFactory(new Lazy<IFibonacciRetracementMementoFactory>(() => new FibonacciRetracementMementoFactory(new Lazy<ILastEditedFibonacciLevels>(() => levels))));

@@ -19,7 +19,7 @@ namespace Mobile.Tests.Screens.History
         private static DecoratedRecyclerView ShowRows(string holder, Type viewModelType, params object[] rows)
         {
             // The screens' host sets up the binding and the list services.
-            RuntimeHelpers.RunClassConstructor(typeof(ScreenHost).TypeHandle);
+            ScreenHost.UseAppContainers();
             var activity = new Activity();
             var host = new Instrumentation();
             host.CallActivityOnCreate(activity, null);

@@ -13,7 +13,7 @@ namespace Mobile.Tests.Screens.Main
     {
         internal static Activity Resumed()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ScreenHost).TypeHandle);
+            ScreenHost.UseAppContainers();
             var activity = new Activity();
             var host = new Instrumentation();
             host.CallActivityOnCreate(activity, null);
