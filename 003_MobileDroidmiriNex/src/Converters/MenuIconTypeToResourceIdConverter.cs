@@ -18,6 +18,8 @@ namespace Mobile.Droid.miriNex.Converters
         /// </summary>
         private static readonly Dictionary<MenuIconType, int> _imageResourceIdByMenuIconType = new Dictionary<MenuIconType, int>
         {
+            // TrashBin (the delete-account item's icon) had no entry, so its binding threw; mended.
+            { MenuIconType.TrashBin, Resource.Drawable.ic_trash_bin },
             // Menu Icons
             { MenuIconType.MenuItem_Account, Resource.Drawable.ic_account_setings },
             { MenuIconType.MenuItem_MyProfile, Resource.Drawable.ic_account_setings },

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Android.App;
+using Android.Content;
 using Android.Views;
 using AndroidX.Fragment.App;
 using Core.Binding.BindingContext;
@@ -99,6 +100,29 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
         }
 
         /// <summary>
+        /// The view class of a view model: the one named after its class, else after one of its
+        /// interfaces; null when the app has none.
+        /// </summary>
+        public static Type FindViewType(IViewModel viewModel)
+        {
+            var viewModelType = viewModel.GetType();
+            return FindViewType(viewModelType) ?? viewModelType.GetInterfaces().Select(i => FindViewType(i)).FirstOrDefault(t => t != null);
+        }
+
+        /// <summary>
+        /// Creates the view (a fragment, or a bindable view in the context) and binds it to the view
+        /// model.
+        /// </summary>
+        public static object CreateView(Type viewType, IViewModel viewModel, Context context)
+        {
+            var view = typeof(Fragment).IsAssignableFrom(viewType)
+                ? Activator.CreateInstance(viewType)
+                : Activator.CreateInstance(viewType, BindingFlags.Public | BindingFlags.Instance, null, new object[] { context }, null);
+            ((IMvxBindingContextOwner)view).BindingContext.DataContext = viewModel;
+            return view;
+        }
+
+        /// <summary>
         /// The activity shows the top screen from now on, until <see cref="Detach"/>.
         /// </summary>
         public void Attach(MainActivity activity)
@@ -144,7 +168,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
         public void Push(IViewModel viewModel)
         {
             BeforeNavigate.Raise();
-            var viewType = FindViewType(viewModel.GetType()) ?? viewModel.GetType().GetInterfaces().Select(FindViewType).FirstOrDefault(t => t != null);
+            var viewType = FindViewType(viewModel);
             if (viewType == null)
             {
                 throw new InvalidOperationException($"No view is named after {viewModel.GetType().Name}");
@@ -246,17 +270,22 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
 
             public void Show(MainActivity activity)
             {
-                if (typeof(Fragment).IsAssignableFrom(_viewType))
+                if (_view == null)
                 {
-                    var fragment = (Fragment)(_view ??= Activator.CreateInstance(_viewType));
-                    ((IMvxBindingContextOwner)fragment).BindingContext.DataContext = ViewModel;
+                    _view = CreateView(_viewType, ViewModel, activity);
+                }
+                else
+                {
+                    ((IMvxBindingContextOwner)_view).BindingContext.DataContext = ViewModel;
+                }
+
+                if (_view is Fragment fragment)
+                {
                     activity.SupportFragmentManager.BeginTransaction().Add(activity.ContentFrame.Id, fragment, _viewType.Name).Commit();
                 }
                 else
                 {
-                    var view = (View)(_view ??= Activator.CreateInstance(_viewType, BindingFlags.Public | BindingFlags.Instance, null, new object[] { activity }, null));
-                    ((IMvxBindingContextOwner)view).BindingContext.DataContext = ViewModel;
-                    activity.ContentFrame.AddView(view);
+                    activity.ContentFrame.AddView((View)_view);
                 }
             }
 

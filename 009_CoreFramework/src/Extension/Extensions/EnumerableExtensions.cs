@@ -50,5 +50,13 @@ namespace Core.Framework.Extension.Extensions
                 item.Dispose();
             }
         }
+    
+        /// <summary>
+        /// The items' texts in brackets, or "null" for a null sequence (for logs).
+        /// </summary>
+        public static string FormatForLog<T>(this IEnumerable<T> items)
+        {
+            return items == null ? "null" : "[" + string.Join(", ", items.Select(item => item.ToStringOrNullValue())) + "]";
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using Core.Framework.Extension.Tasks;
 
 namespace Core.Framework.Extension.Extensions
 {
@@ -27,6 +28,15 @@ namespace Core.Framework.Extension.Extensions
             {
                 return null;
             }
+        }
+    
+        /// <summary>
+        /// Gives null in place of a cancellation of an operation that gives a result, so a caller
+        /// tells a cancelled operation (null) from a failed one (a failed result).
+        /// </summary>
+        public static Task<Result<T>> HandleCancellation<T>(this Task<Result<T>> task)
+        {
+            return task.HandleCancellationForNullable();
         }
     }
 }

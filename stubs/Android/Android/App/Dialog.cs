@@ -45,8 +45,10 @@ namespace Android.App
             }
 
             IsShowing = false;
+            _shown.Remove(this);
             _content.DispatchDetachedFromWindow();
             Dismissed?.Invoke(this);
+            DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public void SetContentView(View view)
@@ -60,6 +62,7 @@ namespace Android.App
             if (!IsShowing)
             {
                 IsShowing = true;
+                _shown.Add(this);
                 _content.DispatchAttachedToWindow();
             }
         }

@@ -8,7 +8,7 @@ namespace Android.Webkit
     /// <summary>
     /// Keeps what it was asked to show: the address, or the content with its base address.
     /// </summary>
-    public class WebView : ViewGroup
+    public partial class WebView : ViewGroup
     {
         public WebView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -31,6 +31,7 @@ namespace Android.Webkit
         {
             Url = url;
             Data = null;
+            OnPageVisited(url);
         }
     }
 }

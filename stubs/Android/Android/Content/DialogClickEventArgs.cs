@@ -1,0 +1,15 @@
+// Stand-in for the Android device and its .NET bindings: which button of a dialog was tapped.
+using System;
+
+namespace Android.Content
+{
+    public class DialogClickEventArgs : EventArgs
+    {
+        public DialogClickEventArgs(int which)
+        {
+            Which = which;
+        }
+
+        public int Which { get; }
+    }
+}

@@ -1,0 +1,39 @@
+// Stand-in for the Android device and its .NET bindings: a web page view's client, settings and reload.
+namespace Android.Webkit
+{
+    /// <summary>
+    /// A page loaded is a page visited: the client hears of each address loaded, at once.
+    /// </summary>
+    public partial class WebView
+    {
+        private WebViewClient _client;
+
+        public WebSettings Settings { get; } = new WebSettings();
+
+        public void SetWebViewClient(WebViewClient client)
+        {
+            _client = client;
+        }
+
+        public void Reload()
+        {
+            OnPageVisited(Url);
+        }
+
+        /// <summary>
+        /// The stand-in's way for a page to answer its address with an HTTP error.
+        /// </summary>
+        public void ReceiveHttpError(string url, int statusCode)
+        {
+            _client?.OnReceivedHttpError(this, new WebResourceRequest(Android.Net.Uri.Parse(url)), new WebResourceResponse(statusCode));
+        }
+
+        private void OnPageVisited(string url)
+        {
+            if (url != null)
+            {
+                _client?.DoUpdateVisitedHistory(this, url, false);
+            }
+        }
+    }
+}
