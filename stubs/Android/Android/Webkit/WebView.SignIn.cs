@@ -1,8 +1,13 @@
 // Stand-in for the Android device and its .NET bindings: a web page view's client, settings and reload.
+using System.Threading;
+using System.Threading.Tasks;
+
 namespace Android.Webkit
 {
     /// <summary>
-    /// A page loaded is a page visited: the client hears of each address loaded, at once.
+    /// A page loaded is a page visited. As on the device, the load finishes after the work under
+    /// way on the thread (it is queued on the thread's scheduler), and the client set by then
+    /// hears of the address.
     /// </summary>
     public partial class WebView
     {
@@ -32,7 +37,7 @@ namespace Android.Webkit
         {
             if (url != null)
             {
-                _client?.DoUpdateVisitedHistory(this, url, false);
+                Task.Factory.StartNew(() => _client?.DoUpdateVisitedHistory(this, url, false), CancellationToken.None, TaskCreationOptions.None, TaskScheduler.Current);
             }
         }
     }
