@@ -18,12 +18,13 @@ namespace Launcher
 {
     /// <summary>
     /// The host's part: creates the app and its main activity through the device's lifecycle,
-    /// prints the screen as text (each shown view: id, class, text) and runs the typed commands
+    /// prints the screen as text (each shown view: id, class, text; then the dialogs over it) and runs the typed commands
     /// show, tap &lt;id&gt;, type &lt;id&gt; &lt;text&gt; and back until the input ends.
     /// </summary>
     public static class Program
     {
         private static readonly Dictionary<int, string> _idNames = typeof(Resource.Id).GetFields(BindingFlags.Public | BindingFlags.Static)
+            .Concat(typeof(Android.Resource.Id).GetFields(BindingFlags.Public | BindingFlags.Static))
             .Where(f => f.FieldType == typeof(int)).GroupBy(f => (int)f.GetValue(null)).ToDictionary(g => g.Key, g => g.First().Name);
 
         public static void Main()
@@ -77,7 +78,9 @@ namespace Launcher
 
         private static void Run(MainActivity activity, string[] command)
         {
-            View Find(string name) => FindByName(activity.ContentFrame, name) ?? throw new ArgumentException("No view " + name);
+            // A dialog shown is over the screen, so its views are found first.
+            View Find(string name) => Dialog.Shown.Reverse().Select(d => FindByName(d.Content, name)).FirstOrDefault(v => v != null)
+                ?? FindByName(activity.ContentFrame, name) ?? throw new ArgumentException("No view " + name);
             Action action = command[0] switch
             {
                 "show" => () => { },
@@ -122,6 +125,12 @@ namespace Launcher
         {
             Console.WriteLine("--- screen");
             Print(activity.ContentFrame, 0);
+            foreach (var dialog in Dialog.Shown)
+            {
+                Console.WriteLine("--- dialog");
+                Print(dialog.Content, 0);
+            }
+
             if (activity.FullScreenProgressBar.Visibility == ViewStates.Visible)
             {
                 Console.WriteLine("(in progress)");
