@@ -2,10 +2,7 @@ using Android.App;
 using Android.Widget;
 using AndroidX.Fragment.App;
 using Common.Domain.Application;
-using Core.Container;
-using Mobile.Droid.Infrastructure.Views;
-using Mobile.Droid.miriNex.Configuration;
-using Mobile.Droid.miriNex.MvxConfiguration;
+using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Views;
 
 namespace Mobile.Tests.Screens
@@ -18,26 +15,23 @@ namespace Mobile.Tests.Screens
     {
         private const int ContentId = 0x7f7f0001;
 
-        static ScreenHost()
+        private static readonly (Core.Container.IResolver Root, Core.Container.IResolver App) _containers = Start();
+
+        /// <summary>
+        /// The app's own start builds the containers, as on a device.
+        /// </summary>
+        private static (Core.Container.IResolver, Core.Container.IResolver) Start()
         {
-            new DroidBindingInitializer().Initialize();
-            if (RootResolver.Instance == null)
-            {
-                var builder = new ContainerBuilder();
-                // Views resolve the app's exported services (list events, localized texts) and the
-                // root container's application state, as in the running app.
-                builder.RegisterExports(typeof(Common.Domain.AssemblyModule).Assembly);
-                builder.RegisterModule(new Mobile.Droid.Infrastructure.AssemblyModuleForRootContainer());
-                builder.RegisterInstance<IBindingBehaviorFactory>(new BindingBehaviorFactory(null, new BindingSetFactory()));
-                builder.RegisterInstance<Mobile.Droid.Infrastructure.Services.IRecyclerViewEvents>(new Mobile.Droid.Infrastructure.Services.RecyclerViewEvents());
-                RootResolver.Instance = builder.Build();
-            }
+            new Instrumentation().CallApplicationOnCreate(new MainApplication());
+            return (RootResolver.Instance, Core.Framework.Extension.Application.Resolver.Instance);
         }
 
         public static TFragment Show<TFragment, TViewModel>(TFragment fragment, TViewModel viewModel)
             where TFragment : BaseFragment<TViewModel>
             where TViewModel : class
         {
+            // Other tests may have set their own containers since.
+            (RootResolver.Instance, Core.Framework.Extension.Application.Resolver.Instance) = _containers;
             var activity = new FragmentActivity();
             var host = new Instrumentation();
             host.CallActivityOnCreate(activity, null);

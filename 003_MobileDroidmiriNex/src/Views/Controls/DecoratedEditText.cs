@@ -39,6 +39,11 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         public event Action OnErrorTextClicked;
 
+        /// <summary>
+        /// Raised when a view above this one is shown or hidden, with its new visibility.
+        /// </summary>
+        public event Action<ViewStates> ParentViewVisibilityChanged;
+
         #endregion
 
         #region Properties
@@ -49,6 +54,12 @@ namespace Mobile.Droid.miriNex.Views.Controls
         {
             get => EditText.Text;
             set => EditText.Text = value;
+        }
+
+        public string TextViewHint
+        {
+            get => EditText.Hint;
+            set => EditText.Hint = value;
         }
 
         public InputTypes InputType
@@ -111,6 +122,19 @@ namespace Mobile.Droid.miriNex.Views.Controls
             if (ErrorEnabled)
             {
                 OnErrorTextClicked?.Invoke();
+            }
+        }
+
+        #endregion
+
+        #region Protected Methods
+
+        protected override void OnVisibilityChanged(View changedView, ViewStates visibility)
+        {
+            base.OnVisibilityChanged(changedView, visibility);
+            if (changedView != this)
+            {
+                ParentViewVisibilityChanged?.Invoke(visibility);
             }
         }
 

@@ -3,7 +3,7 @@ namespace Mobile.ViewModels.Controls.Progress
     /// <summary>
     /// Whether a screen waits for the server, for its loading indicator.
     /// </summary>
-    public interface ILoadingStatusViewModel : Base.IViewModel
+    public interface ILoadingStatusViewModel : Mobile.ViewModels.Base.IViewModel
     {
         bool IsLoading { get; }
     }

@@ -34,6 +34,7 @@ namespace Android.App
         public virtual void Cancel()
         {
             Cancelled?.Invoke(this);
+            _cancelListener?.OnCancel(this);
             Dismiss();
         }
 
@@ -63,6 +64,7 @@ namespace Android.App
             {
                 IsShowing = true;
                 _shown.Add(this);
+                Current = this;
                 _content.DispatchAttachedToWindow();
             }
         }
