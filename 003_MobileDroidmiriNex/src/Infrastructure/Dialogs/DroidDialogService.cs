@@ -11,7 +11,8 @@ namespace Mobile.Droid.miriNex.Infrastructure.Dialogs
 {
     /// <summary>
     /// Shows the messages and questions as the device's alert dialogs over the main activity.
-    /// A cancelled token closes the dialog and cancels the task.
+    /// A cancelled token closes the dialog and cancels the task; a dialog that fails to show fails
+    /// the task.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(IDialogService))]
     public sealed class DroidDialogService : IDialogService
@@ -85,7 +86,17 @@ namespace Mobile.Droid.miriNex.Infrastructure.Dialogs
                     answer.TrySetResult(Result<bool>.Failure());
                 };
                 dialog.Show();
-            }, cancellationToken).ContinueWith(t => answer.TrySetCanceled(), TaskContinuationOptions.OnlyOnCanceled);
+            }, cancellationToken).ContinueWith(t =>
+            {
+                if (t.IsFaulted)
+                {
+                    answer.TrySetException(t.Exception.InnerExceptions);
+                }
+                else
+                {
+                    answer.TrySetCanceled();
+                }
+            }, TaskContinuationOptions.NotOnRanToCompletion);
 
             return answer.Task;
         }

@@ -26,7 +26,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.ViewPager
         #region Fields
 
         private readonly MainActivity _mainActivity;
-        private readonly Dictionary<ITabViewModel, long> _tabIds = new Dictionary<ITabViewModel, long>();
+        private Dictionary<ITabViewModel, long> _tabIds = new Dictionary<ITabViewModel, long>();
         private long _nextTabId;
         private ITabViewModel[] _tabViewModels = new ITabViewModel[0];
 
@@ -61,10 +61,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.ViewPager
         public void SetTabViewModels(IEnumerable<ITabViewModel> tabViewModels)
         {
             _tabViewModels = tabViewModels.ToArray();
-            foreach (var tabViewModel in _tabViewModels.Where(t => !_tabIds.ContainsKey(t)))
-            {
-                _tabIds[tabViewModel] = _nextTabId++;
-            }
+            _tabIds = _tabViewModels.Distinct().ToDictionary(t => t, t => _tabIds.TryGetValue(t, out var id) ? id : _nextTabId++);
         }
 
         /// <summary>
@@ -77,7 +74,8 @@ namespace Mobile.Droid.miriNex.Views.Controls.ViewPager
         }
 
         /// <summary>
-        /// A tab keeps its ids while it stays among the tabs, so its pages are kept across changes.
+        /// A tab keeps its ids while it stays among the tabs, so its pages are kept across changes;
+        /// a tab removed gives up its ids.
         /// </summary>
         public long GetItemId(int position)
         {
