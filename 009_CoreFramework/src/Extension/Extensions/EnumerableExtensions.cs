@@ -52,6 +52,14 @@ namespace Core.Framework.Extension.Extensions
         }
 
         /// <summary>
+        /// The items' texts in brackets, or "null" for a null sequence (for logs).
+        /// </summary>
+        public static string FormatForLog<T>(this IEnumerable<T> items)
+        {
+            return items == null ? "null" : "[" + string.Join(", ", items.Select(item => item.ToStringOrNullValue())) + "]";
+        }
+
+        /// <summary>
         /// Runs the action on every item, in order.
         /// </summary>
         public static void ForEach<T>(this IEnumerable<T> items, Action<T> action)
