@@ -1,7 +1,7 @@
 // Stand-in for the Android device and its .NET bindings: an activity's window.
 namespace Android.Views
 {
-    public sealed class Window : Java.Lang.Object
+    public sealed partial class Window : Java.Lang.Object
     {
         internal Window(View decorView)
         {

@@ -1,0 +1,76 @@
+using Android.App;
+using Android.Views;
+using Android.Widget;
+using AndroidX.Fragment.App;
+using Common.Domain.Application;
+using Core.Framework.Extension.System;
+using Mobile.Droid.miriNex;
+using Mobile.Droid.miriNex.Extensions;
+using Mobile.Droid.miriNex.Infrastructure.Dialogs;
+using Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Standard;
+using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Chart.Drawings.DrawingsSetUpSwitcher;
+using Mobile.ViewModels.Dialogs.ColorPicker.Standard;
+using Mobile.ViewModels.Services.Navigation;
+using Xunit;
+
+namespace Mobile.Tests.Screens.Drawings
+{
+    public class DrawingDialogsTests
+    {
+        private readonly FragmentActivity _activity = new FragmentActivity();
+
+        public DrawingDialogsTests()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ScreenHost).TypeHandle);
+            var host = new Instrumentation();
+            host.CallActivityOnCreate(_activity, null);
+            host.CallActivityOnStart(_activity);
+            host.CallActivityOnResume(_activity);
+        }
+
+        private static INavigationService Navigation => RootResolver.Instance.Resolve<INavigationService>();
+
+        private View Show(DialogFragment dialog)
+        {
+            dialog.Show(_activity.SupportFragmentManager, "dialog");
+            return dialog.View;
+        }
+
+        [Fact]
+        public void SwitchingTheSetUpRetintsTheOptionsAndSubmitsTheChoice()
+        {
+            bool? submitted = null;
+            var colors = RootResolver.Instance.Resolve<IMainThreadChartColorsViewModel>();
+            var view = Show(new ChartDrawingsSetUpSwitcherDialogFragment
+            {
+                DataContext = new ChartDrawingsSetUpSwitcherViewModel(colors, Navigation, true, s => submitted = s)
+            });
+            var drawingText = view.FindViewById<TextView>(Resource.Id.description).Text;
+
+            view.FindViewById(Resource.Id.default_ring).PerformClick();
+
+            Assert.NotEqual(drawingText, view.FindViewById<TextView>(Resource.Id.description).Text);
+            Assert.Equal(colors.Configuration.OptionRingOff.ToAndroidColor().ToArgb(),
+                view.FindViewById<ImageView>(Resource.Id.drawing_ring).ImageTintList.DefaultColor);
+            view.FindViewById(Resource.Id.okButton).PerformClick();
+            Assert.False(submitted);
+        }
+
+        [Fact]
+        public void APickedStandardColourIsAppliedOnlyOnApply()
+        {
+            Color? applied = null;
+            var view = Show(new StandardColorPickerDialogView
+            {
+                DataContext = new StandardColorPickerPageViewModel(Navigation, Color.FromArgb(255, 255, 255, 255), c => applied = c, () => { })
+            });
+
+            view.FindViewById(2131233439).FindViewById(Resource.Id.color_circle).PerformClick();
+            Assert.Null(applied);
+            view.FindViewById(2131233432).PerformClick();
+
+            Assert.Equal(Color.FromArgb(255, 0xEF, 0x53, 0x50), applied);
+        }
+    }
+}
