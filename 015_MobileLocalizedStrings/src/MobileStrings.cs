@@ -36,6 +36,7 @@ namespace Mobile.LocalizedStrings
         public static string Custom => Get(nameof(Custom));
         public static string CustomPeriod => Get(nameof(CustomPeriod));
         public static string Date => Get(nameof(Date));
+        public static string Default => Get(nameof(Default));
         public static string DefaultShapeSetUpDescription => Get(nameof(DefaultShapeSetUpDescription));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Deposit => Get(nameof(Deposit));
@@ -104,6 +105,7 @@ namespace Mobile.LocalizedStrings
         public static string PositionImpact_Reverse => Get(nameof(PositionImpact_Reverse));
         public static string Price => Get(nameof(Price));
         public static string Ratio => Get(nameof(Ratio));
+        public static string RecentlyUsed => Get(nameof(RecentlyUsed));
         public static string ResetDefault => Get(nameof(ResetDefault));
         public static string Retry => Get(nameof(Retry));
         public static string Select => Get(nameof(Select));

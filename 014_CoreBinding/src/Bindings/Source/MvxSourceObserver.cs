@@ -15,6 +15,9 @@ namespace Core.Binding.Bindings.Source
 
         private readonly Action _changed;
         private readonly List<INotifyPropertyChanged> _listened = new List<INotifyPropertyChanged>();
+        // The step each listened owner reads: an owner that does not notify is skipped, so the
+        // two indexes differ after it.
+        private readonly List<int> _listenedSteps = new List<int>();
         private readonly MvxSourcePath _path;
         private object _dataContext;
 
@@ -102,9 +105,11 @@ namespace Core.Binding.Bindings.Source
             }
 
             _listened.Clear();
+            _listenedSteps.Clear();
             var owner = _dataContext;
-            foreach (var step in _path.Steps)
+            for (var i = 0; i < _path.Steps.Count; i++)
             {
+                var step = _path.Steps[i];
                 if (owner == null)
                 {
                     break;
@@ -114,6 +119,7 @@ namespace Core.Binding.Bindings.Source
                 {
                     notifying.PropertyChanged += OnPropertyChanged;
                     _listened.Add(notifying);
+                    _listenedSteps.Add(i);
                 }
 
                 owner = step.GetValue(owner);
@@ -122,7 +128,8 @@ namespace Core.Binding.Bindings.Source
 
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            var index = _listened.IndexOf(sender as INotifyPropertyChanged);
+            var listenedIndex = _listened.IndexOf(sender as INotifyPropertyChanged);
+            var index = listenedIndex < 0 ? -1 : _listenedSteps[listenedIndex];
             if (index < 0 || !string.IsNullOrEmpty(e.PropertyName) && e.PropertyName != _path.Steps[index].Name)
             {
                 return;

@@ -7,9 +7,11 @@ using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Infrastructure.Dialogs;
+using Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom;
 using Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Standard;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Drawings.DrawingsSetUpSwitcher;
+using Mobile.ViewModels.Dialogs.ColorPicker.Custom;
 using Mobile.ViewModels.Dialogs.ColorPicker.Standard;
 using Mobile.ViewModels.Services.Navigation;
 using Xunit;
@@ -71,6 +73,31 @@ namespace Mobile.Tests.Screens.Drawings
             view.FindViewById(2131233432).PerformClick();
 
             Assert.Equal(Color.FromArgb(255, 0xEF, 0x53, 0x50), applied);
+        }
+
+        [Fact]
+        public void TouchingTheHueScaleAndTheAreaPicksACustomColour()
+        {
+            Color? applied = null;
+            var vm = new CustomColorPickerPageViewModel(Navigation, Color.FromArgb(255, 255, 0, 0), new[] { Color.FromArgb(255, 0, 0, 255) }, c => applied = c, () => { });
+            var view = Show(new CustomColorPickerDialogView
+            {
+                DataContext = vm
+            });
+            var scale = view.FindViewById<ColorScaleView>(Resource.Id.color_scale);
+            var selector = view.FindViewById<ColorSelectorView>(Resource.Id.color_selector);
+            scale.Layout(0, 0, 300, 20);
+            selector.Layout(0, 0, 100, 100);
+
+            scale.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 100, 10, 0));
+            selector.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 50, 0, 0));
+
+            Assert.Equal(Color.FromArgb(255, 0, 255, 0), view.FindViewById<ColorAreaView>(Resource.Id.color_area).MainColor);
+            Assert.Equal(Color.FromArgb(255, 128, 255, 128), selector.CurrentColor);
+            view.FindViewById(Resource.Id.recent_color_1).FindViewById(Resource.Id.color_circle).PerformClick();
+            Assert.Equal(Color.FromArgb(255, 0, 0, 255), selector.CurrentColor);
+            view.FindViewById(Resource.Id.apply_button).PerformClick();
+            Assert.Equal(Color.FromArgb(255, 0, 0, 255), applied);
         }
     }
 }

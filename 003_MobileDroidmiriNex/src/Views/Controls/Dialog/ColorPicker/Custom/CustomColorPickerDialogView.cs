@@ -1,5 +1,4 @@
 using System.Linq.Expressions;
-using Core.BrokerConfiguration.Messages;
 using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 using Core.Binding.Core;
@@ -11,8 +10,6 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Controls.ColorPicker;
 using Mobile.ViewModels.Dialogs.ColorPicker.Custom;
 using Core.Framework.Extension.System;
-using Core.Framework.Extension.Chart;
-using Mobile.Images;
 using Mobile.LocalizedStrings;
 
 namespace Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom
