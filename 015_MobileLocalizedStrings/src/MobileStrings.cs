@@ -11,6 +11,7 @@ namespace Mobile.LocalizedStrings
         private static readonly ResourceManager _resourceManager = new ResourceManager("Mobile.LocalizedStrings.MobileStrings", typeof(MobileStrings).Assembly);
 
         public static string ActiveBonus => Get(nameof(ActiveBonus));
+        public static string Advanced => Get(nameof(Advanced));
         public static string All => Get(nameof(All));
         public static string AllPeriod => Get(nameof(AllPeriod));
         public static string Apply => Get(nameof(Apply));
@@ -42,6 +43,7 @@ namespace Mobile.LocalizedStrings
         public static string Deposit => Get(nameof(Deposit));
         public static string Descending => Get(nameof(Descending));
         public static string DrawingShapeSetUpDescription => Get(nameof(DrawingShapeSetUpDescription));
+        public static string DrawingTextIsEmpty => Get(nameof(DrawingTextIsEmpty));
         public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
         public static string Duration_0 => Get(nameof(Duration_0));
         public static string EmailConfirmation_PleaseConfirmYourEmail_0 => Get(nameof(EmailConfirmation_PleaseConfirmYourEmail_0));
@@ -120,6 +122,7 @@ namespace Mobile.LocalizedStrings
         public static string TargetTerm_LongTerm => Get(nameof(TargetTerm_LongTerm));
         public static string TargetTerm_MediumTerm => Get(nameof(TargetTerm_MediumTerm));
         public static string TargetTerm_ShortTerm => Get(nameof(TargetTerm_ShortTerm));
+        public static string TextAsSubject => Get(nameof(TextAsSubject));
         public static string TheAmountMustBeEqualOrGreaterThan_0_ => Get(nameof(TheAmountMustBeEqualOrGreaterThan_0_));
         public static string TheAmountMustBeLessOrEqualThan_0_ => Get(nameof(TheAmountMustBeLessOrEqualThan_0_));
         public static string ThreeMonths => Get(nameof(ThreeMonths));

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Chart.Settings.Parameters;
 using Mobile.ViewModels.Commands;
 using Core.Binding.Core;
 
@@ -10,6 +12,7 @@ namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet
     /// </summary>
     public interface IDrawingParametersSheetParameterViewModel : IViewModel
     {
+        IEnumerable<IParameterViewModel> ContainedParameters { get; }
         IMobileCommand TapCommand { get; }
         SheetDrawingParameterIcon Icon { get; }
         bool IsGroupStarter { get; }

@@ -8,7 +8,7 @@ using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
-using Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet.Parameters;
+using Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Drawings
 {

@@ -9,7 +9,7 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Chart.Drawings.Settings;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
-using Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet.Parameters;
+using Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Drawings

@@ -8,21 +8,15 @@ using Android.Widget;
 using Com.Airbnb.Lottie;
 using Core.Binding;
 using Core.Binding.BindingContext;
-using Core.Framework.Enum;
 using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Resources;
-using Mobile.Droid.miriNex.Views.AlgoGallery.AlgoConfigurationView.Parameters.Parameters;
 using Mobile.Droid.miriNex.Views.Chart.Drawings.Settings;
-using Mobile.Droid.miriNex.Views.Chart.Drawings.Settings.Parameters.Parameters;
-using Mobile.Droid.miriNex.Views.Chart.Position.List.Filters;
-using Mobile.Droid.miriNex.Views.Chart.Position.Volume.VolumeParameters;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.LocalizedStrings;
-using Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet.Parameters;
+using Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Drawings

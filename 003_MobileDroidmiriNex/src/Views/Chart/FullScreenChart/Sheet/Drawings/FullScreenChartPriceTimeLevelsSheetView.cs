@@ -6,13 +6,11 @@ using Android.Views;
 using Core.Binding;
 using Core.Binding.BindingContext;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.Droid.miriNex.Views.AlgoGallery.AlgoConfigurationView.Parameters.Parameters;
 using Mobile.Droid.miriNex.Views.Chart.Drawings.Settings;
-using Mobile.Droid.miriNex.Views.Chart.Drawings.Settings.Parameters.Parameters;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.Droid.Infrastructure.Views;
-using Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet.Parameters;
+using Mobile.ViewModels.Chart.Drawings.DrawingSettings.ChartSheet;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Drawings
