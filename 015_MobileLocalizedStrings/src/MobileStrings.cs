@@ -11,6 +11,7 @@ namespace Mobile.LocalizedStrings
         private static readonly ResourceManager _resourceManager = new ResourceManager("Mobile.LocalizedStrings.MobileStrings", typeof(MobileStrings).Assembly);
 
         public static string ActiveBonus => Get(nameof(ActiveBonus));
+        public static string Advanced => Get(nameof(Advanced));
         public static string All => Get(nameof(All));
         public static string AllPeriod => Get(nameof(AllPeriod));
         public static string Apply => Get(nameof(Apply));
@@ -41,11 +42,13 @@ namespace Mobile.LocalizedStrings
         public static string Custom => Get(nameof(Custom));
         public static string CustomPeriod => Get(nameof(CustomPeriod));
         public static string Date => Get(nameof(Date));
+        public static string Default => Get(nameof(Default));
         public static string DefaultShapeSetUpDescription => Get(nameof(DefaultShapeSetUpDescription));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Deposit => Get(nameof(Deposit));
         public static string Descending => Get(nameof(Descending));
         public static string DrawingShapeSetUpDescription => Get(nameof(DrawingShapeSetUpDescription));
+        public static string DrawingTextIsEmpty => Get(nameof(DrawingTextIsEmpty));
         public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
         public static string Duration_0 => Get(nameof(Duration_0));
         public static string EmailConfirmation_PleaseConfirmYourEmail_0 => Get(nameof(EmailConfirmation_PleaseConfirmYourEmail_0));
@@ -122,6 +125,7 @@ namespace Mobile.LocalizedStrings
         public static string TapOnTheStarIconToAddStrategyToFavorites => Get(nameof(TapOnTheStarIconToAddStrategyToFavorites));
         public static string Price => Get(nameof(Price));
         public static string Ratio => Get(nameof(Ratio));
+        public static string RecentlyUsed => Get(nameof(RecentlyUsed));
         public static string ResetDefault => Get(nameof(ResetDefault));
         public static string Retry => Get(nameof(Retry));
         public static string Select => Get(nameof(Select));
@@ -134,6 +138,7 @@ namespace Mobile.LocalizedStrings
         public static string TargetTerm_LongTerm => Get(nameof(TargetTerm_LongTerm));
         public static string TargetTerm_MediumTerm => Get(nameof(TargetTerm_MediumTerm));
         public static string TargetTerm_ShortTerm => Get(nameof(TargetTerm_ShortTerm));
+        public static string TextAsSubject => Get(nameof(TextAsSubject));
         public static string TheAmountMustBeEqualOrGreaterThan_0_ => Get(nameof(TheAmountMustBeEqualOrGreaterThan_0_));
         public static string TheAmountMustBeLessOrEqualThan_0_ => Get(nameof(TheAmountMustBeLessOrEqualThan_0_));
         public static string TheStrategyWasRemovedByProvider => Get(nameof(TheStrategyWasRemovedByProvider));
