@@ -25,6 +25,23 @@ namespace Mobile.Droid.Infrastructure.Views
         /// <summary>
         /// The view set its buttons up in Prebind; the bindings that take them over are made at once.
         /// </summary>
-        SetInCreateContent
+        SetInCreateContent,
+
+        /// <summary>
+        /// The view set its children's view models in Prebind; the bindings are made at once.
+        /// </summary>
+        OneTime,
+
+        /// <summary>
+        /// The view set its first values in Prebind and the bindings keep them up; they are made
+        /// at once.
+        /// </summary>
+        OneWay,
+
+        /// <summary>
+        /// The view set placeholders in Prebind; the bindings that fill them are made at once, as
+        /// the view is attached.
+        /// </summary>
+        OnLoad
     }
 }

@@ -10,5 +10,7 @@ namespace Mobile.ViewModels.Localization
     public sealed class BrokerSpecificStringsProvider : IBrokerSpecificStringsProvider
     {
         public string BalanceLine_GrossPnL => MobileStrings.BalanceLine_GrossPnL;
+
+        public string PipsInPlural => MobileStrings.Pips;
     }
 }

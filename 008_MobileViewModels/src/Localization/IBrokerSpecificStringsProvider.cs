@@ -9,5 +9,10 @@ namespace Mobile.ViewModels.Localization
         /// The label of the gross profit and loss on the balance line.
         /// </summary>
         string BalanceLine_GrossPnL { get; }
+
+        /// <summary>
+        /// The unit of a price distance, as a field's label.
+        /// </summary>
+        string PipsInPlural { get; }
     }
 }

@@ -19,5 +19,10 @@ namespace Common.Domain.Symbols.Quotes
         {
             return DigitsInfo.FormatPrice(Price);
         }
+
+        /// <summary>
+        /// The price as written, so that a format such as "Bid: {0}" shows it.
+        /// </summary>
+        public override string ToString() => GetFormattedPrice();
     }
 }

@@ -1,5 +1,7 @@
+using System;
 using Common.Domain.Server;
 using Common.Domain.Traders;
+using Common.Domain.Trading.Modify;
 
 namespace Common.Domain.Trading.Orders
 {
@@ -10,6 +12,12 @@ namespace Common.Domain.Trading.Orders
     public interface IOrderService
     {
         IServerRequest CancelOrder(long orderId);
+
+        /// <summary>
+        /// Changes a pending order; the outcome, done or refused, is told to the user.
+        /// </summary>
+        IServerRequest ModifyOrder(long orderId, decimal volume, decimal price, decimal? stopLoss, decimal? takeProfit, DateTime? expiration,
+            ModifiedOrderFields modifiedFields);
 
         /// <summary>
         /// Buys or sells at the market price; a refusal is told to the user.

@@ -1,6 +1,8 @@
+using System;
 using Common.Domain.Connection;
 using Common.Domain.Server;
 using Common.Domain.Traders;
+using Common.Domain.Trading.Modify;
 using Common.Domain.Trading.Orders;
 using Core.Connection.Protobuf.Server.Common;
 using Core.Container.Attributes;
@@ -29,6 +31,37 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
         public IServerRequest CancelOrder(long orderId)
         {
             return _communicator.SendRequest(new ProtoCancelOrderReq { OrderId = orderId });
+        }
+
+        public IServerRequest ModifyOrder(long orderId, decimal volume, decimal price, decimal? stopLoss, decimal? takeProfit, DateTime? expiration,
+            ModifiedOrderFields modifiedFields)
+        {
+            var message = new ProtoAmendOrderReq { OrderId = orderId, Volume = (double)volume, Price = (double)price };
+            if (stopLoss.HasValue)
+            {
+                message.StopLoss = (double)stopLoss.Value;
+            }
+
+            if (takeProfit.HasValue)
+            {
+                message.TakeProfit = (double)takeProfit.Value;
+            }
+
+            if (expiration.HasValue)
+            {
+                message.ExpirationTimestamp = new DateTimeOffset(expiration.Value.ToUniversalTime()).ToUnixTimeMilliseconds();
+            }
+
+            var request = _communicator.SendRequest(message);
+            var command = new ModifyOrderCommand(orderId, modifiedFields);
+            request.Complete += answer =>
+            {
+                var refused = command.TryReadRefusal(answer);
+                _dialogService.ShowMessageBoxAsync(refused ? MobileStrings.Error : MobileStrings.Orders,
+                    refused ? command.ServerErrorMessage : command.GetExecutedMessageEx(), MobileStrings.OK, new PrivateCancellationToken());
+            };
+
+            return request;
         }
 
         public IServerRequest SendMarketOrder(string symbolName, TradeSide tradeSide, decimal volume)

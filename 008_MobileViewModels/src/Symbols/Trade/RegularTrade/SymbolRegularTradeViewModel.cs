@@ -3,10 +3,12 @@ using System.ComponentModel;
 using Common.Domain.Traders;
 using Common.Domain.Trading.Orders;
 using Core.Binding.Core;
+using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Controls.SizeControl;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Symbols.Info;
 
@@ -14,32 +16,33 @@ namespace Mobile.ViewModels.Symbols.Trade.RegularTrade
 {
     /// <summary>
     /// Sends a market order of the ticket's volume once the user confirms it. The buttons work
-    /// while the symbol has a quote and the volume is above zero. The trade panel creates it with
-    /// its ticket's volume.
+    /// while the symbol has a quote and a valid volume is typed. The trade panel creates it with
+    /// its ticket's size.
     /// </summary>
+    [Export(typeof(ISymbolRegularTradeViewModel))]
     public sealed class SymbolRegularTradeViewModel : ViewModel, ISymbolRegularTradeViewModel, IDisposable
     {
         #region Fields
 
         private readonly string _symbolName;
-        private readonly Func<decimal?> _volume;
+        private readonly ISizeValuesViewModel _size;
         private readonly IOrderService _orderService;
         private readonly IDialogService _dialogService;
 
         #endregion
 
-        /// <param name="volume">The volume the ticket holds now; null while none is typed.</param>
-        public SymbolRegularTradeViewModel(string symbolName, ISymbolQuotesViewModel symbolInfoViewModel, Func<decimal?> volume,
+        public SymbolRegularTradeViewModel(string symbolName, ISymbolQuotesViewModel symbolInfoViewModel, ISizeValuesViewModel size,
             IOrderService orderService, IDialogService dialogService, IMobileRelayCommandFactory commandFactory)
         {
             _symbolName = symbolName;
-            _volume = volume;
+            _size = size;
             _orderService = orderService;
             _dialogService = dialogService;
             SymbolInfoViewModel = symbolInfoViewModel;
             SellCommand = commandFactory.Create(() => TradeAsync(TradeSide.Sell), () => CanTrade(SymbolInfoViewModel.Bid != null), true);
             BuyCommand = commandFactory.Create(() => TradeAsync(TradeSide.Buy), () => CanTrade(SymbolInfoViewModel.Ask != null), true);
             SymbolInfoViewModel.PropertyChanged += OnQuotesChanged;
+            _size.PropertyChanged += OnQuotesChanged;
         }
 
         #region Properties
@@ -53,9 +56,9 @@ namespace Mobile.ViewModels.Symbols.Trade.RegularTrade
         #endregion
 
         /// <summary>
-        /// The ticket tells of a new volume, so that the buttons follow it.
+        /// A new quote or size: the buttons follow it.
         /// </summary>
-        public void OnVolumeChanged()
+        private void OnVolumeChanged()
         {
             SellCommand.RaiseCanExecuteChanged();
             BuyCommand.RaiseCanExecuteChanged();
@@ -64,19 +67,20 @@ namespace Mobile.ViewModels.Symbols.Trade.RegularTrade
         public void Dispose()
         {
             SymbolInfoViewModel.PropertyChanged -= OnQuotesChanged;
+            _size.PropertyChanged -= OnQuotesChanged;
             SellCommand.Dispose();
             BuyCommand.Dispose();
         }
 
         #region Private Methods
 
-        private bool CanTrade(bool hasQuote) => hasQuote && _volume() > 0;
+        private bool CanTrade(bool hasQuote) => hasQuote && _size.Value.HasValue && _size.Errors[nameof(ISizeValuesViewModel.Value)] == null;
 
         private void OnQuotesChanged(object sender, PropertyChangedEventArgs e) => OnVolumeChanged();
 
         private async void TradeAsync(TradeSide tradeSide)
         {
-            var volume = _volume().Value;
+            var volume = _size.Value.Value;
             var side = tradeSide == TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell;
             var answer = await _dialogService.ShowConfirmationAsync(side, $"{side} {volume:0.##} {_symbolName}?", MobileStrings.OK,
                 MobileStrings.Cancel, new PrivateCancellationToken());

@@ -1,0 +1,42 @@
+using Core.Container;
+using Core.Container.Attributes;
+using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Controls.SizeControl;
+using Mobile.ViewModels.Symbols.Info;
+using Mobile.ViewModels.Symbols.Trade.QuickTrade;
+using Mobile.ViewModels.Symbols.Trade.RegularTrade;
+
+namespace Mobile.ViewModels.Symbols.Trade
+{
+    /// <summary>
+    /// The market-order form of a symbol. Both button sets trade the one size of the form, so the
+    /// size typed with quick trade on stays when it is turned off.
+    /// </summary>
+    [Export(typeof(ISymbolTradeViewModel))]
+    public sealed class SymbolTradeViewModel : ViewModel, ISymbolTradeViewModel
+    {
+        private bool _isQuickTradeEnabled = true;
+
+        public SymbolTradeViewModel(string symbolName, ISymbolQuotesViewModel quotesViewModel, ISizeViewModel sizeViewModel,
+            IFactory<string, ISymbolQuotesViewModel, ISizeViewModel, ISymbolQuickTradeViewModel> quickTradeFactory,
+            IFactory<string, ISymbolQuotesViewModel, ISizeValuesViewModel, ISymbolRegularTradeViewModel> regularTradeFactory)
+        {
+            QuickTradeViewModel = quickTradeFactory.Create(symbolName, quotesViewModel, sizeViewModel);
+            RegularTradeViewModel = regularTradeFactory.Create(symbolName, quotesViewModel, sizeViewModel.SizeValuesViewModel);
+        }
+
+        #region Properties
+
+        public ISymbolQuickTradeViewModel QuickTradeViewModel { get; }
+
+        public ISymbolRegularTradeViewModel RegularTradeViewModel { get; }
+
+        public bool IsQuickTradeEnabled
+        {
+            get => _isQuickTradeEnabled;
+            set => SetProperty(ref _isQuickTradeEnabled, value);
+        }
+
+        #endregion
+    }
+}
