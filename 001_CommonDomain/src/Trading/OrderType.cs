@@ -6,6 +6,7 @@ namespace Common.Domain.Trading
     public enum OrderType
     {
         Limit,
-        Stop
+        Stop,
+        StopLimit
     }
 }

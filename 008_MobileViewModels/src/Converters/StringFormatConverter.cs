@@ -16,7 +16,12 @@ namespace Mobile.ViewModels.Converters
 
         protected override string TypedConvert(object value, object parameter)
         {
-            return string.Format(CultureInfo.CurrentCulture, (string)parameter, value);
+            return ConvertStatic((string)parameter, value);
+        }
+
+        public static string ConvertStatic(string format, object value)
+        {
+            return string.Format(CultureInfo.CurrentCulture, format, value);
         }
     }
 }

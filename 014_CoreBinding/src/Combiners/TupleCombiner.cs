@@ -1,9 +1,11 @@
+using System;
+
 namespace Core.Binding.Combiners
 {
     /// <summary>
     /// Pairs two source values, so that one target reacts to either of them.
     /// </summary>
-    public sealed class TupleCombiner<T1, T2> : ValueCombiner<T1, T2, (T1, T2)>
+    public sealed class TupleCombiner<T1, T2> : ValueCombiner<T1, T2, Tuple<T1, T2>>
     {
         public static readonly TupleCombiner<T1, T2> Instance = new TupleCombiner<T1, T2>();
 
@@ -11,9 +13,10 @@ namespace Core.Binding.Combiners
         {
         }
 
-        protected override (T1, T2) Convert(T1 value1, T2 value2)
+        protected override Tuple<T1, T2> Convert(T1 value1, T2 value2)
         {
-            return (value1, value2);
+            // A reference tuple, as the callers' colour helpers take it (TextViewExtensions).
+            return Tuple.Create(value1, value2);
         }
     }
 }

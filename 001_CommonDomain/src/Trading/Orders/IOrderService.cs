@@ -23,5 +23,11 @@ namespace Common.Domain.Trading.Orders
         /// Buys or sells at the market price; a refusal is told to the user.
         /// </summary>
         IServerRequest SendMarketOrder(string symbolName, TradeSide tradeSide, decimal volume);
+
+        /// <summary>
+        /// Places an order that fills when the market reaches its price; a refusal is told to the
+        /// user.
+        /// </summary>
+        IServerRequest SendPendingOrder(string symbolName, TradeSide tradeSide, OrderType orderType, decimal volume, decimal price);
     }
 }

@@ -2,6 +2,7 @@ using System;
 using Common.Domain.Connection;
 using Common.Domain.Server;
 using Common.Domain.Traders;
+using Common.Domain.Trading;
 using Common.Domain.Trading.Modify;
 using Common.Domain.Trading.Orders;
 using Core.Connection.Protobuf.Server.Common;
@@ -59,6 +60,30 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
                 var refused = command.TryReadRefusal(answer);
                 _dialogService.ShowMessageBoxAsync(refused ? MobileStrings.Error : MobileStrings.Orders,
                     refused ? command.ServerErrorMessage : command.GetExecutedMessageEx(), MobileStrings.OK, new PrivateCancellationToken());
+            };
+
+            return request;
+        }
+
+        public IServerRequest SendPendingOrder(string symbolName, TradeSide tradeSide, OrderType orderType, decimal volume, decimal price)
+        {
+            var request = _communicator.SendRequest(new ProtoNewOrderReq
+            {
+                SymbolName = symbolName,
+                // ProtoOrderType lists Market first, then the pending kinds in the domain's order.
+                OrderType = (ProtoOrderType)((int)orderType + 1),
+                TradeSide = (ProtoTradeSide)tradeSide,
+                Volume = (double)volume,
+                Price = (double)price
+            });
+
+            var command = new CreatePendingOrderCommand(symbolName, tradeSide, orderType, volume);
+            request.Complete += answer =>
+            {
+                if (command.TryReadRefusal(answer))
+                {
+                    _dialogService.ShowMessageBoxAsync(MobileStrings.Error, command.GetFormattedErrorMessage(), MobileStrings.OK, new PrivateCancellationToken());
+                }
             };
 
             return request;

@@ -19,5 +19,10 @@ namespace Mobile.ViewModels.Symbols.Info
         TrendDirection BidDirection { get; }
 
         TrendDirection AskDirection { get; }
+
+        /// <summary>
+        /// Ask less bid, as written with the symbol's digits; null until the first quote comes.
+        /// </summary>
+        string Spread { get; }
     }
 }

@@ -45,6 +45,8 @@ namespace Mobile.ViewModels.Symbols.Info
             private set => SetProperty(ref _askDirection, value);
         }
 
+        public string Spread => _bid.HasValue && _ask.HasValue ? _ask.Value.DigitsInfo.FormatPrice(_ask.Value.Price - _bid.Value.Price) : null;
+
         #endregion
 
         /// <summary>
@@ -57,6 +59,7 @@ namespace Mobile.ViewModels.Symbols.Info
             AskDirection = DirectionOf(_ask, ask);
             Bid = bid;
             Ask = ask;
+            RaisePropertyChanged(nameof(Spread));
         }
 
         private static TrendDirection DirectionOf(Quote? previous, Quote current)

@@ -17,7 +17,9 @@ using Mobile.Droid.miriNex.Configuration;
 using Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.Modify;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Symbols.Trade;
+using Mobile.Tests.Domain;
 using Mobile.Tests.Infrastructure.Trading;
+using Mobile.Tests.Screens.History;
 using static Mobile.Tests.App.Controls.SizeAndQuickTradeControlTests;
 using Mobile.Tests.ViewModels.Accounts;
 using Mobile.Tests.ViewModels.Trade;
@@ -102,6 +104,31 @@ namespace Mobile.Tests.Screens.Trade
             Assert.Equal(("EURUSD", ProtoTradeSide.Buy, ProtoOrderType.Market, 2000d), (order.SymbolName, order.TradeSide, order.OrderType, order.Volume));
         }
     
+        [Fact]
+        public void LimitTabPlacesAPendingOrderAtThePickedPriceOnlyOnTheRightSideOfTheMarket()
+        {
+            var server = new TestServer();
+            using var resolver = TestContainer.Build(server, new TestDialogs(), new LtrCulture(), new TestSymbolRepository(), new FindAndAddSymbolTreeViewTests.TestWatchlist());
+            ISymbolTradeWithInfoViewModel panel = null;
+            var view = Show(resolver, activity => new SymbolTradeView(activity, null),
+                r => panel = r.Resolve<IFactory<string, ISymbolQuotesViewModel, ISymbolTradeWithInfoViewModel>>().Create("EURUSD", Quotes()));
+            var pending = view.FindViewById<View>(Resource.Id.symbol_widget_trade_pending_order_view);
+            var place = pending.FindViewById<Button>(Resource.Id.PlaceOrderButton);
+            Assert.Equal(("EURUSD", ViewStates.Gone), (view.FindViewById<TextView>(Resource.Id.textview_symbol_name).Text, pending.Visibility));
+
+            view.FindViewById<TextView>(Resource.Id.symbol_trade_widget_limit).PerformClick();
+            pending.FindViewById<SizeEditableBindableSpinner>(Resource.Id.size_value_editable_bindable_spinner).Text = "3000";
+            // The price picked on the chart: a buy limit above the ask would fill at once.
+            panel.PendingOrderViewModel.Price = 1.2m;
+            Assert.Equal((ViewStates.Visible, false), (pending.Visibility, place.Enabled));
+
+            panel.PendingOrderViewModel.Price = 1.09m;
+            Assert.Equal("Buy Limit 1.09", place.Text);
+            place.PerformClick();
+            var order = Assert.IsType<ProtoNewOrderReq>(Assert.Single(server.Sent));
+            Assert.Equal((ProtoOrderType.Limit, ProtoTradeSide.Buy, 3000d, 1.09d), (order.OrderType, order.TradeSide, order.Volume, order.Price));
+        }
+
         [Fact]
         public void ModifyingAPendingOrdersPriceSendsTheAmendmentAndAPriceOnTheWrongSideIsRefused()
         {

@@ -16,7 +16,7 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.SizeControl;
 using Mobile.Droid.miriNex.Views.Extensions;
-using Mobile.Droid.miriNex.Views.Orders;
+using Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders; // Named Views.Orders, a namespace that does not exist (mended).
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Chart.Colors;

@@ -6,7 +6,7 @@ using Android.Widget;
 
 namespace Google.Android.Material.Button
 {
-    public class MaterialButton : global::Android.Widget.Button
+    public partial class MaterialButton : global::Android.Widget.Button
     {
         public MaterialButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
