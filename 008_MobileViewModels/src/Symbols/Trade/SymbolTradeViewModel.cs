@@ -15,8 +15,6 @@ namespace Mobile.ViewModels.Symbols.Trade
     [Export(typeof(ISymbolTradeViewModel))]
     public sealed class SymbolTradeViewModel : ViewModel, ISymbolTradeViewModel
     {
-        private bool _isQuickTradeEnabled = true;
-
         public SymbolTradeViewModel(string symbolName, ISymbolQuotesViewModel quotesViewModel, ISizeViewModel sizeViewModel,
             IFactory<string, ISymbolQuotesViewModel, ISizeViewModel, ISymbolQuickTradeViewModel> quickTradeFactory,
             IFactory<string, ISymbolQuotesViewModel, ISizeValuesViewModel, ISymbolRegularTradeViewModel> regularTradeFactory)
@@ -31,11 +29,11 @@ namespace Mobile.ViewModels.Symbols.Trade
 
         public ISymbolRegularTradeViewModel RegularTradeViewModel { get; }
 
-        public bool IsQuickTradeEnabled
-        {
-            get => _isQuickTradeEnabled;
-            set => SetProperty(ref _isQuickTradeEnabled, value);
-        }
+        /// <summary>
+        /// The quick-trade setting of the trading settings is not in this build: the panel trades
+        /// with one tap.
+        /// </summary>
+        public bool IsQuickTradeEnabled => true;
 
         #endregion
     }

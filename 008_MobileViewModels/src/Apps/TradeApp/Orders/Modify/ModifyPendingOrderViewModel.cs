@@ -1,9 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Common.Domain.Traders;
-using Common.Domain.Trading;
 using Common.Domain.Trading.Modify;
 using Common.Domain.Trading.Orders;
 using Common.Domain.ValueSources;
