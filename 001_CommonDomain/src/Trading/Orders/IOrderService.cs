@@ -1,5 +1,7 @@
+using System;
 using Common.Domain.Server;
 using Common.Domain.Traders;
+using Common.Domain.Trading.Modify;
 
 namespace Common.Domain.Trading.Orders
 {
@@ -12,8 +14,20 @@ namespace Common.Domain.Trading.Orders
         IServerRequest CancelOrder(long orderId);
 
         /// <summary>
+        /// Changes a pending order; the outcome, done or refused, is told to the user.
+        /// </summary>
+        IServerRequest ModifyOrder(long orderId, decimal volume, decimal price, decimal? stopLoss, decimal? takeProfit, DateTime? expiration,
+            ModifiedOrderFields modifiedFields);
+
+        /// <summary>
         /// Buys or sells at the market price; a refusal is told to the user.
         /// </summary>
         IServerRequest SendMarketOrder(string symbolName, TradeSide tradeSide, decimal volume);
+
+        /// <summary>
+        /// Places an order that fills when the market reaches its price; a refusal is told to the
+        /// user.
+        /// </summary>
+        IServerRequest SendPendingOrder(string symbolName, TradeSide tradeSide, OrderType orderType, decimal volume, decimal price);
     }
 }
