@@ -24,8 +24,21 @@ namespace Mobile.LocalizedStrings
         public static string Cancel => Get(nameof(Cancel));
         public static string CancelAll => Get(nameof(CancelAll));
         public static string CancelOrder => Get(nameof(CancelOrder));
+        public static string ChartOption_AskLine => Get(nameof(ChartOption_AskLine));
+        public static string ChartOption_BidLine => Get(nameof(ChartOption_BidLine));
+        public static string ChartOption_Grid => Get(nameof(ChartOption_Grid));
+        public static string ChartOption_IndicatorTitles => Get(nameof(ChartOption_IndicatorTitles));
         public static string ChartOption_InvertMainChartBackgroundColor => Get(nameof(ChartOption_InvertMainChartBackgroundColor));
+        public static string ChartOption_ManualDrawing => Get(nameof(ChartOption_ManualDrawing));
+        public static string ChartOption_Orders => Get(nameof(ChartOption_Orders));
+        public static string ChartOption_PeriodSeparators => Get(nameof(ChartOption_PeriodSeparators));
+        public static string ChartOption_Positions => Get(nameof(ChartOption_Positions));
+        public static string ChartOption_PriceAlerts => Get(nameof(ChartOption_PriceAlerts));
+        public static string ChartOption_Targets => Get(nameof(ChartOption_Targets));
+        public static string ChartOption_TickVolume => Get(nameof(ChartOption_TickVolume));
+        public static string ChartOption_Vibration => Get(nameof(ChartOption_Vibration));
         public static string ChartSettings => Get(nameof(ChartSettings));
+        public static string ChartTooltipTutorial => Get(nameof(ChartTooltipTutorial));
         public static string Close => Get(nameof(Close));
         public static string ColorDialogService_SelectColor => Get(nameof(ColorDialogService_SelectColor));
         public static string Converted => Get(nameof(Converted));
@@ -112,6 +125,7 @@ namespace Mobile.LocalizedStrings
         public static string PositionImpact_Open => Get(nameof(PositionImpact_Open));
         public static string PositionImpact_PartialClose => Get(nameof(PositionImpact_PartialClose));
         public static string PositionImpact_Reverse => Get(nameof(PositionImpact_Reverse));
+        public static string RecentlyUsed => Get(nameof(RecentlyUsed));
         public static string RemoveFromList => Get(nameof(RemoveFromList));
         public static string SelectInvestment => Get(nameof(SelectInvestment));
         public static string Sell => Get(nameof(Sell));
@@ -196,6 +210,7 @@ namespace Mobile.LocalizedStrings
         public static string Trading_YourRequestTo_0__1_OrderFor_2_Of_3_WasNotSentBecauseYouHaveTooManyOpenPositionsAndOrders => Get(nameof(Trading_YourRequestTo_0__1_OrderFor_2_Of_3_WasNotSentBecauseYouHaveTooManyOpenPositionsAndOrders));
         public static string Trading_YourRequestTo_0__1_of_2_WasNotSentBecauseTheVolumeOfOrderWasAbnormal => Get(nameof(Trading_YourRequestTo_0__1_of_2_WasNotSentBecauseTheVolumeOfOrderWasAbnormal));
         public static string Type => Get(nameof(Type));
+        public static string TypeIndicatorNameLikeSmaOrRsi => Get(nameof(TypeIndicatorNameLikeSmaOrRsi));
         public static string UsaResidentConfirmation_Confirm => Get(nameof(UsaResidentConfirmation_Confirm));
         public static string UsaResidentConfirmation_Message => Get(nameof(UsaResidentConfirmation_Message));
         public static string UsaResidentConfirmation_Title => Get(nameof(UsaResidentConfirmation_Title));

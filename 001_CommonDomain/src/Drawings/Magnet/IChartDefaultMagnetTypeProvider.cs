@@ -5,6 +5,6 @@ namespace Common.Domain.Drawings.Magnet
     /// </summary>
     public interface IChartDefaultMagnetTypeProvider
     {
-        MagnetType MagnetType { get; }
+        MagnetType MagnetType { get; set; }
     }
 }

@@ -7,6 +7,7 @@ using Android.Widget;
 using AndroidX.Core.Widget;
 using Common.Domain.Drawings.Magnet;
 using Core.Binding;
+using BindingContext = Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 using Core.Binding.Converters;
 using JetBrains.Annotations;

@@ -6,6 +6,7 @@ using Android.Util;
 using Android.Widget;
 using AndroidX.Core.Widget;
 using Core.Binding;
+using BindingContext = Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 using Core.Binding.Converters;
 using JetBrains.Annotations;

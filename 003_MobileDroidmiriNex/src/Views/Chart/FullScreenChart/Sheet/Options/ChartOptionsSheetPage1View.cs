@@ -1,3 +1,9 @@
+using Android.Views;
+using Core.Binding.BindingContext;
+using Mobile.Droid.miriNex.Extensions;
+using Mobile.Droid.Infrastructure.Views;
+using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
+
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Options;
 
 /// <summary>

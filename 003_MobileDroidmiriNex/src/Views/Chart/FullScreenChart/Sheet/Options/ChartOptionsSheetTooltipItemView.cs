@@ -1,7 +1,17 @@
+using Android.Content;
 using Android.Content.Res;
+using Android.Runtime;
+using Android.Util;
+using Android.Widget;
 using AndroidX.Core.Widget;
+using Core.Binding.BindingContext;
+using JetBrains.Annotations;
+using Mobile.Droid.miriNex.Extensions;
+using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Options;
 
