@@ -39,7 +39,7 @@ namespace Mobile.Droid.miriNex.CoreBinding.Views
         /// <summary>
         /// Binds the row; called once, after the constructor.
         /// </summary>
-        public void Initialize()
+        public override void Initialize()
         {
             _bindingBehavior ??= new BindingBehavior<TView, TViewModel>(null, new BindingSetFactory(), (TView)this);
             Localize();

@@ -41,5 +41,16 @@ namespace Mobile.Droid.miriNex.CoreBinding.Views
         }
 
         #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// Binds the row once it is made; a row with no bindings has nothing to do.
+        /// </summary>
+        public virtual void Initialize()
+        {
+        }
+
+        #endregion
     }
 }

@@ -1,12 +1,16 @@
 using System;
 using System.Linq;
 using Android.App;
-using Common.Domain.Drawings.Magnet;
+using Android.Views;
+using Android.Widget;
+using Common.Domain.Chart;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Threading;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
 using Mobile.Droid.miriNex;
+using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Options;
+using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Infrastructure.Persistence;
 using Mobile.ViewModels.Chart;
@@ -27,8 +31,7 @@ namespace Mobile.Tests.Screens.Chart
 
         private static void OnUI(Action action) => Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(action).Wait();
 
-        [Fact]
-        public void AnOptionSwitchedOnItsPageIsSavedAndADisabledOneIsNot()
+        private static MainActivity Start()
         {
             ScreenHost.UseAppContainers();
             var activity = new MainActivity();
@@ -36,6 +39,54 @@ namespace Mobile.Tests.Screens.Chart
             host.CallActivityOnCreate(activity, null);
             host.CallActivityOnStart(activity);
             host.CallActivityOnResume(activity);
+            return activity;
+        }
+
+        private static PersistenceService Reload() => new PersistenceService(new DroidPlatformSpecificSettingsStorage(Application.Context), typeof(MainApplication).Assembly);
+
+        private static BindableFlowLayout ShowFramePeriods(MainActivity activity, params ChartFramePeriod[] favorites)
+        {
+            var memento = Resolver.Instance.Resolve<ChartFramePeriodsMemento>();
+            (memento.FavoriteFramePeriods, memento.SelectedFramePeriod) = (favorites.ToList(), favorites[0]);
+            var sheet = new ChartFramePeriodSheetView(activity);
+            OnUI(() => { activity.ContentFrame.AddView(sheet); sheet.DataContext = Resolver.Instance.Resolve<IChartFramePeriodSheetViewModel>(); });
+            return sheet.FindViewById<BindableFlowLayout>(Resource.Id.bindableFlowLayout);
+        }
+
+        private static void Tap(BindableFlowLayout items, int index) =>
+            OnUI(() => { (items.GetChildAt(index).FindViewById<View>(Resource.Id.basic_text_selectable_view_text) ?? items.GetChildAt(index).FindViewById<View>(Resource.Id.imageView)).PerformClick(); });
+
+        [Fact]
+        public void ATimeFrameIsPickedAndAnotherMarkedFavouriteAndBothAreSaved()
+        {
+            var items = ShowFramePeriods(Start(), ChartFramePeriod.M1, ChartFramePeriod.H1);
+            Assert.Equal("H1", items.GetChildAt(1).FindViewById<TextView>(Resource.Id.basic_text_selectable_view_text).Text);
+
+            Tap(items, 1);
+            Tap(items, 2);
+            Assert.Equal(27, items.ChildCount);
+            Tap(items, 4);
+
+            var saved = Reload().Get<ChartFramePeriodsMemento>();
+            Assert.Equal(ChartFramePeriod.H1, saved.SelectedFramePeriod);
+            Assert.Equal(new[] { ChartFramePeriod.M1, ChartFramePeriod.M5, ChartFramePeriod.H1 }, saved.FavoriteFramePeriods);
+        }
+
+        [Fact]
+        public void TheLastFavouriteTimeFrameCannotBeUnmarked()
+        {
+            var items = ShowFramePeriods(Start(), ChartFramePeriod.D1);
+            Tap(items, 1);
+
+            Tap(items, 21);
+
+            Assert.Equal(new[] { ChartFramePeriod.D1 }, Resolver.Instance.Resolve<ChartFramePeriodsMemento>().FavoriteFramePeriods);
+        }
+
+        [Fact]
+        public void AnOptionSwitchedOnItsPageIsSavedAndADisabledOneIsNot()
+        {
+            var activity = Start();
             var settings = Resolver.Instance.Resolve<IChartSettingsPersistenceService>();
             settings.Options = 0;
 
@@ -46,8 +97,7 @@ namespace Mobile.Tests.Screens.Chart
             OnUI(() => { page.FindViewById<ChartOptionsSheetItemView>(Resource.Id.targetsOption).PerformClick(); });
 
             Assert.Equal(ChartOption.AskLine, settings.Options);
-            var reloaded = new PersistenceService(new DroidPlatformSpecificSettingsStorage(Application.Context), typeof(MainApplication).Assembly);
-            Assert.Equal(ChartOption.AskLine, reloaded.Get<ChartSettingsMemento>().Options);
+            Assert.Equal(ChartOption.AskLine, Reload().Get<ChartSettingsMemento>().Options);
         }
     }
 }

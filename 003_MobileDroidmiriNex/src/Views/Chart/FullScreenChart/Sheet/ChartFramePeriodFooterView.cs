@@ -6,15 +6,11 @@ using Core.Binding.Bindings;
 using Core.Binding.BindingContext;
 using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex.Converters;
-using Mobile.Droid.miriNex.CoreBinding.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.ItemTemplateSelectors;
-using Mobile.Droid.miriNex.Resources.ItemTemplateSelectors;
 using Mobile.Droid.miriNex.Views.Controls;
-using Mobile.ViewModels.Animations.MiriNex.Intro;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
-using ItemClickEventArgs = Android.Widget.AdapterView.ItemClickEventArgs;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet
 {

@@ -8,7 +8,6 @@ using Android.Widget;
 using Core.Binding.Bindings;
 using Core.Binding.BindingContext;
 using Core.Framework.Extension.System;
-using Mobile.Droid.miriNex.CoreBinding.Extensions;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.ItemTemplateSelectors;
@@ -16,7 +15,6 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.ViewModels;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
-using ItemClickEventArgs = Android.Widget.AdapterView.ItemClickEventArgs;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet
 {

@@ -7,6 +7,7 @@ using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Converters;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
+using BindingSet = Core.Binding.BindingContext.MvxFluentBindingDescriptionSet<Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.FavoriteChartFramePeriodView, Mobile.ViewModels.Chart.FullScreenChart.Sheet.IFavoriteChartFramePeriodViewModel>;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet {
 	/// <summary>
