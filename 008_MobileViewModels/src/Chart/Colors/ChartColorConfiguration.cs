@@ -30,6 +30,7 @@ namespace Mobile.ViewModels.Chart.Colors
             OptionRingOff = divider;
             MenuLabelAccentForeground = accent;
             ActiveHintTextColor = accent;
+            HintTextColor = MenuLabelForeground_HalfTransparent;
             IconColor = icon;
             ToolsPanelTint = icon;
         }
@@ -40,6 +41,7 @@ namespace Mobile.ViewModels.Chart.Colors
 
         public Color ActiveHintTextColor { get; }
         public Color Background { get; }
+        public Color HintTextColor { get; }
         public Color IconColor { get; }
         public Color MenuLabelAccentForeground { get; }
         public Color MenuLabelForeground { get; }

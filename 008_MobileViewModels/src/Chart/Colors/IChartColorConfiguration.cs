@@ -15,6 +15,8 @@ namespace Mobile.ViewModels.Chart.Colors
 
         Color ActiveHintTextColor { get; }
 
+        Color HintTextColor { get; }
+
         Color Background { get; }
 
         Color IconColor { get; }

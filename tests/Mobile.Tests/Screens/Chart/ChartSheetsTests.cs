@@ -11,10 +11,12 @@ using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Options;
 using Mobile.Droid.miriNex.Views.Controls;
+using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Infrastructure.Persistence;
 using Mobile.ViewModels.Chart;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
+using Mobile.ViewModels.Chart.IndicatorList.Menu;
 using Mobile.ViewModels.Chart.Settings;
 using Xunit;
 
@@ -65,7 +67,7 @@ namespace Mobile.Tests.Screens.Chart
             Tap(items, 1);
             Tap(items, 2);
             Assert.Equal(27, items.ChildCount);
-            Tap(items, 4);
+            Tap(items, (int)ChartFramePeriod.M5);
 
             var saved = Reload().Get<ChartFramePeriodsMemento>();
             Assert.Equal(ChartFramePeriod.H1, saved.SelectedFramePeriod);
@@ -78,9 +80,27 @@ namespace Mobile.Tests.Screens.Chart
             var items = ShowFramePeriods(Start(), ChartFramePeriod.D1);
             Tap(items, 1);
 
-            Tap(items, 21);
+            Tap(items, (int)ChartFramePeriod.D1);
 
             Assert.Equal(new[] { ChartFramePeriod.D1 }, Resolver.Instance.Resolve<ChartFramePeriodsMemento>().FavoriteFramePeriods);
+        }
+
+        [Fact]
+        public void ARecentlyUsedIndicatorPickedGoesOnTheChartAndToTheTop()
+        {
+            var activity = Start();
+            var memento = Resolver.Instance.Resolve<ChartIndicatorsMemento>();
+            (memento.ChartIndicators, memento.RecentlyUsedIndicators) = (new(), new() { "SMA", "RSI" });
+            var sheet = new ChartIndicatorSheetView(activity);
+            OnUI(() => { activity.ContentFrame.AddView(sheet); sheet.DataContext = Resolver.Instance.Resolve<IChartIndicatorSheetViewModel>(); });
+            var list = sheet.FindViewById<DecoratedRecyclerView>(Resource.Id.chart_indicator_sheet_recently_used);
+            TextView Row(int index) => list.GetChildAt(index).FindViewById<TextView>(Resource.Id.chart_indicator_sheet_item_name);
+
+            OnUI(() => { Row(1).PerformClick(); });
+
+            Assert.Equal(("RSI", "SMA"), (Row(0).Text, Row(1).Text));
+            var saved = Reload().Get<ChartIndicatorsMemento>();
+            Assert.Equal(("RSI", "RSI SMA"), (string.Join(" ", saved.ChartIndicators), string.Join(" ", saved.RecentlyUsedIndicators)));
         }
 
         [Fact]

@@ -12,6 +12,7 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Chart.IndicatorList.Menu;
+using BindingSet = Core.Binding.BindingContext.MvxFluentBindingDescriptionSet<Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.ChartIndicatorSheetView, Mobile.ViewModels.Chart.IndicatorList.Menu.IChartIndicatorSheetViewModel>;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet {
 	/// <summary>
