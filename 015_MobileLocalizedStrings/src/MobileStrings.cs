@@ -27,6 +27,7 @@ namespace Mobile.LocalizedStrings
         public static string ColorDialogService_SelectColor => Get(nameof(ColorDialogService_SelectColor));
         public static string Converted => Get(nameof(Converted));
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
+        public static string CopyAccountSelector_Info => Get(nameof(CopyAccountSelector_Info));
         public static string CreateAccount => Get(nameof(CreateAccount));
         public static string CTID_EnterYourEmailOrCTID => Get(nameof(CTID_EnterYourEmailOrCTID));
         public static string CTID_EnterYourPassword => Get(nameof(CTID_EnterYourPassword));
@@ -38,6 +39,7 @@ namespace Mobile.LocalizedStrings
         public static string Date => Get(nameof(Date));
         public static string DefaultShapeSetUpDescription => Get(nameof(DefaultShapeSetUpDescription));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
+        public static string Demo => Get(nameof(Demo));
         public static string Deposit => Get(nameof(Deposit));
         public static string Descending => Get(nameof(Descending));
         public static string DrawingShapeSetUpDescription => Get(nameof(DrawingShapeSetUpDescription));
@@ -77,6 +79,7 @@ namespace Mobile.LocalizedStrings
         public static string Last7DaysPeriod => Get(nameof(Last7DaysPeriod));
         public static string Last90DaysPeriod => Get(nameof(Last90DaysPeriod));
         public static string LastDayPeriod => Get(nameof(LastDayPeriod));
+        public static string Live => Get(nameof(Live));
         public static string Log_In => Get(nameof(Log_In));
         public static string Lots => Get(nameof(Lots));
         public static string ManageAccounts => Get(nameof(ManageAccounts));
@@ -105,6 +108,7 @@ namespace Mobile.LocalizedStrings
         public static string PositionImpact_Reverse => Get(nameof(PositionImpact_Reverse));
         public static string RemoveFromList => Get(nameof(RemoveFromList));
         public static string SelectInvestment => Get(nameof(SelectInvestment));
+        public static string SelectInvestment_CopyTradingAccount_0_ => Get(nameof(SelectInvestment_CopyTradingAccount_0_));
         public static string Sell => Get(nameof(Sell));
         public static string SixMonths => Get(nameof(SixMonths));
         public static string Strategies => Get(nameof(Strategies));

@@ -21,5 +21,13 @@ namespace Mobile.Droid.miriNex.Extensions
         {
             return new Color(color.R, color.G, color.B, color.A);
         }
+
+        /// <summary>
+        /// The colour with <paramref name="alpha"/> as its opacity, 0 clear to 255 opaque.
+        /// </summary>
+        public static Color AddTransparency(this Color color, byte alpha)
+        {
+            return new Color(color.R, color.G, color.B, alpha);
+        }
     }
 }

@@ -18,6 +18,11 @@ namespace Mobile.Tests.Screens
         private static readonly (Core.Container.IResolver Root, Core.Container.IResolver App) _containers = Start();
 
         /// <summary>
+        /// The containers the app's start built.
+        /// </summary>
+        public static (Core.Container.IResolver Root, Core.Container.IResolver App) Containers => _containers;
+
+        /// <summary>
         /// The app's own start builds the containers, as on a device.
         /// </summary>
         private static (Core.Container.IResolver, Core.Container.IResolver) Start()

@@ -4,9 +4,9 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
-using AndroidX.AppCompat.App;
 using Google.Android.Material.Button;
 using Mobile.Droid.miriNex.Views;
+using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.ViewModels.Apps.CopyApp.Followers.SelectInvestment;
 using System.Runtime.CompilerServices;
@@ -37,7 +37,8 @@ namespace Mobile.Droid.miriNex.Infrastructure.Dialogs
             
             // The holder creator must be set before binding the items source so that rows created
             // for the brokers list use this holder type.
-            BrokersList.SetViewHolderCreator((itemView, context) => new SelectInvestmentDialogFragmentBrokersListItemHolder(itemView, context));
+            // Mended: the holder was named ...BrokersListItemHolder here; its class is ...AccountsListItemHolder.
+            BrokersList.SetViewHolderCreator((itemView, context) => new SelectInvestmentDialogFragmentAccountsListItemHolder(itemView, context));
 
             bindingSet.BindItemsSource(BrokersList, vm => vm.Brokers);
             bindingSet.BindClickAndEnability(CancelButton, vm => vm.CancelCommand);

@@ -1,7 +1,7 @@
 // Stand-in for the Android device and its .NET bindings: a canvas. Nothing is drawn.
 namespace Android.Graphics
 {
-    public class Canvas : Java.Lang.Object
+    public partial class Canvas : Java.Lang.Object
     {
         public Canvas(Bitmap bitmap)
         {

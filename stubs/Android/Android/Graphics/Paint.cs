@@ -1,7 +1,7 @@
 // Stand-in for the Android device and its .NET bindings: how shapes are painted: colour, style and path effect, kept.
 namespace Android.Graphics
 {
-    public class Paint : Java.Lang.Object
+    public partial class Paint : Java.Lang.Object
     {
         public Color Color { get; set; }
 

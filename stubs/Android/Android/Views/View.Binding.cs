@@ -149,6 +149,11 @@ namespace Android.Views
             var changed = l != Left || t != Top || r != Right || b != Bottom;
             var (oldLeft, oldTop, oldRight, oldBottom) = (Left, Top, Right, Bottom);
             (Left, Top, Right, Bottom) = (l, t, r, b);
+            if (r - l != oldRight - oldLeft || b - t != oldBottom - oldTop)
+            {
+                OnSizeChanged(r - l, b - t, oldRight - oldLeft, oldBottom - oldTop);
+            }
+
             OnLayout(changed, l, t, r, b);
             if (changed)
             {

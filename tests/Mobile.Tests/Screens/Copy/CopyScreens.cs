@@ -2,62 +2,75 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.App;
 using Android.Views;
 using Common.Domain;
-using Common.Domain.Copy.StrategyProviders;
 using Common.Domain.Application;
+using Common.Domain.Copy.Accounts;
+using Common.Domain.Copy.StrategyProviders;
 using Core.Container;
-using System.Runtime.CompilerServices;
-using Mobile.Droid.Infrastructure.Views;
-using Mobile.Droid.miriNex.MvxConfiguration;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Cancellation;
 using Mobile.Tests.Copy;
-using Mobile.ViewModels.Base;
-using Mobile.ViewModels.Services.Navigation;
+using Mobile.Tests.ViewModels.Accounts;
+using Mobile.ViewModels.Services;
+using Mobile.ViewModels.Services.Dialogs;
 
 namespace Mobile.Tests.Screens.Copy
 {
     /// <summary>
-    /// The copy app's container as its screens reach it: the app's exports, with the copy-trading
-    /// server's strategies given by <see cref="Strategies"/>.
+    /// The copy app's container as its screens reach it: a "Copy" scope over the app's containers,
+    /// with the copy-trading server's strategies and accounts given by the tests.
     /// </summary>
     internal static class CopyScreens
     {
         public static readonly TestStrategyProvidersService Strategies = new TestStrategyProvidersService();
 
-        public static readonly IResolver Copy;
+        public static readonly TestCopyAccounts Accounts = new TestCopyAccounts();
 
-        static CopyScreens()
+        public static readonly TestDialogs Dialogs = new TestDialogs();
+
+        public static readonly IResolver Copy = ScreenHost.Containers.App.BeginLifetimeScope(scope =>
         {
-            // The host's start first, then the app's exports over it, as the running app has them.
-            RuntimeHelpers.RunClassConstructor(typeof(ScreenHost).TypeHandle);
-            _ = Android.App.Application.Context ?? new Android.App.Application();
-            var app = typeof(AssemblyModule).Assembly;
-            var builder = new ContainerBuilder();
-            builder.RegisterExports(app);
-            builder.RegisterModule(new Mobile.Droid.miriNex.AssemblyModule());
-            builder.RegisterInstance<IBindingBehaviorFactory>(new BindingBehaviorFactory(null, new BindingSetFactory()));
-            builder.RegisterInstance<ITopViewModelService>(new TopViewModel());
-            builder.RegisterInstance<IStrategyProvidersService>(Strategies);
-            var container = builder.Build();
-            RootResolver.Instance = container;
-            Resolver.Instance = container;
-            Copy = container.BeginLifetimeScope(scope => scope.RegisterExports(app, "Copy"));
+            scope.RegisterExports(typeof(AssemblyModule).Assembly, "Copy");
+            scope.RegisterInstance<IStrategyProvidersService>(Strategies);
+            scope.RegisterInstance<ICopyAccountsService>(Accounts);
+            scope.RegisterInstance<IDialogService>(Dialogs);
+            // The device's soft keyboard, which a dialog hides as it shows.
+            scope.RegisterInstance(System.Reflection.DispatchProxy.Create<IHideKeyboardUIThreadService, Container.ExportsResolveTests.EmptyStandIn>());
+        });
+
+        /// <summary>
+        /// A resumed activity over the app's containers and the copy scope, for a view or dialog shown
+        /// on its own.
+        /// </summary>
+        public static TActivity Resumed<TActivity>() where TActivity : Activity, new()
+        {
+            (RootResolver.Instance, Resolver.Instance) = (ScreenHost.Containers.Root, Copy);
+            var activity = new TActivity();
+            var host = new Instrumentation();
+            host.CallActivityOnCreate(activity, null);
+            host.CallActivityOnStart(activity);
+            host.CallActivityOnResume(activity);
+            return activity;
         }
 
         public static IEnumerable<View> Descendants(this View view) =>
             view is ViewGroup group ? Enumerable.Range(0, group.ChildCount).Select(group.GetChildAt).SelectMany(c => c.Descendants().Prepend(c)) : Enumerable.Empty<View>();
+    }
 
-        /// <summary>
-        /// The start's top screen: nothing shown on top.
-        /// </summary>
-        private sealed class TopViewModel : ITopViewModelService
-        {
-            public INavigatableViewModel NavigatableViewModel => null;
-            public Type TypeOfNavigatableViewModel => null;
-            public IViewModel UIThreadCurrentTabViewModel => null;
-        }
+    /// <summary>
+    /// The copy-trading server's accounts and investments, as a test sets them.
+    /// </summary>
+    public sealed class TestCopyAccounts : ICopyAccountsService
+    {
+        public IReadOnlyList<CopyParentAccount> ParentAccounts { get; set; } = Array.Empty<CopyParentAccount>();
+
+        public IReadOnlyList<CopyInvestment> Investments { get; set; } = Array.Empty<CopyInvestment>();
+
+        public event Action Changed;
+
+        public void Send() => Changed?.Invoke();
     }
 
     /// <summary>
