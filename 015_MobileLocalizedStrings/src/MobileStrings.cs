@@ -28,6 +28,10 @@ namespace Mobile.LocalizedStrings
         public static string Converted => Get(nameof(Converted));
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
         public static string CopyAccountSelector_Info => Get(nameof(CopyAccountSelector_Info));
+        public static string CopyingStatus_Enabled => Get(nameof(CopyingStatus_Enabled));
+        public static string CopyingStatus_Paused => Get(nameof(CopyingStatus_Paused));
+        public static string CopyingStatus_Pending => Get(nameof(CopyingStatus_Pending));
+        public static string CopyingStatus_Stopping => Get(nameof(CopyingStatus_Stopping));
         public static string CreateAccount => Get(nameof(CreateAccount));
         public static string CTID_EnterYourEmailOrCTID => Get(nameof(CTID_EnterYourEmailOrCTID));
         public static string CTID_EnterYourPassword => Get(nameof(CTID_EnterYourPassword));

@@ -119,7 +119,7 @@ namespace Mobile.Tests.Copy
         public DateTime? UtcToUserTime(DateTime? utcTime) => utcTime + UserOffset;
     }
 
-    public sealed record TestFollower(DateTime StartCopyingUtcDateTime) : IFollower;
+    public sealed record TestFollower(DateTime StartCopyingUtcDateTime, FollowerStatus Status = FollowerStatus.Active, bool IsCollateralOver = false) : IFollower;
 
     public sealed record TestStrategyProvider(IStrategyProviderDetails Details, string Name = null, bool IsDeleted = false, bool IsFavorite = false) : IStrategyProvider;
 

@@ -11,5 +11,12 @@ namespace Common.Domain.Copy.Followers
         /// When the copying started, in UTC.
         /// </summary>
         DateTime StartCopyingUtcDateTime { get; }
+
+        FollowerStatus Status { get; }
+
+        /// <summary>
+        /// Whether the copy's losses went over its collateral.
+        /// </summary>
+        bool IsCollateralOver { get; }
     }
 }

@@ -8,13 +8,18 @@ using Android.Widget;
 using AndroidX.Fragment.App;
 using Common.Domain.Copy.Accounts;
 using Common.Domain.Copy.Equity;
+using Common.Domain.Copy.Followers;
 using Mobile.Droid.miriNex;
+using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Infrastructure.Dialogs;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.EquityChart;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.Followers.AccountSelector;
+using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.ComboBoxes;
 using Mobile.LocalizedStrings;
+using Mobile.Tests.Copy;
 using Mobile.Tests.ViewModels.Accounts;
+using Mobile.ViewModels.Apps.CopyApp.Followers;
 using Mobile.ViewModels.Apps.CopyApp.Followers.SelectInvestment;
 using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying.AccountSelector;
 using Mobile.ViewModels.Instrumentation.Formatting;
@@ -126,6 +131,17 @@ namespace Mobile.Tests.Screens.Copy
             Assert.Equal(Points(0, 200, 100, 100, 200, 220), canvas.Paths[1].Path.Points);
             Assert.Equal(Points(0, 200, 100, 150, 200, 150), canvas.Paths[2].Path.Points);
             Assert.Equal(unchecked((int)0xFF00A3E0), canvas.Paths[1].Paint.Color.ToArgb());
+        }
+
+        [Fact]
+        public void ActionMenuHeaderNamesAPausedFollowersStatusInTheNegativeColour()
+        {
+            var activity = CopyScreens.Resumed<Android.App.Activity>();
+            var follower = new FollowerViewModel(new TestFollower(System.DateTime.UtcNow, FollowerStatus.Paused));
+            var header = ActionMenuHeaderHolder.CreateAndInitialize(new MvxSimpleLayoutInflaterHolder(LayoutInflater.From(activity)), follower, new LinearLayout(activity), Resource.Layout.follower_action_menu_header);
+            var text = header.Content.FindViewById<TextView>(Resource.Id.follower_action_menu_header_textView);
+
+            Assert.Equal((MobileStrings.CopyingStatus_Paused, unchecked((int)0xFFF23D4F)), (text.Text, text.CurrentTextColor));
         }
     }
 }
