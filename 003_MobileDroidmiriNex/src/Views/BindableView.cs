@@ -63,6 +63,11 @@ namespace Mobile.Droid.miriNex.Views
         /// </summary>
         public virtual InflatePriority InflatePriority => InflatePriority.Low;
 
+        /// <summary>
+        /// Whether a touch outside a focused field hides the keyboard.
+        /// </summary>
+        protected virtual bool HasHideKeyboardOnTouchIfNotFocusedBehavior => false;
+
         #endregion
 
         #region Public Methods

@@ -46,8 +46,10 @@ namespace Android.App
             }
 
             IsShowing = false;
+            _shown.Remove(this);
             _content.DispatchDetachedFromWindow();
             Dismissed?.Invoke(this);
+            DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public void SetContentView(View view)
@@ -61,6 +63,7 @@ namespace Android.App
             if (!IsShowing)
             {
                 IsShowing = true;
+                _shown.Add(this);
                 Current = this;
                 _content.DispatchAttachedToWindow();
             }

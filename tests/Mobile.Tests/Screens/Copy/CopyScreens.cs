@@ -13,7 +13,6 @@ using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Cancellation;
 using Mobile.Tests.Copy;
 using Mobile.Tests.ViewModels.Accounts;
-using Mobile.ViewModels.Services;
 using Mobile.ViewModels.Services.Dialogs;
 
 namespace Mobile.Tests.Screens.Copy
@@ -36,8 +35,6 @@ namespace Mobile.Tests.Screens.Copy
             scope.RegisterInstance<IStrategyProvidersService>(Strategies);
             scope.RegisterInstance<ICopyAccountsService>(Accounts);
             scope.RegisterInstance<IDialogService>(Dialogs);
-            // The device's soft keyboard, which a dialog hides as it shows.
-            scope.RegisterInstance(System.Reflection.DispatchProxy.Create<IHideKeyboardUIThreadService, Container.ExportsResolveTests.EmptyStandIn>());
         });
 
         /// <summary>
