@@ -26,7 +26,9 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
     /// only. A view model's view is the app's class named as the view model without "Model" (and
     /// without the leading "I" of an interface): XViewModel and IXViewModel are shown by XView, a
     /// fragment or a bindable view, which is created, bound to the view model and put in the
-    /// activity's content frame. Closing the last screen finishes the activity.
+    /// activity's content frame. A dialog's view may be named XDialogView or XDialogFragment (for
+    /// XViewModel or XPageViewModel); a dialog fragment is shown as a dialog over the screens
+    /// below it. Closing the last screen finishes the activity.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(INavigationService), typeof(ITopViewModelService), typeof(ITopFragmentUIThreadService), typeof(IMainThreadMainActivityProvider), typeof(DroidNavigationService))]
     public sealed class DroidNavigationService : INavigationService, ITopViewModelService, ITopFragmentUIThreadService, IMainThreadMainActivityProvider
@@ -38,7 +40,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
         private readonly List<Screen> _screens = new List<Screen>();
         private readonly IUIThreadDispatcher _uiThreadDispatcher;
         private MainActivity _activity;
-        private Screen _shown;
+        private List<Screen> _visible = new List<Screen>();
 
         #endregion
 
@@ -94,9 +96,12 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
                 return null;
             }
 
-            var viewName = name.Substring(0, name.Length - "Model".Length);
-            return typeof(DroidNavigationService).Assembly.GetTypes().FirstOrDefault(t => t.Name == viewName && !t.IsAbstract
-                && (typeof(Fragment).IsAssignableFrom(t) || typeof(View).IsAssignableFrom(t)) && typeof(IMvxBindingContextOwner).IsAssignableFrom(t));
+            var baseName = name.Substring(0, name.Length - "ViewModel".Length);
+            var dialogName = baseName.EndsWith("Page", StringComparison.Ordinal) ? baseName.Substring(0, baseName.Length - "Page".Length) : baseName;
+            var viewTypes = typeof(DroidNavigationService).Assembly.GetTypes().Where(t => !t.IsAbstract
+                && (typeof(Fragment).IsAssignableFrom(t) || typeof(View).IsAssignableFrom(t)) && typeof(IMvxBindingContextOwner).IsAssignableFrom(t)).ToArray();
+            return new[] { baseName + "View", dialogName + "DialogView", dialogName + "DialogFragment" }
+                .Select(viewName => viewTypes.FirstOrDefault(t => t.Name == viewName)).FirstOrDefault(t => t != null);
         }
 
         /// <summary>
@@ -128,7 +133,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
         public void Attach(MainActivity activity)
         {
             _activity = activity;
-            _shown = null;
+            _visible = new List<Screen>();
             ShowTop();
         }
 
@@ -137,7 +142,7 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
             if (_activity == activity)
             {
                 _activity = null;
-                _shown = null;
+                _visible = new List<Screen>();
             }
         }
 
@@ -227,22 +232,48 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
             _uiThreadDispatcher.ExecuteAsync(() =>
             {
                 var activity = _activity;
-                var top = Top;
-                if (activity == null || top == _shown)
+                if (activity == null)
                 {
                     return;
                 }
 
-                _shown?.Hide(activity);
-                _shown = top;
-                if (top == null)
+                // The top screen and, under a dialog, the screens down to the first that is not one.
+                var visible = new List<Screen>();
+                lock (_screens)
+                {
+                    for (var i = _screens.Count - 1; i >= 0; i--)
+                    {
+                        visible.Insert(0, _screens[i]);
+                        if (!_screens[i].IsDialog)
+                        {
+                            break;
+                        }
+                    }
+                }
+
+                var shown = _visible;
+                if (visible.SequenceEqual(shown))
+                {
+                    return;
+                }
+
+                foreach (var screen in shown.Except(visible))
+                {
+                    screen.Hide(activity);
+                }
+
+                _visible = visible;
+                if (visible.Count == 0)
                 {
                     _logger.Info("The last screen is closed");
                     activity.Finish();
                     return;
                 }
 
-                top.Show(activity);
+                foreach (var screen in visible.Except(shown))
+                {
+                    screen.Show(activity);
+                }
             });
         }
 
@@ -266,6 +297,8 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
 
             public IViewModel ViewModel { get; }
 
+            public bool IsDialog => typeof(DialogFragment).IsAssignableFrom(_viewType);
+
             object IFragmentWithDataContext.DataContext => ViewModel;
 
             public void Show(MainActivity activity)
@@ -279,7 +312,11 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
                     ((IMvxBindingContextOwner)_view).BindingContext.DataContext = ViewModel;
                 }
 
-                if (_view is Fragment fragment)
+                if (_view is DialogFragment dialog)
+                {
+                    dialog.Show(activity.SupportFragmentManager, _viewType.Name);
+                }
+                else if (_view is Fragment fragment)
                 {
                     activity.SupportFragmentManager.BeginTransaction().Add(activity.ContentFrame.Id, fragment, _viewType.Name).Commit();
                 }
@@ -291,7 +328,11 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
 
             public void Hide(MainActivity activity)
             {
-                if (_view is Fragment fragment)
+                if (_view is DialogFragment dialog)
+                {
+                    dialog.Dismiss();
+                }
+                else if (_view is Fragment fragment)
                 {
                     activity.SupportFragmentManager.BeginTransaction().Remove(fragment).Commit();
                 }

@@ -78,6 +78,11 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         public bool ErrorEnabled { get; set; }
 
+        /// <summary>
+        /// The error shown under the text while <see cref="ErrorEnabled"/>.
+        /// </summary>
+        public string Error { get; set; }
+
         #endregion
 
         #region Public Methods

@@ -2,7 +2,7 @@ using Common.Domain.Drawings.Selection;
 using Mobile.ViewModels.Chart.Drawings.Shapes;
 using Mobile.ViewModels.Chart.Geometry;
 
-namespace Mobile.ViewModels.Chart.Drawings.DrawingModels
+namespace Mobile.ViewModels.Chart.Drawings
 {
     /// <summary>
     /// What the UI thread draws for one drawing, in screen pixels.

@@ -1,0 +1,14 @@
+// Stand-in for the chart renderer: the renderers' canvas over an Android canvas, measuring texts once. Nothing is drawn.
+using System.Collections.Generic;
+using Android.Graphics;
+using Mobile.Views.Canvas;
+
+namespace Mobile.Droid.miriNex.CanvasImplementation
+{
+    public sealed class AndroidPixelCanvas : IPixelCanvas
+    {
+        public AndroidPixelCanvas(Canvas canvas, Dictionary<StringPaintKeyKey, Rect> maxTextBoundsCache)
+        {
+        }
+    }
+}

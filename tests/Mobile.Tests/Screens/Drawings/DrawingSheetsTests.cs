@@ -1,0 +1,129 @@
+using System;
+using System.Linq;
+using Android.App;
+using Android.Views;
+using Android.Widget;
+using Common.Domain.Drawings;
+using Common.Domain.Drawings.FibonacciRetracement;
+using Common.Domain.Drawings.FibonacciRetracement.Levels;
+using Common.Domain.Drawings.Magnet;
+using Common.Domain.Drawings.PlacementMode;
+using Common.Domain.Persistence.Drawings;
+using Common.Domain.Repositories.Collections.Joint;
+using Core.Framework.Extension.Application;
+using Core.Framework.Extension.System;
+using Core.Framework.Extension.Threading;
+using Mobile.Droid.miriNex;
+using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Drawings;
+using Mobile.Droid.miriNex.Views.Controls;
+using Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Standard;
+using Mobile.Droid.miriNex.Views.Main;
+using Mobile.Droid.ViewModels.Settings;
+using Mobile.Infrastructure.Drawings.FibonacciRetracement;
+using Mobile.Tests.Domain;
+using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Services.Navigation;
+using Xunit;
+
+namespace Mobile.Tests.Screens.Drawings
+{
+    public class DrawingSheetsTests
+    {
+        private readonly TestPersistenceService _persistence = new TestPersistenceService();
+        private readonly IMainThreadFibonacciRetracement _drawing;
+        private readonly MainActivity _activity = new MainActivity();
+        private readonly IMainThreadChartColorsViewModel _colors =
+            new MainThreadChartColorsViewModel(new FakeApplicationThemeForMainThreadProvider(), new ColorConfigurationProvider());
+
+        public DrawingSheetsTests()
+        {
+            ScreenHost.UseAppContainers();
+            var levels = new LastEditedFibonacciLevels(new Lazy<FibonacciLevelCollectionMemento>(() => new FibonacciLevelCollectionMemento()));
+            var mementoFactory = new DrawingMementoFactory(new Lazy<IFibonacciRetracementMementoFactory>(() => new FibonacciRetracementMementoFactory(new Lazy<ILastEditedFibonacciLevels>(() => levels))));
+            var repository = new MainThreadDrawingRepository(new AllDrawingsMemento(), new DrawingFactory(mementoFactory), mementoFactory,
+                new CopyDrawingSettingsService(mementoFactory), new ChartDefaultMagnetTypeProvider(), new DrawingPlacementModeDetectionService(),
+                _persistence, new JointRepositoryItemsCollectionFactory());
+            repository.AddDrawing("EURUSD", DrawingType.FibonacciRetracement, false);
+            _drawing = (IMainThreadFibonacciRetracement)repository.Items.Single();
+            var host = new Instrumentation();
+            host.CallActivityOnCreate(_activity, null);
+            host.CallActivityOnStart(_activity);
+            host.CallActivityOnResume(_activity);
+        }
+
+        private static IMobileRelayCommandFactory Commands => Resolver.Instance.Resolve<IMobileRelayCommandFactory>();
+
+        private static void OnUI(Action action) => Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(action).Wait();
+
+        private TView Show<TView>(TView sheet, Action bind) where TView : View
+        {
+            OnUI(() => { _activity.ContentFrame.AddView(sheet); bind(); });
+            return sheet;
+        }
+
+        private static void TapTab(View sheet, int itemsId, int index, int tapId = 0) => OnUI(() =>
+        {
+            var tab = sheet.FindViewById<HorizontalItemsControl>(itemsId).ItemsPanel.GetChildAt(index);
+            (tapId == 0 ? tab : tab.FindViewById(tapId)).PerformClick();
+        });
+
+        private StandardColorPickerDialogView TapColour()
+        {
+            var sheet = new FullScreenChartDrawingDetailsSheetView(_activity);
+            var navigation = Resolver.Instance.Resolve<INavigationService>();
+            Show(sheet, () => sheet.DataContext = new DrawingDetailsSheetViewModel(Commands, navigation, _colors, _drawing, () => { }));
+            TapTab(sheet, Resource.Id.drawing_settings_parameters, 0, Resource.Id.drawing_parameters_sheet_parameter_view_image_view);
+            OnUI(() => { });
+            _persistence.Saved.Clear();
+            return (StandardColorPickerDialogView)_activity.SupportFragmentManager.FindFragmentByTag(nameof(StandardColorPickerDialogView));
+        }
+
+        [Fact]
+        public void TheColourTabOpensThePickerThroughNavigationAndItsPickRecoloursAndSavesTheDrawing()
+        {
+            var picker = TapColour();
+
+            OnUI(() =>
+            {
+                picker.View.FindViewById(2131233439).FindViewById(Resource.Id.color_circle).PerformClick();
+                picker.View.FindViewById(2131233432).PerformClick();
+            });
+
+            Assert.Equal(Color.FromArgb(255, 0xEF, 0x53, 0x50), _drawing.Color);
+            Assert.Single(_persistence.Saved);
+            OnUI(() => { });
+            Assert.Null(_activity.SupportFragmentManager.FindFragmentByTag(nameof(StandardColorPickerDialogView)));
+        }
+
+        [Fact]
+        public void ApplyingThePickerWithNoColourChosenLeavesTheDrawingAlone()
+        {
+            var before = _drawing.Color;
+
+            var picker = TapColour();
+            OnUI(() => picker.View.FindViewById(2131233432).PerformClick());
+
+            Assert.Equal(before, _drawing.Color);
+            Assert.Empty(_persistence.Saved);
+        }
+
+        [Fact]
+        public void HidingAPriceLevelInThePriceTabSavesTheRetracement()
+        {
+            var sheet = new FullScreenChartPriceTimeLevelsSheetView(_activity);
+            Show(sheet, () => sheet.DataContext = new PriceTimeLevelsSheetViewModel(Commands, _colors, _drawing));
+            Assert.Equal("Price", sheet.FindViewById<HorizontalItemsControl>(Resource.Id.drawing_details_price_time_items_list).ItemsPanel.GetChildAt(0).FindViewById<TextView>(Resource.Id.TitleView).Text);
+
+            TapTab(sheet, Resource.Id.drawing_details_price_time_items_list, 0);
+            var list = sheet.FindViewById<ViewGroup>(Resource.Id.drawing_details_price_time_selected_parameter_parameter_list);
+            Assert.Equal(ViewStates.Visible, list.Visibility);
+            var shown = _drawing.Levels[2].IsDisplayed;
+            OnUI(() => list.GetChildAt(2).FindViewById<CheckBox>(Resource.Id.checkbox).PerformClick());
+
+            Assert.Equal(!shown, _drawing.Levels[2].IsDisplayed);
+            Assert.NotEmpty(_persistence.Saved);
+        }
+    }
+}
