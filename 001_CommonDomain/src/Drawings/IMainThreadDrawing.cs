@@ -1,6 +1,7 @@
 using System;
 using Common.Domain.Drawings.Selection;
 using Core.Framework.Extension.System;
+using Common.Domain.Chart;
 
 namespace Common.Domain.Drawings
 {
@@ -29,5 +30,11 @@ namespace Common.Domain.Drawings
         void SetColor(Color color);
 
         void SetSelectedShapeFromMainThread(SelectedShape selectedShape);
+
+        /// <summary>
+        /// Moves the drawing's points; raises PointsUpdatedFromMainThread, on which the repository
+        /// saves it.
+        /// </summary>
+        void SetPointsFromMainThread(Point startPoint, Point endPoint);
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using Common.Domain.Drawings.Selection;
 using Core.Framework.Extension.System;
+using Common.Domain.Chart;
 
 namespace Common.Domain.Drawings
 {
@@ -46,6 +47,13 @@ namespace Common.Domain.Drawings
         {
             SelectedShape = selectedShape;
             SelectedShapeChangedFromMainThread?.Invoke(this);
+        }
+
+        public void SetPointsFromMainThread(Point startPoint, Point endPoint)
+        {
+            Memento.StartPoint = startPoint;
+            Memento.EndPoint = endPoint;
+            PointsUpdatedFromMainThread?.Invoke(this);
         }
     }
 }
