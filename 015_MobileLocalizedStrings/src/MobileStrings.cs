@@ -233,6 +233,14 @@ namespace Mobile.LocalizedStrings
         public static string UsaResidentConfirmation_Message => Get(nameof(UsaResidentConfirmation_Message));
         public static string UsaResidentConfirmation_Title => Get(nameof(UsaResidentConfirmation_Title));
         public static string _0_WasCopiedToClipboard => Get(nameof(_0_WasCopiedToClipboard));
+        public static string ChangeLevels => Get(nameof(ChangeLevels));
+        public static string Color => Get(nameof(Color));
+        public static string Levels => Get(nameof(Levels));
+        public static string LineDash => Get(nameof(LineDash));
+        public static string LineWidth => Get(nameof(LineWidth));
+        public static string MagnetTypeNone => Get(nameof(MagnetTypeNone));
+        public static string MagnetTypeStrong => Get(nameof(MagnetTypeStrong));
+        public static string MagnetTypeWeak => Get(nameof(MagnetTypeWeak));
         public static string Volume => Get(nameof(Volume));
 
         private static string Get(string key)

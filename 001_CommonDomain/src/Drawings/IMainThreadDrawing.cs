@@ -1,4 +1,5 @@
 using System;
+using Common.Domain.Drawings.Magnet;
 using Common.Domain.Drawings.Selection;
 using Core.Framework.Extension.System;
 
@@ -27,6 +28,8 @@ namespace Common.Domain.Drawings
         event Action<IMainThreadDrawing> SelectedShapeUpdatedFromUiThread;
 
         void SetColor(Color color);
+
+        void SetMagnetType(MagnetType magnetType);
 
         void SetSelectedShapeFromMainThread(SelectedShape selectedShape);
     }

@@ -1,4 +1,5 @@
 using System;
+using Common.Domain.Drawings.Magnet;
 using Common.Domain.Drawings.Selection;
 using Core.Framework.Extension.System;
 
@@ -34,6 +35,15 @@ namespace Common.Domain.Drawings
         public void SetColor(Color color)
         {
             Memento.Color = color;
+            RaiseSettingsChanged();
+        }
+
+        /// <summary>
+        /// Sets how the drawing's points snap to prices; the repository saves it.
+        /// </summary>
+        public void SetMagnetType(MagnetType magnetType)
+        {
+            Memento.MagnetType = magnetType;
             RaiseSettingsChanged();
         }
 

@@ -14,5 +14,10 @@ namespace Mobile.ViewModels.Extensions
         {
             return lengthInDiu * PixelsPerDiu;
         }
+
+        public static double ToPixels(this int lengthInDiu)
+        {
+            return ((double)lengthInDiu).ToPixels();
+        }
     }
 }

@@ -25,7 +25,7 @@ namespace Common.Domain.Drawings.FibonacciRetracement
         public void SetLevels(IFibonacciLevel[] levels)
         {
             ((FibonacciRetracementMemento)Memento).Levels = levels
-                .Select(level => new FibonacciLevelMemento { Percentage = level.Percentage, IsDisplayed = level.IsDisplayed })
+                .Select(level => new FibonacciLevelMemento { Percentage = level.Percentage, IsDisplayed = level.IsDisplayed, LineWidth = level.LineWidth, LineDash = level.LineDash, Color = level.Color })
                 .ToArray();
             Levels = CreateLevels();
             LevelsUpdated?.Invoke(this);

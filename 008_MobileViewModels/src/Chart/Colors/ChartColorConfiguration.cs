@@ -33,6 +33,7 @@ namespace Mobile.ViewModels.Chart.Colors
             HintTextColor = MenuLabelForeground_HalfTransparent;
             IconColor = icon;
             ToolsPanelTint = icon;
+            ToolsPanelBackground = panel;
         }
 
         #endregion
@@ -50,6 +51,7 @@ namespace Mobile.ViewModels.Chart.Colors
         public Color OptionRingOff { get; }
         public Color SheetPanelBackground { get; }
         public Color SheetPanelDivider { get; }
+        public Color ToolsPanelBackground { get; }
         public Color ToolsPanelTint { get; }
 
         #endregion

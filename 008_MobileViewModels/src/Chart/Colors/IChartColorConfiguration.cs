@@ -13,6 +13,8 @@ namespace Mobile.ViewModels.Chart.Colors
 
         Color ToolsPanelTint { get; }
 
+        Color ToolsPanelBackground { get; }
+
         Color ActiveHintTextColor { get; }
 
         Color HintTextColor { get; }

@@ -8,7 +8,7 @@ namespace Android.Widget
     /// <summary>
     /// Its progress stays between 0 and <see cref="Max"/>, which is 100 unless set.
     /// </summary>
-    public class ProgressBar : View
+    public partial class ProgressBar : View
     {
         private int _max = 100;
         private int _progress;

@@ -1,3 +1,5 @@
+using Core.Framework.Extension.System;
+
 namespace Common.Domain.Drawings.FibonacciRetracement.Levels
 {
     /// <summary>
@@ -22,6 +24,24 @@ namespace Common.Domain.Drawings.FibonacciRetracement.Levels
         {
             get => _memento.Percentage;
             set => _memento.Percentage = value;
+        }
+
+        public int LineWidth
+        {
+            get => _memento.LineWidth;
+            set => _memento.LineWidth = value;
+        }
+
+        public int LineDash
+        {
+            get => _memento.LineDash;
+            set => _memento.LineDash = value;
+        }
+
+        public Color? Color
+        {
+            get => _memento.Color;
+            set => _memento.Color = value;
         }
     }
 }

@@ -1,3 +1,5 @@
+using Core.Framework.Extension.System;
+
 namespace Common.Domain.Drawings.FibonacciRetracement.Levels
 {
     /// <summary>
@@ -7,5 +9,14 @@ namespace Common.Domain.Drawings.FibonacciRetracement.Levels
     {
         public double Percentage { get; set; }
         public bool IsDisplayed { get; set; }
+
+        public int LineWidth { get; set; } = 1;
+
+        public int LineDash { get; set; }
+
+        /// <summary>
+        /// Null while the level takes the drawing's colour.
+        /// </summary>
+        public Color? Color { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using Core.Framework.Extension.System;
+
 namespace Common.Domain.Drawings.FibonacciRetracement.Levels
 {
     /// <summary>
@@ -8,5 +10,8 @@ namespace Common.Domain.Drawings.FibonacciRetracement.Levels
     {
         bool IsDisplayed { get; set; }
         double Percentage { get; set; }
+        int LineWidth { get; set; }
+        int LineDash { get; set; }
+        Color? Color { get; set; }
     }
 }

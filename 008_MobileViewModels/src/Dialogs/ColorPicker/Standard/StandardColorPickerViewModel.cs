@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Core.Framework.Extension.System;
 using Mobile.ViewModels.Controls.ColorPicker;
@@ -27,7 +28,7 @@ namespace Mobile.ViewModels.Dialogs.ColorPicker.Standard
 
         public StandardColorPickerViewModel(Color currentColor)
         {
-            _colors = _palette.Select(argb => new ColorViewModel(Color.FromArgb((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb), Select)).ToArray();
+            _colors = Palette.Select(color => new ColorViewModel(color, Select)).ToArray();
             SelectedColor = _colors.FirstOrDefault(c => c.Color.Equals(currentColor));
             if (SelectedColor != null)
             {
@@ -40,6 +41,11 @@ namespace Mobile.ViewModels.Dialogs.ColorPicker.Standard
             RowViewModel4 = new ColorRowViewModel(_colors.Skip(15).Take(5).ToArray());
             RowViewModel5 = new ColorRowViewModel(_colors.Skip(20).Take(5).ToArray());
         }
+
+        /// <summary>
+        /// The standard colours, row by row.
+        /// </summary>
+        public static IEnumerable<Color> Palette => _palette.Select(argb => Color.FromArgb((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb));
 
         public ColorRowViewModel RowViewModel1 { get; }
         public ColorRowViewModel RowViewModel2 { get; }

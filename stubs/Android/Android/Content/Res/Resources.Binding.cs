@@ -28,6 +28,11 @@ namespace Android.Content.Res
         /// </summary>
         public Color GetColor(int id)
         {
+            if (_platformColors.TryGetValue(id, out var platformColor))
+            {
+                return platformColor;
+            }
+
             var value = KeyOf(id).StartsWith("color/") ? Resolve(_values[KeyOf(id)]) : null;
             if (value == null || !value.StartsWith("#"))
             {

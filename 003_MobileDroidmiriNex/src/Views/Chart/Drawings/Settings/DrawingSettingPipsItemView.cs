@@ -25,12 +25,13 @@ namespace Mobile.Droid.miriNex.Views.Chart.Drawings.Settings
         protected override void CreateBindings(View view, Core.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<PipsParameterViewModel>, PipsParameterViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
+            // Mended: the mode was passed as "bindingMode:", a name BindProperty does not have.
             // MaxDigitsAfterDot is bound before Value, so the first value pushed into the control
             // is shown with the right number of decimals.
             bindingSet.BindOneWay(MaterialIncrementableNumericControl, (v, value) => v.MaxDigitsAfterDot = value, vm => vm.MaxDigitsAfterDot)
-                .BindProperty(MaterialIncrementableNumericControl, v => v.Value, vm => vm.Value, bindingMode: BindingMode.TwoWay)
-                .BindProperty(MaterialIncrementableNumericControl, v => v.MinValue, vm => vm.MinValue, bindingMode: BindingMode.OneWay)
-                .BindProperty(MaterialIncrementableNumericControl, v => v.MaxValue, vm => vm.MaxValue, bindingMode: BindingMode.OneWay)
+                .BindProperty(MaterialIncrementableNumericControl, v => v.Value, vm => vm.Value, bindMode: BindingMode.TwoWay)
+                .BindProperty(MaterialIncrementableNumericControl, v => v.MinValue, vm => vm.MinValue, bindMode: BindingMode.OneWay)
+                .BindProperty(MaterialIncrementableNumericControl, v => v.MaxValue, vm => vm.MaxValue, bindMode: BindingMode.OneWay)
                 .BindOneWay(MaterialIncrementableNumericControl, (v, value) => v.Hint = value, vm => vm.Name)
                 .BindBackgroundToPclColor(ItemView, vm => vm.MainThreadChartColorsViewModel.Configuration.SheetPanelBackground)
                 .BindMaterialIncrementableNumericControlColors(MaterialIncrementableNumericControl);

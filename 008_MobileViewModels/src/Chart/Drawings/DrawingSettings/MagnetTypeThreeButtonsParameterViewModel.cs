@@ -1,0 +1,36 @@
+using Common.Domain.Drawings;
+using Common.Domain.Drawings.Magnet;
+using Core.Binding.Core;
+using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Commands;
+
+namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings
+{
+    /// <summary>
+    /// The magnet type of a drawing picked with one button per type.
+    /// </summary>
+    public sealed class MagnetTypeThreeButtonsParameterViewModel : MagnetTypeSelectorParameterViewModel
+    {
+        public MagnetTypeThreeButtonsParameterViewModel(IMainThreadChartColorsViewModel mainThreadChartColorsViewModel, IMainThreadDrawing drawing)
+            : base(mainThreadChartColorsViewModel, drawing)
+        {
+            SelectWeakMagnetCommand = new MobileRelayCommand(() => CurrentMagnetType = MagnetType.Weak, null, true);
+            SelectStrongMagnetCommand = new MobileRelayCommand(() => CurrentMagnetType = MagnetType.Strong, null, true);
+            SelectDisabledMagnetCommand = new MobileRelayCommand(() => CurrentMagnetType = MagnetType.None, null, true);
+        }
+
+        public IMobileCommand SelectWeakMagnetCommand { get; }
+
+        public IMobileCommand SelectStrongMagnetCommand { get; }
+
+        public IMobileCommand SelectDisabledMagnetCommand { get; }
+
+        public override void Dispose()
+        {
+            SelectWeakMagnetCommand.Dispose();
+            SelectStrongMagnetCommand.Dispose();
+            SelectDisabledMagnetCommand.Dispose();
+            base.Dispose();
+        }
+    }
+}
