@@ -9,7 +9,7 @@ namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings
     /// <summary>
     /// How a drawing's points snap to prices, picked from all the magnet types.
     /// </summary>
-    public class MagnetTypeSelectorParameterViewModel : DrawingSettingParameterViewModelBase
+    public sealed class MagnetTypeSelectorParameterViewModel : DrawingSettingParameterViewModelBase
     {
         public MagnetTypeSelectorParameterViewModel(IMainThreadChartColorsViewModel mainThreadChartColorsViewModel, IMainThreadDrawing drawing)
             : base(mainThreadChartColorsViewModel, drawing, nameof(CurrentMagnetType))

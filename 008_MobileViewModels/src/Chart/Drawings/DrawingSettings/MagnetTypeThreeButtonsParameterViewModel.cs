@@ -9,14 +9,26 @@ namespace Mobile.ViewModels.Chart.Drawings.DrawingSettings
     /// <summary>
     /// The magnet type of a drawing picked with one button per type.
     /// </summary>
-    public sealed class MagnetTypeThreeButtonsParameterViewModel : MagnetTypeSelectorParameterViewModel
+    public sealed class MagnetTypeThreeButtonsParameterViewModel : DrawingSettingParameterViewModelBase
     {
         public MagnetTypeThreeButtonsParameterViewModel(IMainThreadChartColorsViewModel mainThreadChartColorsViewModel, IMainThreadDrawing drawing)
-            : base(mainThreadChartColorsViewModel, drawing)
+            : base(mainThreadChartColorsViewModel, drawing, nameof(CurrentMagnetType))
         {
             SelectWeakMagnetCommand = new MobileRelayCommand(() => CurrentMagnetType = MagnetType.Weak, null, true);
             SelectStrongMagnetCommand = new MobileRelayCommand(() => CurrentMagnetType = MagnetType.Strong, null, true);
             SelectDisabledMagnetCommand = new MobileRelayCommand(() => CurrentMagnetType = MagnetType.None, null, true);
+        }
+
+        public MagnetType CurrentMagnetType
+        {
+            get => Drawing.Memento.MagnetType;
+            set
+            {
+                if (value != CurrentMagnetType)
+                {
+                    Drawing.SetMagnetType(value);
+                }
+            }
         }
 
         public IMobileCommand SelectWeakMagnetCommand { get; }
