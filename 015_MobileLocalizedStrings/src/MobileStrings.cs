@@ -48,6 +48,11 @@ namespace Mobile.LocalizedStrings
         public static string ColorDialogService_SelectColor => Get(nameof(ColorDialogService_SelectColor));
         public static string Converted => Get(nameof(Converted));
         public static string Copy_TheAmountExceedsTheMaxAllowedValue => Get(nameof(Copy_TheAmountExceedsTheMaxAllowedValue));
+        public static string CopyAccountSelector_Info => Get(nameof(CopyAccountSelector_Info));
+        public static string CopyingStatus_Enabled => Get(nameof(CopyingStatus_Enabled));
+        public static string CopyingStatus_Paused => Get(nameof(CopyingStatus_Paused));
+        public static string CopyingStatus_Pending => Get(nameof(CopyingStatus_Pending));
+        public static string CopyingStatus_Stopping => Get(nameof(CopyingStatus_Stopping));
         public static string CreateAccount => Get(nameof(CreateAccount));
         public static string CTID_EnterYourEmailOrCTID => Get(nameof(CTID_EnterYourEmailOrCTID));
         public static string CTID_EnterYourPassword => Get(nameof(CTID_EnterYourPassword));
@@ -62,6 +67,7 @@ namespace Mobile.LocalizedStrings
         public static string Default => Get(nameof(Default));
         public static string DefaultShapeSetUpDescription => Get(nameof(DefaultShapeSetUpDescription));
         public static string DeleteAccount => Get(nameof(DeleteAccount));
+        public static string Demo => Get(nameof(Demo));
         public static string Deposit => Get(nameof(Deposit));
         public static string Descending => Get(nameof(Descending));
         public static string DrawingShapeSetUpDescription => Get(nameof(DrawingShapeSetUpDescription));
@@ -107,6 +113,7 @@ namespace Mobile.LocalizedStrings
         public static string LeaveTheHorizontalLine => Get(nameof(LeaveTheHorizontalLine));
         public static string Limit => Get(nameof(Limit));
         public static string LimitRange => Get(nameof(LimitRange));
+        public static string Live => Get(nameof(Live));
         public static string Log_In => Get(nameof(Log_In));
         public static string Lots => Get(nameof(Lots));
         public static string Magnet => Get(nameof(Magnet));
@@ -143,6 +150,7 @@ namespace Mobile.LocalizedStrings
         public static string RecentlyUsed => Get(nameof(RecentlyUsed));
         public static string RemoveFromList => Get(nameof(RemoveFromList));
         public static string SelectInvestment => Get(nameof(SelectInvestment));
+        public static string SelectInvestment_CopyTradingAccount_0_ => Get(nameof(SelectInvestment_CopyTradingAccount_0_));
         public static string Sell => Get(nameof(Sell));
         public static string SixMonths => Get(nameof(SixMonths));
         public static string Stop => Get(nameof(Stop));
