@@ -95,16 +95,18 @@ namespace Mobile.Tests.Screens.Drawings
         {
             var navigation = RootResolver.Instance.Resolve<INavigationService>();
             var list = ShowRows(new ColorAndOpacityRowParameterViewModel(_colors, navigation, _drawing),
-                new MagnetTypeSelectorParameterViewModel(_colors, _drawing), new MagnetTypeThreeButtonsParameterViewModel(_colors, _drawing));
+                new MagnetTypeSelectorParameterViewModel(_colors, _drawing), new MagnetTypeThreeButtonsParameterViewModel(_colors, _drawing),
+                new SliderOpacityDrawingParameterViewModel(_colors, _drawing), new DrawingColorParameterViewModel(_colors, navigation, "Line", _drawing));
             var colorRow = list.GetChildAt(0);
 
-            colorRow.FindViewById<SeekBar>(Resource.Id.drawingSettingColorAndOpacityRowItemSlider).Drag(50);
-            Assert.Equal(128, _drawing.Color.A);
+            list.GetChildAt(3).FindViewById<SeekBar>(Resource.Id.slider).Drag(50);
+            Assert.Equal((128, 50), (_drawing.Color.A, colorRow.FindViewById<SeekBar>(Resource.Id.drawingSettingColorAndOpacityRowItemSlider).Progress));
             colorRow.FindViewById(Resource.Id.drawingSettingColorAndOpacityRowItemColorIconView).PerformClick();
             Assert.Equal(ViewStates.Visible, colorRow.FindViewById(Resource.Id.drawingSettingColorAndOpacityRowItemColorRow).Visibility);
             var swatches = colorRow.FindViewById<HorizontalItemsControl>(Resource.Id.drawingSettingColorAndOpacityRowItemHorizontalItemsControl).ItemsPanel;
             swatches.GetChildAt(6).FindViewById(Resource.Id.colorIconView).PerformClick();
             Assert.Equal(Color.FromArgb(128, 0xEF, 0x53, 0x50), _drawing.Color);
+            Assert.Equal(_drawing.Color, list.GetChildAt(4).FindViewById<ColorSelectionControl>(Resource.Id.controlSelectColor).Color);
 
             list.GetChildAt(1).FindViewById<MaterialSpinner>(Resource.Id.spinner).Text = MobileStrings.MagnetTypeStrong;
             Assert.Equal(MagnetType.Strong, _drawing.Memento.MagnetType);
