@@ -3,6 +3,7 @@ using System.Linq;
 using Android.App;
 using Android.Views;
 using Android.Widget;
+using Common.Domain.Chart;
 using Common.Domain.Drawings;
 using Common.Domain.Drawings.FibonacciRetracement;
 using Common.Domain.Drawings.FibonacciRetracement.Levels;
@@ -107,6 +108,24 @@ namespace Mobile.Tests.Screens.Drawings
 
             Assert.Equal(before, _drawing.Color);
             Assert.Empty(_persistence.Saved);
+        }
+
+        [Fact]
+        public void EditingTheSecondPointsPriceMovesItAndSavesTheDrawing()
+        {
+            var time = new DateTime(2026, 1, 5, 10, 0, 0);
+            _drawing.SetPointsFromMainThread(new Point(1.1, time), new Point(1.2, time.AddHours(1)));
+            var sheet = new FullScreenChartDrawingCoordinatesSheetView(_activity);
+            Show(sheet, () => sheet.DataContext = new DrawingCoordinatesSheetViewModel(Commands, _colors, _drawing, 5));
+
+            TapTab(sheet, Resource.Id.HorizontalItemsControl, 1, Resource.Id.drawing_parameters_sheet_parameter_view_image_view);
+            var list = sheet.FindViewById<ViewGroup>(Resource.Id.SelectedParameterDecoratedRecyclerView);
+            _persistence.Saved.Clear();
+            OnUI(() => list.GetChildAt(0).FindViewById<MaterialIncrementableNumericControl>(Resource.Id.numeric_control).Value = 1.25m);
+
+            Assert.Equal(new Point(1.25, time.AddHours(1)), _drawing.Memento.EndPoint);
+            Assert.Equal(1.1, _drawing.Memento.StartPoint.Price);
+            Assert.Single(_persistence.Saved);
         }
 
         [Fact]
