@@ -45,6 +45,7 @@ namespace Mobile.LocalizedStrings
         public static string DeleteAccount => Get(nameof(DeleteAccount));
         public static string Deposit => Get(nameof(Deposit));
         public static string Descending => Get(nameof(Descending));
+        public static string DisplayAllSupportResistances => Get(nameof(DisplayAllSupportResistances));
         public static string DrawingShapeSetUpDescription => Get(nameof(DrawingShapeSetUpDescription));
         public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
         public static string Duration_0 => Get(nameof(Duration_0));
@@ -68,6 +69,7 @@ namespace Mobile.LocalizedStrings
         public static string FundsManagement_Withdrawal_ErrorDescription_0 => Get(nameof(FundsManagement_Withdrawal_ErrorDescription_0));
         public static string FundsManagement_Withdrawal_SuccessDescription => Get(nameof(FundsManagement_Withdrawal_SuccessDescription));
         public static string FundsManagement_Withdrawal_SuccessTitle => Get(nameof(FundsManagement_Withdrawal_SuccessTitle));
+        public static string GuaranteedStopLoss => Get(nameof(GuaranteedStopLoss));
         public static string KeepMeLoggedIn => Get(nameof(KeepMeLoggedIn));
         public static string Kyc_City => Get(nameof(Kyc_City));
         public static string Kyc_Country => Get(nameof(Kyc_Country));
@@ -201,6 +203,7 @@ namespace Mobile.LocalizedStrings
         public static string UsaResidentConfirmation_Title => Get(nameof(UsaResidentConfirmation_Title));
         public static string _0_WasCopiedToClipboard => Get(nameof(_0_WasCopiedToClipboard));
         public static string Volume => Get(nameof(Volume));
+        public static string VolumeMustBeAboveZero => Get(nameof(VolumeMustBeAboveZero));
 
         private static string Get(string key)
         {

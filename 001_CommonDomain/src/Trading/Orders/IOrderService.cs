@@ -12,8 +12,9 @@ namespace Common.Domain.Trading.Orders
         IServerRequest CancelOrder(long orderId);
 
         /// <summary>
-        /// Buys or sells at the market price; a refusal is told to the user.
+        /// Buys or sells at the market price, with the stop loss and take profit given; a refusal
+        /// is told to the user.
         /// </summary>
-        IServerRequest SendMarketOrder(string symbolName, TradeSide tradeSide, decimal volume);
+        IServerRequest SendMarketOrder(string symbolName, TradeSide tradeSide, decimal volume, decimal? stopLoss = null, decimal? takeProfit = null);
     }
 }

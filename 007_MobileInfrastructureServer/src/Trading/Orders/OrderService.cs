@@ -31,14 +31,16 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
             return _communicator.SendRequest(new ProtoCancelOrderReq { OrderId = orderId });
         }
 
-        public IServerRequest SendMarketOrder(string symbolName, TradeSide tradeSide, decimal volume)
+        public IServerRequest SendMarketOrder(string symbolName, TradeSide tradeSide, decimal volume, decimal? stopLoss = null, decimal? takeProfit = null)
         {
             var request = _communicator.SendRequest(new ProtoNewOrderReq
             {
                 SymbolName = symbolName,
                 OrderType = ProtoOrderType.Market,
                 TradeSide = (ProtoTradeSide)tradeSide,
-                Volume = (double)volume
+                Volume = (double)volume,
+                StopLoss = (double)(stopLoss ?? 0),
+                TakeProfit = (double)(takeProfit ?? 0)
             });
 
             var command = new MarketCommand(symbolName, tradeSide, volume);

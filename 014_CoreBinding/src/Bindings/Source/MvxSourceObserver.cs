@@ -96,7 +96,7 @@ namespace Core.Binding.Bindings.Source
 
         private void Listen()
         {
-            foreach (var listened in _listened)
+            foreach (var listened in new HashSet<INotifyPropertyChanged>(_listened))
             {
                 listened.PropertyChanged -= OnPropertyChanged;
             }
@@ -112,7 +112,13 @@ namespace Core.Binding.Bindings.Source
 
                 if (owner is INotifyPropertyChanged notifying)
                 {
-                    notifying.PropertyChanged += OnPropertyChanged;
+                    // An object that stands at two steps (a view model handing on itself) is
+                    // listened to once, and each of its steps is checked when it tells of a change.
+                    if (!_listened.Contains(notifying))
+                    {
+                        notifying.PropertyChanged += OnPropertyChanged;
+                    }
+
                     _listened.Add(notifying);
                 }
 
@@ -122,8 +128,17 @@ namespace Core.Binding.Bindings.Source
 
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            var index = _listened.IndexOf(sender as INotifyPropertyChanged);
-            if (index < 0 || !string.IsNullOrEmpty(e.PropertyName) && e.PropertyName != _path.Steps[index].Name)
+            // The first step of the sender's that the change names.
+            var index = -1;
+            for (var i = 0; i < _listened.Count && index < 0; i++)
+            {
+                if (_listened[i] == sender && (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == _path.Steps[i].Name))
+                {
+                    index = i;
+                }
+            }
+
+            if (index < 0)
             {
                 return;
             }

@@ -18,6 +18,10 @@ using Mobile.ViewModels.Chart.Targets.Common.Trade.DataProvider;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.Trade.DataProvider;
 using Mobile.ViewModels.Services;
 using Mobile.ViewModels.Services.Navigation;
+using Core.Binding.Core;
+using Mobile.ViewModels.Apps.TradeApp.Orders.Controls.LabelSize;
+using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Symbols.Info;
 using Xunit;
 
 namespace Mobile.Tests.ViewModels.Trade
@@ -40,6 +44,10 @@ namespace Mobile.Tests.ViewModels.Trade
         public TargetTerm Term => TargetTerm.MediumTerm;
         public string Title => "Title";
         public string Summary => "Summary";
+        public bool IsRising => true;
+        public decimal TargetPrice => 1.2m;
+        public decimal StopPrice => 1.1m;
+        public DateTime UtcTime => default;
         public void Unsubscribe() => _unsubscribed++;
         public void Push(IViewModel viewModel) => _pushed.Add(viewModel);
         public void Push(Type viewModelType) => _pushed.Add(viewModelType);
@@ -107,6 +115,20 @@ namespace Mobile.Tests.ViewModels.Trade
             public event PropertyChangedEventHandler PropertyChanged;
 
             public void Activate() => IsActive = true;
+
+            // The trade form's parts are not shown here.
+            public ISizeViewModelWithDescription SizeViewModel => null;
+            public TargetTradeProtectionsViewModel ProtectionsViewModel => null;
+            public ISymbolQuotesViewModel QuotesViewModel => null;
+            public bool? IsRising => null;
+            public decimal? StopLossPrice => null;
+            public decimal? TakeProfitPrice => null;
+            public TapTradeMode TapTradeMode => TapTradeMode.Off;
+            public IMobileCommand SellSingleTapCommand => null;
+            public IMobileCommand SellDoubleTapCommand => null;
+            public IMobileCommand BuySingleTapCommand => null;
+            public IMobileCommand BuyDoubleTapCommand => null;
+            public IMainThreadChartColorsViewModel MainThreadChartColorsViewModel => null;
 
             public void Dispose()
             {

@@ -1,3 +1,5 @@
+using System;
+
 namespace Common.Domain.Trading.Signals.Common
 {
     /// <summary>
@@ -10,5 +12,22 @@ namespace Common.Domain.Trading.Signals.Common
         string ImageUrl { get; }
 
         TargetTerm Term { get; }
+
+        /// <summary>
+        /// True when the signal expects the price to rise (a buy), false for a fall (a sell).
+        /// </summary>
+        bool IsRising { get; }
+
+        /// <summary>
+        /// The price the signal expects to be reached: the trade's take profit.
+        /// </summary>
+        decimal TargetPrice { get; }
+
+        /// <summary>
+        /// The price at which the signal no longer holds: the trade's stop loss.
+        /// </summary>
+        decimal StopPrice { get; }
+
+        DateTime UtcTime { get; }
     }
 }

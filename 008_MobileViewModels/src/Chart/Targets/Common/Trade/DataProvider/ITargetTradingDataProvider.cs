@@ -7,5 +7,13 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade.DataProvider
     /// </summary>
     public interface ITargetTradingDataProvider : IDisposable
     {
+        /// <summary>
+        /// True when the signal proposes a buy, false a sell, null when it proposes no side.
+        /// </summary>
+        bool? IsRising { get; }
+
+        decimal? StopLossPrice { get; }
+
+        decimal? TakeProfitPrice { get; }
     }
 }
