@@ -15,6 +15,9 @@ namespace Core.Binding.Bindings.Source
 
         private readonly Action _changed;
         private readonly List<INotifyPropertyChanged> _listened = new List<INotifyPropertyChanged>();
+        // The step each listened owner reads: an owner that does not notify is skipped, so the
+        // two indexes differ after it.
+        private readonly List<int> _listenedSteps = new List<int>();
         private readonly MvxSourcePath _path;
         private object _dataContext;
 
@@ -102,9 +105,11 @@ namespace Core.Binding.Bindings.Source
             }
 
             _listened.Clear();
+            _listenedSteps.Clear();
             var owner = _dataContext;
-            foreach (var step in _path.Steps)
+            for (var i = 0; i < _path.Steps.Count; i++)
             {
+                var step = _path.Steps[i];
                 if (owner == null)
                 {
                     break;
@@ -120,6 +125,7 @@ namespace Core.Binding.Bindings.Source
                     }
 
                     _listened.Add(notifying);
+                    _listenedSteps.Add(i);
                 }
 
                 owner = step.GetValue(owner);
@@ -132,9 +138,9 @@ namespace Core.Binding.Bindings.Source
             var index = -1;
             for (var i = 0; i < _listened.Count && index < 0; i++)
             {
-                if (_listened[i] == sender && (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == _path.Steps[i].Name))
+                if (_listened[i] == sender && (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == _path.Steps[_listenedSteps[i]].Name))
                 {
-                    index = i;
+                    index = _listenedSteps[i];
                 }
             }
 

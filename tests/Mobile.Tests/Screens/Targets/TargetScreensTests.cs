@@ -110,7 +110,7 @@ namespace Mobile.Tests.Screens.Targets
 
             var order = Trade(form, content.TradeViewModel, "2", Resource.Id.ViewTargetTrade_SellButton);
 
-            Assert.Equal((ProtoTradeSide.Sell, 2d, 0d, 1.15d), (order.TradeSide, order.Volume, order.StopLoss, order.TakeProfit));
+            Assert.Equal((ProtoTradeSide.Sell, 2d, false, 1.15d), (order.TradeSide, order.Volume, order.HasStopLoss, order.TakeProfit));
         }
 
         [Fact]
