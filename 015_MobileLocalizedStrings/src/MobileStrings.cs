@@ -244,7 +244,6 @@ namespace Mobile.LocalizedStrings
         public static string UsaResidentConfirmation_Title => Get(nameof(UsaResidentConfirmation_Title));
         public static string _0_WasCopiedToClipboard => Get(nameof(_0_WasCopiedToClipboard));
         public static string Volume => Get(nameof(Volume));
-        public static string VolumeMustBeAboveZero => Get(nameof(VolumeMustBeAboveZero));
 
         private static string Get(string key)
         {

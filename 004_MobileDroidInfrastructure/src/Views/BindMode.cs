@@ -42,6 +42,11 @@ namespace Mobile.Droid.Infrastructure.Views
         /// The view set placeholders in Prebind; the bindings that fill them are made at once, as
         /// the view is attached.
         /// </summary>
-        OnLoad
+        OnLoad,
+
+        /// <summary>
+        /// The view gave its child its view model by hand in Prebind; the bindings are made at once.
+        /// </summary>
+        Native
     }
 }

@@ -99,7 +99,7 @@ namespace Core.Binding.Bindings.Source
 
         private void Listen()
         {
-            foreach (var listened in new HashSet<INotifyPropertyChanged>(_listened))
+            foreach (var listened in _listened)
             {
                 listened.PropertyChanged -= OnPropertyChanged;
             }
@@ -117,13 +117,7 @@ namespace Core.Binding.Bindings.Source
 
                 if (owner is INotifyPropertyChanged notifying)
                 {
-                    // An object that stands at two steps (a view model handing on itself) is
-                    // listened to once, and each of its steps is checked when it tells of a change.
-                    if (!_listened.Contains(notifying))
-                    {
-                        notifying.PropertyChanged += OnPropertyChanged;
-                    }
-
+                    notifying.PropertyChanged += OnPropertyChanged;
                     _listened.Add(notifying);
                     _listenedSteps.Add(i);
                 }
@@ -134,17 +128,9 @@ namespace Core.Binding.Bindings.Source
 
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // The first step of the sender's that the change names.
-            var index = -1;
-            for (var i = 0; i < _listened.Count && index < 0; i++)
-            {
-                if (_listened[i] == sender && (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == _path.Steps[_listenedSteps[i]].Name))
-                {
-                    index = _listenedSteps[i];
-                }
-            }
-
-            if (index < 0)
+            var listenedIndex = _listened.IndexOf(sender as INotifyPropertyChanged);
+            var index = listenedIndex < 0 ? -1 : _listenedSteps[listenedIndex];
+            if (index < 0 || !string.IsNullOrEmpty(e.PropertyName) && e.PropertyName != _path.Steps[index].Name)
             {
                 return;
             }

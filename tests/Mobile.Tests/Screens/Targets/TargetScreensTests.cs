@@ -11,6 +11,7 @@ using Common.Domain.Trading.Signals.Common;
 using Core.Connection.Protobuf.Server.Common;
 using Core.Container;
 using Mobile.Droid.miriNex;
+using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Bbsp;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Targets;
 using Mobile.Droid.miriNex.Views.Chart.Targets.ActionSheet;
@@ -18,10 +19,14 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.TradeButtons.WithoutTrendDirection;
 using Mobile.Tests.Domain;
 using Mobile.Tests.Infrastructure.Trading;
+using Mobile.Tests.Screens.Trade;
+using static Mobile.Tests.App.Controls.SizeAndQuickTradeControlTests;
 using Mobile.Tests.ViewModels.Accounts;
 using Mobile.Tests.ViewModels.Trade;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
+using Mobile.ViewModels.Symbols.Info;
 using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets;
 using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets.LongShort;
 using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets.Neutral;
@@ -36,7 +41,7 @@ namespace Mobile.Tests.Screens.Targets
     /// <summary>
     /// Signals' sheets over the trading server's connection; the signals are this class.
     /// </summary>
-    public class TargetScreensTests : ITradingCentralTarget, ITargetStory, IBbspTarget, IBlotterTargetDetailsViewModelFactory
+    public class TargetScreensTests : ITradingCentralTarget, ITargetStory, IBbspTarget, IBlotterTargetDetailsViewModelFactory, IDisposable
     {
         private readonly TestServer _server = new TestServer { Answer = _ => new OperationResultArgs(new ProtoNewOrderReq(), null) };
         private readonly TestDialogs _dialogs = new TestDialogs { Answer = true };
@@ -53,6 +58,11 @@ namespace Mobile.Tests.Screens.Targets
             host.CallActivityOnStart(_activity);
             host.CallActivityOnResume(_activity);
         }
+
+        /// <summary>
+        /// The chart sheet's test sets its own root container: the app's go back for later tests.
+        /// </summary>
+        public void Dispose() => ScreenHost.UseAppContainers();
 
         public ITargetStory Story => this;
         public string ImageUrl => null;
@@ -122,7 +132,21 @@ namespace Mobile.Tests.Screens.Targets
             var order = Trade(form, viewModel.TargetActionSheetContentViewModel.TradeViewModel, "0", Resource.Id.ViewTargetTrade_BuyButton);
 
             var spinner = form.FindViewById<SizeEditableBindableSpinner>(Resource.Id.size_value_editable_bindable_spinner);
-            Assert.Equal((null, "The volume must be above zero", false), (order, spinner.Error, form.FindViewById<View>(Resource.Id.ViewTargetTrade_BuyButton).Enabled));
+            Assert.Equal((null, "The amount must be equal or greater than 1", false), (order, spinner.Error, form.FindViewById<View>(Resource.Id.ViewTargetTrade_BuyButton).Enabled));
+        }
+
+        [Fact]
+        public void ChartSheetsQuickBuySendsTheTypedSize()
+        {
+            using var resolver = TestContainer.Build(_server, _dialogs, new LtrCulture(), new TestSymbolRepository(), new Mobile.Tests.Screens.History.FindAndAddSymbolTreeViewTests.TestWatchlist());
+            var view = SymbolTradeScreensTests.Show(resolver, activity => new ChartSymbolTradeSheetView(activity),
+                r => r.Resolve<IFactory<string, ISymbolQuotesViewModel, IChartSymbolTradeSheetViewModel>>().Create("EURUSD", SymbolTradeScreensTests.Quotes()));
+
+            view.FindViewById<SizeEditableBindableSpinner>(Resource.Id.size_value_editable_bindable_spinner).Text = "3000";
+            view.FindViewById<View>(Resource.Id.quickTradeBuyButton).FindViewById<Button>(Resource.Id.tradeButton).PerformClick();
+
+            var order = Assert.IsType<ProtoNewOrderReq>(Assert.Single(_server.Sent));
+            Assert.Equal(("EURUSD", ProtoTradeSide.Buy, 3000d), (order.SymbolName, order.TradeSide, order.Volume));
         }
 
         [Fact]

@@ -11,6 +11,7 @@ using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Targets.Common.Trade.DataProvider;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Controls.SizeControl;
 using Mobile.ViewModels.Services;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Symbols.Info;
@@ -32,7 +33,7 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
         private readonly string _label;
         private readonly IOrderService _orderService;
         private readonly IDialogService _dialogService;
-        private readonly TargetTradeSizeViewModel _sizeViewModel;
+        private readonly SizeValuesViewModel _sizeValues = new SizeValuesViewModel();
         private bool? _isRising;
 
         #endregion
@@ -49,7 +50,7 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
             _dialogService = dialogService;
             TapTradeMode = tapTradeMode;
             MainThreadChartColorsViewModel = mainThreadChartColorsViewModel;
-            _sizeViewModel = new TargetTradeSizeViewModel(symbolContext.Value.AssetClass?.TradeInLots == true, OnCanTradeChanged);
+            SizeViewModel = new SizeViewModelWithDescription(new SizeViewModel(_sizeValues), symbolContext.Value.Name);
             ProtectionsViewModel = new TargetTradeProtectionsViewModel(dataProvider);
             QuotesViewModel = new SymbolQuotesViewModel();
             SellSingleTapCommand = commandFactory.Create(() => OnSingleTap(TradeSide.Sell), () => CanTrade(QuotesViewModel.Bid != null), true);
@@ -57,11 +58,12 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
             BuySingleTapCommand = commandFactory.Create(() => OnSingleTap(TradeSide.Buy), () => CanTrade(QuotesViewModel.Ask != null), true);
             BuyDoubleTapCommand = commandFactory.Create(() => OnDoubleTap(TradeSide.Buy), () => CanTrade(QuotesViewModel.Ask != null), true);
             QuotesViewModel.PropertyChanged += OnQuotesChanged;
+            _sizeValues.PropertyChanged += OnQuotesChanged;
         }
 
         #region Properties
 
-        public ISizeViewModelWithDescription SizeViewModel => _sizeViewModel;
+        public ISizeViewModelWithDescription SizeViewModel { get; }
 
         public TargetTradeProtectionsViewModel ProtectionsViewModel { get; }
 
@@ -100,6 +102,7 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
         public void Dispose()
         {
             QuotesViewModel.PropertyChanged -= OnQuotesChanged;
+            _sizeValues.PropertyChanged -= OnQuotesChanged;
             SellSingleTapCommand.Dispose();
             SellDoubleTapCommand.Dispose();
             BuySingleTapCommand.Dispose();
@@ -108,16 +111,17 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
 
         #region Private Methods
 
-        private bool CanTrade(bool hasQuote) => hasQuote && _sizeViewModel.IsValid;
+        private bool CanTrade(bool hasQuote) => hasQuote && _sizeValues.Value > 0 && _sizeValues.Errors[nameof(_sizeValues.Value)] == null;
 
-        private void OnQuotesChanged(object sender, PropertyChangedEventArgs e) => OnCanTradeChanged();
-
-        private void OnCanTradeChanged()
+        /// <summary>
+        /// A new quote or size: the buttons follow it.
+        /// </summary>
+        private void OnQuotesChanged(object sender, PropertyChangedEventArgs e)
         {
-            SellSingleTapCommand?.RaiseCanExecuteChanged();
-            SellDoubleTapCommand?.RaiseCanExecuteChanged();
-            BuySingleTapCommand?.RaiseCanExecuteChanged();
-            BuyDoubleTapCommand?.RaiseCanExecuteChanged();
+            SellSingleTapCommand.RaiseCanExecuteChanged();
+            SellDoubleTapCommand.RaiseCanExecuteChanged();
+            BuySingleTapCommand.RaiseCanExecuteChanged();
+            BuyDoubleTapCommand.RaiseCanExecuteChanged();
         }
 
         private async void OnSingleTap(TradeSide tradeSide)
@@ -128,7 +132,7 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
             }
 
             var side = tradeSide == TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell;
-            var answer = await _dialogService.ShowConfirmationAsync(_label, $"{side} {_sizeViewModel.Value:0.##} {_symbolContext.Value.Name}?",
+            var answer = await _dialogService.ShowConfirmationAsync(_label, $"{side} {_sizeValues.Value:0.##} {_symbolContext.Value.Name}?",
                 MobileStrings.OK, MobileStrings.Cancel, new PrivateCancellationToken());
             if (answer.IsSuccess && answer.Value)
             {
@@ -146,7 +150,7 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
 
         private void Trade(TradeSide tradeSide)
         {
-            _orderService.SendMarketOrder(_symbolContext.Value.Name, tradeSide, _sizeViewModel.Value.Value, ProtectionsViewModel.StopLoss,
+            _orderService.SendMarketOrder(_symbolContext.Value.Name, tradeSide, _sizeValues.Value.Value, ProtectionsViewModel.StopLoss,
                 ProtectionsViewModel.TakeProfit);
             _onTraded?.Invoke();
         }
