@@ -57,8 +57,8 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
             SellDoubleTapCommand = commandFactory.Create(() => OnDoubleTap(TradeSide.Sell), () => CanTrade(QuotesViewModel.Bid != null), true);
             BuySingleTapCommand = commandFactory.Create(() => OnSingleTap(TradeSide.Buy), () => CanTrade(QuotesViewModel.Ask != null), true);
             BuyDoubleTapCommand = commandFactory.Create(() => OnDoubleTap(TradeSide.Buy), () => CanTrade(QuotesViewModel.Ask != null), true);
-            QuotesViewModel.PropertyChanged += OnQuotesChanged;
-            _sizeValues.PropertyChanged += OnQuotesChanged;
+            QuotesViewModel.PropertyChanged += OnTradeInputChanged;
+            _sizeValues.PropertyChanged += OnTradeInputChanged;
         }
 
         #region Properties
@@ -101,8 +101,8 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
 
         public void Dispose()
         {
-            QuotesViewModel.PropertyChanged -= OnQuotesChanged;
-            _sizeValues.PropertyChanged -= OnQuotesChanged;
+            QuotesViewModel.PropertyChanged -= OnTradeInputChanged;
+            _sizeValues.PropertyChanged -= OnTradeInputChanged;
             SellSingleTapCommand.Dispose();
             SellDoubleTapCommand.Dispose();
             BuySingleTapCommand.Dispose();
@@ -116,7 +116,7 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
         /// <summary>
         /// A new quote or size: the buttons follow it.
         /// </summary>
-        private void OnQuotesChanged(object sender, PropertyChangedEventArgs e)
+        private void OnTradeInputChanged(object sender, PropertyChangedEventArgs e)
         {
             SellSingleTapCommand.RaiseCanExecuteChanged();
             SellDoubleTapCommand.RaiseCanExecuteChanged();
