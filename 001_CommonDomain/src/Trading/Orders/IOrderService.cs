@@ -20,9 +20,10 @@ namespace Common.Domain.Trading.Orders
             ModifiedOrderFields modifiedFields);
 
         /// <summary>
-        /// Buys or sells at the market price; a refusal is told to the user.
+        /// Buys or sells at the market price, with the stop loss and take profit given; a refusal
+        /// is told to the user.
         /// </summary>
-        IServerRequest SendMarketOrder(string symbolName, TradeSide tradeSide, decimal volume);
+        IServerRequest SendMarketOrder(string symbolName, TradeSide tradeSide, decimal volume, decimal? stopLoss = null, decimal? takeProfit = null);
 
         /// <summary>
         /// Places an order that fills when the market reaches its price; a refusal is told to the

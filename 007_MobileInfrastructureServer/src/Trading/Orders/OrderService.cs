@@ -89,15 +89,26 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
             return request;
         }
 
-        public IServerRequest SendMarketOrder(string symbolName, TradeSide tradeSide, decimal volume)
+        public IServerRequest SendMarketOrder(string symbolName, TradeSide tradeSide, decimal volume, decimal? stopLoss = null, decimal? takeProfit = null)
         {
-            var request = _communicator.SendRequest(new ProtoNewOrderReq
+            var message = new ProtoNewOrderReq
             {
                 SymbolName = symbolName,
                 OrderType = ProtoOrderType.Market,
                 TradeSide = (ProtoTradeSide)tradeSide,
                 Volume = (double)volume
-            });
+            };
+            if (stopLoss.HasValue)
+            {
+                message.StopLoss = (double)stopLoss.Value;
+            }
+
+            if (takeProfit.HasValue)
+            {
+                message.TakeProfit = (double)takeProfit.Value;
+            }
+
+            var request = _communicator.SendRequest(message);
 
             var command = new MarketCommand(symbolName, tradeSide, volume);
             request.Complete += answer =>
