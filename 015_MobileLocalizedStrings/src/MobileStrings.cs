@@ -70,6 +70,7 @@ namespace Mobile.LocalizedStrings
         public static string Demo => Get(nameof(Demo));
         public static string Deposit => Get(nameof(Deposit));
         public static string Descending => Get(nameof(Descending));
+        public static string DisplayAllSupportResistances => Get(nameof(DisplayAllSupportResistances));
         public static string DrawingShapeSetUpDescription => Get(nameof(DrawingShapeSetUpDescription));
         public static string DrawingTextIsEmpty => Get(nameof(DrawingTextIsEmpty));
         public static string Droid_AddOrRemoveSymbols => Get(nameof(Droid_AddOrRemoveSymbols));
@@ -95,6 +96,7 @@ namespace Mobile.LocalizedStrings
         public static string FundsManagement_Withdrawal_ErrorDescription_0 => Get(nameof(FundsManagement_Withdrawal_ErrorDescription_0));
         public static string FundsManagement_Withdrawal_SuccessDescription => Get(nameof(FundsManagement_Withdrawal_SuccessDescription));
         public static string FundsManagement_Withdrawal_SuccessTitle => Get(nameof(FundsManagement_Withdrawal_SuccessTitle));
+        public static string GuaranteedStopLoss => Get(nameof(GuaranteedStopLoss));
         public static string KeepMeLoggedIn => Get(nameof(KeepMeLoggedIn));
         public static string Kyc_City => Get(nameof(Kyc_City));
         public static string Kyc_Country => Get(nameof(Kyc_Country));

@@ -24,7 +24,7 @@ namespace Mobile.Tests.Screens.Drawings
 
         public DrawingDialogsTests()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ScreenHost).TypeHandle);
+            ScreenHost.UseAppContainers();
             var host = new Instrumentation();
             host.CallActivityOnCreate(_activity, null);
             host.CallActivityOnStart(_activity);
