@@ -1,4 +1,4 @@
-// Stand-in for the chart renderer: the renderers' canvas over an Android canvas, measuring texts once. Nothing is drawn.
+// Stand-in for the chart renderer: the renderers' canvas over an Android canvas and its cache of text bounds. Nothing is drawn.
 using System.Collections.Generic;
 using Android.Graphics;
 using Mobile.Views.Canvas;
