@@ -11,10 +11,12 @@ using Mobile.Droid.Infrastructure.Localization;
 using Mobile.Droid.Infrastructure.MvxConfiguration;
 using Mobile.Droid.Infrastructure.Navigation;
 using Mobile.Droid.Infrastructure.Services;
+using Mobile.Droid.Infrastructure.Services.Culture;
 using Mobile.Droid.Infrastructure.Services.File;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
 using Mobile.Droid.Infrastructure.ThirdPartyAuthentication.Google;
 using Mobile.Droid.Infrastructure.ThirdPartyAuthentication;
+using Mobile.Droid.Infrastructure.Themes;
 using Mobile.Droid.Infrastructure.Warmup;
 using Mobile.Droid.ViewModels.Navigation.BackStack;
 using Mobile.Droid.ViewModels.TestTools.Flags;
@@ -33,6 +35,7 @@ using Mobile.ViewModels.Chart.Targets.Bbsp;
 using Mobile.ViewModels.Localization;
 using Mobile.ViewModels.Services;
 using Mobile.ViewModels.Services.Navigation.BackStack;
+using Common.Domain.Application.Themes;
 using Common.Domain.CId.ThirdPartyAuthentication;
 using Core.Framework.Extension.Callbacks;
 
@@ -105,6 +108,10 @@ namespace Mobile.Droid.Infrastructure
       // IAppleTokenProvider still resolves on Android.
       builder.RegisterSingleInstance<AppleTokenProvider, IAppleTokenProvider>();
       builder.RegisterSingleInstance<SaveCurrentCultureToDroidSharedPreferencesMonitor, ISaveCurrentCultureToDroidSharedPreferencesMonitor>();
+      // Views resolve the cached culture through RootResolver on the UI thread, where it is built.
+      builder.RegisterSingleInstance<DroidCachedCultureUIThreadService, IDroidCachedCultureUIThreadService>();
+      builder.RegisterSingleInstance<DroidPhoneCultureService, IPhoneCultureService>();
+      builder.RegisterSingleInstance<DroidThemeProvider, IThemeProvider>();
       builder.RegisterSingleInstance<DroidBbspHtmlCodeStyler, IBbspHtmlCodeStyler>();
       builder.RegisterSingleInstance<DroidUsaResidentConfirmationService, IUsaResidentConfirmationService>();
     }

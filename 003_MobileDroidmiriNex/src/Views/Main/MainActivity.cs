@@ -5,6 +5,8 @@ using Core.Framework.Extension.Application;
 using Mobile.Droid.Infrastructure.ActivityLifecycle;
 using Mobile.Droid.Infrastructure.Application;
 using Mobile.Droid.miriNex.Infrastructure.Navigation;
+using Mobile.Droid.miriNex.Views.Notifications;
+using Mobile.ViewModels.Notifications;
 using Mobile.ViewModels.Services;
 
 namespace Mobile.Droid.miriNex.Views.Main
@@ -30,6 +32,11 @@ namespace Mobile.Droid.miriNex.Views.Main
         /// </summary>
         public FrameLayout ContentFrame => FindViewById<FrameLayout>(Resource.Id.mainContentFrame);
 
+        /// <summary>
+        /// The panel over the screens that shows the app's notifications, such as trading results.
+        /// </summary>
+        public NotificationPanelView NotificationPanel => FindViewById<NotificationPanelView>(Resource.Id.notificationPanel);
+
         public ProgressBar FullScreenProgressBar => FindViewById<ProgressBar>(Resource.Id.fullScreenProgressBar);
 
         #endregion
@@ -45,6 +52,8 @@ namespace Mobile.Droid.miriNex.Views.Main
             _mainActivityState = Resolver.Instance.Resolve<MainActivityUIThreadApplicationState>();
             _navigationService = Resolver.Instance.Resolve<DroidNavigationService>();
             _navigationService.Attach(this);
+            // One panel for the whole app: it follows the singleton that trading results are posted to.
+            NotificationPanel.DataContext = Resolver.Instance.Resolve<INotificationPanelViewModel>();
         }
 
         protected override void OnStart()
