@@ -37,6 +37,7 @@ using Mobile.ViewModels.Services;
 using Mobile.ViewModels.Services.Navigation.BackStack;
 using Common.Domain.Application.Themes;
 using Common.Domain.CId.ThirdPartyAuthentication;
+using Common.Domain.Localization;
 using Core.Framework.Extension.Callbacks;
 
 namespace Mobile.Droid.Infrastructure
@@ -112,6 +113,7 @@ namespace Mobile.Droid.Infrastructure
       builder.RegisterSingleInstance<DroidCachedCultureUIThreadService, IDroidCachedCultureUIThreadService>();
       builder.RegisterSingleInstance<DroidPhoneCultureService, IPhoneCultureService>();
       builder.RegisterSingleInstance<DroidThemeProvider, IThemeProvider>();
+      builder.RegisterSingleInstance<DroidCurrentCultureService, ICurrentCultureService>();
       builder.RegisterSingleInstance<DroidBbspHtmlCodeStyler, IBbspHtmlCodeStyler>();
       builder.RegisterSingleInstance<DroidUsaResidentConfirmationService, IUsaResidentConfirmationService>();
     }

@@ -166,6 +166,19 @@ namespace Mobile.Tests.Start
             Assert.Equal((3, tabs[2]), (pager.CurrentItem, adapter.SelectedTabViewModel));
         }
 
+        [Fact]
+        public void ATradingResultPostedThroughTheSingletonShowsInTheMainScreensPanel()
+        {
+            var (activity, _) = Start();
+            var panel = activity.NotificationPanel;
+            Assert.Equal(ViewStates.Gone, panel.Visibility);
+
+            Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(() => Resolver.Instance.Resolve<Mobile.ViewModels.Notifications.INotificationPanelViewModel>()
+                .ShowTradingResult(new Mobile.ViewModels.Notifications.NotificationViewModel("Buy 1 lot", "Filled"), true)).Wait();
+
+            Assert.Equal((ViewStates.Visible, "Buy 1 lot"), (panel.Visibility, panel.FindViewById<TextView>(Resource.Id.notification_title).Text));
+        }
+
         public class TestBuild : DispatchProxy
         {
             protected override object Invoke(MethodInfo method, object[] args) => method.Name switch

@@ -5,19 +5,35 @@ namespace Java.Util
 {
     public sealed class Locale : Java.Lang.Object
     {
-        public Locale(string language)
+        private readonly string _languageTag;
+
+        private Locale(string languageTag)
         {
-            Language = language;
+            _languageTag = languageTag;
         }
 
         /// <summary>
-        /// The locale the phone is set to; the host's UI culture unless the device is set otherwise.
+        /// The locale the phone is set to: the host's UI culture ("en-US" when the host has none),
+        /// unless the device is set otherwise.
         /// </summary>
-        public static Locale Default { get; set; } = new Locale(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
+        public static Locale Default { get; set; } = ForLanguageTag(CultureInfo.CurrentUICulture.Name is { Length: > 0 } name ? name : "en-US");
 
         /// <summary>
         /// The ISO 639 language code, e.g. "en".
         /// </summary>
-        public string Language { get; }
+        public string Language => _languageTag.Split('-')[0];
+
+        public static Locale ForLanguageTag(string languageTag)
+        {
+            return new Locale(languageTag);
+        }
+
+        /// <summary>
+        /// The BCP 47 tag, e.g. "en-US".
+        /// </summary>
+        public string ToLanguageTag()
+        {
+            return _languageTag;
+        }
     }
 }
