@@ -1,4 +1,5 @@
 using Android.App;
+using Android.Content;
 using Common.Domain.Application;
 using Common.Domain.Application.Configuration;
 using Common.Domain.Async;
@@ -31,6 +32,7 @@ namespace Mobile.Droid.miriNex
         #region Fields
 
         private AndroidLeakDetector _androidLeakDetector;
+        private IDroidMemoryCleanupUIThreadService _memoryCleanupService;
         private IResolver _rootContainer;
 
         #endregion
@@ -92,7 +94,21 @@ namespace Mobile.Droid.miriNex
             new DroidBindingInitializer().Initialize();
             Resolver.Instance.Resolve<IMvxInitializationTask>().TrySetCompleted();
 
+            // Collects garbage on the system's memory pressure from the start on.
+            _memoryCleanupService = Resolver.Instance.Resolve<IDroidMemoryCleanupUIThreadService>();
             Resolver.Instance.Resolve<IMainBootstrapperInitializationStrategy>().StartInitialization();
+        }
+
+        /// <summary>
+        /// The trim-memory status records the event on the main thread; the cleanup follows it here,
+        /// on the UI thread.
+        /// </summary>
+        public override void OnTrimMemory(TrimMemory level)
+        {
+            base.OnTrimMemory(level);
+            var type = (MemoryTrimEventType)(int)level;
+            MainThread.TaskFactory.StartNew(() => Resolver.Instance.Resolve<ITrimMemoryStatusService>().RegisterEvent(type));
+            Resolver.Instance.Resolve<DroidMemoryUIThreadEventsSource>().OnTrimMemory(type);
         }
 
         #endregion

@@ -88,6 +88,8 @@ namespace Mobile.Droid.Infrastructure
       builder.RegisterSingleInstance<GoogleTokenProvider, IGoogleTokenProvider>();
       builder.RegisterSingleInstance<DroidSpecificStringProvider, IPlatformSpecificStringProvider>();
       builder.RegisterSingleInstance<DroidMemoryCleanupUIThreadService, IDroidMemoryCleanupUIThreadService>();
+      // The application hands the system's trim-memory events to it.
+      builder.RegisterSingleInstanceAsSelf<DroidMemoryUIThreadEventsSource>().As<IDroidMemoryUIThreadEventsSource>();
       builder.RegisterSingleInstance<AndroidPlatformKindProvider, IPlatformKindProvider>();
       builder.RegisterSingleInstance<AndroidPlatformNameProvider, IPlatformNameProvider>();
       builder.RegisterSingleInstance<AndroidApplicationTypeStringProvider, IApplicationTypeStringProvider>();

@@ -5,7 +5,7 @@ namespace Android.App
     /// Created first by the host; from then on it is the process's <see cref="Context"/>. The
     /// host (a test or the Launcher) runs OnCreate through Instrumentation.
     /// </summary>
-    public class Application : Android.Content.Context
+    public partial class Application : Android.Content.Context
     {
         public Application()
         {
