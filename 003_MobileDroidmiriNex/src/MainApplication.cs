@@ -7,6 +7,7 @@ using Common.Domain.Connection;
 using Common.Domain.Persistence;
 using Core.Container;
 using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Threading;
 using Core.Framework.Extension.Threading.Asserts;
 using Mobile.Droid.Infrastructure.Application;
 using Mobile.Droid.Infrastructure.MvxConfiguration;
@@ -32,6 +33,7 @@ namespace Mobile.Droid.miriNex
         #region Fields
 
         private AndroidLeakDetector _androidLeakDetector;
+        private ISaveCurrentCultureToDroidSharedPreferencesMonitor _cultureMonitor;
         private IDroidMemoryCleanupUIThreadService _memoryCleanupService;
         private IResolver _rootContainer;
 
@@ -96,6 +98,9 @@ namespace Mobile.Droid.miriNex
 
             // Collects garbage on the system's memory pressure from the start on.
             _memoryCleanupService = Resolver.Instance.Resolve<IDroidMemoryCleanupUIThreadService>();
+            // Keeps the views' cached culture (their layout direction) in step with the current
+            // culture; the cache is built on the UI thread.
+            Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(() => _cultureMonitor = Resolver.Instance.Resolve<ISaveCurrentCultureToDroidSharedPreferencesMonitor>()).Wait();
             Resolver.Instance.Resolve<IMainBootstrapperInitializationStrategy>().StartInitialization();
         }
 

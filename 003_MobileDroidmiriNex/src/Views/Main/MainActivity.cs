@@ -5,6 +5,7 @@ using Core.Framework.Extension.Application;
 using Mobile.Droid.Infrastructure.ActivityLifecycle;
 using Mobile.Droid.Infrastructure.Application;
 using Mobile.Droid.miriNex.Infrastructure.Navigation;
+using Mobile.Droid.miriNex.Views.Extensions;
 using Mobile.Droid.miriNex.Views.Notifications;
 using Mobile.ViewModels.Notifications;
 using Mobile.ViewModels.Services;
@@ -47,6 +48,7 @@ namespace Mobile.Droid.miriNex.Views.Main
         {
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.activity_main);
+            this.InitLayoutDirection();
 
             _applicationLifecycleEventsSource = Resolver.Instance.Resolve<ApplicationLifecycleUIThreadEventsSource>();
             _mainActivityState = Resolver.Instance.Resolve<MainActivityUIThreadApplicationState>();
