@@ -1,5 +1,6 @@
 using Common.Domain.Trading.Commands;
 using Common.Domain.Traders;
+using Mobile.ViewModels.Apps.TradeApp.Orders;
 
 namespace Common.Domain.Trading.Create
 {

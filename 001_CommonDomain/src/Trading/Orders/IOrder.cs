@@ -1,4 +1,5 @@
 using Common.Domain.Traders;
+using Mobile.ViewModels.Apps.TradeApp.Orders;
 
 namespace Common.Domain.Trading.Orders
 {

@@ -1,3 +1,4 @@
+using Mobile.ViewModels.Apps.TradeApp.Orders;
 using System;
 using Common.Domain.Server;
 using Common.Domain.Traders;

@@ -3,6 +3,7 @@ using Common.Domain.Traders;
 using Common.Domain.Trading;
 using Common.Domain.Trading.Create;
 using Core.Connection.Protobuf.Server.Common;
+using Mobile.ViewModels.Apps.TradeApp.Orders;
 
 namespace Mobile.Infrastructure.Server.Trading.Orders
 {

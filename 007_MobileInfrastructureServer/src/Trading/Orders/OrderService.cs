@@ -1,3 +1,4 @@
+using Mobile.ViewModels.Apps.TradeApp.Orders;
 using System;
 using Common.Domain.Connection;
 using Common.Domain.Server;
@@ -70,8 +71,8 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
             var request = _communicator.SendRequest(new ProtoNewOrderReq
             {
                 SymbolName = symbolName,
-                // ProtoOrderType lists Market first, then the pending kinds in the domain's order.
-                OrderType = (ProtoOrderType)((int)orderType + 1),
+                // ProtoOrderType lists the kinds in the same order as OrderType.
+                OrderType = (ProtoOrderType)orderType,
                 TradeSide = (ProtoTradeSide)tradeSide,
                 Volume = (double)volume,
                 Price = (double)price

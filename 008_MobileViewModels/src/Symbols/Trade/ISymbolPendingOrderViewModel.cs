@@ -1,6 +1,7 @@
 using Common.Domain.Traders;
 using Common.Domain.Trading;
 using Core.Binding.Core;
+using Mobile.ViewModels.Apps.TradeApp.Orders;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Controls.SizeControl;
 

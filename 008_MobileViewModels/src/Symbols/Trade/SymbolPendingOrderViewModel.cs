@@ -1,3 +1,4 @@
+using Mobile.ViewModels.Apps.TradeApp.Orders;
 using System.ComponentModel;
 using Common.Domain.Traders;
 using Common.Domain.Trading;

@@ -3,6 +3,7 @@ using Core.Binding.Core;
 using Core.Container;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
+using Mobile.ViewModels.Apps.TradeApp.Orders;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Commands;

@@ -11,6 +11,7 @@ using Common.Domain.Trading.Modify;
 using Core.Connection.Protobuf.Server.Common;
 using Core.Connection.Protobuf.Server.Interfaces;
 using Mobile.Infrastructure.Server.Trading;
+using Mobile.ViewModels.Apps.TradeApp.Orders;
 using Mobile.Infrastructure.Server.Translators;
 using Mobile.Tests.Domain;
 

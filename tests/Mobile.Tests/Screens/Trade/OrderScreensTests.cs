@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Widget;
 using Common.Domain.Symbols;
 using Common.Domain.Traders;
-using OrderType = Common.Domain.Trading.OrderType;
 using Common.Domain.Trading.Orders;
 using Core.Connection.Protobuf.Server.Common;
 using Mobile.Droid.miriNex;

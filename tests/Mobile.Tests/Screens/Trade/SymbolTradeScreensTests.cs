@@ -23,6 +23,7 @@ using Mobile.Tests.Screens.History;
 using static Mobile.Tests.App.Controls.SizeAndQuickTradeControlTests;
 using Mobile.Tests.ViewModels.Accounts;
 using Mobile.Tests.ViewModels.Trade;
+using Mobile.ViewModels.Apps.TradeApp.Orders;
 using Mobile.ViewModels.Apps.TradeApp.Orders.Modify;
 using Mobile.ViewModels.Controls.SizeControl;
 using Mobile.ViewModels.Symbols.Info;

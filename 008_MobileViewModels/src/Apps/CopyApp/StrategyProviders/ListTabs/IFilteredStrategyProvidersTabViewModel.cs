@@ -1,4 +1,5 @@
 using Core.Binding.Core;
+using Mobile.ViewModels.Controls.Progress;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 {

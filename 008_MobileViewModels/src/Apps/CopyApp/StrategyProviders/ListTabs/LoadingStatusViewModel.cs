@@ -1,8 +1,11 @@
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Controls.Progress;
 
 namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 {
-    /// <inheritdoc cref="ILoadingStatusViewModel" />
+    /// <summary>
+    /// Whether a load of strategies is under way, set by the load itself.
+    /// </summary>
     public sealed class LoadingStatusViewModel : ViewModel, ILoadingStatusViewModel
     {
         private bool _isLoading;

@@ -99,7 +99,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
 
         public PendingOrderExpiryViewModel ExpiryViewModel { get; }
 
-        public bool IsStopOrStopLimitOrder => _order.OrderType == Common.Domain.Trading.OrderType.Stop;
+        public bool IsStopOrStopLimitOrder => _order.OrderType == Mobile.ViewModels.Apps.TradeApp.Orders.OrderType.Stop;
 
         public bool IsNeedToShowProgressBar
         {

@@ -4,6 +4,7 @@ using Mobile.Droid.miriNex.CoreBinding.Binding;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs;
+using Mobile.ViewModels.Controls.Progress;
 
 namespace Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.List
 {

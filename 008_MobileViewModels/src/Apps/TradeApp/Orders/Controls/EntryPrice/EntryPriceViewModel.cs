@@ -24,12 +24,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Controls.EntryPrice
 
         #endregion
 
-        public EntryPriceViewModel(decimal price, TradeSide tradeSide, Common.Domain.Trading.OrderType orderType, ISymbolQuotesViewModel quotes)
+        public EntryPriceViewModel(decimal price, TradeSide tradeSide, Mobile.ViewModels.Apps.TradeApp.Orders.OrderType orderType, ISymbolQuotesViewModel quotes)
         {
             _price = price;
             _quotes = quotes;
             _isBuy = tradeSide == TradeSide.Buy;
-            _mustBeAbove = _isBuy == (orderType == Common.Domain.Trading.OrderType.Stop);
+            _mustBeAbove = _isBuy == (orderType == Mobile.ViewModels.Apps.TradeApp.Orders.OrderType.Stop);
             _quotes.PropertyChanged += OnQuotesChanged;
             Validate();
         }
