@@ -8,8 +8,9 @@ using Core.Framework.Extension.Extensions;
 namespace Mobile.Droid.miriNex.Views.Controls
 {
     /// <summary>
-    /// A field for a number: Value is the typed text read as a decimal, cut to MaxDigitsAfterDot
-    /// when set, with an error shown under it.
+    /// A field for a number: Value is the typed text read as a decimal, with an error shown under
+    /// it. A value set is kept whole, as in IncrementableNumericControl: its digits may come before
+    /// MaxDigitsAfterDot does.
     /// </summary>
     public class NumericControl : FrameLayout
     {
@@ -46,7 +47,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
         public decimal Value
         {
             get => Text.ParseDecimalOrDefault();
-            set => Text = Math.Round(value, MaxDigitsAfterDot, MidpointRounding.AwayFromZero).ToString(CultureInfo.InvariantCulture);
+            set => Text = value.ToString(CultureInfo.InvariantCulture);
         }
     }
 }

@@ -148,10 +148,12 @@ namespace Mobile.Tests.Screens.Trade
             Assert.Equal(("The price must be below 1.1002", false), (price.Error, modify.Enabled));
 
             price.Text = "1.095";
+            (viewModel.StopLossViewModel.IsEnabled, viewModel.StopLossViewModel.Price) = (true, 1.0852m);
+            Assert.Equal("1.0852", view.FindViewById(Resource.Id.pendingOrderStopLossView).FindViewById<NumericControl>(Resource.Id.protectionPriceControl).Text);
             modify.PerformClick();
             var amend = Assert.IsType<ProtoAmendOrderReq>(Assert.Single(server.Sent));
-            Assert.Equal((7L, 1.095d, 1000d, false), (amend.OrderId, amend.Price, amend.Volume, amend.HasStopLoss));
-            Assert.Equal("The entry price of the order with ID 7 was successfully modified", Assert.Single(dialogs.Shown).Item2);
+            Assert.Equal((7L, 1.095d, 1000d, 1.0852d), (amend.OrderId, amend.Price, amend.Volume, amend.StopLoss));
+            Assert.Equal("The stop loss and entry price of the order with ID 7 were successfully modified", Assert.Single(dialogs.Shown).Item2);
             Assert.Same(viewModel, Assert.Single(navigation.Calls));
         }
     }
