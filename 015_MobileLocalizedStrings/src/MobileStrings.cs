@@ -97,6 +97,7 @@ namespace Mobile.LocalizedStrings
         public static string FundsManagement_Withdrawal_SuccessDescription => Get(nameof(FundsManagement_Withdrawal_SuccessDescription));
         public static string FundsManagement_Withdrawal_SuccessTitle => Get(nameof(FundsManagement_Withdrawal_SuccessTitle));
         public static string GuaranteedStopLoss => Get(nameof(GuaranteedStopLoss));
+        public static string History => Get(nameof(History));
         public static string KeepMeLoggedIn => Get(nameof(KeepMeLoggedIn));
         public static string Kyc_City => Get(nameof(Kyc_City));
         public static string Kyc_Country => Get(nameof(Kyc_Country));

@@ -39,6 +39,8 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
 
         #region IHistoryTabViewModel
 
+        public string Title => MobileStrings.History;
+
         public IReadOnlyList<HistoryItemViewModel> Items { get; private set; } = Array.Empty<HistoryItemViewModel>();
 
         public bool IsLoading => !_dealHistoryRepository.IsReady;

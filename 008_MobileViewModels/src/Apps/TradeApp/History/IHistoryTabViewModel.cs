@@ -1,14 +1,14 @@
 using System.Collections.Generic;
 using Core.Binding.Core;
-using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
 
 namespace Mobile.ViewModels.Apps.TradeApp.History
 {
     /// <summary>
     /// A history tab: the deals that pass the shared filter, in its order, under a header whose
-    /// columns sort them.
+    /// columns sort them; shown as a tab of a pager.
     /// </summary>
-    public interface IHistoryTabViewModel : IViewModel
+    public interface IHistoryTabViewModel : ITabViewModel
     {
         IReadOnlyList<HistoryItemViewModel> Items { get; }
 

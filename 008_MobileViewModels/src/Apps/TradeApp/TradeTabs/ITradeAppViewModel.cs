@@ -1,4 +1,7 @@
 using Mobile.ViewModels.Apps;
+using Mobile.ViewModels.Apps.Menu;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Instrumentation.Collections;
 
 namespace Mobile.ViewModels.Apps.TradeApp.TradeTabs
 {
@@ -6,5 +9,17 @@ namespace Mobile.ViewModels.Apps.TradeApp.TradeTabs
     /// The root screen of the trade app, with its tabs.
     /// </summary>
     public interface ITradeAppViewModel : IAppViewModel
-    {}
+    {
+        /// <summary>
+        /// The trade tabs, in the pager's order.
+        /// </summary>
+        IUIThreadCollection<ITabViewModel> Tabs { get; }
+
+        ITabViewModel SelectedTab { get; set; }
+
+        /// <summary>
+        /// The menu's header: the CId details and the linked accounts.
+        /// </summary>
+        INavigationHeaderViewModel NavigationHeaderViewModel { get; }
+    }
 }
