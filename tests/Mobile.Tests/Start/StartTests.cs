@@ -35,7 +35,7 @@ namespace Mobile.Tests.Start
 {
     public class StartTests
     {
-        private static T WaitFor<T>(Func<T> find) where T : class
+        internal static T WaitFor<T>(Func<T> find) where T : class
         {
             var watch = Stopwatch.StartNew();
             T found;
@@ -47,7 +47,7 @@ namespace Mobile.Tests.Start
             return found;
         }
 
-        private static (MainActivity, Instrumentation) Start()
+        internal static (MainActivity, Instrumentation) Start()
         {
             var host = new Instrumentation();
             host.CallApplicationOnCreate(new MainApplication());
