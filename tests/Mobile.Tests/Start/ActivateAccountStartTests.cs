@@ -27,7 +27,7 @@ namespace Mobile.Tests.Start
         {
             var (activity, _) = StartTests.Start();
             StartTests.WaitFor(() => activity.ContentFrame.GetChildAt(0) as SolsatoCIdLoginView);
-            // The identity server's side: the user, the profile and the services, not in the build.
+            // The identity server's side (not in the build): the user, the KYC profile, the services.
             Resolver.Instance = Resolver.Instance.BeginLifetimeScope(b =>
             {
                 b.RegisterInstance<ICIdEmailValueSourceFactory>(new CIdEmailValueSourceFactory(new TestCIdConnection { LoggedInUser = new TestUser("user@example.com") }));
