@@ -138,8 +138,8 @@ namespace Mobile.Tests.Start
             Assert.Equal(("Retry", "Close"), (dialog.GetButton((int)DialogButtonType.Positive).Text, dialog.GetButton((int)DialogButtonType.Negative).Text));
             ui.ExecuteAsync(() => dialog.GetButton((int)DialogButtonType.Negative).PerformClick()).Wait();
 
-            Assert.NotNull(WaitFor(() => activity.IsFinishing ? activity : null));
-            Assert.Equal(Environment.ProcessId, Android.OS.Process.KilledPid);
+            // The activity finishes before the process is ended.
+            Assert.NotNull(WaitFor(() => activity.IsFinishing && Android.OS.Process.KilledPid == Environment.ProcessId ? activity : null));
         }
 
         [Fact]
