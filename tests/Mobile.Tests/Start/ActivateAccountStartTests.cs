@@ -20,8 +20,13 @@ using static Mobile.Tests.Container.ExportsResolveTests;
 
 namespace Mobile.Tests.Start
 {
-    public class ActivateAccountStartTests
+    public class ActivateAccountStartTests : System.IDisposable
     {
+        /// <summary>
+        /// The saved sign-in stays on the device: the next start shows the sign-in form again.
+        /// </summary>
+        public void Dispose() => Resolver.Instance.Resolve<ICIdLoginPersistenceManager>().OnAuthenticated(new TokenAuthenticationArgs());
+
         [Fact]
         public void ASavedSignInWithAnUploadCutOffOpensTheActivationScreenWithBothSections()
         {

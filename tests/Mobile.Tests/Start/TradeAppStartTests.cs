@@ -26,8 +26,13 @@ using static Mobile.Tests.Container.ExportsResolveTests;
 
 namespace Mobile.Tests.Start
 {
-    public class TradeAppStartTests
+    public class TradeAppStartTests : System.IDisposable
     {
+        /// <summary>
+        /// The saved sign-in stays on the device: the next start shows the sign-in form again.
+        /// </summary>
+        public void Dispose() => Resolver.Instance.Resolve<ICIdLoginPersistenceManager>().OnAuthenticated(new TokenAuthenticationArgs());
+
         /// <summary>
         /// With a sign-in saved, the start's handler opens the trade app; what the trading and CId
         /// servers feed it is the test's.

@@ -1,18 +1,31 @@
+using System.Text.Json;
 using Common.Domain.CId.Authentication;
 using Core.Container.Attributes;
+using Mobile.Infrastructure.PlatformSpecificSettings;
 
 namespace Mobile.Infrastructure.Server.Connection.CId
 {
     /// <summary>
-    /// Keeps the last sign-in's tokens in memory, for the life of the app's process.
+    /// Keeps the last sign-in's tokens in the platform's settings storage, so that the next start
+    /// of the app can sign in with them.
     /// </summary>
     [Export(typeof(ICIdLoginPersistenceManager))]
     public sealed class CIdLoginPersistenceManager : ICIdLoginPersistenceManager
     {
         #region Fields
 
-        private readonly object _lock = new object();
-        private TokenAuthenticationArgs _lastAuthentication;
+        private const string LastAuthenticationKey = "cid.login.last.authentication";
+
+        private readonly IPlatformSpecificSettingsStorage _platformSpecificSettingsStorage;
+
+        #endregion
+
+        #region Constructors
+
+        public CIdLoginPersistenceManager(IPlatformSpecificSettingsStorage platformSpecificSettingsStorage)
+        {
+            _platformSpecificSettingsStorage = platformSpecificSettingsStorage;
+        }
 
         #endregion
 
@@ -22,10 +35,8 @@ namespace Mobile.Infrastructure.Server.Connection.CId
         {
             get
             {
-                lock (_lock)
-                {
-                    return _lastAuthentication;
-                }
+                var json = _platformSpecificSettingsStorage.GetString(LastAuthenticationKey);
+                return json == null ? null : JsonSerializer.Deserialize<TokenAuthenticationArgs>(json);
             }
         }
 
@@ -34,15 +45,7 @@ namespace Mobile.Infrastructure.Server.Connection.CId
         /// </summary>
         public void OnAuthenticated(TokenAuthenticationArgs tokenAuthenticationArgs)
         {
-            lock (_lock)
-            {
-                _lastAuthentication = new TokenAuthenticationArgs
-                {
-                    AuthToken = tokenAuthenticationArgs.AuthToken,
-                    ReconnectToken = tokenAuthenticationArgs.ReconnectToken,
-                    IsAutoLoginNeededOnNextStart = tokenAuthenticationArgs.IsAutoLoginNeededOnNextStart
-                };
-            }
+            _platformSpecificSettingsStorage.SetString(LastAuthenticationKey, JsonSerializer.Serialize(tokenAuthenticationArgs));
         }
 
         #endregion

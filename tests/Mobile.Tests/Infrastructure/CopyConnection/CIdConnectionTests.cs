@@ -37,6 +37,8 @@ namespace Mobile.Tests.Infrastructure.CopyConnection
             listener.Start();
             var builder = new ContainerBuilder();
             builder.RegisterExports(typeof(AssemblyModule).Assembly);
+            var device = new TestSettingsStorage();
+            builder.RegisterInstance<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>(device);
             builder.RegisterInstance(StandIn.Create<IBuildConfiguration>("CIdWebSocketPort", ((IPEndPoint) listener.LocalEndpoint).Port));
             builder.RegisterInstance(StandIn.Create<IProxyListsBuildConfiguration>("NewBPAConfiguration",
                 new ProxyConfiguration(DateTime.UtcNow, new[] { new ProxyInfo("127.0.0.1", null, "Local", null, false, null) })));
@@ -62,6 +64,8 @@ namespace Mobile.Tests.Infrastructure.CopyConnection
             Assert.Equal("user@example.org", result.Profile.Email);
             Assert.Equal(("auth", "reconnect", true), (saved.AuthToken, saved.ReconnectToken, saved.IsAutoLoginNeededOnNextStart));
             Assert.Equal(CIdMainConnectionState.Authenticated, manager.ConnectionState);
+            // The next start of the app, a new process on the same device, signs in by itself.
+            Assert.True(new Mobile.ViewModels.Services.AutoConnect.AutoConnectService(new CIdLoginPersistenceManager(device), null, null).CanAutoConnect);
             await mainThread.ExecuteAsync(manager.Disconnect);
             listener.Stop();
         }
