@@ -5,5 +5,10 @@ namespace Common.Domain.Symbols.Quotes
     /// </summary>
     public interface ISpotQuote
     {
+        string SymbolName { get; }
+
+        Quote Bid { get; }
+
+        Quote Ask { get; }
     }
 }

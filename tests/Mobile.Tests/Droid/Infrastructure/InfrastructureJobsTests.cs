@@ -218,7 +218,7 @@ namespace Mobile.Tests.Droid.Infrastructure
             _values["IsReady"] = _values["IsWarmupNeeded"] = true;
             (_values["Current"], _values["Symbols"]) = (Fed(typeof(IWatchlist)), new[] { "EURUSD", "GBPUSD" });
             _values["InitializeAsync"] = _values["Initialization"] = Task.CompletedTask;
-            using var container = Build();
+            using var container = Build(typeof(ISymbolOverviewViewModel));
             container.Resolve<WarmUpServiceManager>();
             var initialized = container.Resolve<IDelayedInitializationProvider>().Initialized;
 

@@ -15,6 +15,9 @@ using Mobile.Tests.ViewModels.Trade;
 using Mobile.ViewModels.Apps.TradeApp.FindAndAddTree;
 using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Instrumentation.Collections;
+using Mobile.ViewModels.Symbols.Trade;
 using Xunit;
 
 namespace Mobile.Tests.Screens.History
@@ -39,6 +42,9 @@ namespace Mobile.Tests.Screens.History
             public SymbolOverviewViewModelParameters Parameters;
             public Task Initialization => Task.CompletedTask;
             public Task InitializeAsync(SymbolOverviewViewModelParameters parameters) => Task.FromResult(Parameters = parameters);
+            public ISymbolTradeWithInfoViewModel SymbolTradeWithInfoViewModel => null;
+            public IUIThreadCollection<ITabViewModel> Tabs => null;
+            public ITabViewModel SelectedTab { get; set; }
             public void Dispose() { }
         }
 

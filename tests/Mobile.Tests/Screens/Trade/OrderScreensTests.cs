@@ -11,10 +11,10 @@ using Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders;
 using Mobile.Droid.miriNex.Views.Symbols.AffectedSymbols;
 using Mobile.Tests.Domain;
 using Mobile.Tests.Infrastructure.Trading;
+using Mobile.Tests.Screens.History;
 using Mobile.Tests.ViewModels.Accounts;
 using Mobile.Tests.ViewModels.Trade;
 using Mobile.ViewModels.Apps.TradeApp.Orders;
-using Mobile.ViewModels.Apps.TradeApp.SymbolOverview;
 using Mobile.ViewModels.Symbols.AffectedSymbols;
 using Xunit;
 
@@ -67,20 +67,12 @@ namespace Mobile.Tests.Screens.Trade
             Assert.Equal(ViewStates.Visible, All<TextView>(view, Resource.Id.no_orders_text_view).Single().Visibility);
         }
 
-        private sealed class TestSymbolOverview : Mobile.ViewModels.Base.ViewModel, ISymbolOverviewViewModel
-        {
-            public SymbolOverviewViewModelParameters Parameters;
-            public System.Threading.Tasks.Task Initialization => System.Threading.Tasks.Task.CompletedTask;
-            public System.Threading.Tasks.Task InitializeAsync(SymbolOverviewViewModelParameters parameters) { Parameters = parameters; return Initialization; }
-            public void Dispose() { }
-        }
-
         [Fact]
         public void TappingAnAffectedSymbolOpensItsOverview()
         {
             var symbols = new TestSymbolRepository();
             var navigation = new TestNavigation();
-            using var resolver = TestContainer.Build(symbols, navigation, new TestSymbolOverview());
+            using var resolver = TestContainer.Build(symbols, navigation, new FindAndAddSymbolTreeViewTests.TestOverview());
             var viewModel = resolver.Resolve<AffectedSymbolListViewModel>();
             viewModel.Initialize(new[] { "EURUSD", "XXX" });
             var view = ScreenHost.Show(new AffectedSymbolListView(), viewModel).View;
@@ -90,7 +82,7 @@ namespace Mobile.Tests.Screens.Trade
             Assert.Equal(new[] { "Euro vs US Dollar" }, All<TextView>(view, Resource.Id.Description).Select(t => t.Text));
 
             (All<TextView>(view, Resource.Id.Name).Single().Parent as View)!.PerformClick();
-            Assert.Equal("EURUSD", Assert.IsType<TestSymbolOverview>(navigation.Calls.Single()).Parameters.SymbolName);
+            Assert.Equal("EURUSD", Assert.IsType<FindAndAddSymbolTreeViewTests.TestOverview>(navigation.Calls.Single()).Parameters.SymbolName);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
     /// <summary>
     /// The history of one symbol's deals, on the symbol's screen.
     /// </summary>
-    [Export(typeof(SymbolHistoryTabViewModel))]
+    [Export(InstanceKind.PerDependency, typeof(SymbolHistoryTabViewModel))]
     public class SymbolHistoryTabViewModel : HistoryTabViewModelBase
     {
         public SymbolHistoryTabViewModel(IDealHistoryRepository dealHistoryRepository, IHistoryFilterViewModel filter,
