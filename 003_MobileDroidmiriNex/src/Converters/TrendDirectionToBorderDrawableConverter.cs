@@ -24,7 +24,7 @@ namespace Mobile.Droid.miriNex.Converters
 				case TrendDirection.Down:
 					return Resource.Drawable.sell_border;
 				case TrendDirection.Equal:
-				case TrendDirection.Undefined: // No trend yet, as before the first quote (mended).
+				case TrendDirection.Undefined: // No trend yet, as before the first quote.
 				case null:
 					return Resource.Drawable.buy_border;
 			}
