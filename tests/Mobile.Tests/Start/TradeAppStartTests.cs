@@ -46,7 +46,8 @@ namespace Mobile.Tests.Start
             object Empty<T>() => EmptyStandIn.Create(typeof(T));
             using var servers = TestContainer.Build(new TestServer(), new TestDialogs(), new HistoryTabViewTests.TestDealHistory(), app.Resolve<INavigationService>(),
                 app.Resolve<ILocalTimeService>(), new TestCIdConnection { LoggedInUser = new TestUser("user@example.com") }, Empty<ICIdCommunicator>(),
-                Empty<IServerConnectionStatusProvider>(), Empty<ITraderAccountSwitchService>(), Empty<IOpenLiveAccountPageService>(), Empty<ITroubleshootingService>());
+                Empty<IServerConnectionStatusProvider>(), Empty<ITraderAccountSwitchService>(), Empty<IOpenLiveAccountPageService>(), Empty<ITroubleshootingService>(),
+                new Mobile.Tests.Screens.Main.BalanceLineTests.TestAccount { Balance = 900m });
             Resolver.Instance = servers;
             MainThread.TaskFactory.StartNew(() => app.Resolve<IApplicationStartupHandler>().Start(null)).Wait();
             Resolver.Instance = app;
@@ -56,7 +57,7 @@ namespace Mobile.Tests.Start
             app.Resolve<IUIThreadDispatcher>().ExecuteAsync(() => { }).Wait();
             var view = manager.Fragments.OfType<TradeAppView>().Single().View;
             Assert.Equal((2, 1), (tabs.OfType<MainOrdersTabView>().Count(), view.FindViewById<ViewPager2>(Resource.Id.trade_app_tabs_pager).CurrentItem));
-            Assert.Equal("user@example.com", view.FindViewById<TextView>(Resource.Id.user_name_text).Text);
+            Assert.Equal(("user@example.com", "900.00"), (view.FindViewById<TextView>(Resource.Id.user_name_text).Text, view.FindViewById<TextView>(Resource.Id.balance_value).Text));
 
             tabs.OfType<MainHistoryTabView>().First().View.FindViewById(Resource.Id.history_tab_filter_button).PerformClick();
             Assert.NotNull(StartTests.WaitFor(() => manager.Fragments.OfType<HistoryFilterView>().FirstOrDefault()));

@@ -14,7 +14,7 @@ namespace Mobile.Tests.Screens.Main
         /// <summary>
         /// The trading server's figures of the account.
         /// </summary>
-        private sealed class TestAccount : IBalanceInUsdSource, IBonusesSource
+        internal sealed class TestAccount : IBalanceInUsdSource, IBonusesSource
         {
             public decimal Balance { get; set; }
             public decimal Equity { get; set; }

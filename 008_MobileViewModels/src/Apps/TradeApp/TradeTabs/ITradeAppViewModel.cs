@@ -1,6 +1,8 @@
 using Mobile.ViewModels.Apps;
 using Mobile.ViewModels.Apps.Menu;
+using Mobile.ViewModels.Apps.TradeApp.Bonuses;
 using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Controls.BalanceLine;
 using Mobile.ViewModels.Instrumentation.Collections;
 
 namespace Mobile.ViewModels.Apps.TradeApp.TradeTabs
@@ -21,5 +23,12 @@ namespace Mobile.ViewModels.Apps.TradeApp.TradeTabs
         /// The menu's header: the CId details and the linked accounts.
         /// </summary>
         INavigationHeaderViewModel NavigationHeaderViewModel { get; }
+
+        /// <summary>
+        /// The balance line's pages: the account's figures in USD, and its bonuses.
+        /// </summary>
+        IBalanceInUsdPageViewModel BalanceInUsdPageViewModel { get; }
+
+        IBonusesPageViewModel BonusesPageViewModel { get; }
     }
 }

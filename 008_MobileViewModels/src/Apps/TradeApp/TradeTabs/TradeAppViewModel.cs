@@ -1,15 +1,18 @@
 using Core.Container.Attributes;
 using Mobile.ViewModels.Apps.Menu;
+using Mobile.ViewModels.Apps.TradeApp.Bonuses;
 using Mobile.ViewModels.Apps.TradeApp.History;
 using Mobile.ViewModels.Apps.TradeApp.Orders;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
+using Mobile.ViewModels.Controls.BalanceLine;
 using Mobile.ViewModels.Instrumentation.Collections;
 
 namespace Mobile.ViewModels.Apps.TradeApp.TradeTabs
 {
     /// <summary>
-    /// The orders and history tabs under the menu's header; the app opens on the orders tab.
+    /// The orders and history tabs under the menu's header and the balance line; the app opens on
+    /// the orders tab.
     /// </summary>
     [Export(InstanceKind.PerDependency, typeof(ITradeAppViewModel))]
     public sealed class TradeAppViewModel : ViewModel, ITradeAppViewModel
@@ -23,12 +26,15 @@ namespace Mobile.ViewModels.Apps.TradeApp.TradeTabs
 
         #region Construction
 
-        public TradeAppViewModel(MainOrdersTabViewModel ordersTab, MainHistoryTabViewModel historyTab, INavigationHeaderViewModel navigationHeaderViewModel)
+        public TradeAppViewModel(MainOrdersTabViewModel ordersTab, MainHistoryTabViewModel historyTab, INavigationHeaderViewModel navigationHeaderViewModel,
+            IBalanceInUsdPageViewModel balanceInUsdPageViewModel, IBonusesPageViewModel bonusesPageViewModel)
         {
             _ordersTab = ordersTab;
             Tabs = new UIThreadCollection<ITabViewModel> { ordersTab, historyTab };
             _selectedTab = ordersTab;
             NavigationHeaderViewModel = navigationHeaderViewModel;
+            BalanceInUsdPageViewModel = balanceInUsdPageViewModel;
+            BonusesPageViewModel = bonusesPageViewModel;
         }
 
         #endregion
@@ -44,6 +50,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.TradeTabs
         }
 
         public INavigationHeaderViewModel NavigationHeaderViewModel { get; }
+
+        public IBalanceInUsdPageViewModel BalanceInUsdPageViewModel { get; }
+
+        public IBonusesPageViewModel BonusesPageViewModel { get; }
 
         #endregion
 
