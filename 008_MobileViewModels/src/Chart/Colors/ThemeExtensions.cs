@@ -5,14 +5,15 @@ namespace Mobile.ViewModels.Chart.Colors
     public static class ThemeExtensions
     {
         /// <summary>
-        /// Only Light and Dark are mapped. Any other value throws rather than falling back to a
-        /// default.
+        /// The light themes (Light, and the app's LightBlue) give light, Dark gives dark. Any other
+        /// value throws rather than falling back to a default.
         /// </summary>
         public static string ToUrlParameterString(this Theme theme)
         {
             switch (theme)
             {
                 case Theme.Light:
+                case Theme.LightBlue:
                     return "light";
                 case Theme.Dark:
                     return "dark";

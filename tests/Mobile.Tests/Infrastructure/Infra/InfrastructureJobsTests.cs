@@ -34,7 +34,7 @@ namespace Mobile.Tests.Infrastructure.Infra
         {
             typeof(IBuildConfiguration), typeof(ICIdMainConnectionStatusProvider), typeof(ICurrentCultureService), typeof(IDepositAssetProvider),
             typeof(IDeviceInfoService), typeof(IForegroundApplicationState), typeof(ICIdGuiSettingsStorage), typeof(IKycProfile),
-            typeof(IServerConnectionStatusProvider), typeof(IThemeProvider), typeof(IBrokerConfigurationRepository)
+            typeof(IServerConnectionStatusProvider), typeof(IBrokerConfigurationRepository)
         };
 
         private static Dictionary<string, object> Profile(bool serverIsReady)
@@ -54,7 +54,6 @@ namespace Mobile.Tests.Infrastructure.Infra
                 ["IKycProfile.StreetAddress"] = "1 Main St",
                 ["IKycProfile.RegionId"] = 3L,
                 ["IServerConnectionStatusProvider.CurrentTraderAccount"] = new TestAccount { TraderLogin = 1001 },
-                ["IThemeProvider.Theme"] = Theme.Dark,
                 ["IAsset.Name"] = "EUR",
                 ["IBrokerConfiguration.Name"] = "Broker One",
                 ["ICountry.Alpha2"] = "CY"
@@ -67,7 +66,7 @@ namespace Mobile.Tests.Infrastructure.Infra
         }
 
         private static IResolver Container(Dictionary<string, object> values) =>
-            TestContainer.Build(FedStandIn.For(values, _fed).Append(new TestAccount { GroupId = 5 }).ToArray());
+            TestContainer.Build(FedStandIn.For(values, _fed).Append(new TestAccount { GroupId = 5 }).Append(new Mobile.Droid.Infrastructure.Themes.DroidThemeProvider()).ToArray());
 
         [Fact]
         public void DepositAndWithdrawalUrlsCarryTheUsersAndAccountsData()
@@ -79,9 +78,9 @@ namespace Mobile.Tests.Infrastructure.Infra
 
             Assert.Equal("https://pay.example/deposit?account=1001&currency=EUR&kycStatus=0&groupId=5&firstName=Ann&lastName=&country=CY" +
                          "&address=1%20Main%20St&city=&zipCode=&phoneNumber=&userId=42&email=a%2Bb%40mail.example&jurisdiction=7" +
-                         "&device=android&language=en-US&brokername=Broker%20One&amount=250&theme=dark", deposit);
+                         "&device=android&language=en-US&brokername=Broker%20One&amount=250&theme=light", deposit);
             Assert.StartsWith("https://pay.example/withdraw?src=app&userId=42&email=a%2Bb%40mail.example&account=1001&", withdrawal);
-            Assert.EndsWith("&jurisdiction=3&device=mobile&language=en-US&theme=dark", withdrawal);
+            Assert.EndsWith("&jurisdiction=3&device=mobile&language=en-US&theme=light", withdrawal);
         }
 
         [Fact]
