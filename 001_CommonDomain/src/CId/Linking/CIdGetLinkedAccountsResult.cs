@@ -2,31 +2,25 @@ using System;
 using System.Collections.Generic;
 using Common.Domain.CId.Account;
 using Common.Domain.Connection;
-using Common.Domain.Promises;
+using Common.Domain.Connection.Promises;
 
 namespace Common.Domain.CId.Linking
 {
     /// <summary>
     /// The accounts linked to the user's CId, or the error the request ended with.
     /// </summary>
-    public class CIdGetLinkedAccountsResult : PromiseResult
+    public class CIdGetLinkedAccountsResult : ServerResult
     {
-        public CIdGetLinkedAccountsResult(IReadOnlyList<ICIdTraderAccount> accounts) : base(true)
+        public CIdGetLinkedAccountsResult(IReadOnlyList<ICIdTraderAccount> accounts) : base(null)
         {
             Accounts = accounts;
         }
 
-        public CIdGetLinkedAccountsResult(Error error) : base(false)
+        public CIdGetLinkedAccountsResult(Error error) : base(error)
         {
             Accounts = Array.Empty<ICIdTraderAccount>();
-            Error = error;
         }
 
         public IReadOnlyList<ICIdTraderAccount> Accounts { get; }
-
-        /// <summary>
-        /// Null on success.
-        /// </summary>
-        public Error Error { get; }
     }
 }
