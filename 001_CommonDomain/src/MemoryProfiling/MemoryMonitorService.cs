@@ -1,29 +1,17 @@
-using System.Threading;
-
 namespace Common.Domain.MemoryProfiling
 {
     /// <summary>
-    /// Counts the monitored objects alive: each adds itself when made and removes itself when
-    /// finalized, so a count that keeps growing shows a leak.
+    /// The monitored objects add themselves when made and remove themselves when finalized, so
+    /// that a memory profiler can tell a leak. No profiler is in the build, so nothing is kept.
     /// </summary>
     public static class MemoryMonitorService
     {
-        #region Fields
-
-        private static int _aliveCount;
-
-        #endregion
-
-        public static int AliveCount => Volatile.Read(ref _aliveCount);
-
         public static void Add(object instance)
         {
-            Interlocked.Increment(ref _aliveCount);
         }
 
         public static void Remove()
         {
-            Interlocked.Decrement(ref _aliveCount);
         }
     }
 }

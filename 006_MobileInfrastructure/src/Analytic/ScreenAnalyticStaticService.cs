@@ -1,15 +1,13 @@
 namespace Mobile.Infrastructure.Analytic
 {
     /// <summary>
-    /// The screens shown, for views that the container does not create; the last one is kept.
+    /// The screens shown, for views that the container does not create. No analytics service is
+    /// in the build, so the screens are reported nowhere.
     /// </summary>
     public static class ScreenAnalyticStaticService
     {
-        public static string LastScreenId { get; private set; }
-
         public static void TrackScreen(string screenId)
         {
-            LastScreenId = screenId;
         }
     }
 }
