@@ -1,22 +1,11 @@
-using System;
-
 namespace Mobile.Infrastructure.Application.States
 {
     /// <summary>
-    /// Whether the app is in the foreground, as the platform's lifecycle reports it.
+    /// Whether the app is in the foreground, as the platform's lifecycle reports it: Activated is
+    /// raised each time the app comes to the foreground, Deactivated each time it goes to the
+    /// background.
     /// </summary>
-    public interface IForegroundApplicationState
+    public interface IForegroundApplicationState : IApplicationState
     {
-        bool IsActive { get; }
-
-        /// <summary>
-        /// Raised each time the app comes to the foreground.
-        /// </summary>
-        event Action Activated;
-
-        /// <summary>
-        /// Raised each time the app goes to the background.
-        /// </summary>
-        event Action Deactivated;
     }
 }
