@@ -39,4 +39,3 @@ namespace Common.Domain.Symbols.SpreadIndicatorViewModelFactory.Design { }
 namespace Common.Domain.Tooltips.Design { }
 namespace Common.Domain.Trading.Positions.Modification.TradingStrategy.Design { }
 namespace Common.Domain.Utils.Design { }
-namespace Common.Domain.CId.Authentication { }
