@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Core.Framework.Extension.Cancellation;
 
 namespace Core.Framework.Extension.Threading
 {
@@ -20,7 +19,5 @@ namespace Core.Framework.Extension.Threading
         /// before it starts.
         /// </summary>
         Task ExecuteAsync(Action action, DispatcherPriority priority, CancellationToken cancellationToken = default);
-
-        Task ExecuteAsync(Action action, DispatcherPriority priority, IPublicCancellationToken cancellationToken);
     }
 }

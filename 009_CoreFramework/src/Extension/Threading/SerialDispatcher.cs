@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Core.Container.Attributes;
-using Core.Framework.Extension.Cancellation;
 
 namespace Core.Framework.Extension.Threading
 {
@@ -28,11 +27,6 @@ namespace Core.Framework.Extension.Threading
         public Task ExecuteAsync(Action action, DispatcherPriority priority, CancellationToken cancellationToken = default)
         {
             return ExecuteAsync(action, cancellationToken);
-        }
-
-        public Task ExecuteAsync(Action action, DispatcherPriority priority, IPublicCancellationToken cancellationToken)
-        {
-            return ExecuteAsync(action, cancellationToken.SystemThreadingToken);
         }
     }
 }
