@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 
 namespace Core.Framework.Extension.Application.Instrumentation.Performance
@@ -11,8 +10,6 @@ namespace Core.Framework.Extension.Application.Instrumentation.Performance
     {
         public static readonly StartupPerformanceService Instance = new StartupPerformanceService();
 
-        private static readonly ILogger _logger = LoggerFactory.GetClassLogger(nameof(StartupPerformanceService));
-
         private StartupPerformanceService()
         {
         }
@@ -22,24 +19,7 @@ namespace Core.Framework.Extension.Application.Instrumentation.Performance
         /// </summary>
         public IDisposable Measure(string name)
         {
-            return new Measurement(name, Stopwatch.StartNew());
-        }
-
-        private sealed class Measurement : IDisposable
-        {
-            private readonly string _name;
-            private readonly Stopwatch _stopwatch;
-
-            public Measurement(string name, Stopwatch stopwatch)
-            {
-                _name = name;
-                _stopwatch = stopwatch;
-            }
-
-            public void Dispose()
-            {
-                _logger.Info($"{_name}: {_stopwatch.ElapsedMilliseconds} ms");
-            }
+            return TimeLog.Start(this, name);
         }
     }
 }
