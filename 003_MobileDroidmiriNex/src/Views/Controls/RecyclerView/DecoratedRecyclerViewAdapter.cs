@@ -199,7 +199,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView
             var holder = (creator ?? ((v, c) => new MvxRecyclerViewHolder(v, c))).Invoke(view, context);
             if (viewType != HeaderViewType && viewType != FooterViewType)
             {
-                view.Click += (_, _) => ItemSelected.Raise(IndexOf(holder.DataContext));
+                view.Click += (_, _) => ItemSelected.Raise(ItemsSource.IndexOf(holder.DataContext));
             }
 
             return holder;
@@ -228,8 +228,6 @@ namespace Mobile.Droid.miriNex.Views.Controls.RecyclerView
         #region Private Methods
 
         private object GetItem(int position) => ItemsSource.NotNull().Cast<object>().ElementAt(position - (HasHeader ? 1 : 0));
-
-        private int IndexOf(object item) => ItemsSource?.Cast<object>().ToList().IndexOf(item) ?? -1;
 
         private void Change<T>(ref T field, T value)
         {
