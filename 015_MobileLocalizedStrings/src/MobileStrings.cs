@@ -88,7 +88,6 @@ namespace Mobile.LocalizedStrings
         public static string ExpiryMustBeInTheFuture => Get(nameof(ExpiryMustBeInTheFuture));
         public static string ExpiryTime => Get(nameof(ExpiryTime));
         public static string Favorites => Get(nameof(Favorites));
-        public static string Filter => Get(nameof(Filter));
         public static string FindSymbol => Get(nameof(FindSymbol));
         public static string ForgotPassword => Get(nameof(ForgotPassword));
         public static string From => Get(nameof(From));
