@@ -7,8 +7,6 @@ namespace Core.Binding.BindingContext
     /// </summary>
     public interface IMvxApplicableBindingDescription
     {
-        object Target { get; }
-
         IMvxUpdateableBinding CreateBinding();
     }
 }

@@ -21,6 +21,6 @@ namespace Core.Binding.BindingContext
         /// Keeps the binding, which follows the data context from then on until the bindings are
         /// cleared.
         /// </summary>
-        void RegisterBinding(object target, IMvxUpdateableBinding binding);
+        void RegisterBinding(IMvxUpdateableBinding binding);
     }
 }

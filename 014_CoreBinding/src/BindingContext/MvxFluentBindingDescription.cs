@@ -38,8 +38,6 @@ namespace Core.Binding.BindingContext
             _target = target;
         }
 
-        public object Target => _target;
-
         #region Public Methods
 
         public MvxFluentBindingDescription<TTarget, TSource> For(string targetPropertyName)

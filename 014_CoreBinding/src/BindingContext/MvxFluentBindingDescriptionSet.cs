@@ -41,7 +41,7 @@ namespace Core.Binding.BindingContext
             foreach (var description in _descriptions)
             {
                 var binding = description.CreateBinding();
-                context.RegisterBinding(description.Target, binding);
+                context.RegisterBinding(binding);
                 binding.DataContext = context.DataContext;
             }
 

@@ -13,7 +13,7 @@ namespace Core.Binding.BindingContext
     {
         #region Fields
 
-        private readonly List<KeyValuePair<object, IMvxUpdateableBinding>> _bindings = new List<KeyValuePair<object, IMvxUpdateableBinding>>();
+        private readonly List<IMvxUpdateableBinding> _bindings = new List<IMvxUpdateableBinding>();
         private object _dataContext;
 
         #endregion
@@ -46,7 +46,7 @@ namespace Core.Binding.BindingContext
                 _dataContext = value;
                 foreach (var binding in _bindings.ToArray())
                 {
-                    binding.Value.DataContext = value;
+                    binding.DataContext = value;
                 }
 
                 OnDataContextChange();
@@ -64,13 +64,13 @@ namespace Core.Binding.BindingContext
             _bindings.Clear();
             foreach (var binding in bindings)
             {
-                binding.Value.Dispose();
+                binding.Dispose();
             }
         }
 
-        public void RegisterBinding(object target, IMvxUpdateableBinding binding)
+        public void RegisterBinding(IMvxUpdateableBinding binding)
         {
-            _bindings.Add(new KeyValuePair<object, IMvxUpdateableBinding>(target, binding));
+            _bindings.Add(binding);
         }
 
         #endregion
