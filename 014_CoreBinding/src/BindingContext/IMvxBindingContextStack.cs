@@ -1,17 +1,11 @@
 namespace Core.Binding.BindingContext
 {
     /// <summary>
-    /// The binding contexts that are inflating views, the innermost on top.
+    /// The binding contexts that are inflating views, as the platform's binding setup registers it
+    /// for its context type. The app's views are handed their binding context, so nothing here
+    /// tracks which one is inflating.
     /// </summary>
     public interface IMvxBindingContextStack<TContext>
     {
-        /// <summary>
-        /// The innermost context; the default when none is inflating.
-        /// </summary>
-        TContext Current { get; }
-
-        void Push(TContext context);
-
-        TContext Pop();
     }
 }

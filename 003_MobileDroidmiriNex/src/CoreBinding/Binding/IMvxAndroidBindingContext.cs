@@ -12,7 +12,7 @@ namespace Mobile.Droid.miriNex.CoreBinding.Binding
         IMvxLayoutInflaterHolder LayoutInflaterHolder { get; }
 
         /// <summary>
-        /// Inflates the layout while this context is the current one of the binding context stack.
+        /// Inflates the layout with the holder's inflater.
         /// </summary>
         View BindingInflate(int resourceId, ViewGroup viewGroup, bool attachToRoot);
     }
