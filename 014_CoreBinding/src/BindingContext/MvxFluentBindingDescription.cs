@@ -7,6 +7,7 @@ using Core.Binding.Bindings.Target.Construction;
 using Core.Binding.Combiners;
 using Core.Binding.Converters;
 using Core.Binding.IoC;
+using Core.Framework.Extension.Helpers;
 
 namespace Core.Binding.BindingContext
 {
@@ -48,8 +49,7 @@ namespace Core.Binding.BindingContext
 
         public MvxFluentBindingDescription<TTarget, TSource> For<TTargetProperty>(Expression<Func<TTarget, TTargetProperty>> targetProperty)
         {
-            var body = targetProperty.Body is UnaryExpression unary ? unary.Operand : targetProperty.Body;
-            _targetName = ((MemberExpression)body).Member.Name;
+            _targetName = PropertyChangedHelper.GetPropertyName(targetProperty);
             return this;
         }
 
