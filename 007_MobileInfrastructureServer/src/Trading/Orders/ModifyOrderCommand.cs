@@ -1,6 +1,4 @@
-using Common.Domain.Server;
 using Common.Domain.Trading.Modify;
-using Core.Connection.Protobuf.Server.Common;
 
 namespace Mobile.Infrastructure.Server.Trading.Orders
 {
@@ -8,7 +6,7 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
     /// A request to change a pending order, with the fields it changes, and the server's answer
     /// to it.
     /// </summary>
-    public sealed class ModifyOrderCommand : IModifyOrderCommand
+    public sealed class ModifyOrderCommand : TradeCommand, IModifyOrderCommand
     {
         public ModifyOrderCommand(long orderId, ModifiedOrderFields modifiedFields)
         {
@@ -22,23 +20,6 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
 
         public ModifiedOrderFields ModifiedFields { get; }
 
-        /// <summary>
-        /// Why the server refused the change; set by <see cref="TryReadRefusal"/>.
-        /// </summary>
-        public string ServerErrorMessage { get; private set; }
-
         #endregion
-
-        public bool TryReadRefusal(OperationResultArgs answer)
-        {
-            if (answer.TryGetResponse(out ProtoOrderErrorEvent error))
-            {
-                ServerErrorMessage = error.Description;
-                return true;
-            }
-
-            ServerErrorMessage = answer.Exception?.Message;
-            return !answer.Succeed;
-        }
     }
 }

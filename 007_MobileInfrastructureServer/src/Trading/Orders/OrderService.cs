@@ -79,14 +79,7 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
             });
 
             var command = new CreatePendingOrderCommand(symbolName, tradeSide, orderType, volume);
-            request.Complete += answer =>
-            {
-                if (command.TryReadRefusal(answer))
-                {
-                    _dialogService.ShowMessageBoxAsync(MobileStrings.Error, command.GetFormattedErrorMessage(), MobileStrings.OK, new PrivateCancellationToken());
-                }
-            };
-
+            ShowRefusal(request, command, command.GetFormattedErrorMessage);
             return request;
         }
 
@@ -112,15 +105,23 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
             var request = _communicator.SendRequest(message);
 
             var command = new MarketCommand(symbolName, tradeSide, volume);
+            ShowRefusal(request, command, command.GetFormattedErrorMessage);
+            return request;
+        }
+
+        /// <summary>
+        /// Tells the user the refusal of the request, in the command's words; an accepted request
+        /// is not told.
+        /// </summary>
+        private void ShowRefusal(IServerRequest request, TradeCommand command, Func<string> errorMessage)
+        {
             request.Complete += answer =>
             {
                 if (command.TryReadRefusal(answer))
                 {
-                    _dialogService.ShowMessageBoxAsync(MobileStrings.Error, command.GetFormattedErrorMessage(), MobileStrings.OK, new PrivateCancellationToken());
+                    _dialogService.ShowMessageBoxAsync(MobileStrings.Error, errorMessage(), MobileStrings.OK, new PrivateCancellationToken());
                 }
             };
-
-            return request;
         }
     }
 }
