@@ -33,10 +33,8 @@ namespace Common.Connection.Promises
                 return;
             }
 
-            operationResultArgs.TryGetResponse<object>(out var response);
-            RaiseCompleted(_errorTranslator.TryTranslate(response, out var error)
-                ? new PromiseResultWithResponse(response, error)
-                : new PromiseResultWithResponse(response, null));
+            _errorTranslator.TryTranslate(operationResultArgs.Response, out var error);
+            RaiseCompleted(new PromiseResultWithResponse(operationResultArgs.Response, error));
         }
     }
 }
