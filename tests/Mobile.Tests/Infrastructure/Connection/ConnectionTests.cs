@@ -44,7 +44,7 @@ namespace Mobile.Tests.Infrastructure.Connection
     public class ConnectionTests
     {
         private static readonly TimeSpan _timeout = TimeSpan.FromSeconds(10);
-        private static readonly ProtoMessageMapper _cIdMapper = new ProtoMessageMapper(new CIdProtoMessageTypesProvider());
+        internal static readonly ProtoMessageMapper CIdMapper = new ProtoMessageMapper(new CIdProtoMessageTypesProvider());
 
         // A server or device service: answers the member it is given, defaults for the rest.
         public class StandIn : ExportsResolveTests.EmptyStandIn
@@ -70,7 +70,7 @@ namespace Mobile.Tests.Infrastructure.Connection
             return builder.Build();
         }
 
-        private static (TcpListener, int) Listen()
+        internal static (TcpListener, int) Listen()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -78,15 +78,15 @@ namespace Mobile.Tests.Infrastructure.Connection
         }
 
         // Accepts a link, answers its handshake and reads its first message.
-        private static async Task<(NetworkStream, ProtoMessage)> Accept(TcpListener listener)
+        internal static async Task<(NetworkStream, ProtoMessage)> Accept(TcpListener listener)
         {
             var stream = (await listener.AcceptTcpClientAsync().WaitAsync(_timeout)).GetStream();
             await UProxyHubV1Handshake.AnswerAsync(stream, default).WaitAsync(_timeout);
             return (stream, ProtoMessage.Parser.ParseFrom(await LengthPrefixedFrames.ReadAsync(stream, default).WaitAsync(_timeout)));
         }
 
-        private static void Write(NetworkStream stream, IMessage message, string clientMessageId, IProtoMessageMapper mapper = null) =>
-            LengthPrefixedFrames.Write(stream, (mapper ?? _cIdMapper).ToProtoMessage(message, clientMessageId).ToByteArray());
+        internal static void Write(NetworkStream stream, IMessage message, string clientMessageId, IProtoMessageMapper mapper = null) =>
+            LengthPrefixedFrames.Write(stream, (mapper ?? CIdMapper).ToProtoMessage(message, clientMessageId).ToByteArray());
 
         private static ProtoCHCtidTraderAccountListRes Accounts(long login) =>
             new ProtoCHCtidTraderAccountListRes { CtidTraderAccount = { new ProtoCHCtidTraderAccount { TraderLogin = login } } };
@@ -116,7 +116,7 @@ namespace Mobile.Tests.Infrastructure.Connection
 
             pipeline.SendOutboundStream(new ConnectToEndPointMessage(new ConnectionEndPoint("127.0.0.1", port)));
             var (stream, request) = await Accept(listener);
-            Assert.IsType<ProtoCHCtidTraderAccountListReq>(_cIdMapper.FromProtoMessage(request));
+            Assert.IsType<ProtoCHCtidTraderAccountListReq>(CIdMapper.FromProtoMessage(request));
             Write(stream, Accounts(5), request.ClientMsgId);
 
             var response = await received.Task.WaitAsync(_timeout);
