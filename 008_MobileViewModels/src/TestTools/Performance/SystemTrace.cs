@@ -9,14 +9,12 @@ namespace Mobile.ViewModels.TestTools.Performance
     /// </summary>
     public static class SystemTrace
     {
-        private static readonly IDisposable _noSection = new RelayDisposable(() => { });
-
         /// <summary>
         /// Begins a section that ends when the returned object is disposed.
         /// </summary>
         public static IDisposable Measure(Func<string> sectionName)
         {
-            return _noSection;
+            return EmptyDisposable.Instance;
         }
     }
 }
