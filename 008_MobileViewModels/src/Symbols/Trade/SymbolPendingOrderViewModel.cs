@@ -9,6 +9,7 @@ using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.SizeControl;
+using Mobile.ViewModels.Localization;
 using Mobile.ViewModels.Symbols.Info;
 
 namespace Mobile.ViewModels.Symbols.Trade
@@ -77,7 +78,7 @@ namespace Mobile.ViewModels.Symbols.Trade
         public bool IsSellEnabled => true;
 
         public string CreateOrderButtonTitle =>
-            $"{(TradeSide == TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell)} {OrderTypeName} {_price}".TrimEnd();
+            $"{TradeSideLocalizationService.ToLocalizedString(TradeSide)} {OrderTypeName} {_price}".TrimEnd();
 
         public bool CanExecutePendingOrder
         {

@@ -1,8 +1,8 @@
 using System;
 using Common.Domain.Deals;
 using Common.Domain.Traders;
-using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
+using Mobile.ViewModels.Localization;
 
 namespace Mobile.ViewModels.Apps.TradeApp.History
 {
@@ -23,7 +23,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.History
 
         public string SymbolName => Deal.Symbol?.Name;
 
-        public string TradeSide => Deal.TradeSide == Common.Domain.Traders.TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell;
+        public string TradeSide => TradeSideLocalizationService.ToLocalizedString(Deal.TradeSide);
 
         public decimal Volume => Deal.Volume;
 

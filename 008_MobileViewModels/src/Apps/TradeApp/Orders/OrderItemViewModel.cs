@@ -1,10 +1,9 @@
 using System;
-using Common.Domain.Traders;
 using Common.Domain.Trading.Orders;
 using Core.Binding.Core;
-using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Localization;
 
 namespace Mobile.ViewModels.Apps.TradeApp.Orders
 {
@@ -28,7 +27,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
         /// <summary>
         /// The side and the kind, e.g. "Buy Limit".
         /// </summary>
-        public string Description => $"{(Order.TradeSide == TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell)} {Order.OrderType}";
+        public string Description => $"{TradeSideLocalizationService.ToLocalizedString(Order.TradeSide)} {Order.OrderType}";
 
         public string Volume => Order.Volume.ToString("0.##");
 

@@ -9,6 +9,7 @@ using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.SizeControl;
+using Mobile.ViewModels.Localization;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Symbols.Info;
 
@@ -81,7 +82,7 @@ namespace Mobile.ViewModels.Symbols.Trade.RegularTrade
         private async void TradeAsync(TradeSide tradeSide)
         {
             var volume = _size.Value.Value;
-            var side = tradeSide == TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell;
+            var side = TradeSideLocalizationService.ToLocalizedString(tradeSide);
             var answer = await _dialogService.ShowConfirmationAsync(side, $"{side} {volume:0.##} {_symbolName}?", MobileStrings.OK,
                 MobileStrings.Cancel, new PrivateCancellationToken());
             if (answer.IsSuccess && answer.Value)

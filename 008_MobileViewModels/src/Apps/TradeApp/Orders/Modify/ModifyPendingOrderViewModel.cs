@@ -17,6 +17,7 @@ using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.Base;
 using Mobile.ViewModels.Controls.Base.StopLoss;
 using Mobile.ViewModels.Controls.SizeControl;
+using Mobile.ViewModels.Localization;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Symbols.Info;
@@ -59,7 +60,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders.Modify
             StopLossViewModel = new SymbolStopLossViewModel(() => EntryPriceViewModel.Price, isBuy);
             TakeProfitViewModel = new ProtectionViewModel(() => EntryPriceViewModel.Price, isBuy);
             ExpiryViewModel = new PendingOrderExpiryViewModel(null);
-            OrderDescription = $"{(isBuy ? MobileStrings.Buy : MobileStrings.Sell)} {(IsStopOrStopLimitOrder ? MobileStrings.Stop : MobileStrings.Limit)} {order.Volume:0.##} {order.SymbolName}";
+            OrderDescription = $"{TradeSideLocalizationService.ToLocalizedString(order.TradeSide)} {(IsStopOrStopLimitOrder ? MobileStrings.Stop : MobileStrings.Limit)} {order.Volume:0.##} {order.SymbolName}";
             CancelCommand = commandFactory.Create(Cancel, () => !IsNeedToShowProgressBar, true);
             ModifyCommand = commandFactory.Create(Modify, CanModify, true);
             foreach (var field in Fields)

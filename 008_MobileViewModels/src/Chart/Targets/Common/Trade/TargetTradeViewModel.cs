@@ -12,6 +12,7 @@ using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Targets.Common.Trade.DataProvider;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.SizeControl;
+using Mobile.ViewModels.Localization;
 using Mobile.ViewModels.Services;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Symbols.Info;
@@ -131,7 +132,7 @@ namespace Mobile.ViewModels.Chart.Targets.Common.Trade
                 return;
             }
 
-            var side = tradeSide == TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell;
+            var side = TradeSideLocalizationService.ToLocalizedString(tradeSide);
             var answer = await _dialogService.ShowConfirmationAsync(_label, $"{side} {_sizeValues.Value:0.##} {_symbolContext.Value.Name}?",
                 MobileStrings.OK, MobileStrings.Cancel, new PrivateCancellationToken());
             if (answer.IsSuccess && answer.Value)
