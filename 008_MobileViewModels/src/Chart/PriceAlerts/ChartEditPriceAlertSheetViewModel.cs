@@ -19,7 +19,6 @@ namespace Mobile.ViewModels.Chart.PriceAlerts
         public ChartEditPriceAlertSheetViewModel(ChartPriceAlert priceAlert, int digits,
                                                  IMainThreadChartColorsViewModel mainThreadChartColorsViewModel)
         {
-            PriceAlert = priceAlert;
             _price = priceAlert.Price;
             MaxDigitsAfterDot = digits;
             PriceStep = 1m / (decimal)System.Math.Pow(10, digits);
@@ -29,8 +28,6 @@ namespace Mobile.ViewModels.Chart.PriceAlerts
         #endregion
 
         #region Properties
-
-        public ChartPriceAlert PriceAlert { get; }
 
         public decimal Price
         {

@@ -8,8 +8,6 @@ namespace Mobile.ViewModels.Chart.PriceAlerts
     /// </summary>
     public interface IChartEditPriceAlertSheetViewModel : IViewModel
     {
-        ChartPriceAlert PriceAlert { get; }
-
         decimal Price { get; set; }
 
         decimal PriceStep { get; }

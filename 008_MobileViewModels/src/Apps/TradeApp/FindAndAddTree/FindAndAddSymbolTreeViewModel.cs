@@ -89,7 +89,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree
             var watchlistSymbols = _currentWatchlistRepository.Current.Symbols;
             _allSymbols = _symbolRepository.Symbols
                 .Select(symbol => new LightSymbolViewModel(symbol,
-                    new IncludableSymbolViewModel(symbol.Name, watchlistSymbols.Contains(symbol.Name), _commandFactory),
+                    new IncludableSymbolViewModel(watchlistSymbols.Contains(symbol.Name), _commandFactory),
                     _commandFactory.Create(() => OpenSymbol(symbol), null, true)))
                 .ToList();
 

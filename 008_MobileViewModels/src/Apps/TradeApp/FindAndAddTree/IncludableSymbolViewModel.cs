@@ -10,14 +10,11 @@ namespace Mobile.ViewModels.Apps.TradeApp.FindAndAddTree
     /// </summary>
     public class IncludableSymbolViewModel : ViewModel
     {
-        public IncludableSymbolViewModel(string symbolName, bool isIncluded, IMobileRelayCommandFactory commandFactory)
+        public IncludableSymbolViewModel(bool isIncluded, IMobileRelayCommandFactory commandFactory)
         {
-            SymbolName = symbolName;
             _isIncluded = isIncluded;
             ToggleIsIncludedCommand = commandFactory.Create(() => IsIncluded = !IsIncluded, null, true);
         }
-
-        public string SymbolName { get; }
 
         public bool IsIncluded
         {
