@@ -1,4 +1,3 @@
-using System;
 using Common.Domain.Application.Configuration;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
@@ -6,17 +5,15 @@ using Mobile.ViewModels.Base;
 namespace Mobile.ViewModels.CId.WebView
 {
     /// <summary>
-    /// The broker's OAuth sign-in page: it starts at the build's address, the view writes back
-    /// each page it visits, and the page whose address holds the build's finish text ends it.
+    /// The broker's OAuth sign-in page: it starts at the build's address, and the view writes back
+    /// each page it visits.
     /// </summary>
     [Export(InstanceKind.InstancePerDependency, typeof(OAuthWebViewSignInViewModel))]
     public sealed class OAuthWebViewSignInViewModel : ViewModel, INavigatableViewModel, IAuthenticationViewModelBase
     {
         #region Fields
 
-        private readonly IBuildConfiguration _buildConfiguration;
         private string _currentUrl;
-        private bool _isFinished;
 
         #endregion
 
@@ -24,7 +21,6 @@ namespace Mobile.ViewModels.CId.WebView
 
         public OAuthWebViewSignInViewModel(IBuildConfiguration buildConfiguration)
         {
-            _buildConfiguration = buildConfiguration;
             _currentUrl = buildConfiguration.OAuthSignInInitialUrl;
         }
 
@@ -35,20 +31,7 @@ namespace Mobile.ViewModels.CId.WebView
         public string CurrentUrl
         {
             get => _currentUrl;
-            set
-            {
-                var finish = _buildConfiguration.OAuthSignInFinishUrlSubstring;
-                if (SetProperty(ref _currentUrl, value) && !string.IsNullOrEmpty(finish) && value != null && value.Contains(finish, StringComparison.OrdinalIgnoreCase))
-                {
-                    IsFinished = true;
-                }
-            }
-        }
-
-        public bool IsFinished
-        {
-            get => _isFinished;
-            private set => SetProperty(ref _isFinished, value);
+            set => SetProperty(ref _currentUrl, value);
         }
 
         #endregion
