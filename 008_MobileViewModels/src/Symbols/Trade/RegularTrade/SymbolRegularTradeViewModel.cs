@@ -56,15 +56,6 @@ namespace Mobile.ViewModels.Symbols.Trade.RegularTrade
 
         #endregion
 
-        /// <summary>
-        /// A new quote or size: the buttons follow it.
-        /// </summary>
-        private void OnVolumeChanged()
-        {
-            SellCommand.RaiseCanExecuteChanged();
-            BuyCommand.RaiseCanExecuteChanged();
-        }
-
         public void Dispose()
         {
             SymbolInfoViewModel.PropertyChanged -= OnQuotesChanged;
@@ -77,7 +68,14 @@ namespace Mobile.ViewModels.Symbols.Trade.RegularTrade
 
         private bool CanTrade(bool hasQuote) => hasQuote && _size.Value.HasValue && _size.Errors[nameof(ISizeValuesViewModel.Value)] == null;
 
-        private void OnQuotesChanged(object sender, PropertyChangedEventArgs e) => OnVolumeChanged();
+        /// <summary>
+        /// A new quote or size: the buttons follow it.
+        /// </summary>
+        private void OnQuotesChanged(object sender, PropertyChangedEventArgs e)
+        {
+            SellCommand.RaiseCanExecuteChanged();
+            BuyCommand.RaiseCanExecuteChanged();
+        }
 
         private async void TradeAsync(TradeSide tradeSide)
         {
