@@ -14,7 +14,6 @@ namespace Mobile.ViewModels.Apps.TradeApp.History.Filter
         {
             AddRule(nameof(IHistoryFilterViewModel.FromDate), model =>
                 model.Period == HistoryFilterPeriod.Custom && model.FromDate.Date > model.ToDate.Date ? MobileStrings.FromDateIsAfterToDate : null);
-            AddRule(nameof(IHistoryFilterViewModel.ToDate), model => null);
             AddDependentProperty(nameof(IHistoryFilterViewModel.Period));
         }
     }
