@@ -3,32 +3,20 @@ using Mobile.ViewModels.Base;
 namespace Mobile.ViewModels.Controls.Progress
 {
     /// <summary>
-    /// Counts the operations running; loading while at least one runs.
+    /// Whether a load is under way, set by its owner as the load starts and ends.
     /// </summary>
     public sealed class LoadingStatusViewModel : ViewModel, ILoadingStatusViewModel
     {
         #region Fields
 
-        private int _running;
+        private bool _isLoading;
 
         #endregion
 
-        public bool IsLoading => _running > 0;
-
-        public void Begin()
+        public bool IsLoading
         {
-            if (++_running == 1)
-            {
-                RaisePropertyChanged(nameof(IsLoading));
-            }
-        }
-
-        public void End()
-        {
-            if (--_running == 0)
-            {
-                RaisePropertyChanged(nameof(IsLoading));
-            }
+            get => _isLoading;
+            set => SetProperty(ref _isLoading, value);
         }
     }
 }

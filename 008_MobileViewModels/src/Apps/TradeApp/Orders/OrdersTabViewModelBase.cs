@@ -24,6 +24,7 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
         private readonly LoadingStatusViewModel _loadingStatusViewModel = new LoadingStatusViewModel();
         private readonly IMobileCommand _cancelAllCommand;
         private IReadOnlyList<OrderItemViewModel> _items = Array.Empty<OrderItemViewModel>();
+        private int _cancelsAwaitingAnswer;
 
         #endregion
 
@@ -83,13 +84,13 @@ namespace Mobile.ViewModels.Apps.TradeApp.Orders
         }
 
         /// <summary>
-        /// The order leaves the list when the server reports it cancelled; until the answer comes
-        /// the tab shows that it is loading.
+        /// The order leaves the list when the server reports it cancelled; until every answer has
+        /// come the tab shows that it is loading.
         /// </summary>
         private void Cancel(IOrder order)
         {
-            _loadingStatusViewModel.Begin();
-            _orderService.CancelOrder(order.Id).Complete += _ => _loadingStatusViewModel.End();
+            _loadingStatusViewModel.IsLoading = ++_cancelsAwaitingAnswer > 0;
+            _orderService.CancelOrder(order.Id).Complete += _ => _loadingStatusViewModel.IsLoading = --_cancelsAwaitingAnswer > 0;
         }
 
         #endregion
