@@ -9,6 +9,7 @@ using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Controls.SizeControl;
+using Mobile.ViewModels.Localization;
 using Mobile.ViewModels.Services.Dialogs;
 using Mobile.ViewModels.Symbols.Info;
 
@@ -55,15 +56,6 @@ namespace Mobile.ViewModels.Symbols.Trade.RegularTrade
 
         #endregion
 
-        /// <summary>
-        /// A new quote or size: the buttons follow it.
-        /// </summary>
-        private void OnVolumeChanged()
-        {
-            SellCommand.RaiseCanExecuteChanged();
-            BuyCommand.RaiseCanExecuteChanged();
-        }
-
         public void Dispose()
         {
             SymbolInfoViewModel.PropertyChanged -= OnQuotesChanged;
@@ -76,12 +68,19 @@ namespace Mobile.ViewModels.Symbols.Trade.RegularTrade
 
         private bool CanTrade(bool hasQuote) => hasQuote && _size.Value.HasValue && _size.Errors[nameof(ISizeValuesViewModel.Value)] == null;
 
-        private void OnQuotesChanged(object sender, PropertyChangedEventArgs e) => OnVolumeChanged();
+        /// <summary>
+        /// A new quote or size: the buttons follow it.
+        /// </summary>
+        private void OnQuotesChanged(object sender, PropertyChangedEventArgs e)
+        {
+            SellCommand.RaiseCanExecuteChanged();
+            BuyCommand.RaiseCanExecuteChanged();
+        }
 
         private async void TradeAsync(TradeSide tradeSide)
         {
             var volume = _size.Value.Value;
-            var side = tradeSide == TradeSide.Buy ? MobileStrings.Buy : MobileStrings.Sell;
+            var side = TradeSideLocalizationService.ToLocalizedString(tradeSide);
             var answer = await _dialogService.ShowConfirmationAsync(side, $"{side} {volume:0.##} {_symbolName}?", MobileStrings.OK,
                 MobileStrings.Cancel, new PrivateCancellationToken());
             if (answer.IsSuccess && answer.Value)
