@@ -9,7 +9,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
 {
     /// <summary>
     /// An edit text decorated with an error: the text, its input type, filters and gravity go to
-    /// the inner edit text; a tap on the shown error raises OnErrorTextClicked.
+    /// the inner edit text.
     /// </summary>
     public class DecoratedEditText : FrameLayout
     {
@@ -117,17 +117,6 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
             _isFocused = true;
             FocusChanged?.Invoke(true);
-        }
-
-        /// <summary>
-        /// A tap on the shown error; nothing happens when no error is shown.
-        /// </summary>
-        public void ClickErrorText()
-        {
-            if (ErrorEnabled)
-            {
-                OnErrorTextClicked?.Invoke();
-            }
         }
 
         #endregion

@@ -5,8 +5,8 @@ using Android.Util;
 namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
 {
     /// <summary>
-    /// A combo box with a footer under its list: the footer shows FooterDataContext, and a tap on
-    /// it runs FooterClick, when it can, and closes the list.
+    /// A combo box with a footer under its list: the footer's data context and the command of a tap
+    /// on it are bound to FooterDataContext and FooterClick.
     /// </summary>
     public class ComboBoxWithFooter : ComboBox
     {
@@ -18,15 +18,5 @@ namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
         public object FooterDataContext { get; set; }
 
         public ICommand FooterClick { get; set; }
-
-        public void OnFooterClicked()
-        {
-            if (FooterClick?.CanExecute(FooterDataContext) == true)
-            {
-                FooterClick.Execute(FooterDataContext);
-            }
-
-            ClosePopupIfShown();
-        }
     }
 }
