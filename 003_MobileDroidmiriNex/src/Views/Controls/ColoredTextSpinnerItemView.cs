@@ -1,13 +1,10 @@
 using System;
 using System.Linq.Expressions;
 using Android.Views;
-using Android.Widget;
 using Core.Binding.BindingContext;
-using Core.Binding.Bindings;
 using Core.Binding.Converters;
 using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;
-using Mobile.ViewModels.Converters;
 
 namespace Mobile.Droid.miriNex.Views.Controls
 {
@@ -15,14 +12,12 @@ namespace Mobile.Droid.miriNex.Views.Controls
     /// A spinner row showing the item's text, greyed when the blurring expression is true for the
     /// item (a preset that cannot be used now).
     /// </summary>
-    public sealed class ColoredTextSpinnerItemView<T, TSourceProperty> : BaseListItemView<ColoredTextSpinnerItemView<T, TSourceProperty>, T>
+    public sealed class ColoredTextSpinnerItemView<T, TSourceProperty> : PlainTextSpinnerItemView<T, TSourceProperty>
         where T : class
     {
         #region Fields
 
-        private readonly Expression<Func<T, TSourceProperty>> _textObtainingExpression;
         private readonly Expression<Func<T, bool>> _textBlurringExpression;
-        private readonly ValueConverter<TSourceProperty, string> _converter;
 
         #endregion
 
@@ -30,11 +25,9 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         private ColoredTextSpinnerItemView(IMvxLayoutInflaterHolder layoutInflaterHolder, object dataContext, ViewGroup parent, int templateId,
             Expression<Func<T, TSourceProperty>> textObtainingExpression, Expression<Func<T, bool>> textBlurringExpression, ValueConverter<TSourceProperty, string> converter)
-            : base(layoutInflaterHolder, dataContext, parent, templateId)
+            : base(layoutInflaterHolder, dataContext, parent, templateId, textObtainingExpression, converter)
         {
-            _textObtainingExpression = textObtainingExpression;
             _textBlurringExpression = textBlurringExpression;
-            _converter = converter ?? ToStringConverter<TSourceProperty>.Instance;
         }
 
         #endregion
@@ -53,12 +46,10 @@ namespace Mobile.Droid.miriNex.Views.Controls
 
         #region Protected Methods
 
-        protected override void CreateBindings(MvxFluentBindingDescriptionSet<ColoredTextSpinnerItemView<T, TSourceProperty>, T> bindingSet)
+        protected override void CreateBindings(MvxFluentBindingDescriptionSet<PlainTextSpinnerItemView<T, TSourceProperty>, T> bindingSet)
         {
             base.CreateBindings(bindingSet);
-            var textView = (TextView)Content;
-            bindingSet.BindProperty(textView, v => v.Text, _textObtainingExpression, _converter, bindMode: BindingMode.OneWay);
-            bindingSet.BindOneWay(textView, (v, isBlurred) => v.SetTextColor(v.Context.Resources.GetColor(isBlurred ? Resource.Color.text_disabled_grey : Resource.Color.text_primary)),
+            bindingSet.BindOneWay(TextView, (v, isBlurred) => v.SetTextColor(v.Context.Resources.GetColor(isBlurred ? Resource.Color.text_disabled_grey : Resource.Color.text_primary)),
                 _textBlurringExpression);
         }
 
