@@ -5,17 +5,18 @@ namespace Mobile.ViewModels.Chart.Colors
     public static class ThemeExtensions
     {
         /// <summary>
-        /// The light themes (Light, and the app's LightBlue) give light, Dark gives dark. Any other
-        /// value throws rather than falling back to a default.
+        /// Light gives light; Dark and the app's own LightBlue, which the views and the chart draw with
+        /// their dark resources (they test for Light alone), give dark. Any other value throws rather
+        /// than falling back to a default.
         /// </summary>
         public static string ToUrlParameterString(this Theme theme)
         {
             switch (theme)
             {
                 case Theme.Light:
-                case Theme.LightBlue:
                     return "light";
                 case Theme.Dark:
+                case Theme.LightBlue:
                     return "dark";
                 default:
                     throw new System.ArgumentOutOfRangeException(nameof(theme), theme, null);

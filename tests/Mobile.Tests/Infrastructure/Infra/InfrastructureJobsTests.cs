@@ -78,9 +78,9 @@ namespace Mobile.Tests.Infrastructure.Infra
 
             Assert.Equal("https://pay.example/deposit?account=1001&currency=EUR&kycStatus=0&groupId=5&firstName=Ann&lastName=&country=CY" +
                          "&address=1%20Main%20St&city=&zipCode=&phoneNumber=&userId=42&email=a%2Bb%40mail.example&jurisdiction=7" +
-                         "&device=android&language=en-US&brokername=Broker%20One&amount=250&theme=light", deposit);
+                         "&device=android&language=en-US&brokername=Broker%20One&amount=250&theme=dark", deposit);
             Assert.StartsWith("https://pay.example/withdraw?src=app&userId=42&email=a%2Bb%40mail.example&account=1001&", withdrawal);
-            Assert.EndsWith("&jurisdiction=3&device=mobile&language=en-US&theme=light", withdrawal);
+            Assert.EndsWith("&jurisdiction=3&device=mobile&language=en-US&theme=dark", withdrawal);
         }
 
         [Fact]
