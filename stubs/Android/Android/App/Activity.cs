@@ -36,8 +36,6 @@ namespace Android.App
 
         #region Public Methods
 
-        public View FindViewById(int id) => _content.FindViewById(id);
-
         public T FindViewById<T>(int id) where T : View => _content.FindViewById<T>(id);
 
         /// <summary>

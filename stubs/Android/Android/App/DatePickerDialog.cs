@@ -9,10 +9,6 @@ namespace Android.App
     {
         private readonly IOnDateSetListener _listener;
 
-        public DatePickerDialog(Context context) : base(context)
-        {
-        }
-
         /// <summary>
         /// The month counts from 0, as on the device.
         /// </summary>

@@ -3,8 +3,5 @@ namespace Android.Content
 {
     public interface IDialogInterface
     {
-        void Cancel();
-
-        void Dismiss();
     }
 }

@@ -6,17 +6,9 @@ namespace Android.Content
     /// </summary>
     public interface ISharedPreferences
     {
-        bool Contains(string key);
-
         ISharedPreferencesEditor Edit();
 
-        bool GetBoolean(string key, bool defValue);
-
-        float GetFloat(string key, float defValue);
-
         int GetInt(string key, int defValue);
-
-        long GetLong(string key, long defValue);
 
         string GetString(string key, string defValue);
     }

@@ -2,23 +2,15 @@
 namespace Android.Content
 {
     /// <summary>
-    /// Changes are held until Commit or Apply; Clear is applied before the puts and removes.
+    /// Changes are held until Commit or Apply.
     /// </summary>
     public interface ISharedPreferencesEditor
     {
         void Apply();
 
-        ISharedPreferencesEditor Clear();
-
         bool Commit();
 
-        ISharedPreferencesEditor PutBoolean(string key, bool value);
-
-        ISharedPreferencesEditor PutFloat(string key, float value);
-
         ISharedPreferencesEditor PutInt(string key, int value);
-
-        ISharedPreferencesEditor PutLong(string key, long value);
 
         ISharedPreferencesEditor PutString(string key, string value);
 

@@ -32,26 +32,12 @@ namespace Android.Content
 
         #region ISharedPreferences
 
-        public bool Contains(string key)
-        {
-            lock (_values)
-            {
-                return _values.ContainsKey(key);
-            }
-        }
-
         public ISharedPreferencesEditor Edit()
         {
             return new Editor(this);
         }
 
-        public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
-
-        public float GetFloat(string key, float defValue) => Get(key, defValue);
-
         public int GetInt(string key, int defValue) => Get(key, defValue);
-
-        public long GetLong(string key, long defValue) => Get(key, defValue);
 
         public string GetString(string key, string defValue) => Get(key, defValue);
 
@@ -72,7 +58,6 @@ namespace Android.Content
         {
             private readonly SharedPreferences _owner;
             private readonly List<(string Key, object Value)> _changes = new List<(string Key, object Value)>();
-            private bool _clear;
 
             public Editor(SharedPreferences owner)
             {
@@ -81,21 +66,10 @@ namespace Android.Content
 
             public void Apply() => Commit();
 
-            public ISharedPreferencesEditor Clear()
-            {
-                _clear = true;
-                return this;
-            }
-
             public bool Commit()
             {
                 lock (_owner._values)
                 {
-                    if (_clear)
-                    {
-                        _owner._values.Clear();
-                    }
-
                     foreach (var (key, value) in _changes)
                     {
                         if (value == null)
@@ -109,18 +83,11 @@ namespace Android.Content
                     }
                 }
 
-                _clear = false;
                 _changes.Clear();
                 return true;
             }
 
-            public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
-
-            public ISharedPreferencesEditor PutFloat(string key, float value) => Put(key, value);
-
             public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
-
-            public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
 
             public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
 

@@ -15,8 +15,6 @@ namespace Android.Graphics
 
         public TypefaceStyle Style { get; }
 
-        public bool IsBold => (Style & TypefaceStyle.Bold) != 0;
-
         public static Typeface Create(string familyName, TypefaceStyle style)
         {
             return new Typeface(familyName ?? Default.FamilyName, style);

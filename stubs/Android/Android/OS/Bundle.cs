@@ -10,13 +10,7 @@ namespace Android.OS
 
         public bool IsEmpty => _values.Count == 0;
 
-        public int Size() => _values.Count;
-
         public void Clear() => _values.Clear();
-
-        public bool ContainsKey(string key) => _values.ContainsKey(key);
-
-        public string GetString(string key) => _values.TryGetValue(key, out var value) ? value as string : null;
 
         public void PutString(string key, string value) => _values[key] = value;
 

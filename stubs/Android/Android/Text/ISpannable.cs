@@ -3,6 +3,5 @@ namespace Android.Text
 {
     public interface ISpannable : ISpanned
     {
-        void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags);
     }
 }

@@ -4,7 +4,6 @@ namespace Android.Util
     public enum ComplexUnitType
     {
         Px = 0,
-        Dip = 1,
         Sp = 2
     }
 }

@@ -3,6 +3,5 @@ namespace Android.Views
 {
     public interface IViewParent
     {
-        IViewParent Parent { get; }
     }
 }

@@ -4,7 +4,6 @@ namespace Android.Views
     public enum MeasureSpecMode
     {
         Unspecified = 0,
-        Exactly = 0x40000000,
         AtMost = unchecked((int)0x80000000)
     }
 }

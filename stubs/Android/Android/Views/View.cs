@@ -16,8 +16,6 @@ namespace Android.Views
 
         #region Fields
 
-        private IOnClickListener _onClickListener;
-        private IOnLongClickListener _onLongClickListener;
         private bool _enabled;
         private ViewStates _visibility;
 
@@ -95,45 +93,33 @@ namespace Android.Views
         }
 
         /// <summary>
-        /// Calls the click listener and the Click handlers; false when there are none.
+        /// Calls the Click handlers; false when there are none.
         /// </summary>
         public virtual bool PerformClick()
         {
-            if (_onClickListener == null && Click == null)
+            if (Click == null)
             {
                 return false;
             }
 
-            _onClickListener?.OnClick(this);
-            Click?.Invoke(this, EventArgs.Empty);
+            Click(this, EventArgs.Empty);
             return true;
         }
 
         /// <summary>
-        /// Calls the long-click listener and the LongClick handlers, which count as handled unless
-        /// they say otherwise; true when one of them handled it.
+        /// Calls the LongClick handlers, which count as handled unless they say otherwise; true
+        /// when one of them handled it.
         /// </summary>
         public virtual bool PerformLongClick()
         {
-            var handled = _onLongClickListener?.OnLongClick(this) ?? false;
-            if (LongClick != null)
+            if (LongClick == null)
             {
-                var args = new LongClickEventArgs(true);
-                LongClick(this, args);
-                handled |= args.Handled;
+                return false;
             }
 
-            return handled;
-        }
-
-        public void SetOnClickListener(IOnClickListener l)
-        {
-            _onClickListener = l;
-        }
-
-        public void SetOnLongClickListener(IOnLongClickListener l)
-        {
-            _onLongClickListener = l;
+            var args = new LongClickEventArgs(true);
+            LongClick(this, args);
+            return args.Handled;
         }
 
         #endregion
@@ -174,11 +160,6 @@ namespace Android.Views
         public interface IOnClickListener
         {
             void OnClick(View v);
-        }
-
-        public interface IOnLongClickListener
-        {
-            bool OnLongClick(View v);
         }
 
         public class LongClickEventArgs : EventArgs

@@ -33,8 +33,6 @@ namespace Android.Views
 
         public virtual void AddView(View child) => AddView(child, -1, null);
 
-        public virtual void AddView(View child, int index) => AddView(child, index, null);
-
         public virtual void AddView(View child, LayoutParams @params) => AddView(child, -1, @params);
 
         public virtual void AddView(View child, int index, LayoutParams @params)

@@ -3,8 +3,6 @@ namespace Android.Widget
 {
     public enum ChoiceMode
     {
-        None = 0,
-        Single = 1,
-        Multiple = 2
+        Single = 1
     }
 }

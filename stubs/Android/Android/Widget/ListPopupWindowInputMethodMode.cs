@@ -3,8 +3,6 @@ namespace Android.Widget
 {
     public enum ListPopupWindowInputMethodMode
     {
-        FromFocusable = 0,
-        Needed = 1,
         NotNeeded = 2
     }
 }

@@ -11,9 +11,7 @@ namespace Android.Widget
 
         public enum BufferType
         {
-            Normal,
-            Spannable,
-            Editable
+            Spannable = 1
         }
 
         /// <summary>

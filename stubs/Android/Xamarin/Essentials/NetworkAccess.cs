@@ -6,7 +6,6 @@ namespace Xamarin.Essentials
         Unknown = 0,
         None = 1,
         Local = 2,
-        ConstrainedInternet = 3,
         Internet = 4
     }
 }

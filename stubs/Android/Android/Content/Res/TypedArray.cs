@@ -34,8 +34,6 @@ namespace Android.Content.Res
             }
         }
 
-        public int Length => _values.Length;
-
         public bool GetBoolean(int index, bool defValue)
         {
             return _values[index] == null ? defValue : bool.Parse(_values[index]);

@@ -3,7 +3,6 @@ namespace Android.Graphics.Drawables
 {
     public enum ShapeType
     {
-        Rectangle = 0,
         Oval = 1
     }
 }

@@ -3,11 +3,6 @@ namespace Android.OS.Strictmode
 {
     public class Violation : Java.Lang.Object
     {
-        public Violation(string message)
-        {
-            LocalizedMessage = message;
-        }
-
         public string LocalizedMessage { get; }
     }
 }

@@ -3,11 +3,6 @@ namespace Android.Text.Style
 {
     public class URLSpan : ClickableSpan
     {
-        public URLSpan(string url)
-        {
-            URL = url;
-        }
-
         public string URL { get; }
     }
 }

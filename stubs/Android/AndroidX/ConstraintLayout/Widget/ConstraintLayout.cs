@@ -8,10 +8,6 @@ namespace AndroidX.ConstraintLayout.Widget
 {
     public partial class ConstraintLayout : ViewGroup
     {
-        public ConstraintLayout(Context context) : this(context, null)
-        {
-        }
-
         public ConstraintLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }

@@ -31,8 +31,6 @@ namespace AndroidX.DrawerLayout.Widget
             }
         }
 
-        public bool IsDrawerOpen(int drawerGravity) => _isOpen;
-
         public void OpenDrawer(int gravity)
         {
             if (!_isOpen)

@@ -1,7 +1,6 @@
 // Stand-in for the Android device and its .NET bindings: a set of fragment changes.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace AndroidX.Fragment.App
 {
@@ -30,23 +29,6 @@ namespace AndroidX.Fragment.App
         public FragmentTransaction Remove(Fragment fragment)
         {
             _operations.Add(() => _manager.Remove(fragment));
-            return this;
-        }
-
-        /// <summary>
-        /// Removes the fragments in the container, then adds this one there.
-        /// </summary>
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
-        {
-            _operations.Add(() =>
-            {
-                foreach (var added in _manager.Fragments.Where(f => f.ContainerId == containerViewId))
-                {
-                    _manager.Remove(added);
-                }
-
-                _manager.Add(fragment, containerViewId, tag);
-            });
             return this;
         }
 
