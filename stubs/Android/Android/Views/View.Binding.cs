@@ -13,12 +13,6 @@ namespace Android.Views
     /// </summary>
     public partial class View
     {
-        #region Fields
-
-        private float _alpha = 1;
-
-        #endregion
-
         /// <summary>
         /// Wraps a view that Java made; it has no context.
         /// </summary>
@@ -36,11 +30,7 @@ namespace Android.Views
         /// <summary>
         /// From 0 (transparent) to 1 (opaque).
         /// </summary>
-        public float Alpha
-        {
-            get => _alpha;
-            set => _alpha = value;
-        }
+        public float Alpha { get; set; } = 1;
 
         /// <summary>
         /// The stand-in's record of the resource last set as the background, or 0.

@@ -1,6 +1,5 @@
 // Stand-in for the Android device and its .NET bindings: the app's drawables, colours and values.
 using System;
-using System.Globalization;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Util;
@@ -39,14 +38,9 @@ namespace Android.Content.Res
                 throw new NotFoundException($"Color resource ID #0x{id:x}");
             }
 
+            // #RGB and #ARGB stand for #RRGGBB and #AARRGGBB.
             var digits = value.Substring(1);
-            if (digits.Length <= 4)
-            {
-                digits = string.Concat(Array.ConvertAll(digits.ToCharArray(), c => new string(c, 2)));
-            }
-
-            var argb = uint.Parse(digits, NumberStyles.HexNumber);
-            return new Color(unchecked((int)(digits.Length == 6 ? argb | 0xFF000000 : argb)));
+            return Color.ParseColor(digits.Length <= 4 ? "#" + string.Concat(Array.ConvertAll(digits.ToCharArray(), c => new string(c, 2))) : value);
         }
 
         /// <summary>
@@ -56,7 +50,7 @@ namespace Android.Content.Res
         {
             var value = _values.TryGetValue(KeyOf(id), out var written) ? Resolve(written) : throw new NotFoundException($"Resource ID #0x{id:x}");
             outValue.ResourceId = id;
-            outValue.Float = float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? number : PixelsOf(value);
+            outValue.Float = DimensionOf(value);
         }
 
         /// <summary>

@@ -157,6 +157,14 @@ namespace Android.Content.Res
             }
         }
 
+        /// <summary>
+        /// A plain number, or a dimension in pixels.
+        /// </summary>
+        internal static float DimensionOf(string value)
+        {
+            return float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out var number) ? number : PixelsOf(value);
+        }
+
         internal XElement LoadLayout(int id)
         {
             var key = KeyOf(id);
