@@ -3,11 +3,8 @@ namespace Android.App
 {
     public partial class Dialog
     {
-        public bool CanceledOnTouchOutside { get; private set; }
-
         public void SetCanceledOnTouchOutside(bool cancel)
         {
-            CanceledOnTouchOutside = cancel;
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Android device and its .NET bindings: a dialog's title and cancel listener, and the dialog shown last.
+// Stand-in for the Android device and its .NET bindings: a dialog's cancel listener, and the dialog shown last.
 using Android.Content;
 
 namespace Android.App
@@ -12,11 +12,8 @@ namespace Android.App
         /// </summary>
         public static Dialog Current { get; private set; }
 
-        public string Title { get; private set; }
-
         public void SetTitle(string title)
         {
-            Title = title;
         }
 
         public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener)

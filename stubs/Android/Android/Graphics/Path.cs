@@ -8,13 +8,10 @@ namespace Android.Graphics
     {
         public List<PointF> Points { get; } = new List<PointF>();
 
-        public bool IsClosed { get; private set; }
-
         public void MoveTo(float x, float y)
         {
             Points.Clear();
             Points.Add(new PointF(x, y));
-            IsClosed = false;
         }
 
         public void LineTo(float x, float y)
@@ -24,7 +21,6 @@ namespace Android.Graphics
 
         public void Close()
         {
-            IsClosed = true;
         }
     }
 }

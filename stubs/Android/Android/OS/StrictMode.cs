@@ -6,16 +6,12 @@ using Java.Util.Concurrent;
 namespace Android.OS
 {
     /// <summary>
-    /// Keeps the VM policy the app sets. The stand-in has no heap to count, so it reports no
-    /// violation by itself.
+    /// The stand-in has no heap to count, so the VM policy the app sets reports no violation.
     /// </summary>
     public static class StrictMode
     {
-        public static VmPolicy CurrentVmPolicy { get; private set; }
-
         public static void SetVmPolicy(VmPolicy policy)
         {
-            CurrentVmPolicy = policy;
         }
 
         public interface IOnVmViolationListener : Android.Runtime.IJavaObject

@@ -33,11 +33,6 @@ namespace Android.Views
         public float Alpha { get; set; } = 1;
 
         /// <summary>
-        /// The stand-in's record of the resource last set as the background, or 0.
-        /// </summary>
-        public int BackgroundResourceId { get; private set; }
-
-        /// <summary>
         /// The stand-in's record of the colour last set as the background, as ARGB.
         /// </summary>
         public int BackgroundColor { get; private set; }
@@ -159,12 +154,10 @@ namespace Android.Views
         public virtual void SetBackgroundColor(Color color)
         {
             BackgroundColor = color.ToArgb();
-            BackgroundResourceId = 0;
         }
 
         public virtual void SetBackgroundResource(int resid)
         {
-            BackgroundResourceId = resid;
         }
 
         #endregion

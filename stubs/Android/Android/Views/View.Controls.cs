@@ -7,11 +7,8 @@ namespace Android.Views
 
         public ViewTreeObserver ViewTreeObserver => _viewTreeObserver ??= new ViewTreeObserver();
 
-        public bool WillNotDraw { get; private set; }
-
         public void SetWillNotDraw(bool willNotDraw)
         {
-            WillNotDraw = willNotDraw;
         }
     }
 }

@@ -3,14 +3,8 @@ namespace Android.Views
 {
     public sealed partial class Window
     {
-        /// <summary>
-        /// The mode last set.
-        /// </summary>
-        public SoftInput SoftInputMode { get; private set; }
-
         public void SetSoftInputMode(SoftInput mode)
         {
-            SoftInputMode = mode;
         }
     }
 }

@@ -3,15 +3,12 @@ namespace Android.Webkit
 {
     public class WebSettings : Java.Lang.Object
     {
-        public bool AppCacheEnabled { get; private set; }
-
         public bool DomStorageEnabled { get; set; }
 
         public bool JavaScriptEnabled { get; set; }
 
         public void SetAppCacheEnabled(bool flag)
         {
-            AppCacheEnabled = flag;
         }
     }
 }

@@ -6,7 +6,7 @@ using Android.Views;
 namespace Android.Webkit
 {
     /// <summary>
-    /// Keeps what it was asked to show: the address, or the content with its base address.
+    /// Keeps the address it was asked to show, or the base address of the content.
     /// </summary>
     public partial class WebView : ViewGroup
     {
@@ -14,23 +14,16 @@ namespace Android.Webkit
         {
         }
 
-        /// <summary>
-        /// The stand-in's record of the content last loaded as data.
-        /// </summary>
-        public string Data { get; private set; }
-
         public string Url { get; private set; }
 
         public virtual void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl)
         {
             Url = baseUrl ?? "about:blank";
-            Data = data;
         }
 
         public virtual void LoadUrl(string url)
         {
             Url = url;
-            Data = null;
             OnPageVisited(url);
         }
     }

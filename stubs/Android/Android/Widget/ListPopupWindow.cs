@@ -37,8 +37,6 @@ namespace Android.Widget
 
         public ListPopupWindowInputMethodMode InputMethodMode { get; set; }
 
-        public Drawable Background { get; private set; }
-
         public bool IsShowing { get; private set; }
 
         /// <summary>
@@ -53,7 +51,6 @@ namespace Android.Widget
 
         public void SetBackgroundDrawable(Drawable drawable)
         {
-            Background = drawable;
         }
 
         public void Show()

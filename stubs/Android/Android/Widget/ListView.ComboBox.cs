@@ -1,15 +1,12 @@
-// Stand-in for the Android device and its .NET bindings: a list's choice mode and chosen row.
+// Stand-in for the Android device and its .NET bindings: a list's choice mode and chosen row, which is not kept.
 namespace Android.Widget
 {
     public partial class ListView
     {
         public ChoiceMode ChoiceMode { get; set; }
 
-        public int SelectedItemPosition { get; private set; } = InvalidPosition;
-
         public void SetSelection(int position)
         {
-            SelectedItemPosition = position;
         }
     }
 }

@@ -13,24 +13,17 @@ namespace Android.Widget
 
         public IMovementMethod MovementMethod { get; set; }
 
-        public Typeface Typeface { get; private set; } = Typeface.Default;
-
         public void SetTextColor(Color color)
         {
             CurrentTextColor = color.ToArgb();
         }
 
-        /// <summary>
-        /// The typeface in the given style: a null typeface is the default one.
-        /// </summary>
         public void SetTypeface(Typeface tf, TypefaceStyle style)
         {
-            Typeface = Typeface.Create(tf ?? Typeface.Default, style);
         }
 
         public void SetTypeface(Typeface tf)
         {
-            Typeface = tf;
         }
     }
 }

@@ -1,7 +1,5 @@
 // Stand-in for the Android device and its .NET bindings: something drawable. Nothing is drawn; a
 // drawable read from the resources keeps its resource id.
-using System.Drawing;
-
 namespace Android.Graphics.Drawables
 {
     public partial class Drawable : Java.Lang.Object
@@ -21,11 +19,8 @@ namespace Android.Graphics.Drawables
 
         public virtual int IntrinsicHeight => -1;
 
-        internal Rectangle Bounds { get; private set; }
-
         public void SetBounds(int left, int top, int right, int bottom)
         {
-            Bounds = Rectangle.FromLTRB(left, top, right, bottom);
         }
 
         public virtual void Draw(Canvas canvas)

@@ -5,14 +5,8 @@ namespace Android.Views.InputMethods
 {
     public class InputMethodManager : Java.Lang.Object
     {
-        /// <summary>
-        /// The stand-in's record of the window whose keyboard was last asked to hide.
-        /// </summary>
-        public IBinder HiddenFromWindow { get; private set; }
-
         public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags)
         {
-            HiddenFromWindow = windowToken;
             return false;
         }
     }

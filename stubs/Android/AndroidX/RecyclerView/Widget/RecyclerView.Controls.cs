@@ -14,8 +14,6 @@ namespace AndroidX.RecyclerView.Widget
         {
         }
 
-        public ItemAnimator CurrentItemAnimator { get; private set; }
-
         public Adapter GetAdapter() => _adapter;
 
         public void SetAdapter(Adapter adapter)
@@ -47,7 +45,6 @@ namespace AndroidX.RecyclerView.Widget
 
         public void SetItemAnimator(ItemAnimator animator)
         {
-            CurrentItemAnimator = animator;
         }
 
         /// <summary>

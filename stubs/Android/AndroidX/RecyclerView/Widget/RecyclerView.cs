@@ -6,8 +6,7 @@ using Android.Views;
 namespace AndroidX.RecyclerView.Widget
 {
     /// <summary>
-    /// The stand-in's lists do not scroll by themselves: they stay idle, at the position last
-    /// scrolled to.
+    /// The stand-in's lists do not scroll by themselves: they stay idle.
     /// </summary>
     public partial class RecyclerView : ViewGroup
     {
@@ -16,18 +15,12 @@ namespace AndroidX.RecyclerView.Widget
         }
 
         /// <summary>
-        /// The stand-in's record of the position last scrolled to.
-        /// </summary>
-        public int ScrolledToPosition { get; private set; }
-
-        /// <summary>
         /// One of the ScrollState values.
         /// </summary>
         public int ScrollState { get; private set; }
 
         public virtual void ScrollToPosition(int position)
         {
-            ScrolledToPosition = position;
         }
 
         public void StopScroll()

@@ -1,15 +1,12 @@
-// Stand-in for the Android device and its .NET bindings: a text field's box colour, kept.
+// Stand-in for the Android device and its .NET bindings: a text field's box colour.
 using Android.Content.Res;
 
 namespace Google.Android.Material.TextField
 {
     public partial class TextInputLayout
     {
-        public ColorStateList BoxBackgroundColorStateList { get; private set; }
-
         public void SetBoxBackgroundColorStateList(ColorStateList boxBackgroundColorStateList)
         {
-            BoxBackgroundColorStateList = boxBackgroundColorStateList;
         }
     }
 }
