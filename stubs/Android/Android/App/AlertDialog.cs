@@ -21,7 +21,7 @@ namespace Android.App
 
         public Button GetButton(int whichButton) => _column.FindViewById<Button>(whichButton == (int)DialogButtonType.Positive ? Resource.Id.Button1 : Resource.Id.Button2);
 
-        private void AddText(string text, int id = 0, EventHandler<DialogClickEventArgs> handler = null, DialogButtonType which = 0)
+        private void AddText(string text, int id = 0, EventHandler<DialogClickEventArgs> handler = null)
         {
             if (text == null)
             {
@@ -34,7 +34,7 @@ namespace Android.App
             {
                 view.Click += (sender, e) =>
                 {
-                    handler?.Invoke(this, new DialogClickEventArgs((int)which));
+                    handler?.Invoke(this, new DialogClickEventArgs());
                     Dismiss();
                 };
             }
@@ -87,8 +87,8 @@ namespace Android.App
                 var dialog = new AlertDialog(_context);
                 dialog.AddText(_title);
                 dialog.AddText(_message);
-                dialog.AddText(_positive.Text, Resource.Id.Button1, _positive.Handler, DialogButtonType.Positive);
-                dialog.AddText(_negative.Text, Resource.Id.Button2, _negative.Handler, DialogButtonType.Negative);
+                dialog.AddText(_positive.Text, Resource.Id.Button1, _positive.Handler);
+                dialog.AddText(_negative.Text, Resource.Id.Button2, _negative.Handler);
                 return dialog;
             }
         }

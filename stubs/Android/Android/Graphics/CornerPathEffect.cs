@@ -5,9 +5,6 @@ namespace Android.Graphics
     {
         public CornerPathEffect(float radius)
         {
-            Radius = radius;
         }
-
-        public float Radius { get; }
     }
 }

@@ -5,9 +5,6 @@ namespace Android.Graphics
     {
         public DashPathEffect(float[] intervals, float phase)
         {
-            Intervals = intervals;
         }
-
-        public float[] Intervals { get; }
     }
 }

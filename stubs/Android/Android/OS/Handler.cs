@@ -7,10 +7,7 @@ namespace Android.OS
     {
         public Handler(Looper looper)
         {
-            Looper = looper;
         }
-
-        public Looper Looper { get; }
 
         public void RemoveCallbacks(Action action)
         {

@@ -5,9 +5,6 @@ namespace Android.Text
     {
         public InputFilterLengthFilter(int max)
         {
-            Max = max;
         }
-
-        public int Max { get; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Android device and its .NET bindings: hands touches in an area to a view.
+// Stand-in for the Android device and its .NET bindings: hands touches in an area to a view. Nothing is touched.
 using Android.Graphics;
 
 namespace Android.Views
@@ -7,18 +7,6 @@ namespace Android.Views
     {
         public TouchDelegate(Rect bounds, View delegateView)
         {
-            Bounds = bounds;
-            DelegateView = delegateView;
         }
-
-        /// <summary>
-        /// The stand-in's record of the area, in the parent's coordinates.
-        /// </summary>
-        public Rect Bounds { get; }
-
-        /// <summary>
-        /// The stand-in's record of the view that receives the area's touches.
-        /// </summary>
-        public View DelegateView { get; }
     }
 }

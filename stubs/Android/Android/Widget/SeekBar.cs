@@ -28,7 +28,7 @@ namespace Android.Widget
                 base.Progress = value;
                 if (base.Progress != before)
                 {
-                    ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(this, base.Progress, _isDragged));
+                    ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(base.Progress, _isDragged));
                 }
             }
         }
@@ -45,9 +45,8 @@ namespace Android.Widget
 
         public class ProgressChangedEventArgs : EventArgs
         {
-            public ProgressChangedEventArgs(SeekBar seekBar, int progress, bool fromUser)
+            public ProgressChangedEventArgs(int progress, bool fromUser)
             {
-                SeekBar = seekBar;
                 Progress = progress;
                 FromUser = fromUser;
             }
@@ -55,8 +54,6 @@ namespace Android.Widget
             public bool FromUser { get; }
 
             public int Progress { get; }
-
-            public SeekBar SeekBar { get; }
         }
     }
 }

@@ -34,9 +34,8 @@ namespace Android.Widget
             get => _text;
             set
             {
-                var before = _text.Length;
                 _text = value ?? "";
-                TextChanged?.Invoke(this, new TextChangedEventArgs(_text, 0, before, _text.Length));
+                TextChanged?.Invoke(this, new TextChangedEventArgs());
             }
         }
     }

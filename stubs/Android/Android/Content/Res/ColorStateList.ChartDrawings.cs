@@ -8,12 +8,6 @@ namespace Android.Content.Res
         /// </summary>
         public ColorStateList(int[][] states, int[] colors) : this(colors[colors.Length - 1])
         {
-            States = states;
-            Colors = colors;
         }
-
-        public int[][] States { get; }
-
-        public int[] Colors { get; }
     }
 }

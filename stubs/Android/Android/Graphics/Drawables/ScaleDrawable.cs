@@ -7,9 +7,6 @@ namespace Android.Graphics.Drawables
     {
         public ScaleDrawable(Drawable drawable, GravityFlags gravity, float scaleWidth, float scaleHeight)
         {
-            Drawable = drawable;
         }
-
-        public Drawable Drawable { get; }
     }
 }

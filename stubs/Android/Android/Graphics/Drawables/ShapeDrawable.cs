@@ -7,11 +7,8 @@ namespace Android.Graphics.Drawables
     {
         public ShapeDrawable(Shape s)
         {
-            Shape = s;
         }
 
         public Paint Paint { get; } = new Paint();
-
-        public Shape Shape { get; }
     }
 }

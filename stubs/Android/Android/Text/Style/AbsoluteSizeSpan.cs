@@ -6,11 +6,8 @@ namespace Android.Text.Style
         public AbsoluteSizeSpan(int size, bool dip)
         {
             Size = size;
-            Dip = dip;
         }
 
         public int Size { get; }
-
-        public bool Dip { get; }
     }
 }

@@ -5,9 +5,6 @@ namespace Android.Text.Style
     {
         public RelativeSizeSpan(float proportion)
         {
-            SizeChange = proportion;
         }
-
-        public float SizeChange { get; }
     }
 }

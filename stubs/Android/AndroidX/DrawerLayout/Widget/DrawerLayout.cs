@@ -27,7 +27,7 @@ namespace AndroidX.DrawerLayout.Widget
             if (_isOpen)
             {
                 _isOpen = false;
-                DrawerClosed?.Invoke(this, new DrawerClosedEventArgs(this));
+                DrawerClosed?.Invoke(this, new DrawerClosedEventArgs());
             }
         }
 
@@ -36,22 +36,16 @@ namespace AndroidX.DrawerLayout.Widget
             if (!_isOpen)
             {
                 _isOpen = true;
-                DrawerOpened?.Invoke(this, new DrawerOpenedEventArgs(this));
+                DrawerOpened?.Invoke(this, new DrawerOpenedEventArgs());
             }
         }
 
         public class DrawerClosedEventArgs : EventArgs
         {
-            public DrawerClosedEventArgs(View drawerView) => DrawerView = drawerView;
-
-            public View DrawerView { get; }
         }
 
         public class DrawerOpenedEventArgs : EventArgs
         {
-            public DrawerOpenedEventArgs(View drawerView) => DrawerView = drawerView;
-
-            public View DrawerView { get; }
         }
     }
 }

@@ -5,12 +5,6 @@ namespace Android.Gms.Maps.Model
     {
         public LatLng(double latitude, double longitude)
         {
-            Latitude = latitude;
-            Longitude = longitude;
         }
-
-        public double Latitude { get; }
-
-        public double Longitude { get; }
     }
 }

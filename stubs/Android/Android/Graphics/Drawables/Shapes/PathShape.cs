@@ -5,15 +5,6 @@ namespace Android.Graphics.Drawables.Shapes
     {
         public PathShape(Path path, float stdWidth, float stdHeight)
         {
-            Path = path;
-            StdWidth = stdWidth;
-            StdHeight = stdHeight;
         }
-
-        public Path Path { get; }
-
-        public float StdWidth { get; }
-
-        public float StdHeight { get; }
     }
 }
