@@ -1,14 +1,12 @@
-// Stand-in for the Android device and its .NET bindings: a bitmap. It keeps its size and the bytes
-// it was decoded from, no pixels.
+// Stand-in for the Android device and its .NET bindings: a bitmap. It keeps its size, no pixels.
 using System;
 
 namespace Android.Graphics
 {
     public sealed class Bitmap : Java.Lang.Object
     {
-        internal Bitmap(byte[] data)
+        internal Bitmap()
         {
-            Data = data;
         }
 
         private Bitmap(int width, int height)
@@ -16,8 +14,6 @@ namespace Android.Graphics
             Width = width;
             Height = height;
         }
-
-        public byte[] Data { get; }
 
         public int Width { get; }
         public int Height { get; }

@@ -1,6 +1,4 @@
 // Stand-in for the Android device and its .NET bindings: decodes images.
-using System;
-
 namespace Android.Graphics
 {
     public static class BitmapFactory
@@ -15,9 +13,7 @@ namespace Android.Graphics
                 return null;
             }
 
-            var copy = new byte[length];
-            Array.Copy(data, offset, copy, 0, length);
-            return new Bitmap(copy);
+            return new Bitmap();
         }
     }
 }

@@ -3,26 +3,23 @@ namespace Android.Graphics
 {
     public sealed class Typeface : Java.Lang.Object
     {
-        private Typeface(string familyName, TypefaceStyle style)
+        private Typeface(string familyName)
         {
             FamilyName = familyName;
-            Style = style;
         }
 
-        public static Typeface Default { get; } = new Typeface("sans-serif", TypefaceStyle.Normal);
+        public static Typeface Default { get; } = new Typeface("sans-serif");
 
         public string FamilyName { get; }
 
-        public TypefaceStyle Style { get; }
-
         public static Typeface Create(string familyName, TypefaceStyle style)
         {
-            return new Typeface(familyName ?? Default.FamilyName, style);
+            return new Typeface(familyName ?? Default.FamilyName);
         }
 
         public static Typeface Create(Typeface family, TypefaceStyle style)
         {
-            return new Typeface((family ?? Default).FamilyName, style);
+            return new Typeface((family ?? Default).FamilyName);
         }
 
         public static Typeface DefaultFromStyle(TypefaceStyle style)

@@ -5,9 +5,6 @@ namespace AndroidX.Lifecycle
     {
         public LifecycleRegistry(ILifecycleOwner provider)
         {
-            Owner = provider;
         }
-
-        internal ILifecycleOwner Owner { get; }
     }
 }

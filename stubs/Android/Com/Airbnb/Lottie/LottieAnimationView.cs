@@ -12,30 +12,16 @@ namespace Com.Airbnb.Lottie
         {
         }
 
-        /// <summary>
-        /// The stand-in's record of the asset last set.
-        /// </summary>
-        public string AnimationAssetName { get; private set; }
-
-        public bool IsAnimating { get; private set; }
-
         public void CancelAnimation()
         {
-            IsAnimating = false;
         }
 
         public void PlayAnimation()
         {
-            IsAnimating = AnimationAssetName != null;
         }
 
-        /// <summary>
-        /// Loads the animation of the asset; it does not play until asked.
-        /// </summary>
         public void SetAnimation(string assetName)
         {
-            CancelAnimation();
-            AnimationAssetName = assetName;
         }
     }
 }
