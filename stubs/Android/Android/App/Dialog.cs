@@ -64,7 +64,6 @@ namespace Android.App
             {
                 IsShowing = true;
                 _shown.Add(this);
-                Current = this;
                 _content.DispatchAttachedToWindow();
             }
         }

@@ -3,7 +3,6 @@ namespace Android.Util
 {
     public enum ComplexUnitType
     {
-        Px = 0,
-        Sp = 2
+        Px = 0
     }
 }

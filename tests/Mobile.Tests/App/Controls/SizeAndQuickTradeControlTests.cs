@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.App;
 using Android.Graphics.Drawables;
 using Android.Views;
@@ -179,7 +180,7 @@ namespace Mobile.Tests.App.Controls
             Assert.Equal((true, ViewStates.Visible), (viewModel.IsEnabled, group.Visibility));
 
             date.EditText.PerformClick();
-            ((DatePickerDialog)Dialog.Current).PickDate(new DateTime(2030, 3, 4));
+            Dialog.Shown.OfType<DatePickerDialog>().Last().PickDate(new DateTime(2030, 3, 4));
             Assert.Equal((new DateTime(2030, 3, 4), "04/03/2030"), (viewModel.Date, date.EditText.Text));
         }
 

@@ -126,7 +126,7 @@ namespace Mobile.Tests.Screens.History
             void PickDate(TextInputLayout field, int daysAgo)
             {
                 field.EditText.PerformClick();
-                ((DatePickerDialog)Dialog.Current).PickDate(DateTime.Today.AddDays(-daysAgo));
+                Dialog.Shown.OfType<DatePickerDialog>().Last().PickDate(DateTime.Today.AddDays(-daysAgo));
             }
 
             PickDate(from, 2);

@@ -7,7 +7,7 @@ namespace Android.Gms.Maps
     {
         public static CameraUpdate NewLatLng(LatLng latLng)
         {
-            return new CameraUpdate(latLng);
+            return new CameraUpdate();
         }
     }
 }
