@@ -3,10 +3,10 @@ namespace Android.Util
 {
     public class DisplayMetrics : Java.Lang.Object
     {
-        public int WidthPixels { get; set; } = 1080;
+        public int WidthPixels { get; } = 1080;
 
-        public int HeightPixels { get; set; } = 1920;
+        public int HeightPixels { get; } = 1920;
 
-        public float Density { get; set; } = 1f;
+        public float Density { get; } = 1f;
     }
 }

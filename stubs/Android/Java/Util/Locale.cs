@@ -13,10 +13,9 @@ namespace Java.Util
         }
 
         /// <summary>
-        /// The locale the phone is set to: the host's UI culture ("en-US" when the host has none),
-        /// unless the device is set otherwise.
+        /// The locale the phone is set to: the host's UI culture ("en-US" when the host has none).
         /// </summary>
-        public static Locale Default { get; set; } = ForLanguageTag(CultureInfo.CurrentUICulture.Name is { Length: > 0 } name ? name : "en-US");
+        public static Locale Default { get; } = ForLanguageTag(CultureInfo.CurrentUICulture.Name is { Length: > 0 } name ? name : "en-US");
 
         /// <summary>
         /// The ISO 639 language code, e.g. "en".
