@@ -13,12 +13,6 @@ namespace Android.Views
     /// </summary>
     public partial class View
     {
-        #region Fields
-
-        private float _alpha = 1;
-
-        #endregion
-
         /// <summary>
         /// Wraps a view that Java made; it has no context.
         /// </summary>
@@ -36,16 +30,7 @@ namespace Android.Views
         /// <summary>
         /// From 0 (transparent) to 1 (opaque).
         /// </summary>
-        public float Alpha
-        {
-            get => _alpha;
-            set => _alpha = value;
-        }
-
-        /// <summary>
-        /// The stand-in's record of the resource last set as the background, or 0.
-        /// </summary>
-        public int BackgroundResourceId { get; private set; }
+        public float Alpha { get; set; } = 1;
 
         /// <summary>
         /// The stand-in's record of the colour last set as the background, as ARGB.
@@ -169,12 +154,10 @@ namespace Android.Views
         public virtual void SetBackgroundColor(Color color)
         {
             BackgroundColor = color.ToArgb();
-            BackgroundResourceId = 0;
         }
 
         public virtual void SetBackgroundResource(int resid)
         {
-            BackgroundResourceId = resid;
         }
 
         #endregion
