@@ -9,12 +9,10 @@ using Core.Binding.Core;
 using Core.Binding.IoC;
 using Core.Framework.Extension.Application.Instrumentation.Log;
 using Java.Net;
-using Android.Views;
 using Core.Binding.Combiners;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.miriNex.Bindings;
 using Mobile.Droid.miriNex.Configuration;
-using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.MvxConfiguration;
 using Mobile.Droid.miriNex.CoreBinding;
 using Mobile.Droid.miriNex.CoreBinding.Binding;
@@ -49,44 +47,19 @@ namespace Mobile.Tests.App.Binding
             public MobileRelayCommand Command { get; set; }
         }
 
-        /// <summary>
-        /// A view as the app's views bind: its binding behavior makes the set when the view model
-        /// comes, hands it to CreateBindings and applies it.
-        /// </summary>
-        public sealed class Owner : IBindable<TradeViewModel>, IMvxLayoutInflaterHolder
-        {
-            private readonly Action<MvxFluentBindingDescriptionSet<Owner, TradeViewModel>> _createBindings;
-
-            public Owner(Action<MvxFluentBindingDescriptionSet<Owner, TradeViewModel>> createBindings)
-            {
-                _createBindings = createBindings;
-                BindingContext = new Mobile.Droid.miriNex.MvxConfiguration.BindingContext(this, null);
-            }
-
-            public IMvxBindingContext BindingContext { get; }
-
-            public TradeViewModel DataContext => (TradeViewModel)BindingContext.DataContext;
-
-            public LayoutInflater LayoutInflater => LayoutInflater.From(Application.Context);
-
-            public void CreateBindings(IBindingSet bindingSet) => _createBindings(((BindingSetWrapper<Owner, TradeViewModel>)bindingSet).BindingSet);
-
-            public BindMode Prebind(TradeViewModel viewModel) => BindMode.Default;
-        }
-
         private readonly Application _context = new Application();
         private readonly TradeViewModel _viewModel = new TradeViewModel { Name = "EURUSD", Quotes = new QuotesViewModel { Bid = 1.5m } };
-        private Owner _owner;
+        private BindableOwner<TradeViewModel> _owner;
 
         public BindingEngineTests()
         {
             new DroidBindingInitializer().Initialize();
         }
 
-        private IBindingBehavior Bind(Action<MvxFluentBindingDescriptionSet<Owner, TradeViewModel>> createBindings)
+        private IBindingBehavior Bind(Action<MvxFluentBindingDescriptionSet<BindableOwner<TradeViewModel>, TradeViewModel>> createBindings)
         {
-            _owner = new Owner(createBindings);
-            var behavior = new BindingBehaviorFactory(null, new BindingSetFactory()).Create<Owner, TradeViewModel>(_owner);
+            _owner = new BindableOwner<TradeViewModel>(createBindings);
+            var behavior = new BindingBehaviorFactory(null, new BindingSetFactory()).Create<BindableOwner<TradeViewModel>, TradeViewModel>(_owner);
             _owner.BindingContext.DataContext = _viewModel;
             return behavior;
         }

@@ -1,13 +1,10 @@
-using System;
 using System.Collections.Generic;
 using Android.App;
 using Android.Views;
 using Android.Widget;
-using Core.Binding.BindingContext;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Configuration;
-using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.MvxConfiguration;
 using Mobile.Droid.miriNex.Views.Controls;
@@ -32,27 +29,6 @@ namespace Mobile.Tests.App.Binding
             public IDictionary<string, string> Errors { get; } = new Dictionary<string, string>();
         }
 
-        public sealed class Screen : IBindable<VolumeViewModel>, IMvxLayoutInflaterHolder
-        {
-            private readonly Action<MvxFluentBindingDescriptionSet<Screen, VolumeViewModel>> _createBindings;
-
-            public Screen(Action<MvxFluentBindingDescriptionSet<Screen, VolumeViewModel>> createBindings)
-            {
-                _createBindings = createBindings;
-                BindingContext = new Mobile.Droid.miriNex.MvxConfiguration.BindingContext(this, null);
-            }
-
-            public IMvxBindingContext BindingContext { get; }
-
-            public VolumeViewModel DataContext => (VolumeViewModel)BindingContext.DataContext;
-
-            public void CreateBindings(IBindingSet bindingSet) => _createBindings(((BindingSetWrapper<Screen, VolumeViewModel>)bindingSet).BindingSet);
-
-            public LayoutInflater LayoutInflater => LayoutInflater.From(Application.Context);
-
-            public BindMode Prebind(VolumeViewModel viewModel) => BindMode.Default;
-        }
-
         public sealed class FollowerViewModel : ViewModel, IFollowerViewModel
         {
             public CopyingStatus CopyingStatus => CopyingStatus.Enabled;
@@ -71,10 +47,10 @@ namespace Mobile.Tests.App.Binding
             var label = new TextView(activity);
             var viewModel = new VolumeViewModel { Volume = 1.5m, IsHidden = true };
             viewModel.Errors["Volume"] = "Too small";
-            var screen = new Screen(set => set
+            var screen = new BindableOwner<VolumeViewModel>(set => set
                 .BindNumericWithValidation(control, vm => vm.Volume)
                 .BindInvertedVisibility(label, vm => vm.IsHidden));
-            new BindingBehaviorFactory(null, new BindingSetFactory()).Create<Screen, VolumeViewModel>(screen);
+            new BindingBehaviorFactory(null, new BindingSetFactory()).Create<BindableOwner<VolumeViewModel>, VolumeViewModel>(screen);
             screen.BindingContext.DataContext = viewModel;
 
             Assert.Equal((1.5m, "Too small", true, ViewStates.Gone), (control.Value, control.Error, control.ErrorEnabled, label.Visibility));
@@ -89,7 +65,7 @@ namespace Mobile.Tests.App.Binding
             new DroidBindingInitializer().Initialize();
             var activity = new Activity();
             _ = new Application();
-            var screen = new Screen(_ => { });
+            var screen = new BindableOwner<VolumeViewModel>(_ => { });
             var header = ActionMenuHeaderHolder.CreateAndInitialize(screen, new FollowerViewModel(), new LinearLayout(activity), Resource.Layout.follower_action_menu_header);
 
             Assert.Equal("Copying", header.Content.FindViewById<TextView>(Resource.Id.follower_action_menu_header_textView).Text);

@@ -1,15 +1,13 @@
-using System;
 using Android.App;
 using Android.Widget;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
-using Core.Binding.BindingContext;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Configuration;
-using Mobile.Droid.miriNex.CoreBinding.Views;
 using Mobile.Droid.miriNex.MvxConfiguration;
 using Mobile.Droid.miriNex.Views.Controls;
+using Mobile.Tests.App.Binding;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Xunit;
@@ -30,30 +28,6 @@ namespace Mobile.Tests.App.Controls
             public MobileRelayCommand Trade { get; set; }
         }
 
-        /// <summary>
-        /// A screen holding the control, bound as the app's views bind.
-        /// </summary>
-        public sealed class Screen : IBindable<SideViewModel>, IMvxLayoutInflaterHolder
-        {
-            private readonly Action<MvxFluentBindingDescriptionSet<Screen, SideViewModel>> _createBindings;
-
-            public Screen(Action<MvxFluentBindingDescriptionSet<Screen, SideViewModel>> createBindings)
-            {
-                _createBindings = createBindings;
-                BindingContext = new Mobile.Droid.miriNex.MvxConfiguration.BindingContext(this, null);
-            }
-
-            public IMvxBindingContext BindingContext { get; }
-
-            public SideViewModel DataContext => (SideViewModel)BindingContext.DataContext;
-
-            public void CreateBindings(IBindingSet bindingSet) => _createBindings(((BindingSetWrapper<Screen, SideViewModel>)bindingSet).BindingSet);
-
-            public Android.Views.LayoutInflater LayoutInflater => Android.Views.LayoutInflater.From(Application.Context);
-
-            public BindMode Prebind(SideViewModel viewModel) => BindMode.Default;
-        }
-
         [Fact]
         public void SellButtonShowsTheQuoteSelectsBackAndRunsTheCommand()
         {
@@ -67,13 +41,13 @@ namespace Mobile.Tests.App.Controls
             activity.SetContentView(button);
             var viewModel = new SideViewModel { Quote = new Quote(1.2345m, new DigitsInfo(4, 1)) };
             viewModel.Trade = new MobileRelayCommand(() => viewModel.Quote = null, () => true, true);
-            var screen = new Screen(set =>
+            var screen = new BindableOwner<SideViewModel>(set =>
             {
                 set.Bind(button).For(v => v.Quote).To(vm => vm.Quote);
                 set.Bind(button).For(v => v.IsSelected).To(vm => vm.IsSell);
                 set.Bind(button).For(nameof(Button.Click)).To(vm => vm.Trade);
             });
-            new BindingBehaviorFactory(null, new BindingSetFactory()).Create<Screen, SideViewModel>(screen);
+            new BindingBehaviorFactory(null, new BindingSetFactory()).Create<BindableOwner<SideViewModel>, SideViewModel>(screen);
             screen.BindingContext.DataContext = viewModel;
             var price = button.FindViewById<TextView>(Resource.Id.currentSpotPriceTextView);
             Assert.Equal(("1.2345", "Sell"), (price.Text, button.FindViewById<TextView>(Resource.Id.tradeSideTextView).Text));

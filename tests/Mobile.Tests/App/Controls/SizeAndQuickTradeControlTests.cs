@@ -20,6 +20,7 @@ using Mobile.Droid.miriNex.Configuration;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.MvxConfiguration;
 using Mobile.Droid.miriNex.Views.Controls;
+using Mobile.Tests.App.Binding;
 using Mobile.Droid.miriNex.Views.Controls.Protections;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending;
 using Mobile.ViewModels.Base;
@@ -131,10 +132,10 @@ namespace Mobile.Tests.App.Controls
             viewModel.Trade = new MobileRelayCommand(() => sold++, () => true, true);
             var tradeButton = button.FindViewById<Button>(Resource.Id.tradeButton);
             tradeButton.Layout(0, 0, 200, 72);
-            var screen = new ControlBindingTests.Screen(set => set
+            var screen = new BindableOwner<ControlBindingTests.SideViewModel>(set => set
                 .BindOneWay(button, (v, quote) => v.Quote = quote, vm => vm.Quote)
                 .BindSingleClickAndEnability(button, vm => vm.Trade));
-            new BindingBehaviorFactory(null, new BindingSetFactory()).Create<ControlBindingTests.Screen, ControlBindingTests.SideViewModel>(screen);
+            new BindingBehaviorFactory(null, new BindingSetFactory()).Create<BindableOwner<ControlBindingTests.SideViewModel>, ControlBindingTests.SideViewModel>(screen);
             screen.BindingContext.DataContext = viewModel;
             button.TrendDirection = TrendDirection.Down;
 
