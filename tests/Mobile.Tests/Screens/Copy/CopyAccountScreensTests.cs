@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using Android.Graphics;
 using Android.Views;
@@ -47,7 +46,7 @@ namespace Mobile.Tests.Screens.Copy
             view.DataContext = viewModel;
             var combo = view.FindViewById<MaterialComboBoxWithMultipleLayouts>(Resource.Id.miriNex_CopyAccountSelectorView_AccountSelectorComboBox);
             combo.PerformClick();
-            var popup = (ListPopupWindow)typeof(ComboBox).GetField("ListPopupWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(combo);
+            var popup = History.AlertRowsTests.Popup(combo);
             return (view, viewModel, combo, popup);
         }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
-using Android.Views;
 using Common.Domain;
 using Common.Domain.Application;
 using Common.Domain.Copy.Accounts;
@@ -51,9 +50,6 @@ namespace Mobile.Tests.Screens.Copy
             host.CallActivityOnResume(activity);
             return activity;
         }
-
-        public static IEnumerable<View> Descendants(this View view) =>
-            view is ViewGroup group ? Enumerable.Range(0, group.ChildCount).Select(group.GetChildAt).SelectMany(c => c.Descendants().Prepend(c)) : Enumerable.Empty<View>();
     }
 
     /// <summary>

@@ -24,7 +24,7 @@ namespace Mobile.Tests.Screens.Copy
             var filter = view.FindViewById<DecoratedEditText>(Resource.Id.strategyProvidersFilterTextView);
             var list = view.FindViewById<ViewGroup>(Resource.Id.filteredStrategyProvidersListView);
             var noStrategies = view.FindViewById<TextView>(Resource.Id.filteredNoStrategiesFoundTextView);
-            string[] Names() => list.Descendants().Where(v => v.Id == Resource.Id.strategyProviderNameTextView).Select(v => ((TextView)v).Text).ToArray();
+            string[] Names() => Trade.OrderScreensTests.All<TextView>(list, Resource.Id.strategyProviderNameTextView).Select(v => v.Text).ToArray();
 
             Assert.Equal(3, Names().Length);
             filter.Text = "gold";

@@ -1,4 +1,3 @@
-using System.Reflection;
 using Android.Widget;
 using Common.Domain.Account;
 using Common.Domain.Connection;
@@ -61,7 +60,7 @@ namespace Mobile.Tests.Screens.Main
                 (Text(view, Resource.Id.header_text), Text(view, Resource.Id.mirinex_id), Text(view, Resource.Id.user_name_text), Text(combo, Resource.Id.linked_account_title)));
 
             combo.PerformClick();
-            var popup = (ListPopupWindow)typeof(ComboBox).GetField("ListPopupWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(combo);
+            var popup = History.AlertRowsTests.Popup(combo);
             Assert.Equal("1002", Text(popup.ListView.GetChildAt(1), Resource.Id.linked_account_title));
             popup.ListView.GetChildAt(1).PerformClick();
 
