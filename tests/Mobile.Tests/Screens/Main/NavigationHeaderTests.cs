@@ -13,6 +13,7 @@ using Mobile.Infrastructure.Server.Translators;
 using Mobile.Tests.Domain;
 using Mobile.Tests.Infrastructure.Connection;
 using Mobile.Tests.ViewModels.Accounts;
+using Mobile.Tests.ViewModels.Trade;
 using Mobile.ViewModels.Accounts;
 using Mobile.ViewModels.Apps.Menu;
 using Mobile.ViewModels.Commands.Navigation;
@@ -23,19 +24,13 @@ namespace Mobile.Tests.Screens.Main
 {
     public class NavigationHeaderTests
     {
-        private sealed record Account(long TraderLogin) : ITradingAccountInfo
-        {
-            public bool IsFakeSpreadBetting => false;
-            public long GroupId => 1;
-        }
-
         /// <summary>
         /// The trading server's connection: logs in with the account switched to at once.
         /// </summary>
         private sealed class TestServer : TestReadyStatus, IServerConnectionStatusProvider, ITraderAccountSwitchService
         {
             public ITradingAccountInfo CurrentTraderAccount { get; set; }
-            public void SwitchTo(long traderLogin) { CurrentTraderAccount = new Account(traderLogin); IsReady = true; }
+            public void SwitchTo(long traderLogin) { CurrentTraderAccount = new TestAccount { TraderLogin = traderLogin, GroupId = 1 }; IsReady = true; }
         }
 
         [Fact]
@@ -45,7 +40,7 @@ namespace Mobile.Tests.Screens.Main
             var cId = new TestCIdConnection { LoggedInUser = new TestUser("user@example.com", 1234567), IsReady = true };
             var list = new ProtoCHCtidTraderAccountListRes { CtidTraderAccount = { new ProtoCHCtidTraderAccount { TraderLogin = 1001 }, new ProtoCHCtidTraderAccount { TraderLogin = 1002 } } };
             var communicator = ConnectionTests.StandIn.Create<ICIdCommunicator>("SendRequestAsPromise", new Promise<PromiseResultWithResponse>(new PromiseResultWithResponse(list, null)));
-            var server = new TestServer { CurrentTraderAccount = new Account(1001), IsReady = true };
+            var server = new TestServer { CurrentTraderAccount = new TestAccount { TraderLogin = 1001, GroupId = 1 }, IsReady = true };
             var navigation = new TestNavigation();
             var view = new NavigationHeaderView(activity, null);
             activity.SetContentView(view);
