@@ -37,7 +37,7 @@ namespace Mobile.Tests.Infrastructure.CopyConnection
             listener.Start();
             var builder = new ContainerBuilder();
             builder.RegisterExports(typeof(AssemblyModule).Assembly);
-            var device = new TestSettingsStorage();
+            var device = new Mobile.Tests.Droid.Services.TestDevice();
             builder.RegisterInstance<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>(device);
             builder.RegisterInstance(StandIn.Create<IBuildConfiguration>("CIdWebSocketPort", ((IPEndPoint) listener.LocalEndpoint).Port));
             builder.RegisterInstance(StandIn.Create<IProxyListsBuildConfiguration>("NewBPAConfiguration",

@@ -28,7 +28,7 @@ namespace Mobile.Tests.Infrastructure.CopyConnection
         {
             var builder = new ContainerBuilder();
             builder.RegisterExports(typeof(AssemblyModule).Assembly);
-            builder.RegisterInstance<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>(new TestSettingsStorage());
+            builder.RegisterInstance<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>(new Mobile.Tests.Droid.Services.TestDevice());
             _container = builder.Build();
             // Registered after the scan, so the test link takes the place of the exported one.
             _scope = _container.BeginLifetimeScope(s =>
