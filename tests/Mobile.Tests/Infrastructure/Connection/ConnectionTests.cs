@@ -62,7 +62,7 @@ namespace Mobile.Tests.Infrastructure.Connection
                 targetMethod.Name.EndsWith(_answer.Member) ? _answer.Value : base.Invoke(targetMethod, args);
         }
 
-        private static IResolver Container(Action<ContainerBuilder> register = null)
+        internal static IResolver Container(Action<ContainerBuilder> register = null)
         {
             var builder = new ContainerBuilder();
             builder.RegisterExports(typeof(AssemblyModule).Assembly);
@@ -70,7 +70,7 @@ namespace Mobile.Tests.Infrastructure.Connection
             return builder.Build();
         }
 
-        private static (TcpListener, int) Listen()
+        internal static (TcpListener, int) Listen()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -78,14 +78,14 @@ namespace Mobile.Tests.Infrastructure.Connection
         }
 
         // Accepts a link, answers its handshake and reads its first message.
-        private static async Task<(NetworkStream, ProtoMessage)> Accept(TcpListener listener)
+        internal static async Task<(NetworkStream, ProtoMessage)> Accept(TcpListener listener)
         {
             var stream = (await listener.AcceptTcpClientAsync().WaitAsync(_timeout)).GetStream();
             await UProxyHubV1Handshake.AnswerAsync(stream, default).WaitAsync(_timeout);
             return (stream, ProtoMessage.Parser.ParseFrom(await LengthPrefixedFrames.ReadAsync(stream, default).WaitAsync(_timeout)));
         }
 
-        private static void Write(NetworkStream stream, IMessage message, string clientMessageId, IProtoMessageMapper mapper = null) =>
+        internal static void Write(NetworkStream stream, IMessage message, string clientMessageId, IProtoMessageMapper mapper = null) =>
             LengthPrefixedFrames.Write(stream, (mapper ?? _cIdMapper).ToProtoMessage(message, clientMessageId).ToByteArray());
 
         private static ProtoCHCtidTraderAccountListRes Accounts(long login) =>

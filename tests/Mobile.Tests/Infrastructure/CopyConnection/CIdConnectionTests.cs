@@ -1,10 +1,6 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using Common.Connection;
-using Common.Connection.Connection.Channel;
-using Common.Connection.Handlers.Outbound.Handshake;
 using Common.Connection.Protobuf;
 using Common.Domain;
 using Common.Domain.Application.Configuration;
@@ -14,7 +10,6 @@ using Common.Domain.Connection;
 using Core.Connection.Protobuf.CId.Messages;
 using Core.Container;
 using Core.Framework.Extension.Threading;
-using Google.Protobuf;
 using Mobile.Infrastructure.Connection.Copy;
 using Mobile.Infrastructure.Server.Connection.CId;
 using Xunit;
@@ -33,16 +28,15 @@ namespace Mobile.Tests.Infrastructure.CopyConnection
         [Fact]
         public async Task ATokenSignInReachesTheServerAndCompletesWithItsProfileOnceTheTokensAreSaved()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var builder = new ContainerBuilder();
-            builder.RegisterExports(typeof(AssemblyModule).Assembly);
+            var (listener, port) = Listen();
             var device = new Mobile.Tests.Droid.Services.TestDevice();
-            builder.RegisterInstance<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>(device);
-            builder.RegisterInstance(StandIn.Create<IBuildConfiguration>("CIdWebSocketPort", ((IPEndPoint) listener.LocalEndpoint).Port));
-            builder.RegisterInstance(StandIn.Create<IProxyListsBuildConfiguration>("NewBPAConfiguration",
-                new ProxyConfiguration(DateTime.UtcNow, new[] { new ProxyInfo("127.0.0.1", null, "Local", null, false, null) })));
-            using var container = builder.Build();
+            using var container = Connection.ConnectionTests.Container(b =>
+            {
+                b.RegisterInstance<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>(device);
+                b.RegisterInstance(StandIn.Create<IBuildConfiguration>("CIdWebSocketPort", port));
+                b.RegisterInstance(StandIn.Create<IProxyListsBuildConfiguration>("NewBPAConfiguration",
+                    new ProxyConfiguration(DateTime.UtcNow, new[] { new ProxyInfo("127.0.0.1", null, "Local", null, false, null) })));
+            });
             using var scope = container.BeginLifetimeScope(s => s.RegisterExports(typeof(AssemblyModule).Assembly, "Copy"));
             var manager = scope.Resolve<ICopyConnectionManager>();
             var persistence = scope.Resolve<ICIdLoginPersistenceManager>();
@@ -51,14 +45,10 @@ namespace Mobile.Tests.Infrastructure.CopyConnection
 
             await mainThread.ExecuteAsync(() => manager.LoginWithToken("auth", "reconnect")
                 .OnCompleted(r => completed.TrySetResult((r, persistence.LastAuthentication))));
-            using var client = await listener.AcceptTcpClientAsync().WaitAsync(_timeout);
-            var stream = client.GetStream();
-            await UProxyHubV1Handshake.AnswerAsync(stream, default).WaitAsync(_timeout);
-            var message = ProtoMessage.Parser.ParseFrom(await LengthPrefixedFrames.ReadAsync(stream, default).WaitAsync(_timeout));
+            var (stream, message) = await Accept(listener);
             var request = Assert.IsType<ProtoCHCtidTokenAuthReq>(_mapper.FromProtoMessage(message));
             Assert.Equal(("auth", "reconnect"), (request.AuthToken, request.ReconnectToken));
-            var response = new ProtoCHCtidTokenAuthRes { Profile = new ProtoCHCtidProfile { Email = "user@example.org" } };
-            LengthPrefixedFrames.Write(stream, _mapper.ToProtoMessage(response, message.ClientMsgId).ToByteArray());
+            Write(stream, new ProtoCHCtidTokenAuthRes { Profile = new ProtoCHCtidProfile { Email = "user@example.org" } }, message.ClientMsgId);
 
             var (result, saved) = await completed.Task.WaitAsync(_timeout);
             Assert.Equal("user@example.org", result.Profile.Email);
