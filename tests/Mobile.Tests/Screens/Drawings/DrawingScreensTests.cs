@@ -8,6 +8,7 @@ using Common.Domain.Drawings.FibonacciRetracement;
 using Common.Domain.Drawings.FibonacciRetracement.Levels;
 using Common.Domain.Drawings.Magnet;
 using Common.Domain.Drawings.PlacementMode;
+using Common.Domain.Persistence;
 using Common.Domain.Persistence.Drawings;
 using Common.Domain.Repositories.Collections.Joint;
 using Mobile.Droid.miriNex;
@@ -36,21 +37,30 @@ namespace Mobile.Tests.Screens.Drawings
         {
             ScreenHost.UseAppContainers();
             _ = new Application();
-            var levels = new LastEditedFibonacciLevels(new Lazy<FibonacciLevelCollectionMemento>(() => new FibonacciLevelCollectionMemento()));
-            var mementoFactory = new DrawingMementoFactory(new Lazy<IFibonacciRetracementMementoFactory>(() => new FibonacciRetracementMementoFactory(new Lazy<ILastEditedFibonacciLevels>(() => levels))));
-            _repository = new MainThreadDrawingRepository(new AllDrawingsMemento(), new DrawingFactory(mementoFactory), mementoFactory,
-                new CopyDrawingSettingsService(mementoFactory), new ChartDefaultMagnetTypeProvider(), new DrawingPlacementModeDetectionService(),
-                _persistence, new JointRepositoryItemsCollectionFactory());
+            _repository = Repository(_persistence);
             var host = new Instrumentation();
             host.CallActivityOnCreate(_activity, null);
             host.CallActivityOnStart(_activity);
             host.CallActivityOnResume(_activity);
         }
 
-        private IMainThreadFibonacciRetracement PlaceRetracement()
+        /// <summary>
+        /// The drawings' repository as the app makes it, saving through <paramref name="persistence"/>:
+        /// a new retracement takes the levels last edited, at first the default ones.
+        /// </summary>
+        internal static MainThreadDrawingRepository Repository(IPersistenceService persistence)
         {
-            _repository.AddDrawing("EURUSD", DrawingType.FibonacciRetracement, false);
-            return (IMainThreadFibonacciRetracement)_repository.Items.Single();
+            var levels = new LastEditedFibonacciLevels(new Lazy<FibonacciLevelCollectionMemento>(() => new FibonacciLevelCollectionMemento()));
+            var mementoFactory = new DrawingMementoFactory(new Lazy<IFibonacciRetracementMementoFactory>(() => new FibonacciRetracementMementoFactory(new Lazy<ILastEditedFibonacciLevels>(() => levels))));
+            return new MainThreadDrawingRepository(new AllDrawingsMemento(), new DrawingFactory(mementoFactory), mementoFactory,
+                new CopyDrawingSettingsService(mementoFactory), new ChartDefaultMagnetTypeProvider(), new DrawingPlacementModeDetectionService(),
+                persistence, new JointRepositoryItemsCollectionFactory());
+        }
+
+        internal static IMainThreadFibonacciRetracement PlaceRetracement(MainThreadDrawingRepository repository)
+        {
+            repository.AddDrawing("EURUSD", DrawingType.FibonacciRetracement, false);
+            return (IMainThreadFibonacciRetracement)repository.Items.Single();
         }
 
         private MaterialIncrementableNumericControl ShowLevels(IMainThreadFibonacciRetracement drawing, int level)
@@ -84,7 +94,7 @@ namespace Mobile.Tests.Screens.Drawings
         [Fact]
         public void EditingALevelRewritesTheDrawingsLevelsAndSavesThem()
         {
-            var drawing = PlaceRetracement();
+            var drawing = PlaceRetracement(_repository);
             var control = ShowLevels(drawing, 2);
             _persistence.Saved.Clear();
 
@@ -98,7 +108,7 @@ namespace Mobile.Tests.Screens.Drawings
         [Fact]
         public void ANegativeLevelIsCutOffAtZero()
         {
-            var drawing = PlaceRetracement();
+            var drawing = PlaceRetracement(_repository);
 
             ShowLevels(drawing, 1).Value = -5m;
 

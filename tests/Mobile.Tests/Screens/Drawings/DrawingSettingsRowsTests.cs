@@ -1,16 +1,10 @@
 using System;
-using System.Linq;
 using Android.App;
 using Android.Views;
 using Android.Widget;
 using Common.Domain.Application;
-using Common.Domain.Drawings;
 using Common.Domain.Drawings.FibonacciRetracement;
-using Common.Domain.Drawings.FibonacciRetracement.Levels;
 using Common.Domain.Drawings.Magnet;
-using Common.Domain.Drawings.PlacementMode;
-using Common.Domain.Persistence.Drawings;
-using Common.Domain.Repositories.Collections.Joint;
 using Core.Framework.Extension.System;
 using Google.Android.Material.TextField;
 using Mobile.Droid.miriNex;
@@ -20,7 +14,6 @@ using Mobile.Droid.miriNex.Views.Chart.Drawings.Settings.Levels;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.RecyclerView;
 using Mobile.Droid.ViewModels.Settings;
-using Mobile.Infrastructure.Drawings.FibonacciRetracement;
 using Mobile.LocalizedStrings;
 using Mobile.Tests.Domain;
 using Mobile.Tests.ViewModels.Accounts;
@@ -43,13 +36,7 @@ namespace Mobile.Tests.Screens.Drawings
         public DrawingSettingsRowsTests()
         {
             ScreenHost.UseAppContainers();
-            var levels = new LastEditedFibonacciLevels(new Lazy<FibonacciLevelCollectionMemento>(() => new FibonacciLevelCollectionMemento()));
-            var mementoFactory = new DrawingMementoFactory(new Lazy<IFibonacciRetracementMementoFactory>(() => new FibonacciRetracementMementoFactory(new Lazy<ILastEditedFibonacciLevels>(() => levels))));
-            var repository = new MainThreadDrawingRepository(new AllDrawingsMemento(), new DrawingFactory(mementoFactory), mementoFactory,
-                new CopyDrawingSettingsService(mementoFactory), new ChartDefaultMagnetTypeProvider(), new DrawingPlacementModeDetectionService(),
-                _persistence, new JointRepositoryItemsCollectionFactory());
-            repository.AddDrawing("EURUSD", DrawingType.FibonacciRetracement, false);
-            _drawing = (IMainThreadFibonacciRetracement)repository.Items.Single();
+            _drawing = DrawingScreensTests.PlaceRetracement(DrawingScreensTests.Repository(_persistence));
             _persistence.Saved.Clear();
         }
 

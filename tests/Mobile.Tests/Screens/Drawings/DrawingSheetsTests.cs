@@ -1,16 +1,9 @@
 using System;
-using System.Linq;
 using Android.App;
 using Android.Views;
 using Android.Widget;
 using Common.Domain.Chart;
-using Common.Domain.Drawings;
 using Common.Domain.Drawings.FibonacciRetracement;
-using Common.Domain.Drawings.FibonacciRetracement.Levels;
-using Common.Domain.Drawings.Magnet;
-using Common.Domain.Drawings.PlacementMode;
-using Common.Domain.Persistence.Drawings;
-using Common.Domain.Repositories.Collections.Joint;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.System;
 using Core.Framework.Extension.Threading;
@@ -20,7 +13,6 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Standard;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Droid.ViewModels.Settings;
-using Mobile.Infrastructure.Drawings.FibonacciRetracement;
 using Mobile.Tests.Domain;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails;
@@ -41,13 +33,7 @@ namespace Mobile.Tests.Screens.Drawings
         public DrawingSheetsTests()
         {
             ScreenHost.UseAppContainers();
-            var levels = new LastEditedFibonacciLevels(new Lazy<FibonacciLevelCollectionMemento>(() => new FibonacciLevelCollectionMemento()));
-            var mementoFactory = new DrawingMementoFactory(new Lazy<IFibonacciRetracementMementoFactory>(() => new FibonacciRetracementMementoFactory(new Lazy<ILastEditedFibonacciLevels>(() => levels))));
-            var repository = new MainThreadDrawingRepository(new AllDrawingsMemento(), new DrawingFactory(mementoFactory), mementoFactory,
-                new CopyDrawingSettingsService(mementoFactory), new ChartDefaultMagnetTypeProvider(), new DrawingPlacementModeDetectionService(),
-                _persistence, new JointRepositoryItemsCollectionFactory());
-            repository.AddDrawing("EURUSD", DrawingType.FibonacciRetracement, false);
-            _drawing = (IMainThreadFibonacciRetracement)repository.Items.Single();
+            _drawing = DrawingScreensTests.PlaceRetracement(DrawingScreensTests.Repository(_persistence));
             var host = new Instrumentation();
             host.CallActivityOnCreate(_activity, null);
             host.CallActivityOnStart(_activity);
