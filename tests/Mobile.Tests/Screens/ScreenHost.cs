@@ -1,7 +1,9 @@
+using System;
 using Android.App;
 using Android.Widget;
 using AndroidX.Fragment.App;
 using Common.Domain.Application;
+using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Views;
 
@@ -35,6 +37,39 @@ namespace Mobile.Tests.Screens
         /// Puts the app's containers back: other tests may have set their own since.
         /// </summary>
         public static void UseAppContainers() => (RootResolver.Instance, Core.Framework.Extension.Application.Resolver.Instance) = _containers;
+
+        /// <summary>
+        /// A new activity over the app's containers, resumed, for a view or dialog shown on its own.
+        /// </summary>
+        public static TActivity Resumed<TActivity>() where TActivity : Activity, new()
+        {
+            UseAppContainers();
+            return Resume(new TActivity());
+        }
+
+        /// <summary>
+        /// Drives the activity through its create and start to resumed, as the host does.
+        /// </summary>
+        public static TActivity Resume<TActivity>(TActivity activity) where TActivity : Activity
+        {
+            var host = new Instrumentation();
+            host.CallActivityOnCreate(activity, null);
+            host.CallActivityOnStart(activity);
+            host.CallActivityOnResume(activity);
+            return activity;
+        }
+
+        /// <summary>
+        /// Runs the action on the app's UI thread and waits for it.
+        /// </summary>
+        public static void OnUI(Action action) => Core.Framework.Extension.Application.Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(action).Wait();
+
+        public static T OnUI<T>(Func<T> action)
+        {
+            T result = default;
+            OnUI(() => { result = action(); });
+            return result;
+        }
 
         public static TFragment Show<TFragment, TViewModel>(TFragment fragment, TViewModel viewModel)
             where TFragment : BaseFragment<TViewModel>

@@ -1,11 +1,9 @@
-using System;
 using System.Linq;
 using Android.App;
 using Android.Views;
 using Android.Widget;
 using Common.Domain.Chart;
 using Core.Framework.Extension.Application;
-using Core.Framework.Extension.Threading;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet;
@@ -24,26 +22,6 @@ namespace Mobile.Tests.Screens.Chart
 {
     public class ChartSheetsTests
     {
-        private static T OnUI<T>(Func<T> action)
-        {
-            T result = default;
-            Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(() => result = action()).Wait();
-            return result;
-        }
-
-        private static void OnUI(Action action) => Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(action).Wait();
-
-        private static MainActivity Start()
-        {
-            ScreenHost.UseAppContainers();
-            var activity = new MainActivity();
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(activity, null);
-            host.CallActivityOnStart(activity);
-            host.CallActivityOnResume(activity);
-            return activity;
-        }
-
         private static PersistenceService Reload() => new PersistenceService(new DroidPlatformSpecificSettingsStorage(Application.Context), typeof(MainApplication).Assembly);
 
         private static BindableFlowLayout ShowFramePeriods(MainActivity activity, params ChartFramePeriod[] favorites)
@@ -51,17 +29,17 @@ namespace Mobile.Tests.Screens.Chart
             var memento = Resolver.Instance.Resolve<ChartFramePeriodsMemento>();
             (memento.FavoriteFramePeriods, memento.SelectedFramePeriod) = (favorites.ToList(), favorites[0]);
             var sheet = new ChartFramePeriodSheetView(activity);
-            OnUI(() => { activity.ContentFrame.AddView(sheet); sheet.DataContext = Resolver.Instance.Resolve<IChartFramePeriodSheetViewModel>(); });
+            ScreenHost.OnUI(() => { activity.ContentFrame.AddView(sheet); sheet.DataContext = Resolver.Instance.Resolve<IChartFramePeriodSheetViewModel>(); });
             return sheet.FindViewById<BindableFlowLayout>(Resource.Id.bindableFlowLayout);
         }
 
         private static void Tap(BindableFlowLayout items, int index) =>
-            OnUI(() => { (items.GetChildAt(index).FindViewById<View>(Resource.Id.basic_text_selectable_view_text) ?? items.GetChildAt(index).FindViewById<View>(Resource.Id.imageView)).PerformClick(); });
+            ScreenHost.OnUI(() => { (items.GetChildAt(index).FindViewById<View>(Resource.Id.basic_text_selectable_view_text) ?? items.GetChildAt(index).FindViewById<View>(Resource.Id.imageView)).PerformClick(); });
 
         [Fact]
         public void ATimeFrameIsPickedAndAnotherMarkedFavouriteAndBothAreSaved()
         {
-            var items = ShowFramePeriods(Start(), ChartFramePeriod.M1, ChartFramePeriod.H1);
+            var items = ShowFramePeriods(ScreenHost.Resumed<MainActivity>(), ChartFramePeriod.M1, ChartFramePeriod.H1);
             Assert.Equal("H1", items.GetChildAt(1).FindViewById<TextView>(Resource.Id.basic_text_selectable_view_text).Text);
 
             Tap(items, 1);
@@ -77,7 +55,7 @@ namespace Mobile.Tests.Screens.Chart
         [Fact]
         public void TheLastFavouriteTimeFrameCannotBeUnmarked()
         {
-            var items = ShowFramePeriods(Start(), ChartFramePeriod.D1);
+            var items = ShowFramePeriods(ScreenHost.Resumed<MainActivity>(), ChartFramePeriod.D1);
             Tap(items, 1);
 
             Tap(items, (int)ChartFramePeriod.D1);
@@ -88,15 +66,15 @@ namespace Mobile.Tests.Screens.Chart
         [Fact]
         public void ARecentlyUsedIndicatorPickedGoesOnTheChartAndToTheTop()
         {
-            var activity = Start();
+            var activity = ScreenHost.Resumed<MainActivity>();
             var memento = Resolver.Instance.Resolve<ChartIndicatorsMemento>();
             (memento.ChartIndicators, memento.RecentlyUsedIndicators) = (new(), new() { "SMA", "RSI" });
             var sheet = new ChartIndicatorSheetView(activity);
-            OnUI(() => { activity.ContentFrame.AddView(sheet); sheet.DataContext = Resolver.Instance.Resolve<IChartIndicatorSheetViewModel>(); });
+            ScreenHost.OnUI(() => { activity.ContentFrame.AddView(sheet); sheet.DataContext = Resolver.Instance.Resolve<IChartIndicatorSheetViewModel>(); });
             var list = sheet.FindViewById<DecoratedRecyclerView>(Resource.Id.chart_indicator_sheet_recently_used);
             TextView Row(int index) => list.GetChildAt(index).FindViewById<TextView>(Resource.Id.chart_indicator_sheet_item_name);
 
-            OnUI(() => { Row(1).PerformClick(); });
+            ScreenHost.OnUI(() => { Row(1).PerformClick(); });
 
             Assert.Equal(("RSI", "SMA"), (Row(0).Text, Row(1).Text));
             var saved = Reload().Get<ChartIndicatorsMemento>();
@@ -106,15 +84,15 @@ namespace Mobile.Tests.Screens.Chart
         [Fact]
         public void AnOptionSwitchedOnItsPageIsSavedAndADisabledOneIsNot()
         {
-            var activity = Start();
+            var activity = ScreenHost.Resumed<MainActivity>();
             var settings = Resolver.Instance.Resolve<IChartSettingsPersistenceService>();
             settings.Options = 0;
 
             var sheet = new ChartOptionsSheetView(activity);
-            OnUI(() => { activity.ContentFrame.AddView(sheet); sheet.DataContext = Resolver.Instance.Resolve<IChartOptionsSheetViewModel>(); });
-            var page = OnUI(() => activity.SupportFragmentManager.Fragments.OfType<ChartOptionsSheetPage1View>().First().View);
-            OnUI(() => { page.FindViewById<ChartOptionsSheetItemView>(Resource.Id.askOption).PerformClick(); });
-            OnUI(() => { page.FindViewById<ChartOptionsSheetItemView>(Resource.Id.targetsOption).PerformClick(); });
+            ScreenHost.OnUI(() => { activity.ContentFrame.AddView(sheet); sheet.DataContext = Resolver.Instance.Resolve<IChartOptionsSheetViewModel>(); });
+            var page = ScreenHost.OnUI(() => activity.SupportFragmentManager.Fragments.OfType<ChartOptionsSheetPage1View>().First().View);
+            ScreenHost.OnUI(() => { page.FindViewById<ChartOptionsSheetItemView>(Resource.Id.askOption).PerformClick(); });
+            ScreenHost.OnUI(() => { page.FindViewById<ChartOptionsSheetItemView>(Resource.Id.targetsOption).PerformClick(); });
 
             Assert.Equal(ChartOption.AskLine, settings.Options);
             Assert.Equal(ChartOption.AskLine, Reload().Get<ChartSettingsMemento>().Options);

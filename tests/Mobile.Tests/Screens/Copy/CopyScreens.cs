@@ -43,12 +43,7 @@ namespace Mobile.Tests.Screens.Copy
         public static TActivity Resumed<TActivity>() where TActivity : Activity, new()
         {
             (RootResolver.Instance, Resolver.Instance) = (ScreenHost.Containers.Root, Copy);
-            var activity = new TActivity();
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(activity, null);
-            host.CallActivityOnStart(activity);
-            host.CallActivityOnResume(activity);
-            return activity;
+            return ScreenHost.Resume(new TActivity());
         }
     }
 

@@ -1,4 +1,3 @@
-using Android.App;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
@@ -25,10 +24,7 @@ namespace Mobile.Tests.Screens.Drawings
         public DrawingDialogsTests()
         {
             ScreenHost.UseAppContainers();
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(_activity, null);
-            host.CallActivityOnStart(_activity);
-            host.CallActivityOnResume(_activity);
+            ScreenHost.Resume(_activity);
         }
 
         private static INavigationService Navigation => RootResolver.Instance.Resolve<INavigationService>();

@@ -38,10 +38,7 @@ namespace Mobile.Tests.Screens.Drawings
             ScreenHost.UseAppContainers();
             _ = new Application();
             _repository = Repository(_persistence);
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(_activity, null);
-            host.CallActivityOnStart(_activity);
-            host.CallActivityOnResume(_activity);
+            ScreenHost.Resume(_activity);
         }
 
         /// <summary>

@@ -1,12 +1,10 @@
 using System;
-using Android.App;
 using Android.Views;
 using Android.Widget;
 using Common.Domain.Chart;
 using Common.Domain.Drawings.FibonacciRetracement;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.System;
-using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Drawings;
 using Mobile.Droid.miriNex.Views.Controls;
@@ -34,23 +32,18 @@ namespace Mobile.Tests.Screens.Drawings
         {
             ScreenHost.UseAppContainers();
             _drawing = DrawingScreensTests.PlaceRetracement(DrawingScreensTests.Repository(_persistence));
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(_activity, null);
-            host.CallActivityOnStart(_activity);
-            host.CallActivityOnResume(_activity);
+            ScreenHost.Resume(_activity);
         }
 
         private static IMobileRelayCommandFactory Commands => Resolver.Instance.Resolve<IMobileRelayCommandFactory>();
 
-        private static void OnUI(Action action) => Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(action).Wait();
-
         private TView Show<TView>(TView sheet, Action bind) where TView : View
         {
-            OnUI(() => { _activity.ContentFrame.AddView(sheet); bind(); });
+            ScreenHost.OnUI(() => { _activity.ContentFrame.AddView(sheet); bind(); });
             return sheet;
         }
 
-        private static void TapTab(View sheet, int itemsId, int index, int tapId = 0) => OnUI(() =>
+        private static void TapTab(View sheet, int itemsId, int index, int tapId = 0) => ScreenHost.OnUI(() =>
         {
             var tab = sheet.FindViewById<HorizontalItemsControl>(itemsId).ItemsPanel.GetChildAt(index);
             (tapId == 0 ? tab : tab.FindViewById(tapId)).PerformClick();
@@ -62,7 +55,7 @@ namespace Mobile.Tests.Screens.Drawings
             var navigation = Resolver.Instance.Resolve<INavigationService>();
             Show(sheet, () => sheet.DataContext = new DrawingDetailsSheetViewModel(Commands, navigation, _colors, _drawing, () => { }));
             TapTab(sheet, Resource.Id.drawing_settings_parameters, 0, Resource.Id.drawing_parameters_sheet_parameter_view_image_view);
-            OnUI(() => { });
+            ScreenHost.OnUI(() => { });
             _persistence.Saved.Clear();
             return (StandardColorPickerDialogView)_activity.SupportFragmentManager.FindFragmentByTag(nameof(StandardColorPickerDialogView));
         }
@@ -72,7 +65,7 @@ namespace Mobile.Tests.Screens.Drawings
         {
             var picker = TapColour();
 
-            OnUI(() =>
+            ScreenHost.OnUI(() =>
             {
                 picker.View.FindViewById(2131233439).FindViewById(Resource.Id.color_circle).PerformClick();
                 picker.View.FindViewById(2131233432).PerformClick();
@@ -80,7 +73,7 @@ namespace Mobile.Tests.Screens.Drawings
 
             Assert.Equal(Color.FromArgb(255, 0xEF, 0x53, 0x50), _drawing.Color);
             Assert.Single(_persistence.Saved);
-            OnUI(() => { });
+            ScreenHost.OnUI(() => { });
             Assert.Null(_activity.SupportFragmentManager.FindFragmentByTag(nameof(StandardColorPickerDialogView)));
         }
 
@@ -90,7 +83,7 @@ namespace Mobile.Tests.Screens.Drawings
             var before = _drawing.Color;
 
             var picker = TapColour();
-            OnUI(() => picker.View.FindViewById(2131233432).PerformClick());
+            ScreenHost.OnUI(() => picker.View.FindViewById(2131233432).PerformClick());
 
             Assert.Equal(before, _drawing.Color);
             Assert.Empty(_persistence.Saved);
@@ -107,7 +100,7 @@ namespace Mobile.Tests.Screens.Drawings
             TapTab(sheet, Resource.Id.HorizontalItemsControl, 1, Resource.Id.drawing_parameters_sheet_parameter_view_image_view);
             var list = sheet.FindViewById<ViewGroup>(Resource.Id.SelectedParameterDecoratedRecyclerView);
             _persistence.Saved.Clear();
-            OnUI(() => list.GetChildAt(0).FindViewById<MaterialIncrementableNumericControl>(Resource.Id.numeric_control).Value = 1.25m);
+            ScreenHost.OnUI(() => list.GetChildAt(0).FindViewById<MaterialIncrementableNumericControl>(Resource.Id.numeric_control).Value = 1.25m);
 
             Assert.Equal(new Point(1.25, time.AddHours(1)), _drawing.Memento.EndPoint);
             Assert.Equal(1.1, _drawing.Memento.StartPoint.Price);
@@ -125,7 +118,7 @@ namespace Mobile.Tests.Screens.Drawings
             var list = sheet.FindViewById<ViewGroup>(Resource.Id.drawing_details_price_time_selected_parameter_parameter_list);
             Assert.Equal(ViewStates.Visible, list.Visibility);
             var shown = _drawing.Levels[2].IsDisplayed;
-            OnUI(() => list.GetChildAt(2).FindViewById<CheckBox>(Resource.Id.checkbox).PerformClick());
+            ScreenHost.OnUI(() => list.GetChildAt(2).FindViewById<CheckBox>(Resource.Id.checkbox).PerformClick());
 
             Assert.Equal(!shown, _drawing.Levels[2].IsDisplayed);
             Assert.NotEmpty(_persistence.Saved);

@@ -30,7 +30,7 @@ namespace Mobile.Tests.Screens.Main
         [Fact]
         public void PagesShowTheAccountsFiguresAndFollowTheirChanges()
         {
-            var activity = NotificationPanelTests.Resumed();
+            var activity = ScreenHost.Resumed<Android.App.Activity>();
             var account = new TestAccount { Balance = 900m, Equity = 912.5m, NetProfit = 12.5m, GrossProfit = -3m, TotalBonus = 200m, ActiveBonus = 150m, Converted = 50m };
             var balance = new BalanceInUsdPageView(activity, null) { DataContext = new BalanceInUsdPageViewModel(account) };
             var bonuses = new BonusesPageView(activity, null) { DataContext = new BonusesPageViewModel(account) };

@@ -29,7 +29,7 @@ namespace Mobile.Tests.Screens.Main
         private static (EmailConfirmationView, TestServer) Show(string email, bool answer)
         {
             var server = new TestServer { Answer = answer };
-            var view = new EmailConfirmationView(NotificationPanelTests.Resumed());
+            var view = new EmailConfirmationView(ScreenHost.Resumed<Android.App.Activity>());
             view.DataContext = new EmailConfirmationViewModel(new CIdEmailValueSourceFactory(new TestCIdConnection { LoggedInUser = new TestUser(email) }), server);
             return (view, server);
         }

@@ -15,7 +15,7 @@ namespace Mobile.Tests.Screens.Main
         public void OnBoardingItemTakesItsStepUntilClosed()
         {
             var calls = new List<string>();
-            var view = new FluidOnBoardingView(NotificationPanelTests.Resumed())
+            var view = new FluidOnBoardingView(ScreenHost.Resumed<Android.App.Activity>())
             {
                 DataContext = new FluidOnBoardingItemViewModel("Make a deposit", FluidOnBoardingItemColor.Primary, "#FF8800", () => calls.Add("deposit"), item => calls.Add("hidden"))
             };

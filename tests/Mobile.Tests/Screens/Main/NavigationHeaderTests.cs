@@ -36,7 +36,7 @@ namespace Mobile.Tests.Screens.Main
         [Fact]
         public void PickedAccountIsSwitchedToAndManageAccountsOpens()
         {
-            var activity = NotificationPanelTests.Resumed();
+            var activity = ScreenHost.Resumed<Android.App.Activity>();
             var cId = new TestCIdConnection { LoggedInUser = new TestUser("user@example.com", 1234567), IsReady = true };
             var list = new ProtoCHCtidTraderAccountListRes { CtidTraderAccount = { new ProtoCHCtidTraderAccount { TraderLogin = 1001 }, new ProtoCHCtidTraderAccount { TraderLogin = 1002 } } };
             var communicator = ConnectionTests.StandIn.Create<ICIdCommunicator>("SendRequestAsPromise", new Promise<PromiseResultWithResponse>(new PromiseResultWithResponse(list, null)));

@@ -11,21 +11,10 @@ namespace Mobile.Tests.Screens.Main
 {
     public class NotificationPanelTests
     {
-        internal static Activity Resumed()
-        {
-            ScreenHost.UseAppContainers();
-            var activity = new Activity();
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(activity, null);
-            host.CallActivityOnStart(activity);
-            host.CallActivityOnResume(activity);
-            return activity;
-        }
-
         [Fact]
         public void TradingResultIsShownAndClosedByATap()
         {
-            var activity = Resumed();
+            var activity = ScreenHost.Resumed<Activity>();
             var panel = new NotificationPanelView(activity, null);
             activity.SetContentView(panel);
             var viewModel = new NotificationPanelViewModel(new DroidThemeProvider());

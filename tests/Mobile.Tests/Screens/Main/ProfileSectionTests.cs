@@ -26,7 +26,7 @@ namespace Mobile.Tests.Screens.Main
 
         private static (ViewGroup, EditableKycSectionViewModel, TestServer) Show()
         {
-            var activity = NotificationPanelTests.Resumed();
+            var activity = ScreenHost.Resumed<Android.App.Activity>();
             var view = new ActivateAccountEditableSectionView(activity);
             activity.SetContentView(view);
             var server = new TestServer();

@@ -53,10 +53,7 @@ namespace Mobile.Tests.Screens.Targets
         {
             ScreenHost.UseAppContainers();
             _container = TestContainer.Build(_server, _dialogs, this);
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(_activity, null);
-            host.CallActivityOnStart(_activity);
-            host.CallActivityOnResume(_activity);
+            ScreenHost.Resume(_activity);
         }
 
         /// <summary>
