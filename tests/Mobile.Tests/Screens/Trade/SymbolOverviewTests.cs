@@ -34,6 +34,8 @@ namespace Mobile.Tests.Screens.Trade
         public void TappingAnAffectedSymbolShowsItsQuoteAndTabs()
         {
             var (activity, _) = StartTests.Start();
+            // The start shows the sign-in form first; the overview is pushed over it.
+            StartTests.WaitFor(() => activity.ContentFrame.GetChildAt(0) as Mobile.Droid.miriNex.Views.CId.Solsato.SolsatoCIdLoginView);
             var (app, symbols, eurusd) = (Resolver.Instance, new TestSymbolRepository(), new GetSymbolModelResult(new TestSymbol(null, null, Name: "EURUSD")));
             var nav = app.Resolve<INavigationService>();
             using var servers = ViewModels.Trade.TestContainer.Build(symbols, new TestSpots(), new Infrastructure.Trading.TestServer(), new History.HistoryTabViewTests.TestDealHistory(),
