@@ -57,8 +57,6 @@ namespace Mobile.Tests.Screens.Copy
         public IReadOnlyList<CopyInvestment> Investments { get; set; } = Array.Empty<CopyInvestment>();
 
         public event Action Changed;
-
-        public void Send() => Changed?.Invoke();
     }
 
     /// <summary>
