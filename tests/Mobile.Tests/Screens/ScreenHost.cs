@@ -17,12 +17,16 @@ namespace Mobile.Tests.Screens
     {
         private const int ContentId = 0x7f7f0001;
 
-        private static readonly (Core.Container.IResolver Root, Core.Container.IResolver App) _containers = Start();
-
         /// <summary>
-        /// The containers the app's start built.
+        /// The containers the app's start built. The app starts when they are first asked for, not
+        /// when an activity is only resumed.
         /// </summary>
-        public static (Core.Container.IResolver Root, Core.Container.IResolver App) Containers => _containers;
+        public static (Core.Container.IResolver Root, Core.Container.IResolver App) Containers => Started.Containers;
+
+        private static class Started
+        {
+            public static readonly (Core.Container.IResolver Root, Core.Container.IResolver App) Containers = Start();
+        }
 
         /// <summary>
         /// The app's own start builds the containers, as on a device.
@@ -36,7 +40,7 @@ namespace Mobile.Tests.Screens
         /// <summary>
         /// Puts the app's containers back: other tests may have set their own since.
         /// </summary>
-        public static void UseAppContainers() => (RootResolver.Instance, Core.Framework.Extension.Application.Resolver.Instance) = _containers;
+        public static void UseAppContainers() => (RootResolver.Instance, Core.Framework.Extension.Application.Resolver.Instance) = Containers;
 
         /// <summary>
         /// A new activity over the app's containers, resumed, for a view or dialog shown on its own.

@@ -8,6 +8,7 @@ using Mobile.Droid.miriNex.Configuration;
 using Mobile.Droid.miriNex.MvxConfiguration;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Tests.App.Binding;
+using Mobile.Tests.Screens;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Xunit;
@@ -32,11 +33,7 @@ namespace Mobile.Tests.App.Controls
         public void SellButtonShowsTheQuoteSelectsBackAndRunsTheCommand()
         {
             new DroidBindingInitializer().Initialize();
-            var activity = new Activity();
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(activity, null);
-            host.CallActivityOnStart(activity);
-            host.CallActivityOnResume(activity);
+            var activity = ScreenHost.Resume(new Activity());
             var button = new SellSelectableButton(activity, null);
             activity.SetContentView(button);
             var viewModel = new SideViewModel { Quote = new Quote(1.2345m, new DigitsInfo(4, 1)) };

@@ -21,6 +21,7 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.MvxConfiguration;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Tests.App.Binding;
+using Mobile.Tests.Screens;
 using Mobile.Droid.miriNex.Views.Controls.Protections;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending;
 using Mobile.ViewModels.Base;
@@ -92,12 +93,7 @@ namespace Mobile.Tests.App.Controls
             builder.RegisterInstance<IDroidCachedCultureUIThreadService>(new LtrCulture());
             RootResolver.Instance = builder.Build();
             _ = new Application();
-            var activity = new Activity();
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(activity, null);
-            host.CallActivityOnStart(activity);
-            host.CallActivityOnResume(activity);
-            return activity;
+            return ScreenHost.Resume(new Activity());
         }
 
         [Fact]

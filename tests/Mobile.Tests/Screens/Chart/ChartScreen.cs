@@ -31,11 +31,7 @@ namespace Mobile.Tests.Screens.Chart
             builder.RegisterInstance<IChartTradingLinesService>(this);
             builder.RegisterInstance<IChartPriceAlertsService>(this);
             Container = builder.Build();
-            Activity = new Activity();
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(Activity, null);
-            host.CallActivityOnStart(Activity);
-            host.CallActivityOnResume(Activity);
+            Activity = ScreenHost.Resume(new Activity());
         }
 
         public TestPersistenceService Persistence { get; } = new TestPersistenceService();

@@ -45,11 +45,7 @@ namespace Mobile.Tests.Screens.Trade
             new DroidBindingInitializer().Initialize();
             RootResolver.Instance = resolver;
             _ = new Application();
-            var activity = new Activity();
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(activity, null);
-            host.CallActivityOnStart(activity);
-            host.CallActivityOnResume(activity);
+            var activity = ScreenHost.Resume(new Activity());
             var view = create(activity);
             view.BindingContext.DataContext = viewModel(resolver);
             activity.SetContentView(view);
