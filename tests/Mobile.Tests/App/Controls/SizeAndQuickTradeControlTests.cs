@@ -6,13 +6,11 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.Core.Content;
-using Common.Domain;
 using Common.Domain.Application;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Symbols.Trend;
 using Common.Domain.ValueSources;
-using Core.Container;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.miriNex;
@@ -22,6 +20,7 @@ using Mobile.Droid.miriNex.MvxConfiguration;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Tests.App.Binding;
 using Mobile.Tests.Screens;
+using Mobile.Tests.ViewModels.Trade;
 using Mobile.Droid.miriNex.Views.Controls.Protections;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending;
 using Mobile.ViewModels.Base;
@@ -88,10 +87,7 @@ namespace Mobile.Tests.App.Controls
         private static Activity Start()
         {
             new DroidBindingInitializer().Initialize();
-            var builder = new ContainerBuilder();
-            builder.RegisterExports(typeof(Common.Domain.AssemblyModule).Assembly);
-            builder.RegisterInstance<IDroidCachedCultureUIThreadService>(new LtrCulture());
-            RootResolver.Instance = builder.Build();
+            RootResolver.Instance = TestContainer.Build(new LtrCulture());
             _ = new Application();
             return ScreenHost.Resume(new Activity());
         }
