@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Android.App;
 using Android.Widget;
 using Core.Binding.BindingContext;
@@ -7,8 +6,6 @@ using Core.Binding.Bindings;
 using Core.Binding.Bindings.Target.Construction;
 using Core.Binding.Core;
 using Core.Binding.IoC;
-using Core.Framework.Extension.Application.Instrumentation.Log;
-using Java.Net;
 using Core.Binding.Combiners;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.miriNex.Bindings;
@@ -170,30 +167,6 @@ namespace Mobile.Tests.App.Binding
             Assert.IsType<AndroidReflectionBasedTargetBindingFactory>(Mvx.Resolve<IReflectionBasedTargetBindingFactory>());
             Assert.NotSame(Mvx.Resolve<IMvxBindingContext>(), Assert.IsType<MvxTaskBasedBindingContext>(Mvx.Resolve<IMvxBindingContext>()));
             Assert.Same(Mvx.Resolve<IMvxBindingContextStack<IMvxAndroidBindingContext>>(), Mvx.Resolve<IMvxBindingContextStack<IMvxAndroidBindingContext>>());
-        }
-
-        private sealed class RecordingErrorReporter : IErrorReporter
-        {
-            public List<string> Log { get; } = new List<string>();
-
-            public void Info(string message) => Log.Add(message);
-
-            public void InfoException(Exception exception, string message) => Log.Add(message);
-
-            public void Error(string message) => Log.Add("error");
-        }
-
-        [Fact]
-        public void PublicSettingsHandlerSkipsJavaNetworkErrorsAndReportsOthers()
-        {
-            var reporter = new RecordingErrorReporter();
-            var handler = new DroidPublicSettingsGetRequestExceptionHandler(reporter);
-
-            handler.Handle(new UnknownHostException("settings.host"));
-            handler.Handle(new SocketException("reset"));
-            handler.Handle(new InvalidOperationException());
-
-            Assert.Equal(new[] { "Error handled", "Error handled", "Error handled, Please, recheck.", "error" }, reporter.Log);
         }
     }
 }

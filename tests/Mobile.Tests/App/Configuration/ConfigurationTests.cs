@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using Common.Domain.Application;
 using Common.Domain.Application.Configuration;
+using Core.Framework.Extension.Application.Instrumentation.Log;
+using Java.Net;
 using Mobile.Droid.miriNex;
+using Mobile.Droid.miriNex.Configuration;
 using Mobile.Droid.miriNex.Infrastructure.GooglePlayServices;
 using Xunit;
 
@@ -45,6 +49,30 @@ namespace Mobile.Tests.App.Configuration
             IGooglePlayServicesAvailabilityService service = new GooglePlayServicesAvailabilityService();
 
             Assert.False(service.IsAvailable);
+        }
+
+        private sealed class RecordingErrorReporter : IErrorReporter
+        {
+            public List<string> Log { get; } = new List<string>();
+
+            public void Info(string message) => Log.Add(message);
+
+            public void InfoException(Exception exception, string message) => Log.Add(message);
+
+            public void Error(string message) => Log.Add("error");
+        }
+
+        [Fact]
+        public void PublicSettingsHandlerSkipsJavaNetworkErrorsAndReportsOthers()
+        {
+            var reporter = new RecordingErrorReporter();
+            var handler = new DroidPublicSettingsGetRequestExceptionHandler(reporter);
+
+            handler.Handle(new UnknownHostException("settings.host"));
+            handler.Handle(new SocketException("reset"));
+            handler.Handle(new InvalidOperationException());
+
+            Assert.Equal(new[] { "Error handled", "Error handled", "Error handled, Please, recheck.", "error" }, reporter.Log);
         }
     }
 }
