@@ -41,6 +41,8 @@ namespace Mobile.Tests.Start
         public void ASavedSignInOpensTheTradeAppWhoseHistoryTabOpensItsFilter()
         {
             var (activity, _) = StartTests.Start();
+            // The start shows the sign-in form first; the test's start of the trade app comes after it.
+            StartTests.WaitFor(() => activity.ContentFrame.GetChildAt(0) as Mobile.Droid.miriNex.Views.CId.Solsato.SolsatoCIdLoginView);
             var app = Resolver.Instance;
             app.Resolve<ICIdLoginPersistenceManager>().OnAuthenticated(new TokenAuthenticationArgs { IsAutoLoginNeededOnNextStart = true });
             object Empty<T>() => EmptyStandIn.Create(typeof(T));
