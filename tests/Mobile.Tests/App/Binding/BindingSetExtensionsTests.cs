@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Android.App;
 using Android.Views;
@@ -48,10 +47,10 @@ namespace Mobile.Tests.App.Binding
             var label = new TextView(activity);
             var viewModel = new VolumeViewModel { Volume = 1.5m, IsHidden = true };
             viewModel.Errors["Volume"] = "Too small";
-            var screen = new BindingScreen<VolumeViewModel>(set => set
+            var screen = new BindableOwner<VolumeViewModel>(set => set
                 .BindNumericWithValidation(control, vm => vm.Volume)
                 .BindInvertedVisibility(label, vm => vm.IsHidden));
-            new BindingBehaviorFactory(null, new BindingSetFactory()).Create<BindingScreen<VolumeViewModel>, VolumeViewModel>(screen);
+            new BindingBehaviorFactory(null, new BindingSetFactory()).Create<BindableOwner<VolumeViewModel>, VolumeViewModel>(screen);
             screen.BindingContext.DataContext = viewModel;
 
             Assert.Equal((1.5m, "Too small", true, ViewStates.Gone), (control.Value, control.Error, control.ErrorEnabled, label.Visibility));
@@ -66,7 +65,7 @@ namespace Mobile.Tests.App.Binding
             new DroidBindingInitializer().Initialize();
             var activity = new Activity();
             _ = new Application();
-            var screen = new BindingScreen<VolumeViewModel>(_ => { });
+            var screen = new BindableOwner<VolumeViewModel>(_ => { });
             var header = ActionMenuHeaderHolder.CreateAndInitialize(screen, new FollowerViewModel(), new LinearLayout(activity), Resource.Layout.follower_action_menu_header);
 
             Assert.Equal("Copying", header.Content.FindViewById<TextView>(Resource.Id.follower_action_menu_header_textView).Text);

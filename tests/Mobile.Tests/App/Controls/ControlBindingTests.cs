@@ -1,4 +1,3 @@
-using System;
 using Android.App;
 using Android.Widget;
 using Common.Domain.Symbols;
@@ -9,6 +8,7 @@ using Mobile.Droid.miriNex.Configuration;
 using Mobile.Droid.miriNex.MvxConfiguration;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Tests.App.Binding;
+using Mobile.Tests.Screens;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 using Xunit;
@@ -33,22 +33,18 @@ namespace Mobile.Tests.App.Controls
         public void SellButtonShowsTheQuoteSelectsBackAndRunsTheCommand()
         {
             new DroidBindingInitializer().Initialize();
-            var activity = new Activity();
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(activity, null);
-            host.CallActivityOnStart(activity);
-            host.CallActivityOnResume(activity);
+            var activity = ScreenHost.Resume(new Activity());
             var button = new SellSelectableButton(activity, null);
             activity.SetContentView(button);
             var viewModel = new SideViewModel { Quote = new Quote(1.2345m, new DigitsInfo(4, 1)) };
             viewModel.Trade = new MobileRelayCommand(() => viewModel.Quote = null, () => true, true);
-            var screen = new BindingScreen<SideViewModel>(set =>
+            var screen = new BindableOwner<SideViewModel>(set =>
             {
                 set.Bind(button).For(v => v.Quote).To(vm => vm.Quote);
                 set.Bind(button).For(v => v.IsSelected).To(vm => vm.IsSell);
                 set.Bind(button).For(nameof(Button.Click)).To(vm => vm.Trade);
             });
-            new BindingBehaviorFactory(null, new BindingSetFactory()).Create<BindingScreen<SideViewModel>, SideViewModel>(screen);
+            new BindingBehaviorFactory(null, new BindingSetFactory()).Create<BindableOwner<SideViewModel>, SideViewModel>(screen);
             screen.BindingContext.DataContext = viewModel;
             var price = button.FindViewById<TextView>(Resource.Id.currentSpotPriceTextView);
             Assert.Equal(("1.2345", "Sell"), (price.Text, button.FindViewById<TextView>(Resource.Id.tradeSideTextView).Text));

@@ -7,13 +7,11 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
 using AndroidX.Core.Content;
-using Common.Domain;
 using Common.Domain.Application;
 using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Symbols.Trend;
 using Common.Domain.ValueSources;
-using Core.Container;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.Droid.miriNex;
@@ -21,8 +19,10 @@ using Mobile.Droid.miriNex.Configuration;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.MvxConfiguration;
 using Mobile.Droid.miriNex.Views.Controls;
-using Mobile.Droid.miriNex.Views.Controls.Protections;
 using Mobile.Tests.App.Binding;
+using Mobile.Tests.Screens;
+using Mobile.Tests.ViewModels.Trade;
+using Mobile.Droid.miriNex.Views.Controls.Protections;
 using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder.Pending;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
@@ -88,17 +88,9 @@ namespace Mobile.Tests.App.Controls
         private static Activity Start()
         {
             new DroidBindingInitializer().Initialize();
-            var builder = new ContainerBuilder();
-            builder.RegisterExports(typeof(Common.Domain.AssemblyModule).Assembly);
-            builder.RegisterInstance<IDroidCachedCultureUIThreadService>(new LtrCulture());
-            RootResolver.Instance = builder.Build();
+            RootResolver.Instance = TestContainer.Build(new LtrCulture());
             _ = new Application();
-            var activity = new Activity();
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(activity, null);
-            host.CallActivityOnStart(activity);
-            host.CallActivityOnResume(activity);
-            return activity;
+            return ScreenHost.Resume(new Activity());
         }
 
         [Fact]
@@ -133,10 +125,10 @@ namespace Mobile.Tests.App.Controls
             viewModel.Trade = new MobileRelayCommand(() => sold++, () => true, true);
             var tradeButton = button.FindViewById<Button>(Resource.Id.tradeButton);
             tradeButton.Layout(0, 0, 200, 72);
-            var screen = new BindingScreen<ControlBindingTests.SideViewModel>(set => set
+            var screen = new BindableOwner<ControlBindingTests.SideViewModel>(set => set
                 .BindOneWay(button, (v, quote) => v.Quote = quote, vm => vm.Quote)
                 .BindSingleClickAndEnability(button, vm => vm.Trade));
-            new BindingBehaviorFactory(null, new BindingSetFactory()).Create<BindingScreen<ControlBindingTests.SideViewModel>, ControlBindingTests.SideViewModel>(screen);
+            new BindingBehaviorFactory(null, new BindingSetFactory()).Create<BindableOwner<ControlBindingTests.SideViewModel>, ControlBindingTests.SideViewModel>(screen);
             screen.BindingContext.DataContext = viewModel;
             button.TrendDirection = TrendDirection.Down;
 

@@ -44,7 +44,7 @@ namespace Mobile.Tests.Infrastructure.Connection
     public class ConnectionTests
     {
         private static readonly TimeSpan _timeout = TimeSpan.FromSeconds(10);
-        internal static readonly ProtoMessageMapper CIdMapper = new ProtoMessageMapper(new CIdProtoMessageTypesProvider());
+        private static readonly ProtoMessageMapper _cIdMapper = new ProtoMessageMapper(new CIdProtoMessageTypesProvider());
 
         // A server or device service: answers the member it is given, defaults for the rest.
         public class StandIn : ExportsResolveTests.EmptyStandIn
@@ -62,7 +62,7 @@ namespace Mobile.Tests.Infrastructure.Connection
                 targetMethod.Name.EndsWith(_answer.Member) ? _answer.Value : base.Invoke(targetMethod, args);
         }
 
-        private static IResolver Container(Action<ContainerBuilder> register = null)
+        internal static IResolver Container(Action<ContainerBuilder> register = null)
         {
             var builder = new ContainerBuilder();
             builder.RegisterExports(typeof(AssemblyModule).Assembly);
@@ -86,7 +86,7 @@ namespace Mobile.Tests.Infrastructure.Connection
         }
 
         internal static void Write(NetworkStream stream, IMessage message, string clientMessageId, IProtoMessageMapper mapper = null) =>
-            LengthPrefixedFrames.Write(stream, (mapper ?? CIdMapper).ToProtoMessage(message, clientMessageId).ToByteArray());
+            LengthPrefixedFrames.Write(stream, (mapper ?? _cIdMapper).ToProtoMessage(message, clientMessageId).ToByteArray());
 
         private static ProtoCHCtidTraderAccountListRes Accounts(long login) =>
             new ProtoCHCtidTraderAccountListRes { CtidTraderAccount = { new ProtoCHCtidTraderAccount { TraderLogin = login } } };
@@ -116,7 +116,7 @@ namespace Mobile.Tests.Infrastructure.Connection
 
             pipeline.SendOutboundStream(new ConnectToEndPointMessage(new ConnectionEndPoint("127.0.0.1", port)));
             var (stream, request) = await Accept(listener);
-            Assert.IsType<ProtoCHCtidTraderAccountListReq>(CIdMapper.FromProtoMessage(request));
+            Assert.IsType<ProtoCHCtidTraderAccountListReq>(_cIdMapper.FromProtoMessage(request));
             Write(stream, Accounts(5), request.ClientMsgId);
 
             var response = await received.Task.WaitAsync(_timeout);

@@ -1,5 +1,7 @@
 using System;
 using System.Threading.Tasks;
+using Common.Connection;
+using Common.Connection.Protobuf;
 using Common.Domain;
 using Common.Domain.Application.Configuration;
 using Common.Domain.CId;
@@ -21,19 +23,20 @@ namespace Mobile.Tests.Infrastructure.CopyConnection
     public class CIdConnectionTests
     {
         private static readonly TimeSpan _timeout = TimeSpan.FromSeconds(10);
+        private static readonly ProtoMessageMapper _mapper = new ProtoMessageMapper(new CIdProtoMessageTypesProvider());
 
         [Fact]
         public async Task ATokenSignInReachesTheServerAndCompletesWithItsProfileOnceTheTokensAreSaved()
         {
             var (listener, port) = Listen();
-            var builder = new ContainerBuilder();
-            builder.RegisterExports(typeof(AssemblyModule).Assembly);
-            var device = new TestSettingsStorage();
-            builder.RegisterInstance<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>(device);
-            builder.RegisterInstance(StandIn.Create<IBuildConfiguration>("CIdWebSocketPort", port));
-            builder.RegisterInstance(StandIn.Create<IProxyListsBuildConfiguration>("NewBPAConfiguration",
-                new ProxyConfiguration(DateTime.UtcNow, new[] { new ProxyInfo("127.0.0.1", null, "Local", null, false, null) })));
-            using var container = builder.Build();
+            var device = new Mobile.Tests.Droid.Services.TestDevice();
+            using var container = Connection.ConnectionTests.Container(b =>
+            {
+                b.RegisterInstance<Mobile.Infrastructure.PlatformSpecificSettings.IPlatformSpecificSettingsStorage>(device);
+                b.RegisterInstance(StandIn.Create<IBuildConfiguration>("CIdWebSocketPort", port));
+                b.RegisterInstance(StandIn.Create<IProxyListsBuildConfiguration>("NewBPAConfiguration",
+                    new ProxyConfiguration(DateTime.UtcNow, new[] { new ProxyInfo("127.0.0.1", null, "Local", null, false, null) })));
+            });
             using var scope = container.BeginLifetimeScope(s => s.RegisterExports(typeof(AssemblyModule).Assembly, "Copy"));
             var manager = scope.Resolve<ICopyConnectionManager>();
             var persistence = scope.Resolve<ICIdLoginPersistenceManager>();
@@ -43,10 +46,9 @@ namespace Mobile.Tests.Infrastructure.CopyConnection
             await mainThread.ExecuteAsync(() => manager.LoginWithToken("auth", "reconnect")
                 .OnCompleted(r => completed.TrySetResult((r, persistence.LastAuthentication))));
             var (stream, message) = await Accept(listener);
-            var request = Assert.IsType<ProtoCHCtidTokenAuthReq>(CIdMapper.FromProtoMessage(message));
+            var request = Assert.IsType<ProtoCHCtidTokenAuthReq>(_mapper.FromProtoMessage(message));
             Assert.Equal(("auth", "reconnect"), (request.AuthToken, request.ReconnectToken));
-            var response = new ProtoCHCtidTokenAuthRes { Profile = new ProtoCHCtidProfile { Email = "user@example.org" } };
-            Write(stream, response, message.ClientMsgId);
+            Write(stream, new ProtoCHCtidTokenAuthRes { Profile = new ProtoCHCtidProfile { Email = "user@example.org" } }, message.ClientMsgId);
 
             var (result, saved) = await completed.Task.WaitAsync(_timeout);
             Assert.Equal("user@example.org", result.Profile.Email);

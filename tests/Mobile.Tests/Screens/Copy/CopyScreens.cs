@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
-using Android.Views;
 using Common.Domain;
 using Common.Domain.Application;
 using Common.Domain.Copy.Accounts;
@@ -44,16 +43,8 @@ namespace Mobile.Tests.Screens.Copy
         public static TActivity Resumed<TActivity>() where TActivity : Activity, new()
         {
             (RootResolver.Instance, Resolver.Instance) = (ScreenHost.Containers.Root, Copy);
-            var activity = new TActivity();
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(activity, null);
-            host.CallActivityOnStart(activity);
-            host.CallActivityOnResume(activity);
-            return activity;
+            return ScreenHost.Resume(new TActivity());
         }
-
-        public static IEnumerable<View> Descendants(this View view) =>
-            view is ViewGroup group ? Enumerable.Range(0, group.ChildCount).Select(group.GetChildAt).SelectMany(c => c.Descendants().Prepend(c)) : Enumerable.Empty<View>();
     }
 
     /// <summary>
@@ -66,8 +57,6 @@ namespace Mobile.Tests.Screens.Copy
         public IReadOnlyList<CopyInvestment> Investments { get; set; } = Array.Empty<CopyInvestment>();
 
         public event Action Changed;
-
-        public void Send() => Changed?.Invoke();
     }
 
     /// <summary>

@@ -1,26 +1,16 @@
 using System;
-using System.Linq;
-using Android.App;
 using Android.Views;
 using Android.Widget;
 using Common.Domain.Chart;
-using Common.Domain.Drawings;
 using Common.Domain.Drawings.FibonacciRetracement;
-using Common.Domain.Drawings.FibonacciRetracement.Levels;
-using Common.Domain.Drawings.Magnet;
-using Common.Domain.Drawings.PlacementMode;
-using Common.Domain.Persistence.Drawings;
-using Common.Domain.Repositories.Collections.Joint;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.System;
-using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Drawings;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Standard;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Droid.ViewModels.Settings;
-using Mobile.Infrastructure.Drawings.FibonacciRetracement;
 using Mobile.Tests.Domain;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails;
@@ -41,30 +31,19 @@ namespace Mobile.Tests.Screens.Drawings
         public DrawingSheetsTests()
         {
             ScreenHost.UseAppContainers();
-            var levels = new LastEditedFibonacciLevels(new Lazy<FibonacciLevelCollectionMemento>(() => new FibonacciLevelCollectionMemento()));
-            var mementoFactory = new DrawingMementoFactory(new Lazy<IFibonacciRetracementMementoFactory>(() => new FibonacciRetracementMementoFactory(new Lazy<ILastEditedFibonacciLevels>(() => levels))));
-            var repository = new MainThreadDrawingRepository(new AllDrawingsMemento(), new DrawingFactory(mementoFactory), mementoFactory,
-                new CopyDrawingSettingsService(mementoFactory), new ChartDefaultMagnetTypeProvider(), new DrawingPlacementModeDetectionService(),
-                _persistence, new JointRepositoryItemsCollectionFactory());
-            repository.AddDrawing("EURUSD", DrawingType.FibonacciRetracement, false);
-            _drawing = (IMainThreadFibonacciRetracement)repository.Items.Single();
-            var host = new Instrumentation();
-            host.CallActivityOnCreate(_activity, null);
-            host.CallActivityOnStart(_activity);
-            host.CallActivityOnResume(_activity);
+            _drawing = DrawingScreensTests.PlaceRetracement(DrawingScreensTests.Repository(_persistence));
+            ScreenHost.Resume(_activity);
         }
 
         private static IMobileRelayCommandFactory Commands => Resolver.Instance.Resolve<IMobileRelayCommandFactory>();
 
-        private static void OnUI(Action action) => Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(action).Wait();
-
         private TView Show<TView>(TView sheet, Action bind) where TView : View
         {
-            OnUI(() => { _activity.ContentFrame.AddView(sheet); bind(); });
+            ScreenHost.OnUI(() => { _activity.ContentFrame.AddView(sheet); bind(); });
             return sheet;
         }
 
-        private static void TapTab(View sheet, int itemsId, int index, int tapId = 0) => OnUI(() =>
+        private static void TapTab(View sheet, int itemsId, int index, int tapId = 0) => ScreenHost.OnUI(() =>
         {
             var tab = sheet.FindViewById<HorizontalItemsControl>(itemsId).ItemsPanel.GetChildAt(index);
             (tapId == 0 ? tab : tab.FindViewById(tapId)).PerformClick();
@@ -76,7 +55,7 @@ namespace Mobile.Tests.Screens.Drawings
             var navigation = Resolver.Instance.Resolve<INavigationService>();
             Show(sheet, () => sheet.DataContext = new DrawingDetailsSheetViewModel(Commands, navigation, _colors, _drawing, () => { }));
             TapTab(sheet, Resource.Id.drawing_settings_parameters, 0, Resource.Id.drawing_parameters_sheet_parameter_view_image_view);
-            OnUI(() => { });
+            ScreenHost.OnUI(() => { });
             _persistence.Saved.Clear();
             return (StandardColorPickerDialogView)_activity.SupportFragmentManager.FindFragmentByTag(nameof(StandardColorPickerDialogView));
         }
@@ -86,7 +65,7 @@ namespace Mobile.Tests.Screens.Drawings
         {
             var picker = TapColour();
 
-            OnUI(() =>
+            ScreenHost.OnUI(() =>
             {
                 picker.View.FindViewById(2131233439).FindViewById(Resource.Id.color_circle).PerformClick();
                 picker.View.FindViewById(2131233432).PerformClick();
@@ -94,7 +73,7 @@ namespace Mobile.Tests.Screens.Drawings
 
             Assert.Equal(Color.FromArgb(255, 0xEF, 0x53, 0x50), _drawing.Color);
             Assert.Single(_persistence.Saved);
-            OnUI(() => { });
+            ScreenHost.OnUI(() => { });
             Assert.Null(_activity.SupportFragmentManager.FindFragmentByTag(nameof(StandardColorPickerDialogView)));
         }
 
@@ -104,7 +83,7 @@ namespace Mobile.Tests.Screens.Drawings
             var before = _drawing.Color;
 
             var picker = TapColour();
-            OnUI(() => picker.View.FindViewById(2131233432).PerformClick());
+            ScreenHost.OnUI(() => picker.View.FindViewById(2131233432).PerformClick());
 
             Assert.Equal(before, _drawing.Color);
             Assert.Empty(_persistence.Saved);
@@ -121,7 +100,7 @@ namespace Mobile.Tests.Screens.Drawings
             TapTab(sheet, Resource.Id.HorizontalItemsControl, 1, Resource.Id.drawing_parameters_sheet_parameter_view_image_view);
             var list = sheet.FindViewById<ViewGroup>(Resource.Id.SelectedParameterDecoratedRecyclerView);
             _persistence.Saved.Clear();
-            OnUI(() => list.GetChildAt(0).FindViewById<MaterialIncrementableNumericControl>(Resource.Id.numeric_control).Value = 1.25m);
+            ScreenHost.OnUI(() => list.GetChildAt(0).FindViewById<MaterialIncrementableNumericControl>(Resource.Id.numeric_control).Value = 1.25m);
 
             Assert.Equal(new Point(1.25, time.AddHours(1)), _drawing.Memento.EndPoint);
             Assert.Equal(1.1, _drawing.Memento.StartPoint.Price);
@@ -139,7 +118,7 @@ namespace Mobile.Tests.Screens.Drawings
             var list = sheet.FindViewById<ViewGroup>(Resource.Id.drawing_details_price_time_selected_parameter_parameter_list);
             Assert.Equal(ViewStates.Visible, list.Visibility);
             var shown = _drawing.Levels[2].IsDisplayed;
-            OnUI(() => list.GetChildAt(2).FindViewById<CheckBox>(Resource.Id.checkbox).PerformClick());
+            ScreenHost.OnUI(() => list.GetChildAt(2).FindViewById<CheckBox>(Resource.Id.checkbox).PerformClick());
 
             Assert.Equal(!shown, _drawing.Levels[2].IsDisplayed);
             Assert.NotEmpty(_persistence.Saved);

@@ -12,11 +12,11 @@ namespace Mobile.Tests.App.Binding
     /// A view as the app's views bind: its binding behavior makes the set when the view model
     /// comes, hands it to CreateBindings and applies it.
     /// </summary>
-    public sealed class BindingScreen<TViewModel> : IBindable<TViewModel>, IMvxLayoutInflaterHolder
+    public sealed class BindableOwner<TViewModel> : IBindable<TViewModel>, IMvxLayoutInflaterHolder
     {
-        private readonly Action<MvxFluentBindingDescriptionSet<BindingScreen<TViewModel>, TViewModel>> _createBindings;
+        private readonly Action<MvxFluentBindingDescriptionSet<BindableOwner<TViewModel>, TViewModel>> _createBindings;
 
-        public BindingScreen(Action<MvxFluentBindingDescriptionSet<BindingScreen<TViewModel>, TViewModel>> createBindings)
+        public BindableOwner(Action<MvxFluentBindingDescriptionSet<BindableOwner<TViewModel>, TViewModel>> createBindings)
         {
             _createBindings = createBindings;
             BindingContext = new Mobile.Droid.miriNex.MvxConfiguration.BindingContext(this, null);
@@ -28,7 +28,7 @@ namespace Mobile.Tests.App.Binding
 
         public LayoutInflater LayoutInflater => LayoutInflater.From(Application.Context);
 
-        public void CreateBindings(IBindingSet bindingSet) => _createBindings(((BindingSetWrapper<BindingScreen<TViewModel>, TViewModel>)bindingSet).BindingSet);
+        public void CreateBindings(IBindingSet bindingSet) => _createBindings(((BindingSetWrapper<BindableOwner<TViewModel>, TViewModel>)bindingSet).BindingSet);
 
         public BindMode Prebind(TViewModel viewModel) => BindMode.Default;
     }
