@@ -5,5 +5,14 @@ namespace Common.Domain.CId.ThirdPartyAuthentication
     /// </summary>
     public class RequestExternalTokenResult
     {
+        public RequestExternalTokenResult(string token)
+        {
+            Token = token;
+        }
+
+        /// <summary>
+        /// Null when the user cancelled.
+        /// </summary>
+        public string Token { get; }
     }
 }
