@@ -27,7 +27,7 @@ namespace Mobile.Droid.miriNex
 
         string IBuildConfiguration.MarketUrl => @"https://play.google.com/store/apps/details?id=com.calvonia.ct";
 
-        int IBuildConfiguration.ServerWebSocketPort => 443;
+        int IBuildConfiguration.ServerWebSocketPort => MainApplication.ProxyPort;
 
         int IBuildConfiguration.SocketConnectTimeoutInSeconds => 10;
 
@@ -74,7 +74,7 @@ namespace Mobile.Droid.miriNex
 
         string IBuildConfiguration.SSOUrl => @"https://id-ct.broker.example";
 
-        int IBuildConfiguration.CIdWebSocketPort => 443;
+        int IBuildConfiguration.CIdWebSocketPort => MainApplication.ProxyPort;
 
         /// <summary>
         /// A new PartnerInfo with an empty redirect array is built on every read, so callers never

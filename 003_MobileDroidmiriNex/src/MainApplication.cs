@@ -15,6 +15,7 @@ using Mobile.Droid.Infrastructure.Services;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
 using Mobile.Droid.miriNex.Configuration;
 using Mobile.Droid.miriNex.Infrastructure.Instrumentation.LeakDetection;
+using Mobile.Infrastructure.Application;
 using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.Instrumentation.IntelligenceLogging.ApplicationState;
 using Mobile.Infrastructure.Persistence;
@@ -32,6 +33,7 @@ namespace Mobile.Droid.miriNex
     {
         #region Fields
 
+        private IActiveApplicationState _activeApplicationState;
         private AndroidLeakDetector _androidLeakDetector;
         private ISaveCurrentCultureToDroidSharedPreferencesMonitor _cultureMonitor;
         private IDroidMemoryCleanupUIThreadService _memoryCleanupService;
@@ -46,6 +48,12 @@ namespace Mobile.Droid.miriNex
         /// the host, the local machine unless set.
         /// </summary>
         public static string ProxyAddress { get; set; } = "127.0.0.1";
+
+        /// <summary>
+        /// The proxy's port, for the CId and the trading links alike (the build configuration's
+        /// ports); a setting of the host, 443 unless set.
+        /// </summary>
+        public static int ProxyPort { get; set; } = 443;
 
         #endregion
 
@@ -96,6 +104,9 @@ namespace Mobile.Droid.miriNex
             new DroidBindingInitializer().Initialize();
             Resolver.Instance.Resolve<IMvxInitializationTask>().TrySetCompleted();
 
+            // Follows the foreground state from the start on, so that the connections see the app
+            // active once its activity has started.
+            MainThread.TaskFactory.StartNew(() => _activeApplicationState = Resolver.Instance.Resolve<IActiveApplicationState>()).Wait();
             // Collects garbage on the system's memory pressure from the start on.
             _memoryCleanupService = Resolver.Instance.Resolve<IDroidMemoryCleanupUIThreadService>();
             // Keeps the views' cached culture (their layout direction) in step with the current

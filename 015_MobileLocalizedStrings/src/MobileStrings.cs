@@ -58,6 +58,7 @@ namespace Mobile.LocalizedStrings
         public static string CTID_EnterYourPassword => Get(nameof(CTID_EnterYourPassword));
         public static string CTID_FieldIsRequired => Get(nameof(CTID_FieldIsRequired));
         public static string CTID_OrContinueWith => Get(nameof(CTID_OrContinueWith));
+        public static string CTID_PasswordResetEmailSentTo_0 => Get(nameof(CTID_PasswordResetEmailSentTo_0));
         public static string CTID_UnableToConnect => Get(nameof(CTID_UnableToConnect));
         public static string CurrentAsk_0 => Get(nameof(CurrentAsk_0));
         public static string CurrentBid_0 => Get(nameof(CurrentBid_0));

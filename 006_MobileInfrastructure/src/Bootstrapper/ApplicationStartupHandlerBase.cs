@@ -92,10 +92,15 @@ namespace Mobile.Infrastructure.Bootstrapper
             }
             else
             {
-                NavigateAndRaiseEvent(BackStackConfigurationFactory.TradeApp.Create<ITradeAppViewModel>(null));
+                NavigateAfterSignIn();
             }
 
             return Task.CompletedTask;
+        }
+
+        public void NavigateAfterSignIn()
+        {
+            NavigateAndRaiseEvent(BackStackConfigurationFactory.TradeApp.Create<ITradeAppViewModel>(null));
         }
 
         protected abstract bool IsPlatformSpecificNavigationNeeded();

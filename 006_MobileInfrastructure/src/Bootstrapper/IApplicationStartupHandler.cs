@@ -17,5 +17,11 @@ namespace Mobile.Infrastructure.Bootstrapper
         /// </summary>
         /// <param name="hint">What the platform started the app with, or null.</param>
         void Start(object hint);
+
+        /// <summary>
+        /// Opens where a start with a saved sign-in goes, once the user has signed in on the
+        /// sign-in screen.
+        /// </summary>
+        void NavigateAfterSignIn();
     }
 }

@@ -1,15 +1,18 @@
+using Common.Domain.User;
+
 namespace Common.Domain.CId.Account
 {
     /// <summary>
     /// The profile of the user signed in to the identity server.
     /// </summary>
-    public class CIdUserProfile
+    public class CIdUserProfile : IUser
     {
         #region Construction
 
-        public CIdUserProfile(string email)
+        public CIdUserProfile(string email, long userId)
         {
             Email = email;
+            UserId = userId;
         }
 
         #endregion
@@ -17,6 +20,11 @@ namespace Common.Domain.CId.Account
         #region Properties
 
         public string Email { get; }
+
+        /// <summary>
+        /// The user's miriNex ID.
+        /// </summary>
+        public long UserId { get; }
 
         #endregion
     }

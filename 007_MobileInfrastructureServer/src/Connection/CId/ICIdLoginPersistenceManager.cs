@@ -13,7 +13,7 @@ namespace Mobile.Infrastructure.Server.Connection.CId
         TokenAuthenticationArgs LastAuthentication { get; }
 
         /// <summary>
-        /// Saves the tokens of a sign-in that has just succeeded.
+        /// Saves the tokens of a sign-in that has just succeeded; null forgets the saved ones.
         /// </summary>
         void OnAuthenticated(TokenAuthenticationArgs tokenAuthenticationArgs);
     }

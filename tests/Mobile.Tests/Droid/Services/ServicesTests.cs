@@ -202,6 +202,7 @@ namespace Mobile.Tests.Droid.Services
         public bool ShowsLogin = true;
         public event Action NavigatesEverywhereExceptLoginScreen;
         public void Start(object hint) { }
+        public void NavigateAfterSignIn() { }
         public Task<string> GetCountryCodeAsync(IPublicCancellationToken token) => Task.FromResult(Country);
         public bool ContainsAnyAssignableType(params Type[] types) => ShowsLogin;
         public void Navigate() { ShowsLogin = false; NavigatesEverywhereExceptLoginScreen?.Invoke(); }

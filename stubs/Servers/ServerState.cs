@@ -1,0 +1,55 @@
+// Stand-in for the servers behind the proxy hub: their state, held in memory and seeded from
+// servers.json beside the program.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+
+namespace Servers
+{
+    /// <summary>
+    /// Everything the servers know. Read and changed under its own lock, since each link is served
+    /// on its own task.
+    /// </summary>
+    public sealed class ServerState
+    {
+        public List<User> Users { get; set; } = new List<User>();
+
+        /// <summary>
+        /// The sign-in tokens issued, each with the e-mail of its user.
+        /// </summary>
+        public Dictionary<string, string> Tokens { get; } = new Dictionary<string, string>();
+
+        public static ServerState Load(string path)
+        {
+            return JsonSerializer.Deserialize<ServerState>(File.ReadAllText(path), new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
+        }
+
+        public User FindUser(string emailOrMiriNexId)
+        {
+            return Users.FirstOrDefault(u => string.Equals(u.Email, emailOrMiriNexId, StringComparison.OrdinalIgnoreCase) || u.MiriNexId.ToString() == emailOrMiriNexId);
+        }
+    }
+
+    public sealed class User
+    {
+        public string Email { get; set; }
+
+        public long MiriNexId { get; set; }
+
+        public string Password { get; set; }
+
+        public string Name { get; set; }
+
+        public string Country { get; set; }
+
+        public string KycStatus { get; set; }
+
+        public bool EmailConfirmed { get; set; }
+
+        public List<long> TraderLogins { get; set; } = new List<long>();
+
+        public List<string> PendingAgreements { get; set; } = new List<string>();
+    }
+}
