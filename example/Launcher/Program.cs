@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -29,6 +30,9 @@ namespace Launcher
 
         public static void Main()
         {
+            // The app's settings are kept under the user's local app data (beside the program when there is none), for the next run.
+            var localData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            Application.DataDirectory = Path.Combine(localData.Length > 0 ? localData : AppContext.BaseDirectory, "miriNex");
             var host = new Instrumentation();
             host.CallApplicationOnCreate(new MainApplication());
             var activity = new MainActivity();

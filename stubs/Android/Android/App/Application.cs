@@ -14,6 +14,13 @@ namespace Android.App
 
         public static Android.Content.Context Context { get; private set; }
 
+        /// <summary>
+        /// The app's data folder on the device, which the host sets before it creates the
+        /// Application: the SharedPreferences are kept there, in shared_prefs/&lt;name&gt;.json, and
+        /// outlive the process. Null (the default) holds them in memory for the life of the process.
+        /// </summary>
+        public static string DataDirectory { get; set; }
+
         public virtual void OnCreate()
         {
         }

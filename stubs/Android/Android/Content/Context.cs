@@ -5,7 +5,7 @@ namespace Android.Content
 {
     /// <summary>
     /// The app's resources and settings as a component sees them. Every Context of the process
-    /// shares the same resources and the same in-memory SharedPreferences.
+    /// shares the same resources and the same SharedPreferences.
     /// </summary>
     public abstract partial class Context : Java.Lang.Object
     {

@@ -1,29 +1,51 @@
-// Stand-in for the Android device and its .NET bindings: settings held in memory.
+// Stand-in for the Android device and its .NET bindings: settings held in the app's data folder or in memory.
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
 
 namespace Android.Content
 {
     /// <summary>
-    /// The device's settings store of one name, held in memory for the life of the process and
-    /// shared by every Context, as the device shares one file.
+    /// The device's settings store of one name, shared by every Context, as the device shares one
+    /// file. Under a data folder (<see cref="Android.App.Application.DataDirectory"/>) it is kept in
+    /// the folder's shared_prefs/&lt;name&gt;.json, read once and written at each Commit or Apply, so
+    /// that it outlives the process; with no folder it is held in memory for the life of the process.
     /// </summary>
     internal sealed class SharedPreferences : ISharedPreferences
     {
         #region Fields
 
-        private static readonly Dictionary<string, SharedPreferences> _byName = new Dictionary<string, SharedPreferences>();
+        private static readonly Dictionary<(string Folder, string Name), SharedPreferences> _byName = new Dictionary<(string Folder, string Name), SharedPreferences>();
 
         private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 
+        /// <summary>
+        /// The store's file; null when it is held in memory.
+        /// </summary>
+        private readonly string _file;
+
         #endregion
+
+        private SharedPreferences(string file)
+        {
+            _file = file;
+            if (file != null && File.Exists(file))
+            {
+                // Ints and strings are all that is put, so a number is an int.
+                _values = JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(file))
+                    .ToDictionary(p => p.Key, p => p.Value.ValueKind == JsonValueKind.Number ? (object)p.Value.GetInt32() : p.Value.GetString());
+            }
+        }
 
         public static SharedPreferences Named(string name)
         {
+            var key = (Folder: Android.App.Application.DataDirectory, Name: name ?? "null");
             lock (_byName)
             {
-                if (!_byName.TryGetValue(name ?? "null", out var preferences))
+                if (!_byName.TryGetValue(key, out var preferences))
                 {
-                    _byName[name ?? "null"] = preferences = new SharedPreferences();
+                    _byName[key] = preferences = new SharedPreferences(key.Folder == null ? null : Path.Combine(key.Folder, "shared_prefs", key.Name + ".json"));
                 }
 
                 return preferences;
@@ -80,6 +102,12 @@ namespace Android.Content
                         {
                             _owner._values[key] = value;
                         }
+                    }
+
+                    if (_owner._file != null)
+                    {
+                        Directory.CreateDirectory(Path.GetDirectoryName(_owner._file));
+                        File.WriteAllText(_owner._file, JsonSerializer.Serialize(_owner._values));
                     }
                 }
 
