@@ -86,6 +86,7 @@ namespace Mobile.Droid.Infrastructure
       // its constructor, so warm-up only starts once something resolves it.
       builder.RegisterSingleInstanceAsSelf<WarmUpServiceManager>();
       builder.RegisterSingleInstance<GoogleTokenProvider, IGoogleTokenProvider>();
+      builder.RegisterSingleInstance<GoogleTokenReceiverFactory, IGoogleTokenReceiverFactory>();
       builder.RegisterSingleInstance<DroidSpecificStringProvider, IPlatformSpecificStringProvider>();
       builder.RegisterSingleInstance<DroidMemoryCleanupUIThreadService, IDroidMemoryCleanupUIThreadService>();
       // The application hands the system's trim-memory events to it.

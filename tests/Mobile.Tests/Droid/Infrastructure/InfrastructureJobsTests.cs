@@ -5,6 +5,8 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
+using Android.Gms.Auth.Api.SignIn;
+using Common.Domain.CId.ThirdPartyAuthentication;
 using Common.Domain.AgreementConfirmation;
 using Common.Domain.Connection;
 using Common.Domain.Watchlist;
@@ -118,7 +120,7 @@ namespace Mobile.Tests.Droid.Infrastructure
         {
             using var container = Build();
             var droid = _recorder.Registered.Where(r => r[0].Namespace.StartsWith("Mobile.Droid")).ToList();
-            Assert.Equal(37, droid.Count);
+            Assert.Equal(38, droid.Count);
             foreach (var types in droid)
             {
                 // The open generic cache is resolved over <int, string>.
@@ -128,6 +130,17 @@ namespace Mobile.Tests.Droid.Infrastructure
 
             Assert.Equal("Android", container.Resolve<IPlatformKindProvider>().GetStringForGetRequest());
             Assert.Equal("Add or remove symbols", container.Resolve<Mobile.ViewModels.Localization.IPlatformSpecificStringProvider>().AddOrRemoveSymbols);
+        }
+
+        [Fact]
+        public void GoogleSignInGivesTheDeviceAccountsTokenOrNoneWhenThereIsNoAccount()
+        {
+            var google = Mobile.Tests.Screens.ScreenHost.Containers.App.Resolve<IGoogleTokenProvider>();
+            GoogleSignIn.DeviceAccount = new GoogleSignInAccount("user@example.com");
+            var token = google.RequestToken().Result.Token;
+            GoogleSignIn.DeviceAccount = null;
+
+            Assert.Equal(("google:user@example.com", null), (token, google.RequestToken().Result.Token));
         }
 
         [Fact]
