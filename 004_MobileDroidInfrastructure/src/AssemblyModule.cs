@@ -14,6 +14,7 @@ using Mobile.Droid.Infrastructure.Services;
 using Mobile.Droid.Infrastructure.Services.Culture;
 using Mobile.Droid.Infrastructure.Services.File;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
+using Mobile.Droid.Infrastructure.ThirdPartyAuthentication.Facebook;
 using Mobile.Droid.Infrastructure.ThirdPartyAuthentication.Google;
 using Mobile.Droid.Infrastructure.ThirdPartyAuthentication;
 using Mobile.Droid.Infrastructure.Themes;
@@ -87,6 +88,7 @@ namespace Mobile.Droid.Infrastructure
       builder.RegisterSingleInstanceAsSelf<WarmUpServiceManager>();
       builder.RegisterSingleInstance<GoogleTokenProvider, IGoogleTokenProvider>();
       builder.RegisterSingleInstance<GoogleTokenReceiverFactory, IGoogleTokenReceiverFactory>();
+      builder.RegisterSingleInstance<FacebookTokenProvider, IFacebookTokenProvider>();
       builder.RegisterSingleInstance<DroidSpecificStringProvider, IPlatformSpecificStringProvider>();
       builder.RegisterSingleInstance<DroidMemoryCleanupUIThreadService, IDroidMemoryCleanupUIThreadService>();
       // The application hands the system's trim-memory events to it.

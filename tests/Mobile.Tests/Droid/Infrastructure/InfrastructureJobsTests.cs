@@ -120,7 +120,7 @@ namespace Mobile.Tests.Droid.Infrastructure
         {
             using var container = Build();
             var droid = _recorder.Registered.Where(r => r[0].Namespace.StartsWith("Mobile.Droid")).ToList();
-            Assert.Equal(38, droid.Count);
+            Assert.Equal(39, droid.Count);
             foreach (var types in droid)
             {
                 // The open generic cache is resolved over <int, string>.
