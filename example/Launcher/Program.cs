@@ -28,6 +28,8 @@ namespace Launcher
             .Concat(typeof(Android.Resource.Id).GetFields(BindingFlags.Public | BindingFlags.Static))
             .Where(f => f.FieldType == typeof(int)).GroupBy(f => (int)f.GetValue(null)).ToDictionary(g => g.Key, g => g.First().Name);
 
+        private static int _openedUrlsPrinted;
+
         public static void Main()
         {
             // The app's settings are kept under the user's local app data (beside the program when there is none), for the next run.
@@ -127,6 +129,13 @@ namespace Launcher
 
         private static void Print(MainActivity activity)
         {
+            // The pages that the device's browser opened since the last print.
+            foreach (var url in Android.Content.Context.OpenedUrls.Skip(_openedUrlsPrinted).ToList())
+            {
+                Console.WriteLine("opened " + url);
+            }
+
+            _openedUrlsPrinted = Android.Content.Context.OpenedUrls.Count;
             Console.WriteLine("--- screen");
             Print(activity.ContentFrame, 0);
             foreach (var dialog in Dialog.Shown)

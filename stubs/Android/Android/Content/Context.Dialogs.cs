@@ -1,4 +1,4 @@
-// Stand-in for the Android device and its .NET bindings: installed apps and started activities.
+// Stand-in for the Android device and its .NET bindings: installed apps, started activities and the pages the browser opened.
 using System.Collections.Generic;
 using Android.Content.PM;
 
@@ -15,9 +15,18 @@ namespace Android.Content
         /// </summary>
         public static List<Intent> StartedActivities { get; } = new List<Intent>();
 
+        /// <summary>
+        /// The addresses that the device's browser opened, oldest first.
+        /// </summary>
+        public static List<string> OpenedUrls { get; } = new List<string>();
+
         public void StartActivity(Intent intent)
         {
             StartedActivities.Add(intent);
+            if (_packageManager.Resolve(intent) == PackageManager.Browser)
+            {
+                OpenedUrls.Add(intent.Data.ToString());
+            }
         }
     }
 }
