@@ -33,8 +33,6 @@ namespace Mobile.Tests.Screens
         /// </summary>
         private static (Core.Container.IResolver, Core.Container.IResolver) Start()
         {
-            // A newly installed app: its settings files are kept in a new folder.
-            Application.DataDirectory = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
             new Instrumentation().CallApplicationOnCreate(new MainApplication());
             return (RootResolver.Instance, Core.Framework.Extension.Application.Resolver.Instance);
         }

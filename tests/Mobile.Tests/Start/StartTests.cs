@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -50,8 +49,6 @@ namespace Mobile.Tests.Start
 
         internal static (MainActivity, Instrumentation) Start()
         {
-            // Each start is a newly installed app: its settings files are kept in a new folder.
-            Application.DataDirectory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             var host = new Instrumentation();
             host.CallApplicationOnCreate(new MainApplication());
             var activity = new MainActivity();
