@@ -14,6 +14,7 @@ using Mobile.Droid.Infrastructure.Services;
 using Mobile.Droid.Infrastructure.Services.Culture;
 using Mobile.Droid.Infrastructure.Services.File;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
+using Mobile.Droid.Infrastructure.ThirdPartyAuthentication.Facebook;
 using Mobile.Droid.Infrastructure.ThirdPartyAuthentication.Google;
 using Mobile.Droid.Infrastructure.ThirdPartyAuthentication;
 using Mobile.Droid.Infrastructure.Themes;
@@ -86,6 +87,8 @@ namespace Mobile.Droid.Infrastructure
       // its constructor, so warm-up only starts once something resolves it.
       builder.RegisterSingleInstanceAsSelf<WarmUpServiceManager>();
       builder.RegisterSingleInstance<GoogleTokenProvider, IGoogleTokenProvider>();
+      builder.RegisterSingleInstance<GoogleTokenReceiverFactory, IGoogleTokenReceiverFactory>();
+      builder.RegisterSingleInstance<FacebookTokenProvider, IFacebookTokenProvider>();
       builder.RegisterSingleInstance<DroidSpecificStringProvider, IPlatformSpecificStringProvider>();
       builder.RegisterSingleInstance<DroidMemoryCleanupUIThreadService, IDroidMemoryCleanupUIThreadService>();
       // The application hands the system's trim-memory events to it.
