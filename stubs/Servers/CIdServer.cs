@@ -1,6 +1,7 @@
 // Stand-in for the identity ("CId") server behind the proxy hub: sessions, sign-ins and accounts,
-// answered from the servers' state.
+// the user's profile, verification, agreements and settings, answered from the servers' state.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Common.Connection.Protobuf;
 using Core.Connection.Protobuf.CId.Messages;
@@ -79,7 +80,7 @@ namespace Servers
                 case ProtoCHCtidTraderAccountListReq:
                     return NotSignedIn();
                 default:
-                    return Refuse("UNSUPPORTED_MESSAGE", $"{message.Descriptor.Name} is not served.");
+                    return AnswerProfile(link, message) ?? Refuse("UNSUPPORTED_MESSAGE", $"{message.Descriptor.Name} is not served.");
             }
         }
 
@@ -133,7 +134,7 @@ namespace Servers
         private IMessage SignIn<T>(HubLink link, User user, T response) where T : IMessage, ICIdSignInResponse
         {
             link.User = user;
-            response.Profile = new ProtoCHCtidProfile { Email = user.Email, UserId = user.MiriNexId };
+            response.Profile = Profile(user);
             response.AuthToken = Guid.NewGuid().ToString("N");
             response.ReconnectToken = Guid.NewGuid().ToString("N");
             _state.Tokens[response.AuthToken] = user.Email;
@@ -148,6 +149,105 @@ namespace Servers
         private static IMessage Refuse(string errorCode, string description)
         {
             return new ProtoErrorRes { ErrorCode = errorCode, Description = description };
+        }
+
+        #endregion
+
+        #region The signed-in user's profile, verification, agreements and settings
+
+        /// <summary>
+        /// Confirms the user's e-mail, as its confirmation link would, and sends the new profile to
+        /// the user's open links; false when no user has the e-mail.
+        /// </summary>
+        public bool ConfirmEmail(string email, IEnumerable<HubLink> links)
+        {
+            User user;
+            lock (_state)
+            {
+                user = _state.FindUser(email);
+                if (user == null || !email.Contains('@'))
+                {
+                    return false;
+                }
+
+                user.EmailConfirmed = true;
+            }
+
+            foreach (var link in links.Where(l => l.User == user))
+            {
+                link.Send(new ProtoCHCtidUpdateEvent { Profile = Profile(user) });
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Null for a message that is none of these.
+        /// </summary>
+        private IMessage AnswerProfile(HubLink link, IMessage message)
+        {
+            var user = link.User;
+            switch (message)
+            {
+                case ProtoCHGeoIpCountryReq:
+                    return new ProtoCHGeoIpCountryRes { CountryCode = _state.MachineCountry ?? string.Empty };
+                case ProtoCIDSendConfirmationEmailReq or ProtoCIDCtidGetKycUserReq or ProtoCIDCtidKycUpdateUserReq or ProtoCIDAgreementConfirmationListReq
+                    or ProtoCIDSetAgreementConfirmationReq or ProtoCIDGetGuiSettingsReq when user == null:
+                    return NotSignedIn();
+                case ProtoCIDSendConfirmationEmailReq request:
+                    if (!string.Equals(request.Email, user.Email, StringComparison.OrdinalIgnoreCase))
+                    {
+                        return Refuse("CH_INVALID_REQUEST", "The e-mail is not the account's.");
+                    }
+
+                    // The stand-in mails nothing: it prints the link it would send.
+                    Console.WriteLine($"Confirmation link for {user.Email}: https://127.0.0.1/confirm?token={Guid.NewGuid():N}");
+                    return new ProtoCIDSendConfirmationEmailRes();
+                case ProtoCIDCtidGetKycUserReq:
+                    return new ProtoCIDCtidGetKycUserRes { KycUser = KycUser(user) };
+                case ProtoCIDCtidKycUpdateUserReq request:
+                    var kyc = request.KycUser;
+                    user.Kyc = new KycData
+                    {
+                        FirstName = kyc.FirstName, Surname = kyc.Surname, StreetAddress = kyc.StreetAddress, City = kyc.City, Zip = kyc.Zip, Phone = kyc.Phone,
+                        RegionId = user.Kyc.RegionId
+                    };
+                    link.Send(new ProtoCIDCtidKycUpdateEvent { KycUser = KycUser(user) });
+                    return new ProtoCIDCtidKycUpdateUserRes();
+                case ProtoCIDAgreementConfirmationListReq:
+                    var agreements = new ProtoCIDAgreementConfirmationListRes();
+                    agreements.AgreementType.AddRange(user.PendingAgreements);
+                    return agreements;
+                case ProtoCIDSetAgreementConfirmationReq request:
+                    return user.PendingAgreements.RemoveAll(a => string.Equals(a, request.AgreementType, StringComparison.OrdinalIgnoreCase)) > 0
+                        ? new ProtoCIDSetAgreementConfirmationRes()
+                        : Refuse("CID_AGREEMENT_NOT_PENDING", $"No {request.AgreementType} is waiting for confirmation.");
+                case ProtoCIDGetGuiSettingsReq request:
+                    return user.GuiSettings.TryGetValue(request.Section, out var section)
+                        ? new ProtoCIDGetGuiSettingsRes { Json = section.GetRawText() }
+                        : Refuse("CID_GUI_SETTINGS_NOT_FOUND", $"There are no settings {request.Section}.");
+                default:
+                    return null;
+            }
+        }
+
+        private static ProtoCHCtidProfile Profile(User user)
+        {
+            return new ProtoCHCtidProfile { Email = user.Email, UserId = user.MiriNexId, Name = user.Name ?? string.Empty, EmailConfirmed = user.EmailConfirmed };
+        }
+
+        /// <summary>
+        /// The data file names the status as the message's value without its prefix, e.g. Verified.
+        /// </summary>
+        private static ProtoCIDKycUser KycUser(User user)
+        {
+            var kyc = user.Kyc;
+            return new ProtoCIDKycUser
+            {
+                FirstName = kyc.FirstName ?? string.Empty, Surname = kyc.Surname ?? string.Empty, StreetAddress = kyc.StreetAddress ?? string.Empty,
+                City = kyc.City ?? string.Empty, Zip = kyc.Zip ?? string.Empty, Phone = kyc.Phone ?? string.Empty, Country = user.Country ?? string.Empty,
+                RegionId = kyc.RegionId, Status = Enum.Parse<ProtoKycStatus>("KycStatus" + user.KycStatus)
+            };
         }
 
         #endregion

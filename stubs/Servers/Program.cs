@@ -1,6 +1,7 @@
 // Stand-in for the proxy hub and the servers behind it: the identity ("CId") server, with its state
 // held in memory and seeded from servers.json beside the program. It listens on 127.0.0.1 at the
-// build configuration's port, as the app dials it, and takes commands from its console.
+// build configuration's port, as the app dials it, and takes commands from its console:
+// confirm <e-mail> confirms the e-mail as its confirmation link would.
 using System;
 using System.IO;
 using System.Threading;
@@ -9,11 +10,19 @@ using Mobile.Droid.miriNex;
 using Servers;
 
 var state = ServerState.Load(Path.Combine(AppContext.BaseDirectory, "servers.json"));
-using var hub = new Hub(((IBuildConfiguration)DroidBuildConfiguration.Instance).CIdWebSocketPort, new CIdServer(state));
+var cId = new CIdServer(state);
+using var hub = new Hub(((IBuildConfiguration)DroidBuildConfiguration.Instance).CIdWebSocketPort, cId);
 Console.WriteLine($"Listening on 127.0.0.1:{hub.Port}");
 
 while (Console.ReadLine() is { } line)
 {
+    var command = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+    if (command.Length == 2 && command[0] == "confirm")
+    {
+        Console.WriteLine(cId.ConfirmEmail(command[1], hub.Links) ? $"Confirmed {command[1]}" : $"There is no account with the e-mail {command[1]}");
+        continue;
+    }
+
     Console.WriteLine($"Unknown command: {line}");
 }
 

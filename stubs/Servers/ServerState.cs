@@ -21,6 +21,11 @@ namespace Servers
         /// </summary>
         public Dictionary<string, string> Tokens { get; } = new Dictionary<string, string>();
 
+        /// <summary>
+        /// The two-letter code of the country that the geo-IP lookup gives this machine's address.
+        /// </summary>
+        public string MachineCountry { get; set; }
+
         public static ServerState Load(string path)
         {
             return JsonSerializer.Deserialize<ServerState>(File.ReadAllText(path), new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
@@ -51,5 +56,32 @@ namespace Servers
         public List<long> TraderLogins { get; set; } = new List<long>();
 
         public List<string> PendingAgreements { get; set; } = new List<string>();
+
+        public KycData Kyc { get; set; } = new KycData();
+
+        /// <summary>
+        /// The settings sections of the app's screens for this user, by section name.
+        /// </summary>
+        public Dictionary<string, JsonElement> GuiSettings { get; set; } = new Dictionary<string, JsonElement>();
+    }
+
+    /// <summary>
+    /// The user's verification (KYC) details; the country and status are the user's own.
+    /// </summary>
+    public sealed class KycData
+    {
+        public string FirstName { get; set; }
+
+        public string Surname { get; set; }
+
+        public string StreetAddress { get; set; }
+
+        public string City { get; set; }
+
+        public string Zip { get; set; }
+
+        public string Phone { get; set; }
+
+        public long RegionId { get; set; }
     }
 }
