@@ -1,5 +1,6 @@
 using Common.Domain.Application;
 using Common.Domain.Application.Configuration;
+using Common.Domain.CId.ProfileManagement;
 using Common.Domain.Connection;
 using Common.Domain.Connection.Troubleshooting;
 using Common.Domain.Copy;
@@ -51,6 +52,9 @@ namespace Common.Domain
             builder.RegisterInstancePerLifetimeScopeGeneric(typeof(SubscriptionFactory<>), LeftContainerOwns.Instance).As(typeof(ISubscriptionFactory<>));
 
             builder.RegisterSingleInstanceGeneric(typeof(CreateAccountGuiSettings<>), LeftContainerOwns.Instance).As(typeof(ICreateAccountGuiSettings<>));
+
+            // The signed-in user's verification profile, one for the app; the server's side fills it.
+            builder.RegisterSingleInstance<KycProfile, IKycProfile>().AsSelf();
         }
 
         #endregion

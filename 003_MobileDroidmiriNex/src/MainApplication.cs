@@ -15,12 +15,15 @@ using Mobile.Droid.Infrastructure.Services;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
 using Mobile.Droid.miriNex.Configuration;
 using Mobile.Droid.miriNex.Infrastructure.Instrumentation.LeakDetection;
+using Mobile.Infrastructure.AgreementConfirm;
 using Mobile.Infrastructure.Application;
 using Mobile.Infrastructure.Application.Startup.Main;
 using Mobile.Infrastructure.Instrumentation.IntelligenceLogging.ApplicationState;
 using Mobile.Infrastructure.Persistence;
 using Mobile.Infrastructure.PlatformSpecificSettings;
+using Mobile.Infrastructure.Services.UsaResidency;
 using Mobile.miriNex;
+using Mobile.ViewModels.Kyc.Dialogs;
 
 namespace Mobile.Droid.miriNex
 {
@@ -36,6 +39,9 @@ namespace Mobile.Droid.miriNex
         private IActiveApplicationState _activeApplicationState;
         private AndroidLeakDetector _androidLeakDetector;
         private ISaveCurrentCultureToDroidSharedPreferencesMonitor _cultureMonitor;
+        private IEulaConfirmationService _eulaConfirmationService;
+        private IKycProfileStatusProvider _kycProfileStatusProvider;
+        private IUsaResidentConfirmationService _usaResidentConfirmationService;
         private IDroidMemoryCleanupUIThreadService _memoryCleanupService;
         private IResolver _rootContainer;
 
@@ -112,6 +118,15 @@ namespace Mobile.Droid.miriNex
             // Keeps the views' cached culture (their layout direction) in step with the current
             // culture; the cache is built on the UI thread.
             Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(() => _cultureMonitor = Resolver.Instance.Resolve<ISaveCurrentCultureToDroidSharedPreferencesMonitor>()).Wait();
+            // Follow the CId link from the start on, on the main thread: the residency question and
+            // the EULA are put to a signed-in user who needs them, and the verification profile is
+            // filled before a screen reads it.
+            MainThread.TaskFactory.StartNew(() =>
+            {
+                _usaResidentConfirmationService = Resolver.Instance.Resolve<IUsaResidentConfirmationService>();
+                _eulaConfirmationService = Resolver.Instance.Resolve<IEulaConfirmationService>();
+                _kycProfileStatusProvider = Resolver.Instance.Resolve<IKycProfileStatusProvider>();
+            }).Wait();
             Resolver.Instance.Resolve<IMainBootstrapperInitializationStrategy>().StartInitialization();
         }
 

@@ -84,6 +84,8 @@ namespace Mobile.LocalizedStrings
         public static string EntryPrice => Get(nameof(EntryPrice));
         public static string Equity => Get(nameof(Equity));
         public static string Error => Get(nameof(Error));
+        public static string Eula_Accept => Get(nameof(Eula_Accept));
+        public static string Eula_Text_0 => Get(nameof(Eula_Text_0));
         public static string Expiry => Get(nameof(Expiry));
         public static string ExpiryDate => Get(nameof(ExpiryDate));
         public static string ExpiryMustBeInTheFuture => Get(nameof(ExpiryMustBeInTheFuture));
@@ -121,6 +123,10 @@ namespace Mobile.LocalizedStrings
         public static string Lots => Get(nameof(Lots));
         public static string Magnet => Get(nameof(Magnet));
         public static string ManageAccounts => Get(nameof(ManageAccounts));
+        public static string ManageAccounts_OpenDemoAccount => Get(nameof(ManageAccounts_OpenDemoAccount));
+        public static string ManageAccounts_OpenLiveAccount => Get(nameof(ManageAccounts_OpenLiveAccount));
+        public static string ManageAccounts_OpenMyBrokerPlatform => Get(nameof(ManageAccounts_OpenMyBrokerPlatform));
+        public static string ManageAccounts_TradingAccounts => Get(nameof(ManageAccounts_TradingAccounts));
         public static string Market => Get(nameof(Market));
         public static string Modify => Get(nameof(Modify));
         public static string ModifyOrderCommand_NothingToChange => Get(nameof(ModifyOrderCommand_NothingToChange));
@@ -155,6 +161,7 @@ namespace Mobile.LocalizedStrings
         public static string SelectInvestment => Get(nameof(SelectInvestment));
         public static string SelectInvestment_CopyTradingAccount_0_ => Get(nameof(SelectInvestment_CopyTradingAccount_0_));
         public static string Sell => Get(nameof(Sell));
+        public static string Save => Get(nameof(Save));
         public static string SixMonths => Get(nameof(SixMonths));
         public static string Stop => Get(nameof(Stop));
         public static string StopLimit => Get(nameof(StopLimit));

@@ -6,9 +6,10 @@ using Core.Container.Attributes;
 namespace Common.Connection
 {
     /// <summary>
-    /// One per connection. Used on the main thread only.
+    /// One for the app's CId links: what any of them receives reaches the callbacks registered here.
+    /// Used on the main thread only.
     /// </summary>
-    [Export(InstanceKind.MultiInstance, typeof(IResponsePublisher))]
+    [Export(InstanceKind.Singleton, typeof(IResponsePublisher))]
     public sealed class ResponsePublisher : IResponsePublisher
     {
         private readonly Dictionary<Delegate, Action<object, string>> _callbacks = new Dictionary<Delegate, Action<object, string>>();

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Common.Domain.Application.Ready;
 
 namespace Common.Domain.AgreementConfirmation
@@ -9,5 +10,10 @@ namespace Common.Domain.AgreementConfirmation
     public interface IAgreementConfirmationRepository : IReadyStatusProvider
     {
         IEnumerable<AgreementType> GetAgreementsForConfirmation();
+
+        /// <summary>
+        /// Tells the server that the user confirms the agreement; false when it did not take it.
+        /// </summary>
+        Task<bool> ConfirmAsync(AgreementType agreementType);
     }
 }

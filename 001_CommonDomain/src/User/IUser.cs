@@ -8,5 +8,12 @@ namespace Common.Domain.User
         long UserId { get; }
 
         string Email { get; }
+
+        /// <summary>
+        /// The user's name as the profile gives it.
+        /// </summary>
+        string Name { get; }
+
+        bool IsEmailConfirmed { get; }
     }
 }

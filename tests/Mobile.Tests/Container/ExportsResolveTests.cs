@@ -59,6 +59,8 @@ namespace Mobile.Tests.Container
 
             var builder = new ContainerBuilder();
             builder.RegisterExports(_app);
+            // The exports take the generic settings that the module registers.
+            builder.RegisterModule(new AssemblyModule());
             var register = typeof(ContainerBuilder).GetMethod(nameof(ContainerBuilder.RegisterInstance));
             foreach (var type in handedIn)
             {

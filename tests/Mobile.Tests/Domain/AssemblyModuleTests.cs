@@ -2,12 +2,16 @@ using System.Collections.Generic;
 using System.Linq;
 using Common.Domain;
 using Common.Domain.Application.Configuration;
+using Common.Domain.Connection;
 using Common.Domain.Connection.Troubleshooting;
 using Common.Domain.GuiSettings;
 using Common.Domain.Quotes;
 using Common.Domain.Time;
 using Common.Domain.Trading.Positions.Modification;
+using Core.Framework.Extension.Threading;
 using Core.GuiSettings;
+using Mobile.Infrastructure.Server.Connection.CId;
+using static Mobile.Tests.Container.ExportsResolveTests;
 using Xunit;
 using ContainerBuilder = Core.Container.ContainerBuilder;
 
@@ -23,6 +27,10 @@ namespace Mobile.Tests.Domain
             builder.RegisterModule(new AssemblyModule());
             builder.RegisterModule(new GeneratedAssemblyModule());
             builder.RegisterModule(new AssemblyModuleForElronex());
+            // The generic settings are fed over the CId link, on the UI thread.
+            builder.RegisterInstance((ICIdMainConnectionStatusProvider)EmptyStandIn.Create(typeof(ICIdMainConnectionStatusProvider)));
+            builder.RegisterInstance((ICIdCommunicator)EmptyStandIn.Create(typeof(ICIdCommunicator)));
+            builder.RegisterInstance((IUIThreadDispatcher)EmptyStandIn.Create(typeof(IUIThreadDispatcher)));
             using var container = builder.Build();
 
             Assert.IsType<ShortVersionStrategy>(container.Resolve<IShortVersionStrategy>());

@@ -47,7 +47,7 @@ namespace Mobile.Tests.Start
             app.Resolve<ICIdLoginPersistenceManager>().OnAuthenticated(new TokenAuthenticationArgs { IsAutoLoginNeededOnNextStart = true });
             object Empty<T>() => EmptyStandIn.Create(typeof(T));
             using var servers = TestContainer.Build(new TestServer(), new TestDialogs(), new HistoryTabViewTests.TestDealHistory(), app.Resolve<INavigationService>(),
-                app.Resolve<ILocalTimeService>(), new TestCIdConnection { LoggedInUser = new TestUser("user@example.com") }, Empty<ICIdCommunicator>(),
+                app.Resolve<ILocalTimeService>(), new TestCIdConnection { LoggedInUser = new TestUser("user@example.com", Name: "Ann Lee") }, Empty<ICIdCommunicator>(),
                 Empty<IServerConnectionStatusProvider>(), Empty<ITraderAccountSwitchService>(), Empty<IOpenLiveAccountPageService>(), Empty<ITroubleshootingService>(),
                 new Mobile.Tests.Screens.Main.BalanceLineTests.TestAccount { Balance = 900m });
             Resolver.Instance = servers;
@@ -59,7 +59,7 @@ namespace Mobile.Tests.Start
             app.Resolve<IUIThreadDispatcher>().ExecuteAsync(() => { }).Wait();
             var view = manager.Fragments.OfType<TradeAppView>().Single().View;
             Assert.Equal((2, 1), (tabs.OfType<MainOrdersTabView>().Count(), view.FindViewById<ViewPager2>(Resource.Id.trade_app_tabs_pager).CurrentItem));
-            Assert.Equal(("user@example.com", "900.00"), (view.FindViewById<TextView>(Resource.Id.user_name_text).Text, view.FindViewById<TextView>(Resource.Id.balance_value).Text));
+            Assert.Equal(("Ann Lee", "900.00"), (view.FindViewById<TextView>(Resource.Id.user_name_text).Text, view.FindViewById<TextView>(Resource.Id.balance_value).Text));
 
             tabs.OfType<MainHistoryTabView>().First().View.FindViewById(Resource.Id.history_tab_filter_button).PerformClick();
             Assert.NotNull(StartTests.WaitFor(() => manager.Fragments.OfType<HistoryFilterView>().FirstOrDefault()));

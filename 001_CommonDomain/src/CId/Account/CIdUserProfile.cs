@@ -9,10 +9,12 @@ namespace Common.Domain.CId.Account
     {
         #region Construction
 
-        public CIdUserProfile(string email, long userId)
+        public CIdUserProfile(string email, long userId, string name, bool isEmailConfirmed)
         {
             Email = email;
             UserId = userId;
+            Name = name;
+            IsEmailConfirmed = isEmailConfirmed;
         }
 
         #endregion
@@ -25,6 +27,10 @@ namespace Common.Domain.CId.Account
         /// The user's miriNex ID.
         /// </summary>
         public long UserId { get; }
+
+        public string Name { get; }
+
+        public bool IsEmailConfirmed { get; }
 
         #endregion
     }

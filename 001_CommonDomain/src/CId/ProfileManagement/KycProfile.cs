@@ -3,13 +3,20 @@ using Common.Domain.ProfileManagement.Enums;
 namespace Common.Domain.CId.ProfileManagement
 {
     /// <summary>
-    /// A verification (KYC) profile as the user has edited it, to be sent to the identity server.
+    /// A verification (KYC) profile: the one the user has edited, to be sent to the identity
+    /// server, or, registered as the app's <see cref="IKycProfile"/>, the signed-in user's profile
+    /// as the server last gave it, filled by the server's side.
     /// </summary>
     public sealed class KycProfile : IKycProfile
     {
         #region Construction
 
-        public KycProfile(string firstName, string surname, string streetAddress, string city, string zip, string phone, ICountry country, long regionId, Status status)
+        /// <summary>
+        /// The app's profile is made with none of the values: it is empty until the server's side
+        /// fills it.
+        /// </summary>
+        public KycProfile(string firstName = null, string surname = null, string streetAddress = null, string city = null, string zip = null, string phone = null,
+            ICountry country = null, long regionId = 0, Status status = default)
         {
             FirstName = firstName;
             Surname = surname;
@@ -26,15 +33,15 @@ namespace Common.Domain.CId.ProfileManagement
 
         #region Properties
 
-        public string FirstName { get; }
-        public string Surname { get; }
-        public string StreetAddress { get; }
-        public string City { get; }
-        public string Zip { get; }
-        public string Phone { get; }
-        public ICountry Country { get; }
-        public long RegionId { get; }
-        public Status Status { get; }
+        public string FirstName { get; set; }
+        public string Surname { get; set; }
+        public string StreetAddress { get; set; }
+        public string City { get; set; }
+        public string Zip { get; set; }
+        public string Phone { get; set; }
+        public ICountry Country { get; set; }
+        public long RegionId { get; set; }
+        public Status Status { get; set; }
 
         #endregion
     }

@@ -30,8 +30,9 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
     /// XViewModel or XPageViewModel); a dialog fragment is shown as a dialog over the screens
     /// below it. Closing the last screen finishes the activity.
     /// </summary>
-    [Export(InstanceKind.Singleton, typeof(INavigationService), typeof(ITopViewModelService), typeof(ITopFragmentUIThreadService), typeof(IMainThreadMainActivityProvider), typeof(DroidNavigationService))]
-    public sealed class DroidNavigationService : INavigationService, ITopViewModelService, ITopFragmentUIThreadService, IMainThreadMainActivityProvider
+    [Export(InstanceKind.Singleton, typeof(INavigationService), typeof(ITopViewModelService), typeof(ITopFragmentUIThreadService), typeof(IMainThreadMainActivityProvider),
+        typeof(IBackStackInformationService), typeof(DroidNavigationService))]
+    public sealed class DroidNavigationService : INavigationService, ITopViewModelService, ITopFragmentUIThreadService, IMainThreadMainActivityProvider, IBackStackInformationService
     {
         #region Fields
 
@@ -206,6 +207,18 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
 
             viewModel.Dispose();
             ShowTop();
+        }
+
+        #endregion
+
+        #region Implementation of IBackStackInformationService
+
+        public bool ContainsAnyAssignableType(params Type[] types)
+        {
+            lock (_screens)
+            {
+                return _screens.Any(screen => types.Any(type => type.IsInstanceOfType(screen.ViewModel)));
+            }
         }
 
         #endregion

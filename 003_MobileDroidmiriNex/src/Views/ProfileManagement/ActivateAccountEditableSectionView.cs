@@ -2,6 +2,7 @@ using Android.Content;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
+using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using Mobile.Droid.miriNex.Views.Controls.Rows.Templates;
 using Mobile.Droid.miriNex.Views.Controls.Rows.Templates.ValueDetailsRow;
@@ -11,6 +12,7 @@ using Mobile.ViewModels.Kyc.Sections;
 using Core.Binding.BindingContext;
 using Core.Binding.Bindings;
 using Mobile.Droid.miriNex.Extensions;
+using Mobile.LocalizedStrings;
 
 namespace Mobile.Droid.miriNex.Views.ProfileManagement
 {
@@ -43,6 +45,12 @@ namespace Mobile.Droid.miriNex.Views.ProfileManagement
             // Each entry in Properties becomes one row in the properties list, and changes to the
             // collection flow to the list through the binding.
             bindingSet.BindItemsSource(PropertiesListView, model => model.Properties);
+
+            // Saving sends the edited profile; the button is disabled while a save is under way.
+            SaveButton.Text = MobileStrings.Save;
+            bindingSet.BindClickAndEnability(SaveButton, model => model.SaveCommand);
         }
+
+        private Button SaveButton => FindViewById<Button>(Resource.Id.saveButton);
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using Common.Connection;
 using Common.Domain.Application.Ready;
 using Common.Domain.Connection;
 using Common.Domain.Connection.Promises;
@@ -16,7 +17,8 @@ namespace Mobile.Infrastructure.Server.Connections.CId
 {
     /// <summary>
     /// Ready while the link that the sign-in form or the start's automatic sign-in handed over is
-    /// open, with its user logged in; requests go on that link. Used on the main thread.
+    /// open, with its user logged in; requests go on that link. A new profile that the server sends
+    /// replaces the user's. Used on the main thread.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(ICIdMainConnection), typeof(ICIdMainConnectionStatusProvider), typeof(ICIdCommunicator))]
     public sealed class CIdMainConnection : ReadyStatusProviderBase, ICIdMainConnection
@@ -30,10 +32,11 @@ namespace Mobile.Infrastructure.Server.Connections.CId
 
         #region Construction
 
-        public CIdMainConnection(ICIdProfileTranslator profileTranslator)
+        public CIdMainConnection(ICIdProfileTranslator profileTranslator, IResponsePublisher responsePublisher)
             : base(ThreadKind.Main)
         {
             _profileTranslator = profileTranslator;
+            responsePublisher.RegisterCallback<ProtoCHCtidUpdateEvent>(OnProfileUpdated);
         }
 
         #endregion
@@ -79,6 +82,12 @@ namespace Mobile.Infrastructure.Server.Connections.CId
         private void OnDisconnected(DisconnectReason disconnectReason)
         {
             IsReady = false;
+        }
+
+        private void OnProfileUpdated(ProtoCHCtidUpdateEvent updateEvent, string clientMessageId)
+        {
+            LoggedInUser = _profileTranslator.ToDomain(updateEvent.Profile);
+            ProfileUpdated.Raise();
         }
 
         #endregion

@@ -33,7 +33,7 @@ namespace Mobile.ViewModels.Apps.Menu
         /// </summary>
         public string MiriNexId => _cIdMainConnectionStatusProvider.LoggedInUser?.UserId.ToString(CultureInfo.InvariantCulture);
 
-        public string UserName => _cIdMainConnectionStatusProvider.LoggedInUser?.Email;
+        public string UserName => _cIdMainConnectionStatusProvider.LoggedInUser?.Name;
 
         #endregion
 

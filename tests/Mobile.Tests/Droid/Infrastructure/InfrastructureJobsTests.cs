@@ -253,7 +253,8 @@ namespace Mobile.Tests.Droid.Infrastructure
                 _values[key] = true;
             (_values["SaveMementoByTypeAsync"], _values["GetAgreementsForConfirmation"]) = (Task.CompletedTask, new[] { AgreementType.Eula });
             using var container = Build(typeof(IUsaResidentConfirmationService), typeof(INavigationService), typeof(ILoginScreenService),
-                typeof(Mobile.ViewModels.Services.AutoConnect.IAutoConnectService), typeof(ILastActivityWasMediaPickerWhenAppWasKilledDetector));
+                typeof(Mobile.ViewModels.Services.AutoConnect.IAutoConnectService), typeof(ILastActivityWasMediaPickerWhenAppWasKilledDetector),
+                typeof(IAgreementConfirmationRepository), typeof(IBackStackInformationService));
             container.Resolve<KycProfileDocumentCommandMemento>().IsGetPhotoStarted = true;
             var startup = container.Resolve<IApplicationStartupHandler>();
             container.Resolve<IEulaConfirmationService>();

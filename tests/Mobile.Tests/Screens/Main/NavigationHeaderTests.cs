@@ -37,7 +37,7 @@ namespace Mobile.Tests.Screens.Main
         public void PickedAccountIsSwitchedToAndManageAccountsOpens()
         {
             var activity = ScreenHost.Resumed<Android.App.Activity>();
-            var cId = new TestCIdConnection { LoggedInUser = new TestUser("user@example.com", 1234567), IsReady = true };
+            var cId = new TestCIdConnection { LoggedInUser = new TestUser("user@example.com", 1234567, "Ann Lee"), IsReady = true };
             var list = new ProtoCHCtidTraderAccountListRes { CtidTraderAccount = { new ProtoCHCtidTraderAccount { TraderLogin = 1001 }, new ProtoCHCtidTraderAccount { TraderLogin = 1002 } } };
             var communicator = ConnectionTests.StandIn.Create<ICIdCommunicator>("SendRequestAsPromise", new Promise<PromiseResultWithResponse>(new PromiseResultWithResponse(list, null)));
             var server = new TestServer { CurrentTraderAccount = new TestAccount { TraderLogin = 1001, GroupId = 1 }, IsReady = true };
@@ -51,7 +51,7 @@ namespace Mobile.Tests.Screens.Main
             var combo = view.FindViewById<ComboBoxWithMultipleLayouts>(Resource.Id.combo_box_mirinex_id);
             string Text(Android.Views.View parent, int id) => parent.FindViewById<TextView>(id).Text;
 
-            Assert.Equal(("miriNex ID", "1234567", "user@example.com", "1001"),
+            Assert.Equal(("miriNex ID", "1234567", "Ann Lee", "1001"),
                 (Text(view, Resource.Id.header_text), Text(view, Resource.Id.mirinex_id), Text(view, Resource.Id.user_name_text), Text(combo, Resource.Id.linked_account_title)));
 
             combo.PerformClick();

@@ -63,7 +63,7 @@ namespace Mobile.Tests.ViewModels.Accounts
         public string GetCurrentCultureName() => "en-US";
     }
 
-    public sealed record TestUser(string Email, long UserId = 0) : IUser;
+    public sealed record TestUser(string Email, long UserId = 0, string Name = null, bool IsEmailConfirmed = false) : IUser;
 
     public sealed class TestCIdConnection : TestReadyStatus, ICIdMainConnectionStatusProvider
     {

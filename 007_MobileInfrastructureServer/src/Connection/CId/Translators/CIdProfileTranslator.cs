@@ -9,7 +9,7 @@ namespace Mobile.Infrastructure.Server.Connection.CId.Translators
     {
         public CIdUserProfile ToDomain(ProtoCHCtidProfile profile)
         {
-            return new CIdUserProfile(profile.Email, profile.UserId);
+            return new CIdUserProfile(profile.Email, profile.UserId, profile.Name, profile.EmailConfirmed);
         }
     }
 }
