@@ -30,8 +30,19 @@ namespace Launcher
 
         private static int _openedUrlsPrinted;
 
-        public static void Main()
+        /// <summary>
+        /// `--account &lt;e-mail&gt;` gives the device a Google and a Facebook account with that e-mail,
+        /// which their sign-ins use; with none, those sign-ins are cancelled.
+        /// </summary>
+        public static void Main(string[] args)
         {
+            var account = Array.IndexOf(args, "--account");
+            if (account >= 0 && account + 1 < args.Length)
+            {
+                Android.Gms.Auth.Api.SignIn.GoogleSignIn.DeviceAccount = new Android.Gms.Auth.Api.SignIn.GoogleSignInAccount(args[account + 1]);
+                Xamarin.Facebook.AccessToken.CurrentAccessToken = new Xamarin.Facebook.AccessToken(args[account + 1]);
+            }
+
             // The app's settings are kept under the user's local app data (beside the program when there is none), for the next run.
             var localData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             Application.DataDirectory = Path.Combine(localData.Length > 0 ? localData : AppContext.BaseDirectory, "miriNex");

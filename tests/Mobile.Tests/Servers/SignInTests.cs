@@ -51,18 +51,97 @@ namespace Mobile.Tests.Servers
             form.FindViewById<Mobile.Droid.miriNex.Views.Controls.DecoratedEditTextWithCustomIcon>(Resource.Id.passwordEditText).EditText.Text = password;
         }
 
+        internal static SolsatoCIdLoginView Tap(SolsatoCIdLoginView form, int id)
+        {
+            form.FindViewById<Android.Views.View>(id).PerformClick();
+            return form;
+        }
+
+        internal static string SignedInEmail() => StartTests.WaitFor(() => Resolver.Instance.Resolve<ICIdMainConnectionStatusProvider>().LoggedInUser)?.Email;
+
         [Fact]
         public void ThePasswordSignInKeptWithKeepMeLoggedInOpensTheAppAndTheNextStartSignsInByItself()
         {
             var (_, form) = StartOnTheForm();
             Fill(form, "anna@example.com", "anna-pw");
-            form.FindViewById<CheckBox>(Resource.Id.keepMeLoggedInCheckBox).PerformClick();
-            form.FindViewById<Button>(Resource.Id.loginButton).PerformClick();
+            Tap(Tap(form, Resource.Id.keepMeLoggedInCheckBox), Resource.Id.loginButton);
 
             var main = Resolver.Instance.Resolve<ICIdMainConnectionStatusProvider>();
-            Assert.NotNull(StartTests.WaitFor(() => main.LoggedInUser));
-            Assert.Equal(("anna@example.com", 1001L), (main.LoggedInUser.Email, main.LoggedInUser.UserId));
-            Assert.True(Resolver.Instance.Resolve<ICIdLoginPersistenceManager>().LastAuthentication.IsAutoLoginNeededOnNextStart);
+            Assert.Equal("anna@example.com", SignedInEmail());
+            Assert.Equal(1001L, main.LoggedInUser.UserId);
+            var kept = Resolver.Instance.Resolve<ICIdLoginPersistenceManager>().LastAuthentication;
+            Assert.True(kept.IsAutoLoginNeededOnNextStart);
+
+            // The next start signs in with the kept tokens, and keeps the new ones it is given.
+            var (next, _) = StartTests.Start();
+            Assert.Equal("anna@example.com", SignedInEmail());
+            Assert.NotEqual(kept.AuthToken, Resolver.Instance.Resolve<ICIdLoginPersistenceManager>().LastAuthentication.AuthToken);
+            Assert.IsNotType<SolsatoCIdLoginView>(next.ContentFrame.GetChildAt(0));
+        }
+
+        [Fact]
+        public void ANewAccountIsSignedInAndAKnownEmailGetsAPasswordReset()
+        {
+            var (_, form) = StartOnTheForm();
+            Fill(form, "new@example.com", "new-pw");
+            Tap(form, Resource.Id.createANewAccountHyperlink);
+            Assert.Equal(("new@example.com", 1003L), (SignedInEmail(), Resolver.Instance.Resolve<ICIdMainConnectionStatusProvider>().LoggedInUser.UserId));
+
+            (_, form) = StartOnTheForm();
+            Fill(form, "ben@example.com", "");
+            Tap(form, Resource.Id.forgotPasswordHyperlink);
+            var dialog = StartTests.WaitFor(() => Android.App.Dialog.Shown.OfType<Android.App.AlertDialog>().LastOrDefault(d => d.Context == form.Context));
+            var texts = (Android.Views.ViewGroup)dialog.GetButton((int)Android.Content.DialogButtonType.Positive).Parent;
+            Assert.Equal("A password reset e-mail has been sent to ben@example.com.", ((TextView)texts.GetChildAt(1)).Text);
+        }
+
+        [Theory]
+        [InlineData(Resource.Id.loginWithGoogleOn21Api)]
+        [InlineData(Resource.Id.loginWithFacebookOn21Api)]
+        public void TheDevicesGoogleOrFacebookAccountSignsInItsUser(int button)
+        {
+            Android.Gms.Auth.Api.SignIn.GoogleSignIn.DeviceAccount = new Android.Gms.Auth.Api.SignIn.GoogleSignInAccount("ben@example.com");
+            Xamarin.Facebook.AccessToken.CurrentAccessToken = new Xamarin.Facebook.AccessToken("ben@example.com");
+            try
+            {
+                var (_, form) = StartOnTheForm();
+                Tap(form, button);
+                Assert.Equal("ben@example.com", SignedInEmail());
+            }
+            finally
+            {
+                Android.Gms.Auth.Api.SignIn.GoogleSignIn.DeviceAccount = null;
+                Xamarin.Facebook.AccessToken.CurrentAccessToken = null;
+            }
+        }
+
+        /// <summary>
+        /// Each refusal shows the server's message under the e-mail field; a kept sign-in that the
+        /// server refuses is forgotten, and the start shows the form.
+        /// </summary>
+        [Fact]
+        public void TheServersRefusalsShowInTheFormAndARefusedKeptSignInIsForgotten()
+        {
+            var (_, form) = StartOnTheForm();
+            var email = form.FindViewById<Mobile.Droid.miriNex.Views.Controls.DecoratedEditTextWithCustomIcon>(Resource.Id.emailOrMiriNexIdEditText);
+            string Refusal(int button)
+            {
+                Tap(form, button);
+                var error = StartTests.WaitFor(() => email.Error);
+                Resolver.Instance.Resolve<Core.Framework.Extension.Threading.IUIThreadDispatcher>().ExecuteAsync(() => email.Error = null).Wait();
+                return error;
+            }
+
+            Fill(form, "anna@example.com", "wrong");
+            Assert.Equal("The e-mail, miriNex ID or password is wrong.", Refusal(Resource.Id.loginButton));
+            Assert.Equal("An account with this e-mail already exists.", Refusal(Resource.Id.createANewAccountHyperlink));
+            Fill(form, "nobody@example.com", "");
+            Assert.Equal("There is no account with this e-mail.", Refusal(Resource.Id.forgotPasswordHyperlink));
+            Assert.Null(Resolver.Instance.Resolve<ICIdMainConnectionStatusProvider>().LoggedInUser);
+
+            Resolver.Instance.Resolve<ICIdLoginPersistenceManager>().OnAuthenticated(new Common.Domain.CId.Authentication.TokenAuthenticationArgs { AuthToken = "stale", IsAutoLoginNeededOnNextStart = true });
+            Assert.NotNull(StartOnTheForm().Item2);
+            Assert.Null(Resolver.Instance.Resolve<ICIdLoginPersistenceManager>().LastAuthentication);
         }
     }
 }

@@ -3,6 +3,7 @@ using Common.Domain.CId.Authentication;
 using Core.Connection.Protobuf.CId.Messages;
 using Core.Container.Attributes;
 using Mobile.Infrastructure.Server.Connection.CId;
+using Mobile.Infrastructure.Server.Connections;
 using Mobile.Infrastructure.Server.Connections.CId;
 using Mobile.ViewModels.Services.Navigation;
 
@@ -12,12 +13,14 @@ namespace Mobile.ViewModels.Services.AutoConnect
     /// A sign-in is saved when the last one asked to sign in again at the next start; signing in
     /// with it sends its tokens once the CId connection is ready. The link it signs in on becomes
     /// the main CId link and the new tokens are saved; tokens that the server refuses are
-    /// forgotten, and the sign-in screen is shown.
+    /// forgotten, and the sign-in screen is shown. At the start the app may not be active yet: the
+    /// connection is then opened once connecting is allowed.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(IAutoConnectService))]
     public sealed class AutoConnectService : IAutoConnectService
     {
         private readonly IWebViewSignInConnection _connection;
+        private readonly Lazy<IConnectionAllowanceService> _connectionAllowanceService;
         private readonly ICIdLoginPersistenceManager _loginPersistenceManager;
         private readonly Lazy<ILoginScreenService> _loginScreenService;
         private readonly ICIdMainConnection _mainConnection;
@@ -25,8 +28,9 @@ namespace Mobile.ViewModels.Services.AutoConnect
 
         public AutoConnectService(ICIdLoginPersistenceManager loginPersistenceManager, IWebViewSignInConnection connection,
             Mobile.Infrastructure.Server.Connection.CId.Authentication.Protobuf.ICIdProtoAuthRequestsFactory requestsFactory,
-            ICIdMainConnection mainConnection, Lazy<ILoginScreenService> loginScreenService)
+            ICIdMainConnection mainConnection, Lazy<ILoginScreenService> loginScreenService, Lazy<IConnectionAllowanceService> connectionAllowanceService)
         {
+            _connectionAllowanceService = connectionAllowanceService;
             _loginPersistenceManager = loginPersistenceManager;
             _connection = connection;
             _requestsFactory = requestsFactory;
@@ -52,7 +56,23 @@ namespace Mobile.ViewModels.Services.AutoConnect
                             _loginScreenService.Value.ShowLoginScreen();
                         }
                     });
-            _connection.Connect();
+            if (_connectionAllowanceService.Value.IsConnectionAllowed)
+            {
+                _connection.Connect();
+            }
+            else
+            {
+                _connectionAllowanceService.Value.AvailabilityChanged += ConnectOnceAllowed;
+            }
+        }
+
+        private void ConnectOnceAllowed()
+        {
+            if (_connectionAllowanceService.Value.IsConnectionAllowed)
+            {
+                _connectionAllowanceService.Value.AvailabilityChanged -= ConnectOnceAllowed;
+                _connection.Connect();
+            }
         }
 
         private void OnSignedIn(ICIdSignInResponse response)

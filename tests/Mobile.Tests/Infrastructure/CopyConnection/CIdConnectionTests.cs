@@ -55,7 +55,7 @@ namespace Mobile.Tests.Infrastructure.CopyConnection
             Assert.Equal(("auth", "reconnect", true), (saved.AuthToken, saved.ReconnectToken, saved.IsAutoLoginNeededOnNextStart));
             Assert.Equal(CIdMainConnectionState.Authenticated, manager.ConnectionState);
             // The next start of the app, a new process on the same device, signs in by itself.
-            Assert.True(new Mobile.ViewModels.Services.AutoConnect.AutoConnectService(new CIdLoginPersistenceManager(device), null, null, null, null).CanAutoConnect);
+            Assert.True(new Mobile.ViewModels.Services.AutoConnect.AutoConnectService(new CIdLoginPersistenceManager(device), null, null, null, null, null).CanAutoConnect);
             await mainThread.ExecuteAsync(manager.Disconnect);
             listener.Stop();
         }
