@@ -41,9 +41,9 @@ namespace Mobile.Droid.miriNex
         private ISaveCurrentCultureToDroidSharedPreferencesMonitor _cultureMonitor;
         private IEulaConfirmationService _eulaConfirmationService;
         private IKycProfileStatusProvider _kycProfileStatusProvider;
-        private IUsaResidentConfirmationService _usaResidentConfirmationService;
         private IDroidMemoryCleanupUIThreadService _memoryCleanupService;
         private IResolver _rootContainer;
+        private IUsaResidentConfirmationService _usaResidentConfirmationService;
 
         #endregion
 

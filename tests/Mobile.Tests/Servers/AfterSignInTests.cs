@@ -108,7 +108,7 @@ namespace Mobile.Tests.Servers
         }
 
         [Fact]
-        public void TheHeaderShowsTheUsersNameAndMiriNexIdAndTheLinkedAccounts()
+        public void TheHeaderShowsTheUsersNameAndMiriNexIdAndTheLinkedAccountsAndItsLogoTheTroubleshootingPage()
         {
             var (_, tradeApp) = SignIn("anna@example.com", "anna-pw");
             var header = tradeApp.FindViewById<NavigationHeaderView>(Resource.Id.trade_app_navigation_header);
@@ -120,6 +120,9 @@ namespace Mobile.Tests.Servers
             OnUI(() => combo.PerformClick());
             var rows = AlertRowsTests.Popup(combo).ListView;
             Assert.Equal(new[] { "5001", "5002" }, Enumerable.Range(0, rows.ChildCount).Select(i => Text(rows.GetChildAt(i), Resource.Id.linked_account_title)));
+
+            OnUI(() => header.FindViewById(Resource.Id.logo_image).PerformClick());
+            Assert.Equal("https://cbraltar3.platform.example/troubleshooting/", Context.OpenedUrls.Last());
         }
 
         [Fact]
