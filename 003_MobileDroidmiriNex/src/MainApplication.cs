@@ -38,6 +38,7 @@ namespace Mobile.Droid.miriNex
 
         private IActiveApplicationState _activeApplicationState;
         private AndroidLeakDetector _androidLeakDetector;
+        private IResolver _chartScope;
         private ISaveCurrentCultureToDroidSharedPreferencesMonitor _cultureMonitor;
         private IEulaConfirmationService _eulaConfirmationService;
         private IKycProfileStatusProvider _kycProfileStatusProvider;
@@ -127,6 +128,10 @@ namespace Mobile.Droid.miriNex
                 _eulaConfirmationService = Resolver.Instance.Resolve<IEulaConfirmationService>();
                 _kycProfileStatusProvider = Resolver.Instance.Resolve<IKycProfileStatusProvider>();
             }).Wait();
+            // The first sign-in on the main CId link begins the "Chart" scope: navigation creates the
+            // chart's sheets and panels in it from then on.
+            MainThread.TaskFactory.StartNew(() => Resolver.Instance.Resolve<ICIdMainConnectionStatusProvider>().Ready += () =>
+                _chartScope ??= Resolver.Instance = Resolver.Instance.BeginLifetimeScope(scope => scope.RegisterExports(typeof(MainApplication).Assembly, "Chart"))).Wait();
             Resolver.Instance.Resolve<IMainBootstrapperInitializationStrategy>().StartInitialization();
         }
 
