@@ -20,6 +20,11 @@ namespace Servers
 
         private readonly ServerState _state;
 
+        /// <summary>
+        /// The last quote of each symbol that the trading stand-in gave, for the alerts it crosses.
+        /// </summary>
+        private readonly Dictionary<string, (double Bid, double Ask)> _quotes = new Dictionary<string, (double Bid, double Ask)>();
+
         #endregion
 
         #region Construction
@@ -79,6 +84,8 @@ namespace Servers
                     return list;
                 case ProtoCHCtidTraderAccountListReq:
                     return NotSignedIn();
+                case ProtoCHCrudPriceAlertReq request:
+                    return link.User == null ? NotSignedIn() : AnswerPriceAlert(link, request);
                 default:
                     return AnswerProfile(link, message) ?? Refuse("UNSUPPORTED_MESSAGE", $"{message.Descriptor.Name} is not served.");
             }
@@ -247,6 +254,95 @@ namespace Servers
                 FirstName = kyc.FirstName ?? string.Empty, Surname = kyc.Surname ?? string.Empty, StreetAddress = kyc.StreetAddress ?? string.Empty,
                 City = kyc.City ?? string.Empty, Zip = kyc.Zip ?? string.Empty, Phone = kyc.Phone ?? string.Empty, Country = user.Country ?? string.Empty,
                 RegionId = kyc.RegionId, Status = Enum.Parse<ProtoKycStatus>("KycStatus" + user.KycStatus)
+            };
+        }
+
+        #endregion
+
+        #region The user's price alerts
+
+        /// <summary>
+        /// A quote from the trading stand-in: each alert on the symbol whose side's price lies between
+        /// the symbol's last quote and this one (or at this one) fires, once, and is sent to its
+        /// user's open links.
+        /// </summary>
+        public void OnQuote(string symbolName, double bid, double ask, IEnumerable<HubLink> links)
+        {
+            var fired = new List<(User User, PriceAlert Alert)>();
+            lock (_state)
+            {
+                if (_quotes.TryGetValue(symbolName, out var last))
+                {
+                    foreach (var user in _state.Users)
+                    {
+                        foreach (var alert in user.PriceAlerts.Where(a => !a.Triggered && a.SymbolName == symbolName))
+                        {
+                            var (before, now) = alert.Side == "Ask" ? (last.Ask, ask) : (last.Bid, bid);
+                            if (now == alert.Price || before < alert.Price != now < alert.Price)
+                            {
+                                alert.Triggered = true;
+                                fired.Add((user, alert));
+                            }
+                        }
+                    }
+                }
+
+                _quotes[symbolName] = (bid, ask);
+            }
+
+            foreach (var (user, alert) in fired)
+            {
+                foreach (var link in links.Where(l => l.User == user))
+                {
+                    link.Send(new ProtoCHPriceAlertUpdateEvent { PriceAlert = PriceAlert(alert) });
+                }
+            }
+        }
+
+        /// <summary>
+        /// The change is also sent to the link as the alert's update event.
+        /// </summary>
+        private IMessage AnswerPriceAlert(HubLink link, ProtoCHCrudPriceAlertReq request)
+        {
+            var alerts = link.User.PriceAlerts;
+            var given = request.PriceAlert;
+            var removed = request.Operation == ProtoPriceAlertOperation.PriceAlertOperationRemove;
+            PriceAlert alert;
+            if (request.Operation == ProtoPriceAlertOperation.PriceAlertOperationCreate)
+            {
+                alert = new PriceAlert
+                {
+                    Id = _state.Users.SelectMany(u => u.PriceAlerts).Select(a => a.Id).DefaultIfEmpty(0).Max() + 1, SymbolName = given.SymbolName,
+                    Side = given.Side == ProtoPriceAlertSide.PriceAlertSideAsk ? "Ask" : "Bid", Price = given.Price
+                };
+                alerts.Add(alert);
+            }
+            else if ((alert = alerts.FirstOrDefault(a => a.Id == given.PriceAlertId)) == null)
+            {
+                return Refuse("CH_PRICE_ALERT_NOT_FOUND", $"There is no price alert {given.PriceAlertId}.");
+            }
+            else if (removed)
+            {
+                alerts.Remove(alert);
+            }
+            else
+            {
+                alert.Price = given.Price;
+            }
+
+            link.Send(new ProtoCHPriceAlertUpdateEvent { PriceAlert = PriceAlert(alert), Removed = removed });
+            return new ProtoCHCrudPriceAlertRes();
+        }
+
+        /// <summary>
+        /// The data file names the side as the message's value without its prefix: Bid or Ask.
+        /// </summary>
+        private static ProtoCHPriceAlert PriceAlert(PriceAlert alert)
+        {
+            return new ProtoCHPriceAlert
+            {
+                PriceAlertId = alert.Id, SymbolName = alert.SymbolName, Side = Enum.Parse<ProtoPriceAlertSide>("PriceAlertSide" + alert.Side), Price = alert.Price,
+                Triggered = alert.Triggered
             };
         }
 

@@ -63,6 +63,27 @@ namespace Servers
         /// The settings sections of the app's screens for this user, by section name.
         /// </summary>
         public Dictionary<string, JsonElement> GuiSettings { get; set; } = new Dictionary<string, JsonElement>();
+
+        public List<PriceAlert> PriceAlerts { get; set; } = new List<PriceAlert>();
+    }
+
+    /// <summary>
+    /// A user's price alert on a symbol's bid or ask; it fires once.
+    /// </summary>
+    public sealed class PriceAlert
+    {
+        public long Id { get; set; }
+
+        public string SymbolName { get; set; }
+
+        /// <summary>
+        /// Bid or Ask.
+        /// </summary>
+        public string Side { get; set; }
+
+        public double Price { get; set; }
+
+        public bool Triggered { get; set; }
     }
 
     /// <summary>

@@ -5,5 +5,9 @@ namespace Mobile.ViewModels.Chart.Symbol
     /// </summary>
     public interface IThreadSafeChartSymbol
     {
+        /// <summary>
+        /// Null until the chart is opened for a symbol.
+        /// </summary>
+        string Name { get; }
     }
 }

@@ -15,7 +15,7 @@ using Mobile.ViewModels.Chart.Settings;
 namespace Mobile.Tests.Screens.Chart
 {
     /// <summary>
-    /// The app's exports in a container, with the chart settings saved in memory and the two
+    /// The app's exports in a chart scope, with the chart settings saved in memory and the two
     /// server-fed services recording what they are asked; views are inflated in a resumed activity.
     /// </summary>
     internal sealed class ChartScreen : IChartTradingLinesService, IChartPriceAlertsService
@@ -29,8 +29,11 @@ namespace Mobile.Tests.Screens.Chart
             builder.RegisterInstance(Persistence).As<IPersistenceService>();
             builder.RegisterInstance((IBuildConfiguration)DroidBuildConfiguration.Instance).As<IBuildConfiguration>();
             builder.RegisterInstance<IChartTradingLinesService>(this);
-            builder.RegisterInstance<IChartPriceAlertsService>(this);
-            Container = builder.Build();
+            Container = builder.Build().BeginLifetimeScope(chart =>
+            {
+                chart.RegisterExports(typeof(ChartSettingsPersistenceService).Assembly, "Chart");
+                chart.RegisterInstance<IChartPriceAlertsService>(this);
+            });
             Activity = ScreenHost.Resume(new Activity());
         }
 
@@ -61,6 +64,12 @@ namespace Mobile.Tests.Screens.Chart
         public Task ReversePositionAsync(long positionId) => Call($"reverse {positionId}");
 
         public Task ClosePositionAsync(long positionId) => Call($"close {positionId}");
+
+        public IReadOnlyList<ChartPriceAlert> PriceAlerts { get; } = new ChartPriceAlert[0];
+
+        public event Action PriceAlertsChanged;
+
+        public event Action<ChartPriceAlert> PriceAlertFired;
 
         public Task CreateAsync(PriceAlertSide side, decimal price) => Call($"create {side} {price}");
 

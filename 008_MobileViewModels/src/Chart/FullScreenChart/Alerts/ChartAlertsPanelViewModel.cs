@@ -1,15 +1,19 @@
+using System.Globalization;
 using Core.Binding.Core;
 using Core.Container.Attributes;
+using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Chart.PriceAlerts;
 using Mobile.ViewModels.Commands;
 
 namespace Mobile.ViewModels.Chart.FullScreenChart.Alerts
 {
     /// <summary>
-    /// Holds the message last shown; tapping the banner hides it.
+    /// Holds the message last shown; tapping the banner hides it. A price alert that fires shows
+    /// what it watched for.
     /// </summary>
-    [Export(typeof(IChartAlertsPanelViewModel))]
+    [Export("Chart", typeof(IChartAlertsPanelViewModel))]
     public sealed class ChartAlertsPanelViewModel : ViewModel, IChartAlertsPanelViewModel
     {
         #region Fields
@@ -23,10 +27,14 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Alerts
         #region Construction
 
         public ChartAlertsPanelViewModel(IMainThreadChartColorsViewModel mainThreadChartColorsViewModel,
-                                         IMobileRelayCommandFactory mobileRelayCommandFactory)
+                                         IMobileRelayCommandFactory mobileRelayCommandFactory,
+                                         IChartPriceAlertsService chartPriceAlertsService)
         {
             MainThreadChartColorsViewModel = mainThreadChartColorsViewModel;
             HideAlertCommand = mobileRelayCommandFactory.Create(() => IsVisible = false, () => true, true);
+            chartPriceAlertsService.PriceAlertFired += priceAlert => ShowAlert(string.Format(
+                priceAlert.Side == PriceAlertSide.Bid ? MobileStrings.BidReaches_0 : MobileStrings.AskReaches_0,
+                priceAlert.Price.ToString(CultureInfo.InvariantCulture)), AlertMessageIcon.Info);
         }
 
         #endregion

@@ -1,3 +1,4 @@
+using System.Linq;
 using Core.Binding.Core;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Extensions;
@@ -11,9 +12,10 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
 {
     /// <summary>
     /// The edit button opens the edit sheet and, tapped again, closes it and sends the new price
-    /// when it is above zero and differs from the alert's.
+    /// when it is above zero and differs from the alert's. The selected alert follows the server's:
+    /// it is deselected once the alert fires or is removed.
     /// </summary>
-    [Export(typeof(IChartPriceAlertsToolsPanelViewModel))]
+    [Export("Chart", typeof(IChartPriceAlertsToolsPanelViewModel))]
     public sealed class ChartPriceAlertsToolsPanelViewModel : ViewModel, IChartPriceAlertsToolsPanelViewModel
     {
         #region Fields
@@ -37,6 +39,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
                 () => _chartPriceAlertsService.CreateAsync(SelectedPriceAlert.Side, SelectedPriceAlert.Price).IgnoreResult(), IsSelected, true);
             EditCommand = mobileRelayCommandFactory.Create(ToggleEdit, IsSelected, true);
             RemoveCommand = mobileRelayCommandFactory.Create(Remove, IsSelected, true);
+            _chartPriceAlertsService.PriceAlertsChanged += OnPriceAlertsChanged;
         }
 
         #endregion
@@ -112,6 +115,15 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
             if (editSheet.Price > 0 && editSheet.Price != SelectedPriceAlert.Price)
             {
                 _chartPriceAlertsService.ModifyAsync(SelectedPriceAlert, editSheet.Price).IgnoreResult();
+            }
+        }
+
+        private void OnPriceAlertsChanged()
+        {
+            var selected = SelectedPriceAlert;
+            if (selected != null && !_chartPriceAlertsService.PriceAlerts.Contains(selected))
+            {
+                Select(_chartPriceAlertsService.PriceAlerts.FirstOrDefault(a => a.Id == selected.Id), _digits);
             }
         }
 

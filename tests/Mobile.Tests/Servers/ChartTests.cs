@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using Android.Widget;
+using Common.Domain.Async;
+using Core.Container;
+using Core.Framework.Extension.Application;
+using Mobile.Droid.miriNex;
+using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet;
+using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel;
+using Mobile.Droid.miriNex.Views.Main;
+using Mobile.Infrastructure.Server.Connection.CId;
+using Mobile.Tests.Start;
+using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Chart.FullScreenChart.Alerts;
+using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
+using Mobile.ViewModels.Chart.PriceAlerts;
+using Mobile.ViewModels.Chart.Symbol;
+using Mobile.ViewModels.Commands;
+using Mobile.ViewModels.Services.Navigation;
+using Servers;
+using Xunit;
+
+namespace Mobile.Tests.Servers
+{
+    /// <summary>
+    /// The chart's sheets and panels, opened by name in the chart scope that the sign-in begins, on
+    /// the identity stand-in started in-process.
+    /// </summary>
+    public sealed class ChartTests : IDisposable
+    {
+        private readonly CIdServer _cId;
+        private readonly Hub _hub;
+
+        public ChartTests()
+        {
+            _cId = new CIdServer(ServerState.Load(Path.Combine(AppContext.BaseDirectory, "servers.json")));
+            _hub = new Hub(0, _cId);
+            MainApplication.ProxyPort = _hub.Port;
+        }
+
+        public void Dispose()
+        {
+            Resolver.Instance.Resolve<ICIdLoginPersistenceManager>().OnAuthenticated(null);
+            _hub.Dispose();
+            MainApplication.ProxyPort = 443;
+        }
+
+        /// <summary>
+        /// Signs in on the start's form; gives the chart scope that the sign-in begins, with the
+        /// chart opened for EURUSD.
+        /// </summary>
+        private static (MainActivity, IResolver) SignIn()
+        {
+            var (activity, form) = SignInTests.StartOnTheForm();
+            var app = Resolver.Instance;
+            SignInTests.Fill(form, "anna@example.com", "anna-pw");
+            form.FindViewById<Button>(Resource.Id.loginButton).PerformClick();
+            var chart = StartTests.WaitFor(() => Resolver.Instance != app ? Resolver.Instance : null);
+            chart.Resolve<ThreadSafeChartSymbol>().Name = "EURUSD"; // the chart, not in the code yet, is opened for its symbol
+            return (activity, chart);
+        }
+
+        /// <summary>
+        /// Navigates on the main thread, as the app does, and gives the view once shown.
+        /// </summary>
+        private static T Open<T>(MainActivity activity, Action<INavigationService> navigate) where T : class
+        {
+            MainThread.TaskFactory.StartNew(() => navigate(Resolver.Instance.Resolve<INavigationService>())).Wait();
+            return StartTests.WaitFor(() => Enumerable.Range(0, activity.ContentFrame.ChildCount).Select(activity.ContentFrame.GetChildAt).OfType<T>().FirstOrDefault());
+        }
+
+        [Fact]
+        public void APriceAlertIsCreatedThenModifiedThenFires()
+        {
+            var (activity, chart) = SignIn();
+            var alerts = chart.Resolve<IChartPriceAlertsService>();
+            var banner = chart.Resolve<IChartAlertsPanelViewModel>();
+            // The chart opens the sheet from its horizontal line, with the line's price and the quotes.
+            var sheet = Open<ChartCreatePriceAlertSheetView>(activity, n => n.Push(new ChartCreatePriceAlertSheetViewModel(1.1m, 1.099m, 1.1002m, alerts,
+                chart.Resolve<IMainThreadChartColorsViewModel>(), chart.Resolve<IMobileRelayCommandFactory>())));
+            sheet.FindViewById<EditText>(Resource.Id.editText_price).Text = "1.101";
+            sheet.FindViewById<Button>(Resource.Id.button_create_bid_price_alert).PerformClick();
+            var created = StartTests.WaitFor(() => alerts.PriceAlerts.SingleOrDefault());
+            Assert.Equal((PriceAlertSide.Bid, 1.101m), (created.Side, created.Price));
+
+            var tools = Open<ChartPriceAlertsToolsPanelView>(activity, n => n.Push(typeof(IChartPriceAlertsToolsPanelViewModel)));
+            var panel = (IChartPriceAlertsToolsPanelViewModel)tools.DataContext;
+            panel.Select(created, 4); // the chart's line tapped
+            var edit = tools.FindViewById<ImageView>(Resource.Id.imageView_edit);
+            edit.PerformClick();
+            panel.EditSheetViewModel.Price = 1.102m;
+            edit.PerformClick();
+            var modified = StartTests.WaitFor(() => alerts.PriceAlerts.SingleOrDefault(a => a.Price == 1.102m));
+            Assert.Equal((created.Id, modified), (modified.Id, panel.SelectedPriceAlert));
+
+            _cId.OnQuote("EURUSD", 1.1015, 1.1017, _hub.Links); // quote: the trading stand-in calls this (issue 17)
+            _cId.OnQuote("EURUSD", 1.1025, 1.1027, _hub.Links); // quote: the trading stand-in calls this (issue 17)
+
+            Assert.Equal("Bid reaches 1.102", StartTests.WaitFor(() => banner.IsVisible ? banner.Title : null));
+            Assert.Empty(alerts.PriceAlerts);
+            Assert.Null(panel.SelectedPriceAlert);
+        }
+    }
+}
