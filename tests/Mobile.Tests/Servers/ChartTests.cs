@@ -11,13 +11,22 @@ using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Infrastructure.Server.Connection.CId;
 using Mobile.Tests.Start;
+using Common.Domain.Drawings;
+using Common.Domain.Drawings.FibonacciRetracement;
+using Common.Domain.Drawings.FibonacciRetracement.Levels;
+using Common.Domain.Geometry;
 using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Chart.Drawings.DrawingModels.Fibonacci;
+using Mobile.ViewModels.Chart.Drawings.UIThreadDrawings;
 using Mobile.ViewModels.Chart.FullScreenChart.Alerts;
+using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
+using Mobile.ViewModels.Chart.Geometry;
 using Mobile.ViewModels.Chart.PriceAlerts;
 using Mobile.ViewModels.Chart.Symbol;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
+using Mobile.Views.Panels;
 using Servers;
 using Xunit;
 
@@ -100,6 +109,36 @@ namespace Mobile.Tests.Servers
             Assert.Equal("Bid reaches 1.102", StartTests.WaitFor(() => banner.IsVisible ? banner.Title : null));
             Assert.Empty(alerts.PriceAlerts);
             Assert.Null(panel.SelectedPriceAlert);
+        }
+        [Fact]
+        public void AFibonacciRetracementChosenInTheDrawingsSheetIsPlacedThroughThePanelsTransformations()
+        {
+            var (activity, chart) = SignIn();
+            var sheet = Open<ChartDrawingsSheetView>(activity, n => n.Push(typeof(IChartDrawingsSheetViewModel)));
+            sheet.FindViewById(Resource.Id.ch_fibonacci_group).PerformClick();
+            sheet.FindViewById(Resource.Id.ch_fibonacci_retracement).PerformClick();
+            var prototype = chart.Resolve<IMainThreadDrawingRepository>().Items.OfType<IMainThreadDrawingPrototype>().Single();
+            Assert.Equal("EURUSD", prototype.Memento.SymbolName);
+
+            // The chart places it on its panel, which the panel's view lays out 600 by 400, over four
+            // hours between 1.09 and 1.11.
+            var panel = chart.Resolve<IPanelContext>();
+            panel.Bounds = new Bounds(0, 0, 600, 400);
+            panel.SetVisibleRange(new DateTime(2024, 1, 1, 8, 0, 0), new DateTime(2024, 1, 1, 12, 0, 0), 1.09, 1.11);
+            var drawing = new UIThreadFibonacciRetracement(prototype.InstanceId, default,
+                ((FibonacciRetracementMemento)prototype.Memento).Levels.Select(l => (IFibonacciLevel)new FibonacciLevel(l)).ToArray());
+            var placement = chart.Resolve<IFibonacciRetracementPlacementStrategy>();
+            var model = placement.CreatePrototype(drawing, new Bounds(0, 0, 600, 400), panel, chart.Resolve<IThreadSafeChartSymbol>());
+            placement.MovePoint(model, new PixelCoordinates(150, 300), panel);
+            placement.PlacePoint(model);
+            placement.MovePoint(model, new PixelCoordinates(450, 100), panel);
+            Assert.True(placement.PlacePoint(model));
+            chart.Resolve<IFibonacciRetracementInteractionStrategy>().UpdateDrawingPoints(model, drawing, panel);
+
+            Assert.Equal((new DateTime(2024, 1, 1, 9, 0, 0), 1.095), (drawing.StartPoint.DateTime, Math.Round(drawing.StartPoint.Price, 6)));
+            Assert.Equal((new DateTime(2024, 1, 1, 11, 0, 0), 1.105), (drawing.EndPoint.DateTime, Math.Round(drawing.EndPoint.Price, 6)));
+            var half = model.Levels.Single(l => l.Percentage == 50);
+            Assert.Equal((1.1, 200d), (Math.Round(half.Price, 6), Math.Round(half.StartPixelCoordinates.Y, 6)));
         }
     }
 }

@@ -21,6 +21,7 @@ using Mobile.Tests.Domain;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails;
+using Mobile.ViewModels.Chart.Symbol;
 using Xunit;
 
 namespace Mobile.Tests.Screens.Drawings
@@ -71,7 +72,7 @@ namespace Mobile.Tests.Screens.Drawings
         [Fact]
         public void ChoosingTheRetracementInTheSheetPlacesItWithTheDefaultLevels()
         {
-            var sheet = new ChartDrawingsSheetView(_activity) { DataContext = new ChartDrawingsSheetViewModel("EURUSD", _repository, _colors) };
+            var sheet = new ChartDrawingsSheetView(_activity) { DataContext = new ChartDrawingsSheetViewModel(new ThreadSafeChartSymbol { Name = "EURUSD" }, _repository, _colors) };
             _activity.SetContentView(sheet);
 
             sheet.FindViewById(Resource.Id.ch_fibonacci_group).PerformClick();

@@ -2,32 +2,33 @@ using Common.Domain.Drawings;
 using Core.Container.Attributes;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Chart.Colors;
+using Mobile.ViewModels.Chart.Symbol;
 using Core.Binding.Core;
 using Mobile.ViewModels.Commands;
 
 namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
 {
     /// <summary>
-    /// Each add command starts placing a drawing of its type on the chart of the symbol: the
+    /// Each add command starts placing a drawing of its type on the chart's symbol: the
     /// repository holds it as a prototype until the chart places it. The domain knows one beam for
     /// the trend line, ray and arrow line, and one pitchfork for its three kinds.
     /// </summary>
-    [Export(InstanceKind.PerDependency, typeof(IChartDrawingsSheetViewModel))]
+    [Export(InstanceKind.PerDependency, "Chart", typeof(IChartDrawingsSheetViewModel))]
     public sealed class ChartDrawingsSheetViewModel : ViewModel, IChartDrawingsSheetViewModel
     {
         #region Fields
 
         private readonly IMainThreadDrawingRepository _drawingRepository;
-        private readonly string _symbolName;
+        private readonly IThreadSafeChartSymbol _symbol;
         private SelectedDrawingGroup _selectedDrawingGroup;
 
         #endregion
 
         #region Constructors
 
-        public ChartDrawingsSheetViewModel(string symbolName, IMainThreadDrawingRepository drawingRepository, IMainThreadChartColorsViewModel mainThreadChartColorsViewModel)
+        public ChartDrawingsSheetViewModel(IThreadSafeChartSymbol symbol, IMainThreadDrawingRepository drawingRepository, IMainThreadChartColorsViewModel mainThreadChartColorsViewModel)
         {
-            _symbolName = symbolName;
+            _symbol = symbol;
             _drawingRepository = drawingRepository;
             MainThreadChartColorsViewModel = mainThreadChartColorsViewModel;
 
@@ -100,7 +101,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.Sheet
 
         private IMobileCommand Select(SelectedDrawingGroup group) => new MobileRelayCommand(() => SelectedDrawingGroup = group, null, true);
 
-        private IMobileCommand Add(DrawingType drawingType) => new MobileRelayCommand(() => _drawingRepository.AddDrawing(_symbolName, drawingType, true), null, true);
+        private IMobileCommand Add(DrawingType drawingType) => new MobileRelayCommand(() => _drawingRepository.AddDrawing(_symbol.Name, drawingType, true), null, true);
 
         #endregion
     }
