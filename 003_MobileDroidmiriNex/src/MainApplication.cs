@@ -17,6 +17,7 @@ using Mobile.Droid.miriNex.Configuration;
 using Mobile.Droid.miriNex.Infrastructure.Instrumentation.LeakDetection;
 using Mobile.Infrastructure.Application;
 using Mobile.Infrastructure.Application.Startup.Main;
+using Mobile.Infrastructure.Connection.Copy;
 using Mobile.Infrastructure.Instrumentation.IntelligenceLogging.ApplicationState;
 using Mobile.Infrastructure.Persistence;
 using Mobile.Infrastructure.PlatformSpecificSettings;
@@ -36,6 +37,8 @@ namespace Mobile.Droid.miriNex
         private IActiveApplicationState _activeApplicationState;
         private AndroidLeakDetector _androidLeakDetector;
         private ISaveCurrentCultureToDroidSharedPreferencesMonitor _cultureMonitor;
+        private IResolver _copyScope;
+        private ICIdMainConnectionStatusProvider _mainConnection;
         private IDroidMemoryCleanupUIThreadService _memoryCleanupService;
         private IResolver _rootContainer;
 
@@ -112,6 +115,12 @@ namespace Mobile.Droid.miriNex
             // Keeps the views' cached culture (their layout direction) in step with the current
             // culture; the cache is built on the UI thread.
             Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(() => _cultureMonitor = Resolver.Instance.Resolve<ISaveCurrentCultureToDroidSharedPreferencesMonitor>()).Wait();
+            // The copy app's scope follows the sign-in on the main CId link.
+            MainThread.TaskFactory.StartNew(() =>
+            {
+                _mainConnection = Resolver.Instance.Resolve<ICIdMainConnectionStatusProvider>();
+                _mainConnection.IsReadyChanged += OnMainConnectionIsReadyChanged;
+            }).Wait();
             Resolver.Instance.Resolve<IMainBootstrapperInitializationStrategy>().StartInitialization();
         }
 
@@ -125,6 +134,27 @@ namespace Mobile.Droid.miriNex
             var type = (MemoryTrimEventType)(int)level;
             MainThread.TaskFactory.StartNew(() => Resolver.Instance.Resolve<ITrimMemoryStatusService>().RegisterEvent(type));
             Resolver.Instance.Resolve<DroidMemoryUIThreadEventsSource>().OnTrimMemory(type);
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// The first sign-in begins the "Copy" scope, where navigation creates the copy screens'
+        /// view models from then on; the copy link signs in with the kept tokens while the user is
+        /// signed in. Runs on the main thread.
+        /// </summary>
+        private void OnMainConnectionIsReadyChanged()
+        {
+            if (!_mainConnection.IsReady)
+            {
+                _copyScope?.Resolve<ICopyAutoLoginService>().Suspend();
+                return;
+            }
+
+            _copyScope ??= Resolver.Instance = Resolver.Instance.BeginLifetimeScope(scope => scope.RegisterExports(typeof(MainApplication).Assembly, "Copy"));
+            _copyScope.Resolve<ICopyAutoLoginService>().Resume();
         }
 
         #endregion
