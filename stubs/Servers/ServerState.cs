@@ -21,6 +21,17 @@ namespace Servers
         /// </summary>
         public Dictionary<string, string> Tokens { get; } = new Dictionary<string, string>();
 
+        #region Copy trading
+
+        public List<StrategyProvider> StrategyProviders { get; set; } = new List<StrategyProvider>();
+
+        /// <summary>
+        /// The users' favourites, copy accounts and investments.
+        /// </summary>
+        public List<Copier> Copiers { get; set; } = new List<Copier>();
+
+        #endregion
+
         public static ServerState Load(string path)
         {
             return JsonSerializer.Deserialize<ServerState>(File.ReadAllText(path), new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
