@@ -12,7 +12,7 @@ namespace Mobile.Tests.Copy
 {
     public sealed class AddFundsAmountValidatorTests
     {
-        private sealed class Digits : ICalculatedField<int>
+        internal sealed class Digits : ICalculatedField<int>
         {
             public Digits(int value) => Value = value;
 
@@ -23,7 +23,7 @@ namespace Mobile.Tests.Copy
             }
         }
 
-        private sealed class AddFunds : IAddFundsViewModel
+        internal sealed class AddFunds : IAddFundsViewModel
         {
             public AddFunds(decimal amount, decimal? availableFunds, int? digits)
             {

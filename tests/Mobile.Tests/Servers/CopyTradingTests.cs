@@ -1,21 +1,39 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Android.Views;
 using Android.Widget;
 using AndroidX.Fragment.App;
 using Common.Domain.Async;
 using Common.Domain.CId;
+using Common.Domain.Copy.Accounts;
+using Common.Domain.Copy.Roi;
+using Common.Domain.Copy.StrategyProviders;
+using Common.Domain.Copy.StrategyProviders.Roi;
+using Common.Domain.Time;
 using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex;
+using Mobile.Droid.miriNex.Infrastructure.Dialogs;
+using Mobile.Droid.miriNex.Views.Apps.CopyApp.Followers.AccountSelector;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.StrategyProviders.List;
+using Mobile.Droid.miriNex.Views.Controls.ComboBoxes;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Infrastructure.Connection.Copy;
 using Mobile.Infrastructure.Server.Connection.CId;
+using Mobile.LocalizedStrings;
+using Mobile.Tests.Copy;
+using Mobile.Tests.Screens.History;
 using Mobile.Tests.Screens.Trade;
 using Mobile.Tests.Start;
+using Mobile.ViewModels.Apps.CopyApp.Followers.AddFunds;
+using Mobile.ViewModels.Apps.CopyApp.Followers.SelectInvestment;
+using Mobile.ViewModels.Apps.CopyApp.Followers.StartCopying.AccountSelector;
+using Mobile.ViewModels.Apps.CopyApp.RoiChart;
 using Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs;
+using Mobile.ViewModels.Instrumentation.Formatting;
 using Mobile.ViewModels.Services.Navigation;
 using Servers;
 using Xunit;
@@ -60,12 +78,14 @@ namespace Mobile.Tests.Servers
         }
 
         /// <summary>
-        /// Navigates to the view model by name, as the app does, and gives its screen once shown.
+        /// Navigates to the view model on the main thread, as the app does, and gives its screen once
+        /// shown.
         /// </summary>
-        private static T Open<T>(MainActivity activity, Type viewModelType) where T : Fragment
+        private static T Open<T>(MainActivity activity, Action<INavigationService> navigate) where T : class
         {
-            MainThread.TaskFactory.StartNew(() => Resolver.Instance.Resolve<INavigationService>().Push(viewModelType)).Wait();
-            return StartTests.WaitFor(() => activity.SupportFragmentManager.Fragments.OfType<T>().FirstOrDefault(f => f.View != null));
+            MainThread.TaskFactory.StartNew(() => navigate(Resolver.Instance.Resolve<INavigationService>())).Wait();
+            return StartTests.WaitFor(() => activity.SupportFragmentManager.Fragments.OfType<T>().FirstOrDefault(f => ((Fragment)(object)f).View != null)
+                ?? Enumerable.Range(0, activity.ContentFrame.ChildCount).Select(activity.ContentFrame.GetChildAt).OfType<T>().FirstOrDefault());
         }
 
         private static string[] Names(View list, int count) => StartTests.WaitFor(() =>
@@ -75,15 +95,65 @@ namespace Mobile.Tests.Servers
         public void AStrategyMadeAFavouriteShowsInTheFavouritesTab()
         {
             var activity = SignIn();
-            var strategies = Open<FilteredStrategyProvidersTabView>(activity, typeof(IFilteredStrategyProvidersTabViewModel)).View.FindViewById<ViewGroup>(Resource.Id.filteredStrategyProvidersListView);
+            var strategies = Open<FilteredStrategyProvidersTabView>(activity, n => n.Push(typeof(IFilteredStrategyProvidersTabViewModel))).View.FindViewById<ViewGroup>(Resource.Id.filteredStrategyProvidersListView);
             Assert.Equal(new[] { "Gold Trend", "Euro Swing", "Golden Cross" }, Names(strategies, 3));
 
             OrderScreensTests.All<ImageView>(strategies, Resource.Id.strategyProviderFavoriteImageView).First().PerformClick();
 
-            var favorites = Open<FavoriteStrategyProvidersTabView>(activity, typeof(IFavoriteStrategyProvidersTabViewModel)).View.FindViewById(Resource.Id.favoriteStrategyProvidersListView);
+            var favorites = Open<FavoriteStrategyProvidersTabView>(activity, n => n.Push(typeof(IFavoriteStrategyProvidersTabViewModel))).View.FindViewById(Resource.Id.favoriteStrategyProvidersListView);
             Assert.Equal(new[] { "Gold Trend", "Silver Breakout" }, Names(favorites, 2));
             // The provider removed the other strategy: its row is covered.
             Assert.Equal(new[] { ViewStates.Gone, ViewStates.Visible }, OrderScreensTests.All<View>(favorites, Resource.Id.strategyProviderDeletedOverlay).Select(v => v.Visibility));
+        }
+
+        [Fact]
+        public void TheAccountSelectorListsTheCopyAccountsUnderTheirBrokerAndTheDialogTheInvestments()
+        {
+            var activity = SignIn();
+            var combo = Open<CopyAccountSelectorView>(activity, n => n.Push(typeof(IAccountSelectorViewModel)))
+                .FindViewById<MaterialComboBoxWithMultipleLayouts>(Resource.Id.miriNex_CopyAccountSelectorView_AccountSelectorComboBox);
+            Assert.NotNull(StartTests.WaitFor(() => combo.FindViewById<TextView>(Resource.Id.miriNex_ParentAccountItemView_LoginTextView)?.Text == "5001" ? combo : null));
+
+            combo.PerformClick();
+
+            var rows = AlertRowsTests.Popup(combo).ListView;
+            Assert.Equal(new[] { "North", "5001", "5002" }, Enumerable.Range(0, rows.ChildCount).Select(rows.GetChildAt)
+                .Select(r => (r.FindViewById<TextView>(Resource.Id.miriNex_BrokerItemView_BrokerNameWithPlantStatusTextView) ?? r.FindViewById<TextView>(Resource.Id.miriNex_ParentAccountItemView_LoginTextView)).Text));
+
+            // The investment opened from the first of them, in the select-investment dialog.
+            var dialog = Open<SelectInvestmentDialogFragment>(activity, n => n.Push(new SelectInvestmentDialogFragmentViewModel(n, Resolver.Instance.Resolve<ICopyAccountsService>(),
+                Resolver.Instance.Resolve<IMoneyFormatter>(), _ => Task.CompletedTask)));
+            var investments = StartTests.WaitFor(() => dialog.View.FindViewById<ViewGroup>(Resource.Id.brokersList).GetChildAt(0));
+            Assert.Equal((string.Format(MobileStrings.SelectInvestment_CopyTradingAccount_0_, "7001"), "5001"),
+                (investments.FindViewById<TextView>(Resource.Id.titleTextView).Text, investments.FindViewById<TextView>(Resource.Id.accountLoginTextView).Text));
+        }
+
+        [Fact]
+        public void AStrategysRoiChartShowsTheSeriesOfItsEquity()
+        {
+            SignIn();
+            var copy = Resolver.Instance;
+            var strategy = copy.Resolve<IStrategyProvidersService>().GetStrategyProvidersAsync("Gold Trend", 0, 1, PublicCancellationToken.None).Result.Single();
+            // trading side: issue 17
+            var time = new TestTimeService { ServerUtcNow = DateTime.UtcNow, IsReady = true };
+            var chart = MainThread.TaskFactory.StartNew(() => new StrategyProviderRoiDataSource(copy.Resolve<IStrategyProviderRoiService>(), strategy, StrategyRoiPeriod.Max,
+                time, new TestClock(), copy.Resolve<ILocalTimeService>(), copy.Resolve<ISingularAsyncOperationFactory>())).Result;
+
+            // The days' equity 1000, 1100, 1045 and 1210 over the first.
+            Assert.Equal(new[] { 0, 10, 4.5, 21 }, StartTests.WaitFor(() => chart.Rois.Count == 4 ? chart.Rois.Select(r => Math.Round(r.RoiValueInPercent, 2)).ToArray() : null));
+            Assert.Equal(21, chart.PeriodRoi.RoiValueInPercent, 2);
+        }
+
+        [Fact]
+        public void AnAmountUnderTheCopyAccountsCurrencyUnitIsRefused()
+        {
+            SignIn();
+            var account = StartTests.WaitFor(() => Resolver.Instance.Resolve<ICopyAccountsService>().ParentAccounts.FirstOrDefault());
+
+            var error = Resolver.Instance.Resolve<IAddFundsAmountValidator>().Validate(
+                new AddFundsAmountValidatorTests.AddFunds(0.001m, account.Balance, account.MoneyDigits), nameof(IAddFundsViewModel.Amount));
+
+            Assert.Equal(string.Format(MobileStrings.TheAmountMustBeEqualOrGreaterThan_0_, "0.01"), error);
         }
     }
 }

@@ -28,7 +28,8 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
     /// fragment or a bindable view, which is created, bound to the view model and put in the
     /// activity's content frame. A dialog's view may be named XDialogView or XDialogFragment (for
     /// XViewModel or XPageViewModel); a dialog fragment is shown as a dialog over the screens
-    /// below it. Closing the last screen finishes the activity.
+    /// below it. A view may also be named X for XViewModel, or with its app's name before XView.
+    /// Closing the last screen finishes the activity.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(INavigationService), typeof(ITopViewModelService), typeof(ITopFragmentUIThreadService), typeof(IMainThreadMainActivityProvider), typeof(DroidNavigationService))]
     public sealed class DroidNavigationService : INavigationService, ITopViewModelService, ITopFragmentUIThreadService, IMainThreadMainActivityProvider
@@ -100,8 +101,12 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
             var dialogName = baseName.EndsWith("Page", StringComparison.Ordinal) ? baseName.Substring(0, baseName.Length - "Page".Length) : baseName;
             var viewTypes = typeof(DroidNavigationService).Assembly.GetTypes().Where(t => !t.IsAbstract
                 && (typeof(Fragment).IsAssignableFrom(t) || typeof(View).IsAssignableFrom(t)) && typeof(IMvxBindingContextOwner).IsAssignableFrom(t)).ToArray();
-            return new[] { baseName + "View", dialogName + "DialogView", dialogName + "DialogFragment" }
-                .Select(viewName => viewTypes.FirstOrDefault(t => t.Name == viewName)).FirstOrDefault(t => t != null);
+            // A view may also be named as the view model without "ViewModel" (XDialogFragment for
+            // XDialogFragmentViewModel), or with its app's name before it (CopyAccountSelectorView for
+            // AccountSelectorViewModel) when no other view ends so.
+            return new[] { baseName + "View", dialogName + "DialogView", dialogName + "DialogFragment", baseName }
+                .Select(viewName => viewTypes.FirstOrDefault(t => t.Name == viewName)).FirstOrDefault(t => t != null)
+                ?? (viewTypes.Where(t => t.Name.EndsWith(baseName + "View", StringComparison.Ordinal)).ToArray() is { Length: 1 } named ? named[0] : null);
         }
 
         /// <summary>
@@ -115,14 +120,15 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
         }
 
         /// <summary>
-        /// Creates the view (a fragment, or a bindable view in the context) and binds it to the view
-        /// model.
+        /// Creates the view (a fragment, or a bindable view in the context, with no attributes when it
+        /// takes them) and binds it to the view model.
         /// </summary>
         public static object CreateView(Type viewType, IViewModel viewModel, Context context)
         {
             var view = typeof(Fragment).IsAssignableFrom(viewType)
                 ? Activator.CreateInstance(viewType)
-                : Activator.CreateInstance(viewType, BindingFlags.Public | BindingFlags.Instance, null, new object[] { context }, null);
+                : Activator.CreateInstance(viewType, BindingFlags.Public | BindingFlags.Instance, null,
+                    viewType.GetConstructor(new[] { typeof(Context) }) != null ? new object[] { context } : new object[] { context, null }, null);
             ((IMvxBindingContextOwner)view).BindingContext.DataContext = viewModel;
             return view;
         }
