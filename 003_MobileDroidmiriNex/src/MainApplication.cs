@@ -153,7 +153,12 @@ namespace Mobile.Droid.miriNex
                 return;
             }
 
-            _copyScope ??= Resolver.Instance = Resolver.Instance.BeginLifetimeScope(scope => scope.RegisterExports(typeof(MainApplication).Assembly, "Copy"));
+            if (_copyScope == null)
+            {
+                _copyScope = Resolver.Instance.BeginLifetimeScope(scope => scope.RegisterExports(typeof(MainApplication).Assembly, "Copy"));
+                Resolver.Instance = _copyScope;
+            }
+
             _copyScope.Resolve<ICopyAutoLoginService>().Resume();
         }
 

@@ -14,7 +14,6 @@ using Common.Domain.Copy.StrategyProviders.Roi;
 using Common.Domain.Time;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Cancellation;
-using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Infrastructure.Dialogs;
 using Mobile.Droid.miriNex.Views.Apps.CopyApp.Followers.AccountSelector;
@@ -129,15 +128,15 @@ namespace Mobile.Tests.Servers
         }
 
         [Fact]
-        public void AStrategysRoiChartShowsTheSeriesOfItsEquity()
+        public async Task AStrategysRoiChartShowsTheSeriesOfItsEquity()
         {
             SignIn();
             var copy = Resolver.Instance;
-            var strategy = copy.Resolve<IStrategyProvidersService>().GetStrategyProvidersAsync("Gold Trend", 0, 1, PublicCancellationToken.None).Result.Single();
+            var strategy = (await copy.Resolve<IStrategyProvidersService>().GetStrategyProvidersAsync("Gold Trend", 0, 1, PublicCancellationToken.None)).Single();
             // trading side: issue 17
-            var time = new TestTimeService { ServerUtcNow = DateTime.UtcNow, IsReady = true };
-            var chart = MainThread.TaskFactory.StartNew(() => new StrategyProviderRoiDataSource(copy.Resolve<IStrategyProviderRoiService>(), strategy, StrategyRoiPeriod.Max,
-                time, new TestClock(), copy.Resolve<ILocalTimeService>(), copy.Resolve<ISingularAsyncOperationFactory>())).Result;
+            var (time, userTime) = (new TestTimeService { ServerUtcNow = DateTime.UtcNow, IsReady = true }, new TestClock());
+            var chart = await MainThread.TaskFactory.StartNew(() => new StrategyProviderRoiDataSource(copy.Resolve<IStrategyProviderRoiService>(), strategy, StrategyRoiPeriod.Max,
+                time, userTime, copy.Resolve<ILocalTimeService>(), copy.Resolve<ISingularAsyncOperationFactory>()));
 
             // The days' equity 1000, 1100, 1045 and 1210 over the first.
             Assert.Equal(new[] { 0, 10, 4.5, 21 }, StartTests.WaitFor(() => chart.Rois.Count == 4 ? chart.Rois.Select(r => Math.Round(r.RoiValueInPercent, 2)).ToArray() : null));
