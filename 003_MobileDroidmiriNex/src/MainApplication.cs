@@ -18,6 +18,7 @@ using Mobile.Droid.miriNex.Infrastructure.Instrumentation.LeakDetection;
 using Mobile.Infrastructure.AgreementConfirm;
 using Mobile.Infrastructure.Application;
 using Mobile.Infrastructure.Application.Startup.Main;
+using Mobile.Infrastructure.Connection.Copy;
 using Mobile.Infrastructure.Instrumentation.IntelligenceLogging.ApplicationState;
 using Mobile.Infrastructure.Persistence;
 using Mobile.Infrastructure.PlatformSpecificSettings;
@@ -39,9 +40,11 @@ namespace Mobile.Droid.miriNex
         private IActiveApplicationState _activeApplicationState;
         private AndroidLeakDetector _androidLeakDetector;
         private IResolver _chartScope;
+        private IResolver _copyScope;
         private ISaveCurrentCultureToDroidSharedPreferencesMonitor _cultureMonitor;
         private IEulaConfirmationService _eulaConfirmationService;
         private IKycProfileStatusProvider _kycProfileStatusProvider;
+        private ICIdMainConnectionStatusProvider _mainConnection;
         private IDroidMemoryCleanupUIThreadService _memoryCleanupService;
         private IResolver _rootContainer;
         private IUsaResidentConfirmationService _usaResidentConfirmationService;
@@ -128,10 +131,12 @@ namespace Mobile.Droid.miriNex
                 _eulaConfirmationService = Resolver.Instance.Resolve<IEulaConfirmationService>();
                 _kycProfileStatusProvider = Resolver.Instance.Resolve<IKycProfileStatusProvider>();
             }).Wait();
-            // The first sign-in on the main CId link begins the "Chart" scope: navigation creates the
-            // chart's sheets and panels in it from then on.
-            MainThread.TaskFactory.StartNew(() => Resolver.Instance.Resolve<ICIdMainConnectionStatusProvider>().Ready += () =>
-                _chartScope ??= Resolver.Instance = Resolver.Instance.BeginLifetimeScope(scope => scope.RegisterExports(typeof(MainApplication).Assembly, "Chart"))).Wait();
+            // The copy app's scope follows the sign-in on the main CId link.
+            MainThread.TaskFactory.StartNew(() =>
+            {
+                _mainConnection = Resolver.Instance.Resolve<ICIdMainConnectionStatusProvider>();
+                _mainConnection.IsReadyChanged += OnMainConnectionIsReadyChanged;
+            }).Wait();
             Resolver.Instance.Resolve<IMainBootstrapperInitializationStrategy>().StartInitialization();
         }
 
@@ -145,6 +150,39 @@ namespace Mobile.Droid.miriNex
             var type = (MemoryTrimEventType)(int)level;
             MainThread.TaskFactory.StartNew(() => Resolver.Instance.Resolve<ITrimMemoryStatusService>().RegisterEvent(type));
             Resolver.Instance.Resolve<DroidMemoryUIThreadEventsSource>().OnTrimMemory(type);
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// The first sign-in begins the "Copy" scope, then the "Chart" scope in it, where navigation
+        /// creates the copy screens' view models and the chart's sheets and panels from then on; the
+        /// copy link signs in with the kept tokens while the user is signed in. Runs on the main
+        /// thread.
+        /// </summary>
+        private void OnMainConnectionIsReadyChanged()
+        {
+            if (!_mainConnection.IsReady)
+            {
+                _copyScope?.Resolve<ICopyAutoLoginService>().Suspend();
+                return;
+            }
+
+            if (_copyScope == null)
+            {
+                _copyScope = Resolver.Instance.BeginLifetimeScope(scope => scope.RegisterExports(typeof(MainApplication).Assembly, "Copy"));
+                Resolver.Instance = _copyScope;
+            }
+
+            if (_chartScope == null)
+            {
+                _chartScope = Resolver.Instance.BeginLifetimeScope(scope => scope.RegisterExports(typeof(MainApplication).Assembly, "Chart"));
+                Resolver.Instance = _chartScope;
+            }
+
+            _copyScope.Resolve<ICopyAutoLoginService>().Resume();
         }
 
         #endregion

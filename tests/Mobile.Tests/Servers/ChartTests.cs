@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Android.Widget;
 using Common.Domain.Async;
+using Common.Domain.Drawings;
+using Common.Domain.Drawings.FibonacciRetracement;
+using Common.Domain.Drawings.FibonacciRetracement.Levels;
+using Common.Domain.Geometry;
 using Core.Container;
 using Core.Framework.Extension.Application;
 using Mobile.Droid.miriNex;
@@ -11,10 +16,6 @@ using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Infrastructure.Server.Connection.CId;
 using Mobile.Tests.Start;
-using Common.Domain.Drawings;
-using Common.Domain.Drawings.FibonacciRetracement;
-using Common.Domain.Drawings.FibonacciRetracement.Levels;
-using Common.Domain.Geometry;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Drawings.DrawingModels.Fibonacci;
 using Mobile.ViewModels.Chart.Drawings.UIThreadDrawings;
@@ -62,12 +63,11 @@ namespace Mobile.Tests.Servers
         private static (MainActivity, IResolver) SignIn()
         {
             var (activity, form) = SignInTests.StartOnTheForm();
-            var app = Resolver.Instance;
             SignInTests.Fill(form, "anna@example.com", "anna-pw");
             form.FindViewById<Button>(Resource.Id.loginButton).PerformClick();
-            var chart = StartTests.WaitFor(() => Resolver.Instance != app ? Resolver.Instance : null);
-            chart.Resolve<ThreadSafeChartSymbol>().Name = "EURUSD"; // the chart, not in the code yet, is opened for its symbol
-            return (activity, chart);
+            var symbol = StartTests.WaitFor(() => Resolver.Instance.Resolve<IEnumerable<ThreadSafeChartSymbol>>().SingleOrDefault());
+            symbol.Name = "EURUSD"; // the chart, not in the code yet, is opened for its symbol
+            return (activity, Resolver.Instance);
         }
 
         /// <summary>
