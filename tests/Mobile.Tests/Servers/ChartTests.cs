@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Android.Views;
 using Android.Widget;
 using Common.Domain.Async;
 using Common.Domain.Drawings;
@@ -10,7 +11,9 @@ using Common.Domain.Drawings.FibonacciRetracement.Levels;
 using Common.Domain.Geometry;
 using Core.Container;
 using Core.Framework.Extension.Application;
+using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex;
+using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Alerts;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel;
 using Mobile.Droid.miriNex.Views.Main;
@@ -71,12 +74,15 @@ namespace Mobile.Tests.Servers
         }
 
         /// <summary>
-        /// Navigates on the main thread, as the app does, and gives the view once shown.
+        /// Navigates on the main thread, as the app does, and gives the view once shown with its
+        /// bindings made.
         /// </summary>
         private static T Open<T>(MainActivity activity, Action<INavigationService> navigate) where T : class
         {
             MainThread.TaskFactory.StartNew(() => navigate(Resolver.Instance.Resolve<INavigationService>())).Wait();
-            return StartTests.WaitFor(() => Enumerable.Range(0, activity.ContentFrame.ChildCount).Select(activity.ContentFrame.GetChildAt).OfType<T>().FirstOrDefault());
+            var view = StartTests.WaitFor(() => Enumerable.Range(0, activity.ContentFrame.ChildCount).Select(activity.ContentFrame.GetChildAt).OfType<T>().FirstOrDefault());
+            Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(() => { }).Wait();
+            return view;
         }
 
         [Fact]
@@ -84,7 +90,6 @@ namespace Mobile.Tests.Servers
         {
             var (activity, chart) = SignIn();
             var alerts = chart.Resolve<IChartPriceAlertsService>();
-            var banner = chart.Resolve<IChartAlertsPanelViewModel>();
             // The chart opens the sheet from its horizontal line, with the line's price and the quotes.
             var sheet = Open<ChartCreatePriceAlertSheetView>(activity, n => n.Push(new ChartCreatePriceAlertSheetViewModel(1.1m, 1.099m, 1.1002m, alerts,
                 chart.Resolve<IMainThreadChartColorsViewModel>(), chart.Resolve<IMobileRelayCommandFactory>())));
@@ -100,13 +105,16 @@ namespace Mobile.Tests.Servers
             edit.PerformClick();
             panel.EditSheetViewModel.Price = 1.102m;
             edit.PerformClick();
-            var modified = StartTests.WaitFor(() => alerts.PriceAlerts.SingleOrDefault(a => a.Price == 1.102m));
-            Assert.Equal((created.Id, modified), (modified.Id, panel.SelectedPriceAlert));
+            // The panel's alert follows the server's.
+            var modified = StartTests.WaitFor(() => panel.SelectedPriceAlert is { Price: 1.102m } selected ? selected : null);
+            Assert.Equal((created.Id, modified), (modified.Id, alerts.PriceAlerts.Single()));
 
+            var banner = Open<ChartAlertsPanelView>(activity, n => n.Push(typeof(IChartAlertsPanelViewModel)));
             _cId.OnQuote("EURUSD", 1.1015, 1.1017, _hub.Links); // quote: the trading stand-in calls this (issue 17)
             _cId.OnQuote("EURUSD", 1.1025, 1.1027, _hub.Links); // quote: the trading stand-in calls this (issue 17)
 
-            Assert.Equal("Bid reaches 1.102", StartTests.WaitFor(() => banner.IsVisible ? banner.Title : null));
+            Assert.Equal("Bid reaches 1.102", StartTests.WaitFor(() => banner.FindViewById<TextView>(Resource.Id.TitleTextView).Text is { Length: > 0 } title
+                && banner.Visibility == ViewStates.Visible ? title : null));
             Assert.Empty(alerts.PriceAlerts);
             Assert.Null(panel.SelectedPriceAlert);
         }
