@@ -13,6 +13,7 @@ using Mobile.Droid.Infrastructure.Application;
 using Mobile.Droid.Infrastructure.MvxConfiguration;
 using Mobile.Droid.Infrastructure.Services;
 using Mobile.Droid.Infrastructure.Services.SharedPreferences;
+using Mobile.Droid.Infrastructure.Warmup;
 using Mobile.Droid.miriNex.Configuration;
 using Mobile.Droid.miriNex.Infrastructure.Instrumentation.LeakDetection;
 using Mobile.Infrastructure.AgreementConfirm;
@@ -44,6 +45,7 @@ namespace Mobile.Droid.miriNex
         private IDroidMemoryCleanupUIThreadService _memoryCleanupService;
         private IResolver _rootContainer;
         private IUsaResidentConfirmationService _usaResidentConfirmationService;
+        private WarmUpServiceManager _warmUpServiceManager;
 
         #endregion
 
@@ -127,6 +129,9 @@ namespace Mobile.Droid.miriNex
                 _eulaConfirmationService = Resolver.Instance.Resolve<IEulaConfirmationService>();
                 _kycProfileStatusProvider = Resolver.Instance.Resolve<IKycProfileStatusProvider>();
             }).Wait();
+            // The warm-up starts on the trading server's first assets and quote, so its manager (and
+            // with it the trading link) listens from the start.
+            MainThread.TaskFactory.StartNew(() => _warmUpServiceManager = Resolver.Instance.Resolve<WarmUpServiceManager>()).Wait();
             Resolver.Instance.Resolve<IMainBootstrapperInitializationStrategy>().StartInitialization();
         }
 

@@ -87,10 +87,17 @@ namespace Servers
 
         #region Methods
 
+        /// <summary>
+        /// The servers that hold resources of their own (a timer) are disposed too.
+        /// </summary>
         public void Dispose()
         {
             _stop.Cancel();
             _listener.Stop();
+            foreach (var service in _services.OfType<IDisposable>())
+            {
+                service.Dispose();
+            }
         }
 
         private async Task AcceptAsync()
@@ -176,9 +183,10 @@ namespace Servers
         public User User { get; set; }
 
         /// <summary>
-        /// Sends an answer (with its request's id) or an event (without); a closed link drops it.
+        /// Sends an answer (with its request's id) or an event (without); a closed link drops it
+        /// and gives false.
         /// </summary>
-        public void Send(IMessage message, string clientMsgId = null)
+        public bool Send(IMessage message, string clientMsgId = null)
         {
             var bytes = _mapper.ToProtoMessage(message, clientMsgId).ToByteArray();
             try
@@ -187,9 +195,12 @@ namespace Servers
                 {
                     LengthPrefixedFrames.Write(_stream, bytes);
                 }
+
+                return true;
             }
             catch (Exception e) when (e is IOException or ObjectDisposedException)
             {
+                return false;
             }
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in for the proxy hub and the servers behind it: the identity ("CId") server, with its state
+// Stand-in for the proxy hub and the servers behind it: the identity ("CId") and trading servers, with their state
 // held in memory and seeded from servers.json beside the program. It listens on 127.0.0.1 at the
 // build configuration's port, as the app dials it, and takes commands from its console:
 // confirm <e-mail> confirms the e-mail as its confirmation link would.
@@ -11,7 +11,7 @@ using Servers;
 
 var state = ServerState.Load(Path.Combine(AppContext.BaseDirectory, "servers.json"));
 var cId = new CIdServer(state);
-using var hub = new Hub(((IBuildConfiguration)DroidBuildConfiguration.Instance).CIdWebSocketPort, cId);
+using var hub = new Hub(((IBuildConfiguration)DroidBuildConfiguration.Instance).CIdWebSocketPort, cId, new TradingServer(state));
 Console.WriteLine($"Listening on 127.0.0.1:{hub.Port}");
 
 while (Console.ReadLine() is { } line)

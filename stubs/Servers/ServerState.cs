@@ -5,6 +5,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
+using System.Text.Json.Serialization;
+using Core.Connection.Protobuf.Server.Common;
 
 namespace Servers
 {
@@ -28,13 +30,31 @@ namespace Servers
 
         public static ServerState Load(string path)
         {
-            return JsonSerializer.Deserialize<ServerState>(File.ReadAllText(path), new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
+            return JsonSerializer.Deserialize<ServerState>(File.ReadAllText(path), new JsonSerializerOptions { PropertyNameCaseInsensitive = true, Converters = { new JsonStringEnumConverter() } });
         }
 
         public User FindUser(string emailOrMiriNexId)
         {
             return Users.FirstOrDefault(u => string.Equals(u.Email, emailOrMiriNexId, StringComparison.OrdinalIgnoreCase) || u.MiriNexId.ToString() == emailOrMiriNexId);
         }
+
+        #region Trading
+
+        public List<TradingAssetClass> AssetClasses { get; set; } = new List<TradingAssetClass>();
+
+        public List<string> Assets { get; set; } = new List<string>();
+
+        /// <summary>
+        /// The symbols that every account trades, each with its current quote.
+        /// </summary>
+        public List<TradingSymbol> Symbols { get; set; } = new List<TradingSymbol>();
+
+        /// <summary>
+        /// The trader accounts, by the logins that the users' linked accounts name.
+        /// </summary>
+        public List<Trader> Traders { get; set; } = new List<Trader>();
+
+        #endregion
     }
 
     public sealed class User
@@ -84,4 +104,140 @@ namespace Servers
 
         public long RegionId { get; set; }
     }
+
+    #region Trading
+
+    public sealed class TradingAssetClass
+    {
+        public int Id { get; set; }
+
+        public string Name { get; set; }
+
+        public bool TradeInLots { get; set; }
+    }
+
+    public sealed class TradingSymbol
+    {
+        public long Id { get; set; }
+
+        public string Name { get; set; }
+
+        public string Description { get; set; }
+
+        public int Digits { get; set; }
+
+        public int AssetClassId { get; set; }
+
+        public string BaseAsset { get; set; }
+
+        public string QuoteAsset { get; set; }
+
+        public double MinVolume { get; set; }
+
+        public double StepVolume { get; set; }
+
+        /// <summary>
+        /// Charged on each fill, in its asset.
+        /// </summary>
+        public double MinCommission { get; set; }
+
+        public string MinCommissionAsset { get; set; }
+
+        /// <summary>
+        /// The current bid; the ask is the bid plus the spread.
+        /// </summary>
+        public double Bid { get; set; }
+
+        public double Spread { get; set; }
+
+        public double Ask => Bid + Spread;
+    }
+
+    public sealed class Trader
+    {
+        public long Login { get; set; }
+
+        public long GroupId { get; set; }
+
+        public bool FakeSpreadBetting { get; set; }
+
+        public string DepositAsset { get; set; }
+
+        public double Balance { get; set; }
+
+        public double TotalBonus { get; set; }
+
+        public double ActiveBonus { get; set; }
+
+        public double ConvertedBonus { get; set; }
+
+        public List<string> Watchlist { get; set; } = new List<string>();
+
+        public List<TradingOrder> Orders { get; set; } = new List<TradingOrder>();
+
+        public List<TradingDeal> Deals { get; set; } = new List<TradingDeal>();
+
+        /// <summary>
+        /// One net position per symbol.
+        /// </summary>
+        public List<TradingPosition> Positions { get; set; } = new List<TradingPosition>();
+    }
+
+    public sealed class TradingOrder
+    {
+        public long Id { get; set; }
+
+        public string Symbol { get; set; }
+
+        public ProtoTradeSide Side { get; set; }
+
+        public ProtoOrderType Type { get; set; }
+
+        public double Volume { get; set; }
+
+        public double Price { get; set; }
+    }
+
+    public sealed class TradingDeal
+    {
+        public long Id { get; set; }
+
+        public long PositionId { get; set; }
+
+        public string Symbol { get; set; }
+
+        public ProtoTradeSide Side { get; set; }
+
+        public double Volume { get; set; }
+
+        public double Price { get; set; }
+
+        public ProtoPositionImpact Impact { get; set; }
+
+        public DateTime Time { get; set; }
+
+        /// <summary>
+        /// The data file dates its deals back from the start, so that they stay in the recent history.
+        /// </summary>
+        public double HoursAgo
+        {
+            set => Time = DateTime.UtcNow.AddHours(-value);
+        }
+    }
+
+    public sealed class TradingPosition
+    {
+        public long Id { get; set; }
+
+        public string Symbol { get; set; }
+
+        /// <summary>
+        /// Negative for a sell position.
+        /// </summary>
+        public double Volume { get; set; }
+
+        public double Price { get; set; }
+    }
+
+    #endregion
 }

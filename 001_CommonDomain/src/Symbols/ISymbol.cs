@@ -20,5 +20,15 @@ namespace Common.Domain.Symbols
         /// The asset of the minimum commission when <see cref="MinCommissionType"/> is Currency.
         /// </summary>
         string MinCommissionAssetName { get; }
+
+        /// <summary>
+        /// The smallest volume an order may have.
+        /// </summary>
+        decimal MinVolume { get; }
+
+        /// <summary>
+        /// An order's volume is a whole number of these.
+        /// </summary>
+        decimal StepVolume { get; }
     }
 }

@@ -40,7 +40,7 @@ namespace Mobile.Tests.Domain
     public sealed record TestAsset(string Name) : IAsset;
 
     public sealed record TestSymbol(IAsset BaseAsset, IAsset QuoteAsset, MinCommissionType MinCommissionType = MinCommissionType.Currency, string MinCommissionAssetName = null,
-        string Name = null, string Description = null, IAssetClass AssetClass = null) : ISymbol;
+        string Name = null, string Description = null, IAssetClass AssetClass = null, decimal MinVolume = 1m, decimal StepVolume = 1m) : ISymbol;
 
     public sealed class TestAssetRepository : TestReadyStatus, IAssetRepository
     {

@@ -5,11 +5,7 @@ using Android.App;
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using Common.Domain.Account;
 using Common.Domain.CId.ProfileManagement;
-using Common.Domain.Connection;
-using Common.Domain.Deals;
-using Common.Domain.Trading.Orders;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex;
@@ -21,21 +17,12 @@ using Mobile.Droid.miriNex.Views.Controls.ComboBoxes;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Droid.miriNex.Views.ProfileManagement;
 using Mobile.Infrastructure.Server.Connection.CId;
-using Mobile.Infrastructure.Server.Trading.Orders;
-using Mobile.Tests.Domain;
-using Mobile.Tests.Infrastructure.Trading;
-using Mobile.Tests.ViewModels.Trade;
 using Mobile.Tests.Screens.History;
-using Mobile.Tests.Screens.Main;
 using Mobile.Tests.Start;
-using Mobile.ViewModels.Apps.TradeApp.Bonuses;
-using Mobile.ViewModels.Apps.TradeApp.History;
-using Mobile.ViewModels.Controls.BalanceLine;
 using Mobile.ViewModels.Kyc;
 using Mobile.ViewModels.Services.Navigation;
 using Servers;
 using Xunit;
-using static Mobile.Tests.Container.ExportsResolveTests;
 
 namespace Mobile.Tests.Servers
 {
@@ -54,7 +41,7 @@ namespace Mobile.Tests.Servers
         {
             _state = ServerState.Load(Path.Combine(AppContext.BaseDirectory, "servers.json"));
             _cId = new CIdServer(_state);
-            _hub = new Hub(0, _cId);
+            _hub = new Hub(0, _cId, new TradingServer(_state));
             MainApplication.ProxyPort = _hub.Port;
         }
 
@@ -65,16 +52,6 @@ namespace Mobile.Tests.Servers
             MainApplication.ProxyPort = 443;
         }
 
-        /// <summary>
-        /// The trading link, logged in with the first linked account. // trading side: issue 17
-        /// </summary>
-        private sealed class TradingLink : TestReadyStatus, IServerConnectionStatusProvider, ITraderAccountSwitchService
-        {
-            public TradingLink() => IsReady = true;
-            public ITradingAccountInfo CurrentTraderAccount { get; private set; } = new TestAccount { TraderLogin = 5001 };
-            public void SwitchTo(long traderLogin) => CurrentTraderAccount = new TestAccount { TraderLogin = traderLogin };
-        }
-
         private static void OnUI(Action action) => Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(action).Wait();
 
         private static TFragment Shown<TFragment>(MainActivity activity) where TFragment : AndroidX.Fragment.App.Fragment =>
@@ -83,23 +60,12 @@ namespace Mobile.Tests.Servers
         private static string Text(View parent, int id) => parent.FindViewById<TextView>(id).Text;
 
         /// <summary>
-        /// Signs in on the start's form; the trade app that the sign-in opens runs over the test's
-        /// trading side, and is shown with its bindings made.
+        /// Signs in on the start's form; the trade app that the sign-in opens is shown with its
+        /// bindings made.
         /// </summary>
         private static (MainActivity, View) SignIn(string email, string password)
         {
             var (activity, form) = SignInTests.StartOnTheForm();
-            Resolver.Instance = Resolver.Instance.BeginLifetimeScope(b =>
-            {
-                var account = new BalanceLineTests.TestAccount { Balance = 900m };
-                b.RegisterInstance<IServerCommunicator>(new TestServer()); // trading side: issue 17
-                b.RegisterInstance<IDealHistoryRepository>(new HistoryTabViewTests.TestDealHistory()); // trading side: issue 17
-                b.RegisterInstance(new TradingLink()).As<IServerConnectionStatusProvider>().As<ITraderAccountSwitchService>(); // trading side: issue 17
-                b.RegisterInstance<IBalanceInUsdSource>(account); // trading side: issue 17
-                b.RegisterInstance<IBonusesSource>(account); // trading side: issue 17
-                b.RegisterSingleInstance<OrderService, IOrderService>(); // trading side: issue 17 (made again over the test's)
-                b.RegisterSingleInstanceAsSelf<MainHistoryTabViewModel>(); // trading side: issue 17 (made again over the test's)
-            });
             SignInTests.Fill(form, email, password);
             form.FindViewById<Button>(Resource.Id.loginButton).PerformClick();
             var tradeApp = Shown<TradeAppView>(activity);

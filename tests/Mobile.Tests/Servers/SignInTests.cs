@@ -5,6 +5,7 @@ using Android.Widget;
 using Common.Domain.Connection;
 using Core.Framework.Extension.Application;
 using Mobile.Droid.miriNex;
+using Mobile.Droid.miriNex.Views.Apps.TradeApp.TradeTabs;
 using Mobile.Droid.miriNex.Views.CId.Solsato;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Infrastructure.Bootstrapper;
@@ -62,7 +63,7 @@ namespace Mobile.Tests.Servers
         [Fact]
         public void ThePasswordSignInKeptWithKeepMeLoggedInOpensTheAppAndTheNextStartSignsInByItself()
         {
-            var (_, form) = StartOnTheForm();
+            var (activity, form) = StartOnTheForm();
             Fill(form, "anna@example.com", "anna-pw");
             Tap(Tap(form, Resource.Id.keepMeLoggedInCheckBox), Resource.Id.loginButton);
 
@@ -71,6 +72,7 @@ namespace Mobile.Tests.Servers
             Assert.Equal(1001L, main.LoggedInUser.UserId);
             var kept = Resolver.Instance.Resolve<ICIdLoginPersistenceManager>().LastAuthentication;
             Assert.True(kept.IsAutoLoginNeededOnNextStart);
+            Assert.NotNull(StartTests.WaitFor(() => activity.SupportFragmentManager.Fragments.OfType<TradeAppView>().FirstOrDefault()));
 
             // The next start signs in with the kept tokens, and keeps the new ones it is given.
             var (next, _) = StartTests.Start();

@@ -9,8 +9,10 @@ using Common.Domain.Trading.Orders;
 using Core.Connection.Protobuf.Server.Common;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
+using Core.Framework.Extension.Threading;
 using Mobile.Infrastructure.Server.Trading.MessageBuilding;
 using Mobile.LocalizedStrings;
+using Mobile.ViewModels.Notifications;
 using Mobile.ViewModels.Services.Dialogs;
 
 namespace Mobile.Infrastructure.Server.Trading.Orders
@@ -23,11 +25,16 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
     {
         private readonly IServerCommunicator _communicator;
         private readonly IDialogService _dialogService;
+        private readonly Lazy<INotificationPanelViewModel> _notificationPanel;
+        private readonly IUIThreadDispatcher _uiThreadDispatcher;
 
-        public OrderService(IServerCommunicator communicator, IDialogService dialogService)
+        public OrderService(IServerCommunicator communicator, IDialogService dialogService, Lazy<INotificationPanelViewModel> notificationPanel,
+            IUIThreadDispatcher uiThreadDispatcher)
         {
             _communicator = communicator;
             _dialogService = dialogService;
+            _notificationPanel = notificationPanel;
+            _uiThreadDispatcher = uiThreadDispatcher;
         }
 
         public IServerRequest CancelOrder(long orderId)
@@ -110,8 +117,8 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
         }
 
         /// <summary>
-        /// Tells the user the refusal of the request, in the command's words; an accepted request
-        /// is not told.
+        /// Tells the user the refusal of the request, in the command's words, as a failed trading
+        /// result in the notification panel; an accepted request is not told.
         /// </summary>
         private void ShowRefusal(IServerRequest request, TradeCommand command, Func<string> errorMessage)
         {
@@ -119,7 +126,8 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
             {
                 if (command.TryReadRefusal(answer))
                 {
-                    _dialogService.ShowMessageBoxAsync(MobileStrings.Error, errorMessage(), MobileStrings.OK, new PrivateCancellationToken());
+                    var notification = new NotificationViewModel(MobileStrings.Error, errorMessage());
+                    _uiThreadDispatcher.ExecuteAsync(() => _notificationPanel.Value.ShowTradingResult(notification, false));
                 }
             };
         }

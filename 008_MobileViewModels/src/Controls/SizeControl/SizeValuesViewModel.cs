@@ -1,5 +1,6 @@
-using System;
 using System.Collections.Generic;
+using System.Linq;
+using Common.Domain.Symbols;
 using Common.Domain.ValueSources;
 using Core.Container.Attributes;
 using Mobile.LocalizedStrings;
@@ -9,16 +10,28 @@ using Mobile.ViewModels.ValueSources.Threading;
 namespace Mobile.ViewModels.Controls.SizeControl
 {
     /// <summary>
-    /// The size typed into an order ticket. A size below one unit is reported under
-    /// <c>nameof(Value)</c>. The symbol's preset sizes come with its volume rules from the trading
-    /// server, which this build does not receive yet, so none are offered.
+    /// The size typed into an order ticket, under the symbol's volume rules: a size below its
+    /// minimum volume is reported under <c>nameof(Value)</c>. The presets are one, ten, a hundred
+    /// ... volume steps; those below the minimum volume are offered disabled. Without a symbol the
+    /// rules are one unit at least, in whole units.
     /// </summary>
     [Export(typeof(ISizeValuesViewModel))]
     public sealed class SizeValuesViewModel : ViewModel, ISizeValuesViewModel
     {
-        private const decimal MinVolume = 1m;
+        private const int PresetsCount = 5;
 
+        private readonly decimal _minVolume;
         private decimal? _value;
+
+        public SizeValuesViewModel(ISymbol symbol = null)
+        {
+            _minVolume = symbol?.MinVolume ?? 1m;
+            var step = symbol?.StepVolume ?? 1m;
+            IReadOnlyList<IPredefinedSizeValueViewModel> presets = Enumerable.Range(0, PresetsCount)
+                .Select(power => new PredefinedSizeValueViewModel(step * (decimal)System.Math.Pow(10, power), _minVolume)).ToArray();
+            PredefinedValues = new ThreadSafeValueSourceViewModel<IReadOnlyList<IPredefinedSizeValueViewModel>>(
+                new ConstantValueSource<IReadOnlyList<IPredefinedSizeValueViewModel>>(presets));
+        }
 
         #region Properties
 
@@ -32,17 +45,28 @@ namespace Mobile.ViewModels.Controls.SizeControl
                     return;
                 }
 
-                Errors[nameof(Value)] = value < MinVolume ? string.Format(MobileStrings.TheAmountMustBeEqualOrGreaterThan_0_, MinVolume) : null;
+                Errors[nameof(Value)] = value < _minVolume ? string.Format(MobileStrings.TheAmountMustBeEqualOrGreaterThan_0_, _minVolume) : null;
                 RaisePropertyChanged(nameof(Errors));
             }
         }
 
         public IDictionary<string, string> Errors { get; } = new Dictionary<string, string> { { nameof(Value), null } };
 
-        public IThreadSafeValueSourceViewModel<IReadOnlyList<IPredefinedSizeValueViewModel>> PredefinedValues { get; } =
-            new ThreadSafeValueSourceViewModel<IReadOnlyList<IPredefinedSizeValueViewModel>>(
-                new ConstantValueSource<IReadOnlyList<IPredefinedSizeValueViewModel>>(Array.Empty<IPredefinedSizeValueViewModel>()));
+        public IThreadSafeValueSourceViewModel<IReadOnlyList<IPredefinedSizeValueViewModel>> PredefinedValues { get; }
 
         #endregion
+
+        private sealed class PredefinedSizeValueViewModel : IPredefinedSizeValueViewModel
+        {
+            public PredefinedSizeValueViewModel(decimal value, decimal minVolume)
+            {
+                DisplayValue = value;
+                IsDisabled = value < minVolume;
+            }
+
+            public decimal DisplayValue { get; }
+
+            public bool IsDisabled { get; }
+        }
     }
 }

@@ -14,7 +14,8 @@ namespace Common.Connection.Connection.PipelineManagement
 {
     /// <summary>
     /// Numbers the requests it sends and completes each with the message that carries its number
-    /// back. A failure or a disconnect completes the waiting requests with an exception.
+    /// back. A failure or a disconnect completes the waiting requests with an exception. Requests
+    /// may be sent from any thread; the pipeline's messages come on the main thread.
     /// </summary>
     public sealed class PipelineManager : IPipelineManager
     {
@@ -52,8 +53,13 @@ namespace Common.Connection.Connection.PipelineManagement
 
         public IServerRequest SendRequest(object request)
         {
-            var serverRequest = new ServerRequest((++_lastClientMessageId).ToString());
-            _pendingRequests.Add(serverRequest.ClientMessageId, serverRequest);
+            ServerRequest serverRequest;
+            lock (_pendingRequests)
+            {
+                serverRequest = new ServerRequest((++_lastClientMessageId).ToString());
+                _pendingRequests.Add(serverRequest.ClientMessageId, serverRequest);
+            }
+
             _pipeline.SendOutboundStream(new SendRequestMessage(request, serverRequest.ClientMessageId));
             return serverRequest;
         }
@@ -77,7 +83,16 @@ namespace Common.Connection.Connection.PipelineManagement
 
         private void OnMessageReceived(ReceivedResponseOrEventPipelineMessage message)
         {
-            if (message.CmdId != null && _pendingRequests.Remove(message.CmdId, out var serverRequest))
+            ServerRequest serverRequest = null;
+            lock (_pendingRequests)
+            {
+                if (message.CmdId != null)
+                {
+                    _pendingRequests.Remove(message.CmdId, out serverRequest);
+                }
+            }
+
+            if (serverRequest != null)
             {
                 serverRequest.SetResult(message.ResponseOrEvent, null);
             }
@@ -87,8 +102,13 @@ namespace Common.Connection.Connection.PipelineManagement
 
         private void FailPendingRequests(Exception exception)
         {
-            var pendingRequests = _pendingRequests.Values.ToArray();
-            _pendingRequests.Clear();
+            ServerRequest[] pendingRequests;
+            lock (_pendingRequests)
+            {
+                pendingRequests = _pendingRequests.Values.ToArray();
+                _pendingRequests.Clear();
+            }
+
             foreach (var serverRequest in pendingRequests)
             {
                 serverRequest.SetResult(null, exception);

@@ -231,7 +231,8 @@ namespace Mobile.Tests.Droid.Infrastructure
             _values["IsReady"] = _values["IsWarmupNeeded"] = true;
             (_values["Current"], _values["Symbols"]) = (Fed(typeof(IWatchlist)), new[] { "EURUSD", "GBPUSD" });
             _values["InitializeAsync"] = _values["Initialization"] = Task.CompletedTask;
-            using var container = Build(typeof(ISymbolOverviewViewModel));
+            using var container = Build(typeof(ISymbolOverviewViewModel), typeof(ICreateOrderViewModel), typeof(Mobile.Infrastructure.Server.Symbol.Quotes.ISpotQuoteReceiveClient),
+                typeof(Mobile.Infrastructure.Server.Symbol.IAssetLoader), typeof(ICurrentWatchlistRepository));
             container.Resolve<WarmUpServiceManager>();
             var initialized = container.Resolve<IDelayedInitializationProvider>().Initialized;
 

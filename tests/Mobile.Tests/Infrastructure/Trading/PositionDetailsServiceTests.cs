@@ -36,6 +36,10 @@ namespace Mobile.Tests.Infrastructure.Trading
                 Sent = request;
                 return Request;
             }
+
+            public void RegisterCallback<TResponse>(System.Action<TResponse, string> callback)
+            {
+            }
         }
 
         [Fact]

@@ -32,6 +32,10 @@ namespace Mobile.Tests.Infrastructure.Trading
             return new AnsweredRequest(Answer(request));
         }
 
+        public void RegisterCallback<TResponse>(Action<TResponse, string> callback)
+        {
+        }
+
         private sealed class AnsweredRequest : IServerRequest
         {
             private readonly OperationResultArgs _answer;

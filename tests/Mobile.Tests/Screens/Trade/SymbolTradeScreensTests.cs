@@ -60,9 +60,9 @@ namespace Mobile.Tests.Screens.Trade
         }
 
         [Fact]
-        public void BuyingAfterConfirmationSendsTheMarketOrderAndTellsOfItsRefusal()
+        public void BuyingAfterConfirmationSendsTheMarketOrder()
         {
-            var server = new TestServer { Answer = _ => new OperationResultArgs(new ProtoOrderErrorEvent { ErrorCode = ProtoErrorCode.NoMoney }, null) };
+            var server = new TestServer();
             var dialogs = new TestDialogs { Answer = true };
             using var resolver = TestContainer.Build(server, dialogs, new LtrCulture());
             var size = new SizeValuesViewModel();
@@ -78,7 +78,6 @@ namespace Mobile.Tests.Screens.Trade
             buy.FindViewById<Button>(Resource.Id.tradeButton).PerformClick();
             var order = Assert.IsType<ProtoNewOrderReq>(Assert.Single(server.Sent));
             Assert.Equal(("EURUSD", ProtoTradeSide.Buy, ProtoOrderType.Market, 1000d), (order.SymbolName, order.TradeSide, order.OrderType, order.Volume));
-            Assert.Contains("insufficient funds", dialogs.Shown[1].Item2, StringComparison.OrdinalIgnoreCase);
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using Core.Framework.Extension.Cancellation;
 using Mobile.Infrastructure.Server.Symbol.Quotes;
 using Mobile.ViewModels.Apps.TradeApp.History;
 using Mobile.ViewModels.Apps.TradeApp.Orders;
+using Mobile.ViewModels.Apps.TradeApp.Orders.CreateOrder;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Base.Tabs;
 using Mobile.ViewModels.Instrumentation.Collections;
@@ -18,10 +19,10 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
     /// <summary>
     /// One symbol's screen: its trade panel over its orders and history tabs. Once shown it
     /// subscribes to the symbol's quotes and hands each one to the panel; in warm-up mode it only
-    /// builds its parts.
+    /// builds its parts. It is the app's order-entry screen too: its trade panel places the orders.
     /// </summary>
-    [Export(InstanceKind.PerDependency, typeof(ISymbolOverviewViewModel))]
-    public sealed class SymbolOverviewViewModel : ViewModel, ISymbolOverviewViewModel
+    [Export(InstanceKind.PerDependency, typeof(ISymbolOverviewViewModel), typeof(ICreateOrderViewModel))]
+    public sealed class SymbolOverviewViewModel : ViewModel, ISymbolOverviewViewModel, ICreateOrderViewModel
     {
         #region Fields
 
@@ -89,6 +90,14 @@ namespace Mobile.ViewModels.Apps.TradeApp.SymbolOverview
 
             _initialization.TrySetResult(true);
             return Initialization;
+        }
+
+        /// <summary>
+        /// The order-entry screen's parameters name no symbol: its parts are built for none.
+        /// </summary>
+        Task ICreateOrderViewModel.InitializeAsync(CreateOrderViewModelParameters parameters)
+        {
+            return InitializeAsync(new SymbolOverviewViewModelParameters { IsWarmUpMode = parameters.IsWarmupMode });
         }
 
         public void Dispose()
