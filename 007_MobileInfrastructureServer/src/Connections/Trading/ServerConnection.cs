@@ -37,6 +37,7 @@ namespace Mobile.Infrastructure.Server.Connections.Trading
         private readonly ILinkedAccountsRepository _linkedAccountsRepository;
         private readonly ILogger _logger;
         private readonly ICIdLoginPersistenceManager _loginPersistenceManager;
+        private readonly IMainThreadDispatcher _mainThreadDispatcher;
         private readonly IPipelineManager _pipelineManager;
         private readonly IProxyListsBuildConfiguration _proxyListsBuildConfiguration;
         private readonly IResponsePublisher _responsePublisher;
@@ -48,7 +49,7 @@ namespace Mobile.Infrastructure.Server.Connections.Trading
 
         public ServerConnection(IServerProxyLatencyMeasurePipelineFactory pipelineFactory, IFactory<IFinalInboundHandler> finalInboundHandlerFactory,
             IResponsePublisher responsePublisher, IBuildConfiguration buildConfiguration, IProxyListsBuildConfiguration proxyListsBuildConfiguration,
-            ICIdLoginPersistenceManager loginPersistenceManager, ILinkedAccountsRepository linkedAccountsRepository)
+            ICIdLoginPersistenceManager loginPersistenceManager, ILinkedAccountsRepository linkedAccountsRepository, IMainThreadDispatcher mainThreadDispatcher)
             : base(ThreadKind.Main)
         {
             var loggerFactory = LoggerFactory.GetLoggerFactory("Server");
@@ -59,6 +60,7 @@ namespace Mobile.Infrastructure.Server.Connections.Trading
             _proxyListsBuildConfiguration = proxyListsBuildConfiguration;
             _loginPersistenceManager = loginPersistenceManager;
             _linkedAccountsRepository = linkedAccountsRepository;
+            _mainThreadDispatcher = mainThreadDispatcher;
 
             _pipelineManager.Connected += OnConnected;
             _pipelineManager.Disconnected += OnDisconnected;
@@ -97,14 +99,18 @@ namespace Mobile.Infrastructure.Server.Connections.Trading
         }
 
         /// <summary>
-        /// Drops the link of the account before, even when it is the same account.
+        /// Drops the link of the account before, even when it is the same account; on the main
+        /// thread, whichever thread asks.
         /// </summary>
         public void SwitchTo(long traderLogin)
         {
-            _traderLogin = traderLogin;
-            _pipelineManager.Disconnect(DisconnectReason.UserAction);
-            var proxy = _proxyListsBuildConfiguration.NewBPAConfiguration.Proxies.First();
-            _pipelineManager.Connect(new ConnectToEndPointMessage(ConnectionEndPoint.FromProxy(proxy, _buildConfiguration.ServerWebSocketPort)));
+            _mainThreadDispatcher.ExecuteAsync(() =>
+            {
+                _traderLogin = traderLogin;
+                _pipelineManager.Disconnect(DisconnectReason.UserAction);
+                var proxy = _proxyListsBuildConfiguration.NewBPAConfiguration.Proxies.First();
+                _pipelineManager.Connect(new ConnectToEndPointMessage(ConnectionEndPoint.FromProxy(proxy, _buildConfiguration.ServerWebSocketPort)));
+            });
         }
 
         /// <summary>
