@@ -78,6 +78,9 @@ namespace Mobile.Infrastructure.Server.Connections.Trading
         /// </summary>
         public ITradingAccountInfo CurrentTraderAccount { get; private set; }
 
+        // As the registered ITradingAccountInfo, the connection is the current account, whichever
+        // it is: the services made once read it as it is now.
+
         public bool IsFakeSpreadBetting => CurrentTraderAccount?.IsFakeSpreadBetting == true;
 
         public long TraderLogin => CurrentTraderAccount?.TraderLogin ?? 0;
