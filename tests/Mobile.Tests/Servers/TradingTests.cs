@@ -180,8 +180,6 @@ namespace Mobile.Tests.Servers
             OnUI(() => Resolver.Instance.Resolve<INavigationService>().Push(typeof(IFindAndAddSymbolTreeViewModel)));
             var findAndAdd = Shown<FindAndAddSymbolTreeView>(activity);
             OnUI(() => findAndAdd.FindViewById<DecoratedEditText>(Resource.Id.find_and_add_symbol_tree_filter_edit).Text = "pound");
-            System.Threading.Thread.Sleep(3000);
-            foreach (var f in activity.SupportFragmentManager.Fragments) System.IO.File.AppendAllText("/tmp/w17/dbg.txt", f.GetType().Name + " view=" + (f.View != null) + " " + (f.View == null ? "" : string.Join(",", Texts(f.View, Resource.Id.order_price))) + "\n");
             var row = StartTests.WaitFor(() => findAndAdd.FindViewById(Resource.Id.symbols_list_decorated_recycler_view) is ViewGroup list && list.ChildCount > 0 ? list.GetChildAt(0) : null);
             OnUI(() => row.FindViewById<View>(Resource.Id.symbol_navigate_checkbox_click_area).PerformClick());
             var apply = StartTests.WaitFor(() => findAndAdd.FindViewById<View>(Resource.Id.find_and_add_symbol_tree_save_button) is { Enabled: true } button ? button : null);
