@@ -50,7 +50,7 @@ namespace Mobile.Tests.Servers
         public CopyTradingTests()
         {
             var state = ServerState.Load(Path.Combine(AppContext.BaseDirectory, "servers.json"));
-            _hub = new Hub(0, new CIdServer(state), new CopyServer(state));
+            _hub = new Hub(0, new CIdServer(state), new CopyServer(state), new TradingServer(state));
             MainApplication.ProxyPort = _hub.Port;
         }
 
@@ -133,10 +133,8 @@ namespace Mobile.Tests.Servers
             SignIn();
             var copy = Resolver.Instance;
             var strategy = (await copy.Resolve<IStrategyProvidersService>().GetStrategyProvidersAsync("Gold Trend", 0, 1, PublicCancellationToken.None)).Single();
-            // trading side: issue 17
-            var (time, userTime) = (new TestTimeService { ServerUtcNow = DateTime.UtcNow, IsReady = true }, new TestClock());
             var chart = await MainThread.TaskFactory.StartNew(() => new StrategyProviderRoiDataSource(copy.Resolve<IStrategyProviderRoiService>(), strategy, StrategyRoiPeriod.Max,
-                time, userTime, copy.Resolve<ILocalTimeService>(), copy.Resolve<ISingularAsyncOperationFactory>()));
+                copy.Resolve<ITimeService>(), copy.Resolve<IUserTimeService>(), copy.Resolve<ILocalTimeService>(), copy.Resolve<ISingularAsyncOperationFactory>()));
 
             // The days' equity 1000, 1100, 1045 and 1210 over the first.
             Assert.Equal(new[] { 0, 10, 4.5, 21 }, StartTests.WaitFor(() => chart.Rois.Count == 4 ? chart.Rois.Select(r => Math.Round(r.RoiValueInPercent, 2)).ToArray() : null));
