@@ -12,7 +12,10 @@ using Servers;
 
 var state = ServerState.Load(Path.Combine(AppContext.BaseDirectory, "servers.json"));
 var cId = new CIdServer(state);
-using var hub = new Hub(((IBuildConfiguration)DroidBuildConfiguration.Instance).CIdWebSocketPort, cId, new TradingServer(state), new CopyServer(state));
+var trading = new TradingServer(state);
+using var hub = new Hub(((IBuildConfiguration)DroidBuildConfiguration.Instance).CIdWebSocketPort, cId, trading, new CopyServer(state));
+// The trading part's quotes fire the identity part's price alerts.
+trading.Quoted += (name, bid, ask) => cId.OnQuote(name, bid, ask, hub.Links);
 Console.WriteLine($"Listening on 127.0.0.1:{hub.Port}");
 
 while (Console.ReadLine() is { } line)

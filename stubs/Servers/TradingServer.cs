@@ -46,6 +46,11 @@ namespace Servers
 
         public IProtobufTypesMapModule Map { get; } = new ServerMessagesMapModule();
 
+        /// <summary>
+        /// Each quote that a tick computes: the symbol's name, bid and ask.
+        /// </summary>
+        public event Action<string, double, double> Quoted;
+
         public void Handle(HubLink link, IMessage message, string clientMsgId)
         {
             lock (_state)
@@ -108,6 +113,32 @@ namespace Servers
                     return new ProtoUnsubscribeSpotsRes();
                 case ProtoNewOrderReq request:
                     return PlaceOrder(trader, request);
+                case ProtoPositionListReq:
+                    var positions = new ProtoPositionListRes();
+                    positions.Position.AddRange(trader.Positions.Select(p => new ProtoPosition
+                    {
+                        PositionId = p.Id, SymbolName = p.Symbol, TradeSide = p.Volume > 0 ? ProtoTradeSide.Buy : ProtoTradeSide.Sell, Volume = Math.Abs(p.Volume), Price = p.Price
+                    }));
+                    return positions;
+                case ProtoClosePositionReq request:
+                    var position = trader.Positions.FirstOrDefault(p => p.Id == request.PositionId);
+                    if (position == null)
+                    {
+                        return Refuse("POSITION_NOT_FOUND", $"There is no open position {request.PositionId}.");
+                    }
+
+                    var volume = request.Volume == 0 ? Math.Abs(position.Volume) : Math.Min(request.Volume, Math.Abs(position.Volume));
+                    if (RefuseVolume(Symbol(position.Symbol), volume) is { } wrong)
+                    {
+                        return wrong;
+                    }
+
+                    var close = Fill(trader, new TradingOrder
+                    {
+                        Id = ++_lastId, Symbol = position.Symbol, Side = position.Volume > 0 ? ProtoTradeSide.Sell : ProtoTradeSide.Buy, Type = ProtoOrderType.Market, Volume = volume
+                    });
+                    SendToTrader(trader, new ProtoTraderUpdateEvent { Trader = ToProto(trader) });
+                    return close;
                 case ProtoCancelOrderReq request:
                     var cancelled = trader.Orders.FirstOrDefault(o => o.Id == request.OrderId);
                     if (cancelled == null)
@@ -258,6 +289,7 @@ namespace Servers
                 foreach (var symbol in _state.Symbols)
                 {
                     symbol.Bid = Math.Round(symbol.Bid + _random.Next(-3, 4) * Math.Pow(10, -symbol.Digits), symbol.Digits);
+                    Quoted?.Invoke(symbol.Name, symbol.Bid, symbol.Ask);
                 }
 
                 foreach (var (link, session) in _sessions.ToArray())

@@ -4,11 +4,15 @@ using System.IO;
 using System.Linq;
 using Android.Views;
 using Android.Widget;
+using Common.Domain.Application.Ready;
 using Common.Domain.Async;
+using Common.Domain.Deals;
 using Common.Domain.Drawings;
 using Common.Domain.Drawings.FibonacciRetracement;
 using Common.Domain.Drawings.FibonacciRetracement.Levels;
 using Common.Domain.Geometry;
+using Common.Domain.Traders;
+using Common.Domain.Trading.Orders;
 using Core.Container;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Threading;
@@ -42,19 +46,24 @@ namespace Mobile.Tests.Servers
     /// </summary>
     public sealed class ChartTests : IDisposable
     {
+        private readonly ServerState _state = ServerState.Load(Path.Combine(AppContext.BaseDirectory, "servers.json"));
         private readonly CIdServer _cId;
+        private readonly TradingServer _trading;
         private readonly Hub _hub;
 
         public ChartTests()
         {
-            _cId = new CIdServer(ServerState.Load(Path.Combine(AppContext.BaseDirectory, "servers.json")));
-            _hub = new Hub(0, _cId);
+            _cId = new CIdServer(_state);
+            _trading = new TradingServer(_state);
+            _hub = new Hub(0, _cId, _trading);
+            _trading.Quoted += (name, bid, ask) => _cId.OnQuote(name, bid, ask, _hub.Links);
             MainApplication.ProxyPort = _hub.Port;
         }
 
         public void Dispose()
         {
             Resolver.Instance.Resolve<ICIdLoginPersistenceManager>().OnAuthenticated(null);
+            _trading.Dispose();
             _hub.Dispose();
             MainApplication.ProxyPort = 443;
         }
@@ -110,14 +119,36 @@ namespace Mobile.Tests.Servers
             Assert.Equal((created.Id, modified), (modified.Id, alerts.PriceAlerts.Single()));
 
             var banner = Open<ChartAlertsPanelView>(activity, n => n.Push(typeof(IChartAlertsPanelViewModel)));
-            _cId.OnQuote("EURUSD", 1.1015, 1.1017, _hub.Links); // quote: the trading stand-in calls this (issue 17)
-            _cId.OnQuote("EURUSD", 1.1025, 1.1027, _hub.Links); // quote: the trading stand-in calls this (issue 17)
+            // The stand-in's own quotes walk from 1.085 and would take long to reach the alert.
+            _cId.OnQuote("EURUSD", 1.1015, 1.1017, _hub.Links);
+            _cId.OnQuote("EURUSD", 1.1025, 1.1027, _hub.Links);
 
             Assert.Equal("Bid reaches 1.102", StartTests.WaitFor(() => banner.FindViewById<TextView>(Resource.Id.TitleTextView).Text is { Length: > 0 } title
                 && banner.Visibility == ViewStates.Visible ? title : null));
             Assert.Empty(alerts.PriceAlerts);
             Assert.Null(panel.SelectedPriceAlert);
         }
+        [Fact]
+        public void APositionOpenedByAMarketOrderIsClosedFromThePositionToolsPanel()
+        {
+            var (activity, chart) = SignIn();
+            var history = Resolver.Instance.Resolve<IDealHistoryRepository>();
+            StartTests.WaitFor(() => ((IReadyStatusProvider)history).IsReady ? history : null);
+            MainThread.TaskFactory.StartNew(() => chart.Resolve<IOrderService>().SendMarketOrder("EURUSD", TradeSide.Buy, 10000)).Wait();
+            var position = StartTests.WaitFor(() => { lock (_state) { return _state.Traders.Single(t => t.Login == 5001).Positions.SingleOrDefault(); } });
+
+            var tools = Open<ChartPositionToolsPanelView>(activity, n => n.Push(typeof(IChartPositionToolsPanelViewModel)));
+            ((IChartPositionToolsPanelViewModel)tools.DataContext).PositionId = position.Id; // the chart's line tapped
+            tools.FindViewById<ImageView>(Resource.Id.imageView_close).PerformClick();
+
+            var closed = StartTests.WaitFor(() => history.Deals.SingleOrDefault(d => d.PositionId == position.Id && d.PositionImpact == PositionImpact.Close));
+            Assert.Equal((TradeSide.Sell, 10000m), (closed.TradeSide, closed.Volume));
+            lock (_state)
+            {
+                Assert.Empty(_state.Traders.Single(t => t.Login == 5001).Positions);
+            }
+        }
+
         [Fact]
         public void AFibonacciRetracementChosenInTheDrawingsSheetIsPlacedThroughThePanelsTransformations()
         {

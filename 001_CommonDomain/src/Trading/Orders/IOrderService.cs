@@ -31,5 +31,10 @@ namespace Common.Domain.Trading.Orders
         /// user.
         /// </summary>
         IServerRequest SendPendingOrder(string symbolName, TradeSide tradeSide, OrderType orderType, decimal volume, decimal price);
+
+        /// <summary>
+        /// Closes the whole position at the market price; a refusal is told to the user.
+        /// </summary>
+        IServerRequest ClosePosition(long positionId, string symbolName, decimal volume);
     }
 }

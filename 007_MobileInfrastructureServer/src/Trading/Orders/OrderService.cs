@@ -116,6 +116,14 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
             return request;
         }
 
+        public IServerRequest ClosePosition(long positionId, string symbolName, decimal volume)
+        {
+            var request = _communicator.SendRequest(new ProtoClosePositionReq { PositionId = positionId, Volume = (double)volume });
+            var command = new ClosePositionCommand(symbolName, volume, false);
+            ShowRefusal(request, command, () => command.GetFormattedErrorMessage(false));
+            return request;
+        }
+
         /// <summary>
         /// Tells the user the refusal of the request, in the command's words, as a failed trading
         /// result in the notification panel; an accepted request is not told.

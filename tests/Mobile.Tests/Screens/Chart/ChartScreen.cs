@@ -28,11 +28,11 @@ namespace Mobile.Tests.Screens.Chart
             builder.RegisterInstance(new ChartSettingsMemento()).As<ChartSettingsMemento>();
             builder.RegisterInstance(Persistence).As<IPersistenceService>();
             builder.RegisterInstance((IBuildConfiguration)DroidBuildConfiguration.Instance).As<IBuildConfiguration>();
-            builder.RegisterInstance<IChartTradingLinesService>(this);
             Container = builder.Build().BeginLifetimeScope(chart =>
             {
                 chart.RegisterExports(typeof(ChartSettingsPersistenceService).Assembly, "Chart");
                 chart.RegisterInstance<IChartPriceAlertsService>(this);
+                chart.RegisterInstance<IChartTradingLinesService>(this);
             });
             Activity = ScreenHost.Resume(new Activity());
         }

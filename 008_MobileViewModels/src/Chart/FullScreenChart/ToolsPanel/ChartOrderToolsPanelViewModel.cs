@@ -10,7 +10,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
     /// <summary>
     /// Edits or cancels the selected order line; after a cancel the line is no longer selected.
     /// </summary>
-    [Export(typeof(IChartOrderToolsPanelViewModel))]
+    [Export("Chart", typeof(IChartOrderToolsPanelViewModel))]
     public sealed class ChartOrderToolsPanelViewModel : ViewModel, IChartOrderToolsPanelViewModel
     {
         #region Fields

@@ -11,7 +11,7 @@ namespace Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel
     /// Edits, doubles, reverses or closes the selected position line. A single or a double tap
     /// closes it once: the close leaves no line selected, which disables the tools.
     /// </summary>
-    [Export(typeof(IChartPositionToolsPanelViewModel))]
+    [Export("Chart", typeof(IChartPositionToolsPanelViewModel))]
     public sealed class ChartPositionToolsPanelViewModel : ViewModel, IChartPositionToolsPanelViewModel
     {
         #region Fields

@@ -41,6 +41,9 @@ namespace Core.Connection.Protobuf.Server.Common
                 case 2123: return typeof(ProtoTraderRes);
                 case 2124: return typeof(ProtoServerTimeReq);
                 case 2125: return typeof(ProtoServerTimeRes);
+                case 2126: return typeof(ProtoPositionListReq);
+                case 2127: return typeof(ProtoPositionListRes);
+                case 2128: return typeof(ProtoClosePositionReq);
                 default: return null;
             }
         }
