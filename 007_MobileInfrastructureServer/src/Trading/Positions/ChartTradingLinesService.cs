@@ -2,11 +2,18 @@ using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.Connection;
 using Common.Domain.Server;
+using Common.Domain.Symbols;
+using Common.Domain.Symbols.Quotes;
 using Common.Domain.Traders;
 using Common.Domain.Trading.Orders;
 using Core.Connection.Protobuf.Server.Common;
+using Core.Container;
 using Core.Container.Attributes;
+using Mobile.Infrastructure.Server.Symbol.Quotes;
+using Mobile.ViewModels.Apps.TradeApp.Orders.Modify;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
+using Mobile.ViewModels.Services.Navigation;
+using Mobile.ViewModels.Symbols.Info;
 
 namespace Mobile.Infrastructure.Server.Trading.Positions
 {
@@ -14,7 +21,8 @@ namespace Mobile.Infrastructure.Server.Trading.Positions
     /// The chart's order and position lines on the trading server: orders through the order
     /// service; a position is looked up in the server's position list, then doubled or reversed
     /// by a market order (the account is netted) or closed, each refusal told by the order
-    /// service. Each task completes once the server has answered.
+    /// service. Each task completes once the server has answered. An order is edited on the
+    /// modify screen, with its symbol's quotes until the next edit.
     /// </summary>
     [Export(InstanceKind.Singleton, "Chart", typeof(IChartTradingLinesService))]
     public sealed class ChartTradingLinesService : IChartTradingLinesService
@@ -22,16 +30,32 @@ namespace Mobile.Infrastructure.Server.Trading.Positions
         #region Fields
 
         private readonly IServerCommunicator _communicator;
+        private readonly IFactory<IOrder, ISymbolQuotesViewModel, ModifyPendingOrderViewModel> _modifyOrderFactory;
+        private readonly INavigationService _navigationService;
+        private readonly IOrderRepository _orderRepository;
         private readonly IOrderService _orderService;
+        private readonly ISpotQuoteSubscriptionManager _spotQuoteSubscriptionManager;
+        private readonly ISymbolRepository _symbolRepository;
+        private SymbolQuotesViewModel _quotes;
+        private string _quotedSymbolName;
+        private ISubscription _subscription;
 
         #endregion
 
         #region Construction
 
-        public ChartTradingLinesService(IServerCommunicator communicator, IOrderService orderService)
+        public ChartTradingLinesService(IServerCommunicator communicator, IOrderService orderService, IOrderRepository orderRepository, ISymbolRepository symbolRepository,
+            ISpotQuoteSubscriptionManager spotQuoteSubscriptionManager, ISpotQuoteReceiveClient spotQuoteReceiveClient, INavigationService navigationService,
+            IFactory<IOrder, ISymbolQuotesViewModel, ModifyPendingOrderViewModel> modifyOrderFactory)
         {
             _communicator = communicator;
             _orderService = orderService;
+            _orderRepository = orderRepository;
+            _symbolRepository = symbolRepository;
+            _spotQuoteSubscriptionManager = spotQuoteSubscriptionManager;
+            _navigationService = navigationService;
+            _modifyOrderFactory = modifyOrderFactory;
+            spotQuoteReceiveClient.QuoteReceived += OnQuoteReceived;
         }
 
         #endregion
@@ -40,6 +64,18 @@ namespace Mobile.Infrastructure.Server.Trading.Positions
 
         public void EditOrder(long orderId)
         {
+            var order = _orderRepository.Orders.FirstOrDefault(o => o.Id == orderId);
+            var symbol = _symbolRepository.Symbols.FirstOrDefault(s => s.Name == order?.SymbolName);
+            if (symbol == null)
+            {
+                return;
+            }
+
+            _subscription?.Unsubscribe();
+            _quotes = new SymbolQuotesViewModel();
+            _quotedSymbolName = symbol.Name;
+            _subscription = _spotQuoteSubscriptionManager.SubscribeToSymbols(new[] { symbol });
+            _navigationService.Push(_modifyOrderFactory.Create(order, _quotes));
         }
 
         public Task CancelOrderAsync(long orderId)
@@ -47,6 +83,9 @@ namespace Mobile.Infrastructure.Server.Trading.Positions
             return AnswerAsync(_orderService.CancelOrder(orderId));
         }
 
+        /// <summary>
+        /// The code has no screen that edits a position's protection yet: nothing is opened.
+        /// </summary>
         public void EditPosition(long positionId)
         {
         }
@@ -79,6 +118,14 @@ namespace Mobile.Infrastructure.Server.Trading.Positions
         #endregion
 
         #region Methods
+
+        private void OnQuoteReceived(ISpotQuote quote)
+        {
+            if (quote.SymbolName == _quotedSymbolName)
+            {
+                _quotes.Update(quote.Bid, quote.Ask);
+            }
+        }
 
         /// <summary>
         /// The open position with the id, or null when the server no longer has it.
