@@ -183,6 +183,58 @@ namespace Servers
         public double Spread { get; set; }
 
         public double Ask => Bid + Spread;
+
+        /// <summary>
+        /// The analysts' signals on the symbol; null when it has none.
+        /// </summary>
+        public TradingCentralTarget TradingCentralTarget { get; set; }
+
+        public BbspTarget BbspTarget { get; set; }
+    }
+
+    public sealed class TradingCentralTarget
+    {
+        public ProtoTargetTerm Term { get; set; }
+
+        public bool IsRising { get; set; }
+
+        public double TargetPrice { get; set; }
+
+        public double StopPrice { get; set; }
+
+        public string Title { get; set; }
+
+        public string Summary { get; set; }
+
+        public DateTime Time { get; set; }
+
+        public double HoursAgo
+        {
+            set => Time = DateTime.UtcNow.AddHours(-value);
+        }
+    }
+
+    public sealed class BbspTarget
+    {
+        public string ChartType { get; set; }
+
+        /// <summary>
+        /// Null for a neutral signal.
+        /// </summary>
+        public bool? IsRising { get; set; }
+
+        public double ResistPrice { get; set; }
+
+        public double SupportPrice { get; set; }
+
+        public string Details { get; set; }
+
+        public DateTime Time { get; set; }
+
+        public double HoursAgo
+        {
+            set => Time = DateTime.UtcNow.AddHours(-value);
+        }
     }
 
     public sealed class Trader

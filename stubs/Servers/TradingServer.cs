@@ -162,6 +162,10 @@ namespace Servers
 
                     (amended.Volume, amended.Price) = (request.Volume, request.Price);
                     return new ProtoExecutionEvent { ExecutionType = ProtoExecutionType.OrderReplaced, Order = ToProto(amended) };
+                case ProtoSymbolTargetsReq request:
+                    return Symbol(request.SymbolName) is { } targeted
+                        ? ToTargets(targeted)
+                        : Refuse("SYMBOL_NOT_FOUND", $"There is no symbol {request.SymbolName}.");
                 case ProtoWatchlistReq:
                     return ToWatchlist(trader);
                 case ProtoSaveWatchlistReq request:
@@ -419,6 +423,34 @@ namespace Servers
         private static ProtoOrder ToProto(TradingOrder order)
         {
             return new ProtoOrder { OrderId = order.Id, SymbolName = order.Symbol, TradeSide = order.Side, OrderType = order.Type, Volume = order.Volume, Price = order.Price };
+        }
+
+        private static ProtoSymbolTargetsRes ToTargets(TradingSymbol symbol)
+        {
+            var targets = new ProtoSymbolTargetsRes();
+            if (symbol.TradingCentralTarget is { } tc)
+            {
+                targets.TradingCentral = new ProtoTradingCentralTarget
+                {
+                    Term = tc.Term, IsRising = tc.IsRising, TargetPrice = tc.TargetPrice, StopPrice = tc.StopPrice, Title = tc.Title, Summary = tc.Summary,
+                    Timestamp = new DateTimeOffset(tc.Time).ToUnixTimeMilliseconds()
+                };
+            }
+
+            if (symbol.BbspTarget is { } bbsp)
+            {
+                targets.Bbsp = new ProtoBbspTarget
+                {
+                    ChartType = bbsp.ChartType, ResistPrice = bbsp.ResistPrice, SupportPrice = bbsp.SupportPrice, Details = bbsp.Details,
+                    Timestamp = new DateTimeOffset(bbsp.Time).ToUnixTimeMilliseconds()
+                };
+                if (bbsp.IsRising.HasValue)
+                {
+                    targets.Bbsp.IsRising = bbsp.IsRising.Value;
+                }
+            }
+
+            return targets;
         }
 
         private static ProtoWatchlistRes ToWatchlist(Trader trader)

@@ -6,19 +6,24 @@ using Android.Views;
 using Android.Widget;
 using Common.Domain.Application.Ready;
 using Common.Domain.Async;
+using Common.Domain.Context;
 using Common.Domain.Deals;
 using Common.Domain.Drawings;
 using Common.Domain.Drawings.FibonacciRetracement;
 using Common.Domain.Drawings.FibonacciRetracement.Levels;
 using Common.Domain.Geometry;
+using Common.Domain.Symbols;
 using Common.Domain.Traders;
+using Common.Domain.Trading.Signals.Common;
 using Common.Domain.Trading.Orders;
 using Core.Container;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Alerts;
+using Mobile.Droid.miriNex.Views.Blotter;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet;
+using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Targets;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Infrastructure.Server.Connection.CId;
@@ -32,6 +37,8 @@ using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
 using Mobile.ViewModels.Chart.Geometry;
 using Mobile.ViewModels.Chart.PriceAlerts;
 using Mobile.ViewModels.Chart.Symbol;
+using Mobile.ViewModels.Chart.Targets;
+using Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.Views.Panels;
@@ -147,6 +154,25 @@ namespace Mobile.Tests.Servers
             {
                 Assert.Empty(_state.Traders.Single(t => t.Login == 5001).Positions);
             }
+        }
+
+        [Fact]
+        public void TheTradingCentralSheetShowsTheStandInsTargetAndOpensItsStory()
+        {
+            var (activity, chart) = SignIn();
+            var history = Resolver.Instance.Resolve<IDealHistoryRepository>();
+            StartTests.WaitFor(() => ((IReadyStatusProvider)history).IsReady ? history : null);
+            var target = chart.Resolve<IChartTargetsService>().GetTargetsAsync().Result.TradingCentral;
+            var symbol = new SymbolContext(chart.Resolve<ISymbolRepository>().Symbols.Single(s => s.Name == "EURUSD"));
+            // The chart opens the sheet from the target's line.
+            var sheet = Open<TradingCentralChartTargetSheetView>(activity, n => n.Push(chart.Resolve<IFactory<ISymbolContext, ITradingCentralTarget,
+                ITradingCentralChartTargetSheetViewModel>>().Create(symbol, target)));
+            Assert.Equal("EURUSD 1.092", sheet.FindViewById<TextView>(Resource.Id.TradingCentralChartTargetSymbolNameAndTargetPriceTextView).Text);
+
+            sheet.FindViewById<ImageButton>(Resource.Id.TradingCentralChartTargetShowDetailsImageButton).PerformClick();
+            var title = StartTests.WaitFor(() => activity.SupportFragmentManager.Fragments.OfType<TargetDetailsView>().FirstOrDefault(f => f.View != null)?.View
+                .FindViewById<TextView>(Resource.Id.target_details_title) is { Text.Length: > 0 } shown ? shown : null);
+            Assert.Equal("EUR/USD: rebound ahead", title.Text);
         }
 
         [Fact]

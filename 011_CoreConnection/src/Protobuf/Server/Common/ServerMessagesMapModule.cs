@@ -44,6 +44,8 @@ namespace Core.Connection.Protobuf.Server.Common
                 case 2126: return typeof(ProtoPositionListReq);
                 case 2127: return typeof(ProtoPositionListRes);
                 case 2128: return typeof(ProtoClosePositionReq);
+                case 2129: return typeof(ProtoSymbolTargetsReq);
+                case 2130: return typeof(ProtoSymbolTargetsRes);
                 default: return null;
             }
         }
