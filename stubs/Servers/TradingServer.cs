@@ -46,6 +46,11 @@ namespace Servers
 
         public IProtobufTypesMapModule Map { get; } = new ServerMessagesMapModule();
 
+        /// <summary>
+        /// Each quote that a tick computes: the symbol's name, bid and ask.
+        /// </summary>
+        public event Action<string, double, double> Quoted;
+
         public void Handle(HubLink link, IMessage message, string clientMsgId)
         {
             lock (_state)
@@ -108,6 +113,32 @@ namespace Servers
                     return new ProtoUnsubscribeSpotsRes();
                 case ProtoNewOrderReq request:
                     return PlaceOrder(trader, request);
+                case ProtoPositionListReq:
+                    var positions = new ProtoPositionListRes();
+                    positions.Position.AddRange(trader.Positions.Select(p => new ProtoPosition
+                    {
+                        PositionId = p.Id, SymbolName = p.Symbol, TradeSide = p.Volume > 0 ? ProtoTradeSide.Buy : ProtoTradeSide.Sell, Volume = Math.Abs(p.Volume), Price = p.Price
+                    }));
+                    return positions;
+                case ProtoClosePositionReq request:
+                    var position = trader.Positions.FirstOrDefault(p => p.Id == request.PositionId);
+                    if (position == null)
+                    {
+                        return Refuse("POSITION_NOT_FOUND", $"There is no open position {request.PositionId}.");
+                    }
+
+                    var volume = request.Volume == 0 ? Math.Abs(position.Volume) : Math.Min(request.Volume, Math.Abs(position.Volume));
+                    if (RefuseVolume(Symbol(position.Symbol), volume) is { } wrong)
+                    {
+                        return wrong;
+                    }
+
+                    var close = Fill(trader, new TradingOrder
+                    {
+                        Id = ++_lastId, Symbol = position.Symbol, Side = position.Volume > 0 ? ProtoTradeSide.Sell : ProtoTradeSide.Buy, Type = ProtoOrderType.Market, Volume = volume
+                    });
+                    SendToTrader(trader, new ProtoTraderUpdateEvent { Trader = ToProto(trader) });
+                    return close;
                 case ProtoCancelOrderReq request:
                     var cancelled = trader.Orders.FirstOrDefault(o => o.Id == request.OrderId);
                     if (cancelled == null)
@@ -131,6 +162,10 @@ namespace Servers
 
                     (amended.Volume, amended.Price) = (request.Volume, request.Price);
                     return new ProtoExecutionEvent { ExecutionType = ProtoExecutionType.OrderReplaced, Order = ToProto(amended) };
+                case ProtoSymbolTargetsReq request:
+                    return Symbol(request.SymbolName) is { } targeted
+                        ? ToTargets(targeted)
+                        : Refuse("SYMBOL_NOT_FOUND", $"There is no symbol {request.SymbolName}.");
                 case ProtoWatchlistReq:
                     return ToWatchlist(trader);
                 case ProtoSaveWatchlistReq request:
@@ -258,6 +293,7 @@ namespace Servers
                 foreach (var symbol in _state.Symbols)
                 {
                     symbol.Bid = Math.Round(symbol.Bid + _random.Next(-3, 4) * Math.Pow(10, -symbol.Digits), symbol.Digits);
+                    Quoted?.Invoke(symbol.Name, symbol.Bid, symbol.Ask);
                 }
 
                 foreach (var (link, session) in _sessions.ToArray())
@@ -387,6 +423,34 @@ namespace Servers
         private static ProtoOrder ToProto(TradingOrder order)
         {
             return new ProtoOrder { OrderId = order.Id, SymbolName = order.Symbol, TradeSide = order.Side, OrderType = order.Type, Volume = order.Volume, Price = order.Price };
+        }
+
+        private static ProtoSymbolTargetsRes ToTargets(TradingSymbol symbol)
+        {
+            var targets = new ProtoSymbolTargetsRes();
+            if (symbol.TradingCentralTarget is { } tc)
+            {
+                targets.TradingCentral = new ProtoTradingCentralTarget
+                {
+                    Term = tc.Term, IsRising = tc.IsRising, TargetPrice = tc.TargetPrice, StopPrice = tc.StopPrice, Title = tc.Title, Summary = tc.Summary,
+                    Timestamp = new DateTimeOffset(tc.Time).ToUnixTimeMilliseconds()
+                };
+            }
+
+            if (symbol.BbspTarget is { } bbsp)
+            {
+                targets.Bbsp = new ProtoBbspTarget
+                {
+                    ChartType = bbsp.ChartType, ResistPrice = bbsp.ResistPrice, SupportPrice = bbsp.SupportPrice, Details = bbsp.Details,
+                    Timestamp = new DateTimeOffset(bbsp.Time).ToUnixTimeMilliseconds()
+                };
+                if (bbsp.IsRising.HasValue)
+                {
+                    targets.Bbsp.IsRising = bbsp.IsRising.Value;
+                }
+            }
+
+            return targets;
         }
 
         private static ProtoWatchlistRes ToWatchlist(Trader trader)
