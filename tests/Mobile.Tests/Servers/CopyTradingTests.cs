@@ -97,7 +97,8 @@ namespace Mobile.Tests.Servers
             var strategies = Open<FilteredStrategyProvidersTabView>(activity, n => n.Push(typeof(IFilteredStrategyProvidersTabViewModel))).View.FindViewById<ViewGroup>(Resource.Id.filteredStrategyProvidersListView);
             Assert.Equal(new[] { "Gold Trend", "Euro Swing", "Golden Cross" }, Names(strategies, 3));
 
-            OrderScreensTests.All<ImageView>(strategies, Resource.Id.strategyProviderFavoriteImageView).First().PerformClick();
+            // The list is laid out again as its rows arrive: the star is taken once it stands.
+            StartTests.WaitFor(() => OrderScreensTests.All<ImageView>(strategies, Resource.Id.strategyProviderFavoriteImageView).FirstOrDefault()).PerformClick();
 
             var favorites = Open<FavoriteStrategyProvidersTabView>(activity, n => n.Push(typeof(IFavoriteStrategyProvidersTabViewModel))).View.FindViewById(Resource.Id.favoriteStrategyProvidersListView);
             Assert.Equal(new[] { "Gold Trend", "Silver Breakout" }, Names(favorites, 2));

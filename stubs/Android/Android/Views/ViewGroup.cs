@@ -1,6 +1,7 @@
 // Stand-in for the Android device and its .NET bindings: a view that holds views.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.Util;
@@ -9,11 +10,12 @@ namespace Android.Views
 {
     /// <summary>
     /// Holds its children in order. A child added to a group that is attached to a window is
-    /// attached too, and a removed one is detached.
+    /// attached too, and a removed one is detached. Changed on the UI thread and read from any (a
+    /// host's test): each change puts a new array in place of the one before.
     /// </summary>
     public abstract partial class ViewGroup : View, IViewParent
     {
-        private readonly List<View> _children = new List<View>();
+        private View[] _children = Array.Empty<View>();
 
         #region Constructors
 
@@ -27,7 +29,7 @@ namespace Android.Views
 
         #endregion
 
-        public int ChildCount => _children.Count;
+        public int ChildCount => _children.Length;
 
         #region Public Methods
 
@@ -44,7 +46,9 @@ namespace Android.Views
 
             child.LayoutParameters = @params ?? child.LayoutParameters ?? new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
             child.Parent = this;
-            _children.Insert(index < 0 ? _children.Count : index, child);
+            var children = _children.ToList();
+            children.Insert(index < 0 ? children.Count : index, child);
+            _children = children.ToArray();
             if (IsAttachedToWindow)
             {
                 child.DispatchAttachedToWindow();
@@ -58,12 +62,13 @@ namespace Android.Views
 
         public View GetChildAt(int index)
         {
-            return index >= 0 && index < _children.Count ? _children[index] : null;
+            var children = _children;
+            return index >= 0 && index < children.Length ? children[index] : null;
         }
 
         public virtual void RemoveAllViews()
         {
-            foreach (var child in _children.ToArray())
+            foreach (var child in _children)
             {
                 RemoveView(child);
             }
@@ -71,8 +76,10 @@ namespace Android.Views
 
         public virtual void RemoveView(View view)
         {
-            if (_children.Remove(view))
+            var kept = _children.Where(child => child != view).ToArray();
+            if (kept.Length < _children.Length)
             {
+                _children = kept;
                 if (view.IsAttachedToWindow)
                 {
                     view.DispatchDetachedFromWindow();
@@ -108,7 +115,7 @@ namespace Android.Views
         internal override void DispatchAttachedToWindow()
         {
             base.DispatchAttachedToWindow();
-            foreach (var child in _children.ToArray())
+            foreach (var child in _children)
             {
                 // A child added while the group itself was attaching is attached already.
                 if (!child.IsAttachedToWindow)
@@ -120,7 +127,7 @@ namespace Android.Views
 
         internal override void DispatchDetachedFromWindow()
         {
-            foreach (var child in _children.ToArray())
+            foreach (var child in _children)
             {
                 child.DispatchDetachedFromWindow();
             }

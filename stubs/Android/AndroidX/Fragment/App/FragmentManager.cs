@@ -9,11 +9,12 @@ namespace AndroidX.Fragment.App
     /// <summary>
     /// Holds the added fragments in order and moves each one to its activity's state: a fragment
     /// added to a resumed activity runs at once through to OnResume, a removed one through to
-    /// OnDetach.
+    /// OnDetach. Changed on the UI thread and read from any (a host's test): each change puts a new
+    /// array in place of the one before.
     /// </summary>
     public class FragmentManager : Java.Lang.Object
     {
-        private readonly List<Fragment> _fragments = new List<Fragment>();
+        private Fragment[] _fragments = Array.Empty<Fragment>();
         private LifecycleState _state;
 
         internal FragmentManager(FragmentActivity host)
@@ -42,15 +43,17 @@ namespace AndroidX.Fragment.App
                 throw new InvalidOperationException("Fragment already added: " + fragment.GetType().Name);
             }
 
-            _fragments.Add(fragment);
+            _fragments = _fragments.Append(fragment).ToArray();
             fragment.Attach(this, containerViewId, tag);
             fragment.MoveToState(_state);
         }
 
         internal void Remove(Fragment fragment)
         {
-            if (_fragments.Remove(fragment))
+            var kept = _fragments.Where(f => f != fragment).ToArray();
+            if (kept.Length < _fragments.Length)
             {
+                _fragments = kept;
                 fragment.MoveToState(LifecycleState.Initialized);
             }
         }
@@ -58,7 +61,7 @@ namespace AndroidX.Fragment.App
         internal void MoveToState(LifecycleState state)
         {
             _state = state;
-            foreach (var fragment in _fragments.ToArray())
+            foreach (var fragment in _fragments)
             {
                 fragment.MoveToState(state);
             }
