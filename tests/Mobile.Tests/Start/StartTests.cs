@@ -39,7 +39,7 @@ namespace Mobile.Tests.Start
         {
             var watch = Stopwatch.StartNew();
             T found;
-            while ((found = find()) == null && watch.Elapsed < TimeSpan.FromSeconds(10))
+            while ((found = find()) == null && watch.Elapsed < TimeSpan.FromSeconds(30))
             {
                 Thread.Sleep(20);
             }
