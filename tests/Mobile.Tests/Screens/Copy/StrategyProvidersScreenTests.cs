@@ -24,21 +24,23 @@ namespace Mobile.Tests.Screens.Copy
             var filter = view.FindViewById<DecoratedEditText>(Resource.Id.strategyProvidersFilterTextView);
             var list = view.FindViewById<ViewGroup>(Resource.Id.filteredStrategyProvidersListView);
             var noStrategies = view.FindViewById<TextView>(Resource.Id.filteredNoStrategiesFoundTextView);
-            string[] Names() => Trade.OrderScreensTests.All<TextView>(list, Resource.Id.strategyProviderNameTextView).Select(v => v.Text).ToArray();
+            // The list is filled on the UI thread: its names are taken once there are as many as awaited.
+            string[] Names(int count) => Start.StartTests.WaitFor(() => Trade.OrderScreensTests.All<TextView>(list, Resource.Id.strategyProviderNameTextView).Select(v => v.Text).ToArray() is { } names && names.Length == count ? names : null);
+            ViewStates NoStrategies(ViewStates awaited) => Start.StartTests.WaitFor(() => noStrategies.Visibility == awaited ? (object)awaited : null) is ViewStates shown ? shown : noStrategies.Visibility;
 
-            Assert.Equal(3, Names().Length);
+            Assert.Equal(3, Names(3).Length);
             filter.Text = "gold";
-            Assert.Equal(new[] { "Gold Trend", "Golden Cross" }, Names());
-            Assert.Equal(ViewStates.Gone, noStrategies.Visibility);
+            Assert.Equal(new[] { "Gold Trend", "Golden Cross" }, Names(2));
+            Assert.Equal(ViewStates.Gone, NoStrategies(ViewStates.Gone));
 
             filter.Text = "silver";
-            Assert.Empty(Names());
-            Assert.Equal(ViewStates.Visible, noStrategies.Visibility);
+            Assert.Empty(Names(0));
+            Assert.Equal(ViewStates.Visible, NoStrategies(ViewStates.Visible));
             Assert.Equal(MobileStrings.StrategyProvidersTabView_NoStrategiesFound, noStrategies.Text);
 
             Assert.True(view.FindViewById<ImageView>(Resource.Id.strategyProvidersCancelSearchImage).PerformClick());
             Assert.Equal(ViewStates.Gone, view.FindViewById(Resource.Id.strategyProvidersSearchPanelView).Visibility);
-            Assert.Equal(3, Names().Length);
+            Assert.Equal(3, Names(3).Length);
         }
     }
 }

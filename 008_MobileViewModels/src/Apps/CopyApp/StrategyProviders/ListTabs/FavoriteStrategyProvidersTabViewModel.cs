@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Common.Domain.Async;
 using Common.Domain.Copy.StrategyProviders;
+using Core.Framework.Extension.Threading;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Mobile.LocalizedStrings;
@@ -23,8 +24,9 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 
         #endregion
 
-        public FavoriteStrategyProvidersTabViewModel(IStrategyProvidersService strategyProvidersService, IMobileRelayCommandFactory mobileRelayCommandFactory, ISingularAsyncOperationFactory singularAsyncOperationFactory)
-            : base(strategyProvidersService, mobileRelayCommandFactory)
+        public FavoriteStrategyProvidersTabViewModel(IStrategyProvidersService strategyProvidersService, IMobileRelayCommandFactory mobileRelayCommandFactory, ISingularAsyncOperationFactory singularAsyncOperationFactory,
+            IUIThreadDispatcher uiThreadDispatcher)
+            : base(strategyProvidersService, mobileRelayCommandFactory, uiThreadDispatcher)
         {
             _loadOperation = singularAsyncOperationFactory.Create(LoadAsync);
             // A star toggled on any list changes this one; it is loaded again.

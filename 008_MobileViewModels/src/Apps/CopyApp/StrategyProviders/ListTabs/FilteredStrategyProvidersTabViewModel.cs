@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using Common.Domain.Async;
 using Common.Domain.Copy.StrategyProviders;
+using Core.Framework.Extension.Threading;
 using Core.Binding.Core;
 using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
@@ -30,8 +31,9 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
 
         #endregion
 
-        public FilteredStrategyProvidersTabViewModel(IStrategyProvidersService strategyProvidersService, IMobileRelayCommandFactory mobileRelayCommandFactory, ISingularAsyncOperationFactory singularAsyncOperationFactory)
-            : base(strategyProvidersService, mobileRelayCommandFactory)
+        public FilteredStrategyProvidersTabViewModel(IStrategyProvidersService strategyProvidersService, IMobileRelayCommandFactory mobileRelayCommandFactory, ISingularAsyncOperationFactory singularAsyncOperationFactory,
+            IUIThreadDispatcher uiThreadDispatcher)
+            : base(strategyProvidersService, mobileRelayCommandFactory, uiThreadDispatcher)
         {
             _loadFirstPageOperation = singularAsyncOperationFactory.Create(LoadFirstPageAsync);
             _loadNextPageOperation = singularAsyncOperationFactory.Create(LoadNextPageAsync);

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using Common.Domain.Copy.StrategyProviders;
+using Core.Framework.Extension.Threading;
 using Mobile.ViewModels.Base;
 using Mobile.ViewModels.Commands;
 
@@ -16,13 +18,16 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
         #region Fields
 
         private readonly IMobileRelayCommandFactory _mobileRelayCommandFactory;
+        private readonly IUIThreadDispatcher _uiThreadDispatcher;
         private bool _isViewModeUseCard;
 
         #endregion
 
-        protected StrategyProvidersTabViewModelBase(IStrategyProvidersService strategyProvidersService, IMobileRelayCommandFactory mobileRelayCommandFactory)
+        protected StrategyProvidersTabViewModelBase(IStrategyProvidersService strategyProvidersService, IMobileRelayCommandFactory mobileRelayCommandFactory,
+            IUIThreadDispatcher uiThreadDispatcher)
         {
             StrategyProvidersService = strategyProvidersService;
+            _uiThreadDispatcher = uiThreadDispatcher;
             _mobileRelayCommandFactory = mobileRelayCommandFactory;
             var searchViewModel = new StrategyProvidersSearchViewModel(mobileRelayCommandFactory);
             searchViewModel.PropertyChanged += OnSearchViewModelPropertyChanged;
@@ -56,21 +61,26 @@ namespace Mobile.ViewModels.Apps.CopyApp.StrategyProviders.ListTabs
         protected abstract void OnSearchTextChanged();
 
         /// <summary>
-        /// Replaces the list's entries, or adds to them when <paramref name="append"/> is set.
+        /// Replaces the list's entries, or adds to them when <paramref name="append"/> is set, on the UI
+        /// thread, where the views read the list.
         /// </summary>
         protected void ShowStrategyProviders(IEnumerable<IStrategyProvider> strategyProviders, bool append)
         {
-            if (!append)
+            var shown = strategyProviders.ToArray();
+            _uiThreadDispatcher.ExecuteAsync(() =>
             {
-                StrategyProviders.Clear();
-            }
+                if (!append)
+                {
+                    StrategyProviders.Clear();
+                }
 
-            foreach (var strategyProvider in strategyProviders)
-            {
-                StrategyProviders.Add(new StrategyProviderListItemViewModel(strategyProvider, StrategyProvidersService, _mobileRelayCommandFactory));
-            }
+                foreach (var strategyProvider in shown)
+                {
+                    StrategyProviders.Add(new StrategyProviderListItemViewModel(strategyProvider, StrategyProvidersService, _mobileRelayCommandFactory));
+                }
 
-            RaisePropertyChanged(nameof(IsNoStrategiesFoundTextVisible));
+                RaisePropertyChanged(nameof(IsNoStrategiesFoundTextVisible));
+            });
         }
 
         #endregion
