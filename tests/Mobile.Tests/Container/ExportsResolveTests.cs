@@ -33,11 +33,14 @@ namespace Mobile.Tests.Container
                         .MakeGenericMethod(type, typeof(EmptyStandIn)).Invoke(null, null);
                 }
 
-                return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+                return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type)
+                    : IsRecord(type) ? System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type) : null;
             }
         }
 
         private static readonly Assembly _app = typeof(AssemblyModule).Assembly;
+
+        private static bool IsRecord(Type type) => type.GetMethod("<Clone>$") != null;
 
         private static IEnumerable<(Type Type, ExportAttribute Export)> Exports =>
             _app.GetTypes().Select(t => (t, t.GetCustomAttribute<ExportAttribute>(false))).Where(e => e.Item2 != null);
@@ -72,8 +75,8 @@ namespace Mobile.Tests.Container
             foreach (var (type, export) in Exports)
             {
                 using var scope = container.BeginLifetimeScope(s => s.RegisterExports(_app, export.Key));
-                // Values such as an enum are passed at creation, through the automatic factory.
-                var arguments = type.GetConstructors().Single().GetParameters().Select(p => p.ParameterType).Where(t => t.IsValueType || t == typeof(string)).ToArray();
+                // Values such as an enum or a record are passed at creation, through the automatic factory.
+                var arguments = type.GetConstructors().Single().GetParameters().Select(p => p.ParameterType).Where(t => t.IsValueType || t == typeof(string) || IsRecord(t)).ToArray();
                 foreach (var service in export.ServiceTypes)
                 {
                     var instance = arguments.Length == 0

@@ -16,6 +16,7 @@ using Common.Domain.Symbols;
 using Common.Domain.Traders;
 using Common.Domain.Trading.Signals.Common;
 using Common.Domain.Trading.Orders;
+using Common.Domain.Trading.Signals.Bbsp;
 using Core.Container;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Threading;
@@ -23,6 +24,7 @@ using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Alerts;
 using Mobile.Droid.miriNex.Views.Blotter;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet;
+using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Bbsp;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Targets;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel;
 using Mobile.Droid.miriNex.Views.Main;
@@ -38,6 +40,7 @@ using Mobile.ViewModels.Chart.Geometry;
 using Mobile.ViewModels.Chart.PriceAlerts;
 using Mobile.ViewModels.Chart.Symbol;
 using Mobile.ViewModels.Chart.Targets;
+using Mobile.ViewModels.Chart.Targets.Bbsp.ChartSheets;
 using Mobile.ViewModels.Chart.Targets.TradingCentral.ChartSheet;
 using Mobile.ViewModels.Commands;
 using Mobile.ViewModels.Services.Navigation;
@@ -87,6 +90,18 @@ namespace Mobile.Tests.Servers
             var symbol = StartTests.WaitFor(() => Resolver.Instance.Resolve<IEnumerable<ThreadSafeChartSymbol>>().SingleOrDefault());
             symbol.Name = "EURUSD"; // the chart, not in the code yet, is opened for its symbol
             return (activity, Resolver.Instance);
+        }
+
+        /// <summary>
+        /// Signs in; gives the chart's symbol and its targets, once the trading link is ready.
+        /// </summary>
+        private static (MainActivity, IResolver, ISymbolContext, (ITradingCentralTarget TradingCentral, IBbspTarget Bbsp)) SignInForTargets()
+        {
+            var (activity, chart) = SignIn();
+            var history = Resolver.Instance.Resolve<IDealHistoryRepository>();
+            StartTests.WaitFor(() => ((IReadyStatusProvider)history).IsReady ? history : null);
+            return (activity, chart, new SymbolContext(chart.Resolve<ISymbolRepository>().Symbols.Single(s => s.Name == "EURUSD")),
+                chart.Resolve<IChartTargetsService>().GetTargetsAsync().Result);
         }
 
         /// <summary>
@@ -159,11 +174,8 @@ namespace Mobile.Tests.Servers
         [Fact]
         public void TheTradingCentralSheetShowsTheStandInsTargetAndOpensItsStory()
         {
-            var (activity, chart) = SignIn();
-            var history = Resolver.Instance.Resolve<IDealHistoryRepository>();
-            StartTests.WaitFor(() => ((IReadyStatusProvider)history).IsReady ? history : null);
-            var target = chart.Resolve<IChartTargetsService>().GetTargetsAsync().Result.TradingCentral;
-            var symbol = new SymbolContext(chart.Resolve<ISymbolRepository>().Symbols.Single(s => s.Name == "EURUSD"));
+            var (activity, chart, symbol, targets) = SignInForTargets();
+            var target = targets.TradingCentral;
             // The chart opens the sheet from the target's line.
             var sheet = Open<TradingCentralChartTargetSheetView>(activity, n => n.Push(chart.Resolve<IFactory<ISymbolContext, ITradingCentralTarget,
                 ITradingCentralChartTargetSheetViewModel>>().Create(symbol, target)));
@@ -173,6 +185,22 @@ namespace Mobile.Tests.Servers
             var title = StartTests.WaitFor(() => activity.SupportFragmentManager.Fragments.OfType<TargetDetailsView>().FirstOrDefault(f => f.View != null)?.View
                 .FindViewById<TextView>(Resource.Id.target_details_title) is { Text.Length: > 0 } shown ? shown : null);
             Assert.Equal("EUR/USD: rebound ahead", title.Text);
+        }
+
+        [Fact]
+        public void TheBbspSheetOpensByNameWithTheStandInsSignalAndShowsItsAnalysis()
+        {
+            var (activity, chart, symbol, targets) = SignInForTargets();
+            var target = targets.Bbsp;
+            // The chart opens the sheet from the signal's line; a rising signal is a long one.
+            var sheet = Open<BbspLongShortTargetSheetView>(activity, n => n.Push(chart.Resolve<BbspTargetChartSheetViewModelFactory>().Create(symbol, target)));
+            Assert.Equal(("H4", "EURUSD"), (sheet.FindViewById<TextView>(Resource.Id.TargetTermTextView).Text,
+                sheet.FindViewById<TextView>(Resource.Id.SymbolNameAndTargetPriceTextView).Text));
+
+            sheet.FindViewById<ImageButton>(Resource.Id.ShowDetailsImageButton).PerformClick();
+            var dialog = StartTests.WaitFor(() => Android.App.Dialog.Shown.OfType<Android.App.AlertDialog>().LastOrDefault(d => d.Context == activity));
+            var texts = (ViewGroup)dialog.GetButton((int)Android.Content.DialogButtonType.Positive).Parent;
+            Assert.Equal("Buyers hold the 1.08 support.", ((TextView)texts.GetChildAt(1)).Text);
         }
 
         [Fact]

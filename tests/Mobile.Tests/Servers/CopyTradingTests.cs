@@ -10,8 +10,7 @@ using Common.Domain.CId;
 using Common.Domain.Copy.Accounts;
 using Common.Domain.Copy.Roi;
 using Common.Domain.Copy.StrategyProviders;
-using Common.Domain.Copy.StrategyProviders.Roi;
-using Common.Domain.Time;
+using Core.Container;
 using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Cancellation;
 using Mobile.Droid.miriNex;
@@ -23,7 +22,6 @@ using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Infrastructure.Connection.Copy;
 using Mobile.Infrastructure.Server.Connection.CId;
 using Mobile.LocalizedStrings;
-using Mobile.Tests.Copy;
 using Mobile.Tests.Screens.History;
 using Mobile.Tests.Screens.Trade;
 using Mobile.Tests.Start;
@@ -134,8 +132,8 @@ namespace Mobile.Tests.Servers
             SignIn();
             var copy = Resolver.Instance;
             var strategy = (await copy.Resolve<IStrategyProvidersService>().GetStrategyProvidersAsync("Gold Trend", 0, 1, PublicCancellationToken.None)).Single();
-            var chart = await MainThread.TaskFactory.StartNew(() => new StrategyProviderRoiDataSource(copy.Resolve<IStrategyProviderRoiService>(), strategy, StrategyRoiPeriod.Max,
-                copy.Resolve<ITimeService>(), copy.Resolve<IUserTimeService>(), copy.Resolve<ILocalTimeService>(), copy.Resolve<ISingularAsyncOperationFactory>()));
+            var chart = await MainThread.TaskFactory.StartNew(() => copy.Resolve<IFactory<IStrategyProvider, StrategyRoiPeriod, StrategyProviderRoiDataSource>>()
+                .Create(strategy, StrategyRoiPeriod.Max));
 
             // The days' equity 1000, 1100, 1045 and 1210 over the first.
             Assert.Equal(new[] { 0, 10, 4.5, 21 }, StartTests.WaitFor(() => chart.Rois.Count == 4 ? chart.Rois.Select(r => Math.Round(r.RoiValueInPercent, 2)).ToArray() : null));
@@ -148,10 +146,10 @@ namespace Mobile.Tests.Servers
             SignIn();
             var account = StartTests.WaitFor(() => Resolver.Instance.Resolve<ICopyAccountsService>().ParentAccounts.FirstOrDefault());
 
-            var error = Resolver.Instance.Resolve<IAddFundsAmountValidator>().Validate(
-                new AddFundsAmountValidatorTests.AddFunds(0.001m, account.Balance, account.MoneyDigits), nameof(IAddFundsViewModel.Amount));
+            var addFunds = (AddFundsViewModel)Resolver.Instance.Resolve<IFactory<Common.Domain.Copy.Accounts.CopyParentAccount, IAddFundsViewModel>>().Create(account);
+            addFunds.Amount = 0.001m;
 
-            Assert.Equal(string.Format(MobileStrings.TheAmountMustBeEqualOrGreaterThan_0_, "0.01"), error);
+            Assert.Equal(string.Format(MobileStrings.TheAmountMustBeEqualOrGreaterThan_0_, "0.01"), addFunds.Errors[nameof(addFunds.Amount)]);
         }
     }
 }

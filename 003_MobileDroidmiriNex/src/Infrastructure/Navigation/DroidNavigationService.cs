@@ -28,7 +28,8 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
     /// fragment or a bindable view, which is created, bound to the view model and put in the
     /// activity's content frame. A dialog's view may be named XDialogView or XDialogFragment (for
     /// XViewModel or XPageViewModel); a dialog fragment is shown as a dialog over the screens
-    /// below it. A view may also be named X for XViewModel, or with its app's name before XView.
+    /// below it. A view may also be named X for XViewModel, or with its app's name before XView;
+    /// a generic view model is shown by the one view bound to it.
     /// Closing the last screen finishes the activity.
     /// </summary>
     [Export(InstanceKind.Singleton, typeof(INavigationService), typeof(ITopViewModelService), typeof(ITopFragmentUIThreadService), typeof(IMainThreadMainActivityProvider),
@@ -112,12 +113,16 @@ namespace Mobile.Droid.miriNex.Infrastructure.Navigation
 
         /// <summary>
         /// The view class of a view model: the one named after its class, else after one of its
-        /// interfaces; null when the app has none.
+        /// interfaces, else, for a generic view model (XViewModel&lt;TContent&gt;), the one view bound
+        /// to its generic type; null when the app has none.
         /// </summary>
         public static Type FindViewType(IViewModel viewModel)
         {
             var viewModelType = viewModel.GetType();
-            return FindViewType(viewModelType) ?? viewModelType.GetInterfaces().Select(i => FindViewType(i)).FirstOrDefault(t => t != null);
+            return FindViewType(viewModelType) ?? viewModelType.GetInterfaces().Select(i => FindViewType(i)).FirstOrDefault(t => t != null)
+                ?? (viewModelType.IsGenericType && typeof(DroidNavigationService).Assembly.GetTypes().Where(t => !t.IsAbstract && t.GetInterfaces().Any(i =>
+                    i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IBindable<>) && i.GetGenericArguments()[0] is { IsGenericType: true } bound && bound.IsInstanceOfType(viewModel))).ToArray() is { Length: 1 } views
+                    ? views[0] : null);
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using Common.Domain.Copy.Followers.Roi;
 using Common.Domain.Copy.Roi;
 using Common.Domain.Extensions;
 using Common.Domain.Time;
+using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension.Threading.Asserts;
@@ -18,6 +19,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
     /// Supplies the follower's ROI points for the chart. It starts with a flat two-point line and
     /// reloads when either service becomes ready or the period changes.
     /// </summary>
+    [Export(InstanceKind.PerDependency, "Copy", typeof(FollowerRoiDataSource))]
     public sealed class FollowerRoiDataSource : IRoiDataSource
     {
         private readonly IFollower _follower;

@@ -10,6 +10,7 @@ using Common.Domain.Copy.StrategyProviders.Roi;
 using Common.Domain.Extensions;
 using Common.Domain.Extensions.Copy;
 using Common.Domain.Time;
+using Core.Container.Attributes;
 using Core.Framework.Extension.Cancellation;
 using Core.Framework.Extension.Extensions;
 using Core.Framework.Extension.Threading.Asserts;
@@ -21,6 +22,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
     /// Supplies the ROI points charted for one strategy provider over the selected period. It
     /// refetches when the period changes or when the ROI or time service becomes ready.
     /// </summary>
+    [Export(InstanceKind.PerDependency, "Copy", typeof(StrategyProviderRoiDataSource))]
     public sealed class StrategyProviderRoiDataSource : IRoiDataSource
     {
         private readonly ILocalTimeService _localTimeService;
