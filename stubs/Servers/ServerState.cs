@@ -321,6 +321,10 @@ namespace Servers
         public double Volume { get; set; }
 
         public double Price { get; set; }
+
+        public double? StopLoss { get; set; }
+
+        public double? TakeProfit { get; set; }
     }
 
     #endregion

@@ -115,10 +115,7 @@ namespace Servers
                     return PlaceOrder(trader, request);
                 case ProtoPositionListReq:
                     var positions = new ProtoPositionListRes();
-                    positions.Position.AddRange(trader.Positions.Select(p => new ProtoPosition
-                    {
-                        PositionId = p.Id, SymbolName = p.Symbol, TradeSide = p.Volume > 0 ? ProtoTradeSide.Buy : ProtoTradeSide.Sell, Volume = Math.Abs(p.Volume), Price = p.Price
-                    }));
+                    positions.Position.AddRange(trader.Positions.Select(ToProto));
                     return positions;
                 case ProtoClosePositionReq request:
                     var position = trader.Positions.FirstOrDefault(p => p.Id == request.PositionId);
@@ -133,12 +130,19 @@ namespace Servers
                         return wrong;
                     }
 
-                    var close = Fill(trader, new TradingOrder
-                    {
-                        Id = ++_lastId, Symbol = position.Symbol, Side = position.Volume > 0 ? ProtoTradeSide.Sell : ProtoTradeSide.Buy, Type = ProtoOrderType.Market, Volume = volume
-                    });
+                    var close = Close(trader, position, volume);
                     SendToTrader(trader, new ProtoTraderUpdateEvent { Trader = ToProto(trader) });
                     return close;
+                case ProtoAmendPositionSltpReq request:
+                    var protectedPosition = trader.Positions.FirstOrDefault(p => p.Id == request.PositionId);
+                    if (protectedPosition == null)
+                    {
+                        return Refuse("POSITION_NOT_FOUND", $"There is no open position {request.PositionId}.");
+                    }
+
+                    protectedPosition.StopLoss = request.HasStopLoss ? request.StopLoss : null;
+                    protectedPosition.TakeProfit = request.HasTakeProfit ? request.TakeProfit : null;
+                    return new ProtoAmendPositionSltpRes { Position = ToProto(protectedPosition) };
                 case ProtoCancelOrderReq request:
                     var cancelled = trader.Orders.FirstOrDefault(o => o.Id == request.OrderId);
                     if (cancelled == null)
@@ -271,7 +275,7 @@ namespace Servers
                 }
                 else if (impact == ProtoPositionImpact.Reverse)
                 {
-                    position.Price = price;
+                    (position.Price, position.StopLoss, position.TakeProfit) = (price, null, null);
                 }
             }
 
@@ -283,8 +287,8 @@ namespace Servers
 
         /// <summary>
         /// Moves each quote by a few points, sends the quotes to the links that subscribed, fills
-        /// the pending orders that the new quotes touch, and tells the accounts with positions
-        /// their new figures.
+        /// the pending orders and closes the positions whose protection the new quotes touch, and
+        /// tells the accounts with positions their new figures.
         /// </summary>
         private void Tick()
         {
@@ -312,12 +316,40 @@ namespace Servers
                         SendToTrader(trader, Fill(trader, order));
                     }
 
+                    foreach (var position in trader.Positions.Where(p => IsProtectionTouched(Symbol(p.Symbol), p)).ToArray())
+                    {
+                        SendToTrader(trader, Close(trader, position, Math.Abs(position.Volume)));
+                    }
+
                     if (trader.Positions.Count > 0)
                     {
                         SendToTrader(trader, new ProtoTraderUpdateEvent { Trader = ToProto(trader) });
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Fills a market order against the position, for the volume given.
+        /// </summary>
+        private ProtoExecutionEvent Close(Trader trader, TradingPosition position, double volume)
+        {
+            return Fill(trader, new TradingOrder
+            {
+                Id = ++_lastId, Symbol = position.Symbol, Side = position.Volume > 0 ? ProtoTradeSide.Sell : ProtoTradeSide.Buy, Type = ProtoOrderType.Market, Volume = volume
+            });
+        }
+
+        /// <summary>
+        /// A buy position closes at the bid, a sell one at the ask: its stop loss is touched at its
+        /// price or worse, its take profit at its price or better.
+        /// </summary>
+        private static bool IsProtectionTouched(TradingSymbol symbol, TradingPosition position)
+        {
+            var isBuy = position.Volume > 0;
+            var quote = isBuy ? symbol.Bid : symbol.Ask;
+            return position.StopLoss is { } stopLoss && (isBuy ? quote <= stopLoss : quote >= stopLoss)
+                || position.TakeProfit is { } takeProfit && (isBuy ? quote >= takeProfit : quote <= takeProfit);
         }
 
         /// <summary>
@@ -418,6 +450,26 @@ namespace Servers
                 DealId = deal.Id, PositionId = deal.PositionId, SymbolId = Symbol(deal.Symbol).Id, TradeSide = deal.Side, Volume = deal.Volume, ExecutionPrice = deal.Price,
                 PositionImpact = deal.Impact, ExecutionTimestamp = new DateTimeOffset(deal.Time).ToUnixTimeMilliseconds()
             };
+        }
+
+        private static ProtoPosition ToProto(TradingPosition position)
+        {
+            var proto = new ProtoPosition
+            {
+                PositionId = position.Id, SymbolName = position.Symbol, TradeSide = position.Volume > 0 ? ProtoTradeSide.Buy : ProtoTradeSide.Sell,
+                Volume = Math.Abs(position.Volume), Price = position.Price
+            };
+            if (position.StopLoss is { } stopLoss)
+            {
+                proto.StopLoss = stopLoss;
+            }
+
+            if (position.TakeProfit is { } takeProfit)
+            {
+                proto.TakeProfit = takeProfit;
+            }
+
+            return proto;
         }
 
         private static ProtoOrder ToProto(TradingOrder order)

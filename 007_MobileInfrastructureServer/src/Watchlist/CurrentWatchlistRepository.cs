@@ -62,9 +62,11 @@ namespace Mobile.Infrastructure.Server.Watchlist
             };
         }
 
+        /// <summary>
+        /// The last list stays, for a reader that was told the repository was ready just before.
+        /// </summary>
         private void OnNotReady()
         {
-            Current = null;
             IsReady = false;
         }
 

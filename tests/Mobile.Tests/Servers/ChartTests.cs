@@ -22,13 +22,17 @@ using Core.Framework.Extension.Application;
 using Core.Framework.Extension.Threading;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Alerts;
+using Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders.Modify;
 using Mobile.Droid.miriNex.Views.Blotter;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Bbsp;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Targets;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.ToolsPanel;
+using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Infrastructure.Server.Connection.CId;
+using Mobile.LocalizedStrings;
+using Mobile.Tests.Screens;
 using Mobile.Tests.Start;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.Drawings.DrawingModels.Fibonacci;
@@ -150,8 +154,11 @@ namespace Mobile.Tests.Servers
             Assert.Empty(alerts.PriceAlerts);
             Assert.Null(panel.SelectedPriceAlert);
         }
-        [Fact]
-        public void APositionOpenedByAMarketOrderIsClosedFromThePositionToolsPanel()
+        /// <summary>
+        /// Signs in and buys EURUSD; gives the position tools panel with the new position's line
+        /// tapped on the chart.
+        /// </summary>
+        private (MainActivity, ChartPositionToolsPanelView, TradingPosition, IDealHistoryRepository) OpenAPositionsTools()
         {
             var (activity, chart) = SignIn();
             var history = Resolver.Instance.Resolve<IDealHistoryRepository>();
@@ -161,6 +168,13 @@ namespace Mobile.Tests.Servers
 
             var tools = Open<ChartPositionToolsPanelView>(activity, n => n.Push(typeof(IChartPositionToolsPanelViewModel)));
             ((IChartPositionToolsPanelViewModel)tools.DataContext).PositionId = position.Id; // the chart's line tapped
+            return (activity, tools, position, history);
+        }
+
+        [Fact]
+        public void APositionOpenedByAMarketOrderIsClosedFromThePositionToolsPanel()
+        {
+            var (_, tools, position, history) = OpenAPositionsTools();
             tools.FindViewById<ImageView>(Resource.Id.imageView_close).PerformClick();
 
             var closed = StartTests.WaitFor(() => history.Deals.SingleOrDefault(d => d.PositionId == position.Id && d.PositionImpact == PositionImpact.Close));
@@ -168,6 +182,28 @@ namespace Mobile.Tests.Servers
             lock (_state)
             {
                 Assert.Empty(_state.Traders.Single(t => t.Login == 5001).Positions);
+            }
+        }
+
+        [Fact]
+        public void APositionsStopLossIsSetOnTheFormThatThePositionToolsPanelOpens()
+        {
+            var (activity, tools, position, _) = OpenAPositionsTools();
+            tools.FindViewById<ImageView>(Resource.Id.imageView_edit).PerformClick();
+
+            var form = StartTests.WaitFor(() => activity.SupportFragmentManager.Fragments.OfType<ModifyPositionView>().FirstOrDefault(f => f.View != null)?.View);
+            Assert.Equal("Buy 10000 EURUSD", StartTests.WaitFor(() => form.FindViewById<TextView>(Resource.Id.positionDescription).Text is { Length: > 0 } text ? text : null));
+            var stopLoss = form.FindViewById(Resource.Id.stopLossView);
+            ScreenHost.OnUI(() => stopLoss.FindViewById<CheckBox>(Resource.Id.protectionCheckBox).Checked = true);
+            ScreenHost.OnUI(() => stopLoss.FindViewById<NumericControl>(Resource.Id.protectionPriceControl).Text = "1.05");
+            ScreenHost.OnUI(() => form.FindViewById<Button>(Resource.Id.modifyButton).PerformClick());
+
+            var dialog = StartTests.WaitFor(() => Android.App.Dialog.Shown.OfType<Android.App.AlertDialog>().LastOrDefault(d => d.Context == activity));
+            var texts = (ViewGroup)dialog.GetButton((int)Android.Content.DialogButtonType.Positive).Parent;
+            Assert.Equal(string.Format(MobileStrings.Trading_YourRequestToSetStopLossForPositionWithId_0_WasSuccessfullyPlaced, position.Id), ((TextView)texts.GetChildAt(1)).Text);
+            lock (_state)
+            {
+                Assert.Equal(1.05, position.StopLoss);
             }
         }
 

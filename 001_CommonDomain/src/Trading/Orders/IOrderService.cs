@@ -36,5 +36,11 @@ namespace Common.Domain.Trading.Orders
         /// Closes the whole position at the market price; a refusal is told to the user.
         /// </summary>
         IServerRequest ClosePosition(long positionId, string symbolName, decimal volume);
+
+        /// <summary>
+        /// Sets the protections of a position (null takes one off); the outcome, done or refused,
+        /// is told to the user.
+        /// </summary>
+        IServerRequest ModifyPosition(long positionId, decimal? stopLoss, decimal? takeProfit, bool isStopLossChanged, bool isTakeProfitChanged);
     }
 }

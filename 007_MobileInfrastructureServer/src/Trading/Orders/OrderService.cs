@@ -124,6 +124,31 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
             return request;
         }
 
+        public IServerRequest ModifyPosition(long positionId, decimal? stopLoss, decimal? takeProfit, bool isStopLossChanged, bool isTakeProfitChanged)
+        {
+            var message = new ProtoAmendPositionSltpReq { PositionId = positionId };
+            if (stopLoss.HasValue)
+            {
+                message.StopLoss = (double)stopLoss.Value;
+            }
+
+            if (takeProfit.HasValue)
+            {
+                message.TakeProfit = (double)takeProfit.Value;
+            }
+
+            var request = _communicator.SendRequest(message);
+            var command = new ModifyPositionCommand(positionId, isStopLossChanged, isTakeProfitChanged);
+            request.Complete += answer =>
+            {
+                var refused = command.TryReadRefusal(answer);
+                _dialogService.ShowMessageBoxAsync(refused ? MobileStrings.Error : MobileStrings.Modify,
+                    refused ? command.GetErrorMessageEx(false) : command.GetExecutedMessageEx(), MobileStrings.OK, new PrivateCancellationToken());
+            };
+
+            return request;
+        }
+
         /// <summary>
         /// Tells the user the refusal of the request, in the command's words, as a failed trading
         /// result in the notification panel; an accepted request is not told.

@@ -1,4 +1,5 @@
 using System.Linq;
+using Common.Domain.Async;
 using System.Threading.Tasks;
 using Common.Domain.Connection;
 using Common.Domain.Server;
@@ -6,12 +7,14 @@ using Common.Domain.Symbols;
 using Common.Domain.Symbols.Quotes;
 using Common.Domain.Traders;
 using Common.Domain.Trading.Orders;
+using Common.Domain.Trading.Positions;
 using Core.Connection.Protobuf.Server.Common;
 using Core.Container;
 using Core.Container.Attributes;
 using Mobile.Infrastructure.Server.Symbol.Quotes;
 using Mobile.ViewModels.Apps.TradeApp.Orders.Modify;
 using Mobile.ViewModels.Chart.FullScreenChart.ToolsPanel;
+using Mobile.ViewModels.Orders.Modify.Position;
 using Mobile.ViewModels.Services.Navigation;
 using Mobile.ViewModels.Symbols.Info;
 
@@ -21,8 +24,8 @@ namespace Mobile.Infrastructure.Server.Trading.Positions
     /// The chart's order and position lines on the trading server: orders through the order
     /// service; a position is looked up in the server's position list, then doubled or reversed
     /// by a market order (the account is netted) or closed, each refusal told by the order
-    /// service. Each task completes once the server has answered. An order is edited on the
-    /// modify screen, with its symbol's quotes until the next edit.
+    /// service. Each task completes once the server has answered. An order or a position is
+    /// edited on its modify screen, with its symbol's quotes until the next edit.
     /// </summary>
     [Export(InstanceKind.Singleton, "Chart", typeof(IChartTradingLinesService))]
     public sealed class ChartTradingLinesService : IChartTradingLinesService
@@ -31,6 +34,7 @@ namespace Mobile.Infrastructure.Server.Trading.Positions
 
         private readonly IServerCommunicator _communicator;
         private readonly IFactory<IOrder, ISymbolQuotesViewModel, ModifyPendingOrderViewModel> _modifyOrderFactory;
+        private readonly IFactory<OpenPosition, ISymbolQuotesViewModel, ModifyPositionViewModel> _modifyPositionFactory;
         private readonly INavigationService _navigationService;
         private readonly IOrderRepository _orderRepository;
         private readonly IOrderService _orderService;
@@ -46,7 +50,8 @@ namespace Mobile.Infrastructure.Server.Trading.Positions
 
         public ChartTradingLinesService(IServerCommunicator communicator, IOrderService orderService, IOrderRepository orderRepository, ISymbolRepository symbolRepository,
             ISpotQuoteSubscriptionManager spotQuoteSubscriptionManager, ISpotQuoteReceiveClient spotQuoteReceiveClient, INavigationService navigationService,
-            IFactory<IOrder, ISymbolQuotesViewModel, ModifyPendingOrderViewModel> modifyOrderFactory)
+            IFactory<IOrder, ISymbolQuotesViewModel, ModifyPendingOrderViewModel> modifyOrderFactory,
+            IFactory<OpenPosition, ISymbolQuotesViewModel, ModifyPositionViewModel> modifyPositionFactory)
         {
             _communicator = communicator;
             _orderService = orderService;
@@ -55,6 +60,7 @@ namespace Mobile.Infrastructure.Server.Trading.Positions
             _spotQuoteSubscriptionManager = spotQuoteSubscriptionManager;
             _navigationService = navigationService;
             _modifyOrderFactory = modifyOrderFactory;
+            _modifyPositionFactory = modifyPositionFactory;
             spotQuoteReceiveClient.QuoteReceived += OnQuoteReceived;
         }
 
@@ -65,17 +71,10 @@ namespace Mobile.Infrastructure.Server.Trading.Positions
         public void EditOrder(long orderId)
         {
             var order = _orderRepository.Orders.FirstOrDefault(o => o.Id == orderId);
-            var symbol = _symbolRepository.Symbols.FirstOrDefault(s => s.Name == order?.SymbolName);
-            if (symbol == null)
+            if (Quote(order?.SymbolName))
             {
-                return;
+                _navigationService.Push(_modifyOrderFactory.Create(order, _quotes));
             }
-
-            _subscription?.Unsubscribe();
-            _quotes = new SymbolQuotesViewModel();
-            _quotedSymbolName = symbol.Name;
-            _subscription = _spotQuoteSubscriptionManager.SubscribeToSymbols(new[] { symbol });
-            _navigationService.Push(_modifyOrderFactory.Create(order, _quotes));
         }
 
         public Task CancelOrderAsync(long orderId)
@@ -84,10 +83,19 @@ namespace Mobile.Infrastructure.Server.Trading.Positions
         }
 
         /// <summary>
-        /// The code has no screen that edits a position's protection yet: nothing is opened.
+        /// Opens the position's protections, as the server lists them, once it has answered.
         /// </summary>
         public void EditPosition(long positionId)
         {
+            FindAsync(positionId).ContinueWith(found =>
+            {
+                if (found.Result is { } position && Quote(position.SymbolName))
+                {
+                    _navigationService.Push(_modifyPositionFactory.Create(new OpenPosition(position.PositionId, position.SymbolName, (TradeSide)position.TradeSide,
+                        (decimal)position.Volume, (decimal)position.Price, position.HasStopLoss ? (decimal)position.StopLoss : null,
+                        position.HasTakeProfit ? (decimal)position.TakeProfit : null), _quotes));
+                }
+            }, MainThread.TaskFactory.Scheduler);
         }
 
         public async Task DoublePositionAsync(long positionId)
@@ -118,6 +126,25 @@ namespace Mobile.Infrastructure.Server.Trading.Positions
         #endregion
 
         #region Methods
+
+        /// <summary>
+        /// The symbol's quotes go to a new view model until the next edit; false when the symbol
+        /// is not known.
+        /// </summary>
+        private bool Quote(string symbolName)
+        {
+            var symbol = _symbolRepository.Symbols.FirstOrDefault(s => s.Name == symbolName);
+            if (symbol == null)
+            {
+                return false;
+            }
+
+            _subscription?.Unsubscribe();
+            _quotes = new SymbolQuotesViewModel();
+            _quotedSymbolName = symbol.Name;
+            _subscription = _spotQuoteSubscriptionManager.SubscribeToSymbols(new[] { symbol });
+            return true;
+        }
 
         private void OnQuoteReceived(ISpotQuote quote)
         {

@@ -46,6 +46,8 @@ namespace Core.Connection.Protobuf.Server.Common
                 case 2128: return typeof(ProtoClosePositionReq);
                 case 2129: return typeof(ProtoSymbolTargetsReq);
                 case 2130: return typeof(ProtoSymbolTargetsRes);
+                case 2131: return typeof(ProtoAmendPositionSltpReq);
+                case 2132: return typeof(ProtoAmendPositionSltpRes);
                 default: return null;
             }
         }
