@@ -25,7 +25,6 @@ using Mobile.Infrastructure.Persistence;
 using Mobile.Infrastructure.PlatformSpecificSettings;
 using Mobile.Infrastructure.Services.UsaResidency;
 using Mobile.miriNex;
-using Mobile.ViewModels.Extensions;
 using Mobile.ViewModels.Kyc.Dialogs;
 
 namespace Mobile.Droid.miriNex
@@ -77,7 +76,6 @@ namespace Mobile.Droid.miriNex
             base.OnCreate();
 
             MainThread.TaskFactory.StartNew(MainThreadAssert.RegisterCurrentThreadAsMain).Wait();
-            PixelExtensions.PixelsPerDiu = Resources.DisplayMetrics.Density;
 
             // Installed before anything else so that a leaked activity or app fragment is reported
             // from the first screen on.
