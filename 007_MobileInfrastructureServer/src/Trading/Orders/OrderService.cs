@@ -63,13 +63,7 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
 
             var request = _communicator.SendRequest(message);
             var command = new ModifyOrderCommand(orderId, modifiedFields);
-            request.Complete += answer =>
-            {
-                var refused = command.TryReadRefusal(answer);
-                _dialogService.ShowMessageBoxAsync(refused ? MobileStrings.Error : MobileStrings.Orders,
-                    refused ? command.ServerErrorMessage : command.GetExecutedMessageEx(), MobileStrings.OK, new PrivateCancellationToken());
-            };
-
+            ShowResult(request, command, MobileStrings.Orders, command.GetExecutedMessageEx, () => command.ServerErrorMessage);
             return request;
         }
 
@@ -139,14 +133,22 @@ namespace Mobile.Infrastructure.Server.Trading.Orders
 
             var request = _communicator.SendRequest(message);
             var command = new ModifyPositionCommand(positionId, isStopLossChanged, isTakeProfitChanged);
+            ShowResult(request, command, MobileStrings.Modify, command.GetExecutedMessageEx, () => command.GetErrorMessageEx(false));
+            return request;
+        }
+
+        /// <summary>
+        /// Tells the user the outcome of the request in a message box, in the command's words: done
+        /// under the title given, or refused.
+        /// </summary>
+        private void ShowResult(IServerRequest request, TradeCommand command, string title, Func<string> executedMessage, Func<string> errorMessage)
+        {
             request.Complete += answer =>
             {
                 var refused = command.TryReadRefusal(answer);
-                _dialogService.ShowMessageBoxAsync(refused ? MobileStrings.Error : MobileStrings.Modify,
-                    refused ? command.GetErrorMessageEx(false) : command.GetExecutedMessageEx(), MobileStrings.OK, new PrivateCancellationToken());
+                _dialogService.ShowMessageBoxAsync(refused ? MobileStrings.Error : title, refused ? errorMessage() : executedMessage(), MobileStrings.OK,
+                    new PrivateCancellationToken());
             };
-
-            return request;
         }
 
         /// <summary>
