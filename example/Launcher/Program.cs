@@ -19,8 +19,9 @@ namespace Launcher
 {
     /// <summary>
     /// The host's part: creates the app and its main activity through the device's lifecycle,
-    /// prints the screen as text (each shown view: id, class, text; then the dialogs over it) and runs the typed commands
-    /// show, tap &lt;id&gt;, type &lt;id&gt; &lt;text&gt; and back until the input ends.
+    /// prints the screen as text (each shown view: id, class, text; then the notification panel, the dialogs and the
+    /// popups over it) and runs the typed commands show, tap &lt;id&gt;, type &lt;id&gt; &lt;text&gt; and back until the input ends;
+    /// &lt;id&gt;#&lt;n&gt; names the n-th shown view with that id.
     /// </summary>
     public static class Program
     {
@@ -95,18 +96,32 @@ namespace Launcher
 
         private static void Run(MainActivity activity, string[] command)
         {
-            // A dialog shown is over the screen, so its views are found first.
-            View Find(string name) => Dialog.Shown.Reverse().Select(d => FindByName(d.Content, name)).FirstOrDefault(v => v != null)
-                ?? FindByName(activity.ContentFrame, name) ?? throw new ArgumentException("No view " + name);
+            // The popups, the dialogs and the notification panel are over the screen, so their views are found first.
+            View Find(string name)
+            {
+                var parts = name.Split('#');
+                return ListPopupWindow.Shown.Reverse().Select(p => (View)p.ListView).Concat(Dialog.Shown.Reverse().Select(d => d.Content))
+                    .Append(activity.NotificationPanel).Append(activity.ContentFrame)
+                    .SelectMany(Shown).Where(v => _idNames.TryGetValue(v.Id, out var id) && id == parts[0])
+                    .ElementAtOrDefault(parts.Length > 1 ? int.Parse(parts[1]) - 1 : 0) ?? throw new ArgumentException("No view " + name);
+            }
+
             Action action = command[0] switch
             {
                 "show" => () => { },
                 "back" => activity.OnBackPressed,
-                "tap" when command.Length > 1 => () => Find(command[1]).PerformClick(),
+                "tap" when command.Length > 1 => () =>
+                {
+                    // As a touch on the device, a tap that the view does not handle goes to its parent: a row's text picks the row.
+                    for (var view = Find(command[1]); view != null && !view.PerformClick(); view = view.Parent as View)
+                    {
+                    }
+                },
                 "type" when command.Length > 1 => () =>
                 {
                     var view = Find(command[1]);
-                    var editText = view as EditText ?? (view as TextInputLayout)?.EditText ?? throw new ArgumentException(command[1] + " takes no text");
+                    // A field, or the field inside a text input layout or a control.
+                    var editText = Shown(view).OfType<EditText>().FirstOrDefault() ?? throw new ArgumentException(command[1] + " takes no text");
                     editText.Text = command.Length > 2 ? command[2] : string.Empty;
                 },
                 _ => throw new ArgumentException("Commands: show, tap <id>, type <id> <text>, back")
@@ -127,15 +142,18 @@ namespace Launcher
             }
         }
 
-        private static View FindByName(View view, string name)
+        /// <summary>
+        /// The view and the views under it, in the order printed, but for those that are not shown and everything under them.
+        /// </summary>
+        private static IEnumerable<View> Shown(View view)
         {
-            if (view.Visibility == ViewStates.Visible && _idNames.TryGetValue(view.Id, out var id) && id == name)
+            if (view.Visibility != ViewStates.Visible)
             {
-                return view;
+                return Enumerable.Empty<View>();
             }
 
             var group = view as ViewGroup;
-            return Enumerable.Range(0, group?.ChildCount ?? 0).Select(i => FindByName(group.GetChildAt(i), name)).FirstOrDefault(v => v != null);
+            return Enumerable.Range(0, group?.ChildCount ?? 0).SelectMany(i => Shown(group.GetChildAt(i))).Prepend(view);
         }
 
         private static void Print(MainActivity activity)
@@ -149,10 +167,22 @@ namespace Launcher
             _openedUrlsPrinted = Android.Content.Context.OpenedUrls.Count;
             Console.WriteLine("--- screen");
             Print(activity.ContentFrame, 0);
+            if (activity.NotificationPanel.Visibility == ViewStates.Visible)
+            {
+                Console.WriteLine("--- notifications");
+                Print(activity.NotificationPanel, 0);
+            }
+
             foreach (var dialog in Dialog.Shown)
             {
                 Console.WriteLine("--- dialog");
                 Print(dialog.Content, 0);
+            }
+
+            foreach (var popup in ListPopupWindow.Shown)
+            {
+                Console.WriteLine("--- popup");
+                Print(popup.ListView, 0);
             }
 
             if (activity.FullScreenProgressBar.Visibility == ViewStates.Visible)

@@ -1,5 +1,6 @@
 // Stand-in for the Android device and its .NET bindings: a popup list anchored to a view. Nothing is drawn; while shown, its list holds the adapter's rows.
 using System;
+using System.Collections.Generic;
 using Android.Content;
 using Android.Graphics.Drawables;
 using Android.Util;
@@ -10,6 +11,8 @@ namespace Android.Widget
     public class ListPopupWindow : Java.Lang.Object
     {
         public const int PositionPromptAbove = 0;
+
+        private static readonly List<ListPopupWindow> _shown = new List<ListPopupWindow>();
 
         private readonly Context _context;
         private BaseAdapter _adapter;
@@ -40,6 +43,11 @@ namespace Android.Widget
         public bool IsShowing { get; private set; }
 
         /// <summary>
+        /// The stand-in's record of the popups showing, oldest first, for the host to see.
+        /// </summary>
+        public static IReadOnlyList<ListPopupWindow> Shown => _shown.ToArray();
+
+        /// <summary>
         /// The list of the shown popup; null until it is first shown.
         /// </summary>
         public ListView ListView { get; private set; }
@@ -63,7 +71,11 @@ namespace Android.Widget
                 ListView.AddView(_adapter.GetView(i, null, ListView));
             }
 
-            IsShowing = true;
+            if (!IsShowing)
+            {
+                IsShowing = true;
+                _shown.Add(this);
+            }
         }
 
         public void SetSelection(int position)
@@ -79,6 +91,7 @@ namespace Android.Widget
             }
 
             IsShowing = false;
+            _shown.Remove(this);
             DismissEvent?.Invoke(this, EventArgs.Empty);
         }
     }
