@@ -49,7 +49,7 @@ namespace Mobile.Tests.Servers
         {
             Resolver.Instance.Resolve<ICIdLoginPersistenceManager>().OnAuthenticated(null);
             _hub.Dispose();
-            MainApplication.ProxyPort = 443;
+            MainApplication.ProxyPort = TestDataFolder.ProxyPort;
         }
 
         private static void OnUI(Action action) => Resolver.Instance.Resolve<IUIThreadDispatcher>().ExecuteAsync(action).Wait();

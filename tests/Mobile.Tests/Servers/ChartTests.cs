@@ -79,7 +79,7 @@ namespace Mobile.Tests.Servers
             Resolver.Instance.Resolve<ICIdLoginPersistenceManager>().OnAuthenticated(null);
             _trading.Dispose();
             _hub.Dispose();
-            MainApplication.ProxyPort = 443;
+            MainApplication.ProxyPort = TestDataFolder.ProxyPort;
         }
 
         /// <summary>

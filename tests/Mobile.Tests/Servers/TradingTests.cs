@@ -53,7 +53,7 @@ namespace Mobile.Tests.Servers
         {
             Resolver.Instance.Resolve<ICIdLoginPersistenceManager>().OnAuthenticated(null);
             _hub.Dispose();
-            MainApplication.ProxyPort = 443;
+            MainApplication.ProxyPort = TestDataFolder.ProxyPort;
         }
 
         /// <summary>

@@ -20,7 +20,17 @@ namespace Mobile.Tests.App.Configuration
             var build = (IBuildConfiguration)droid;
 
             Assert.Same(droid, DroidBuildConfiguration.Instance);
-            Assert.Equal((443, 443), (build.ServerWebSocketPort, build.CIdWebSocketPort));
+            // The ports are the host's setting, 443 on a device; the test process's own (TestDataFolder) is set back after.
+            MainApplication.ProxyPort = 443;
+            try
+            {
+                Assert.Equal((443, 443), (build.ServerWebSocketPort, build.CIdWebSocketPort));
+            }
+            finally
+            {
+                MainApplication.ProxyPort = TestDataFolder.ProxyPort;
+            }
+
             Assert.Equal((10, 10), (build.SocketConnectTimeoutInSeconds, build.SslStreamAuthenticateTimeoutInSeconds));
             Assert.Equal((TimeSpan.FromSeconds(15), TimeSpan.FromSeconds(60)), (droid.DefaultKeepAlivePeriod, droid.BackgroundActivityTimeout));
             Assert.True(build.AgreementNeedConfirm && build.MaintenanceModeEnabled && build.IsGoogleAuthEnabled);
