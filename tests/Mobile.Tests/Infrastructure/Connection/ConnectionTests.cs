@@ -137,7 +137,9 @@ namespace Mobile.Tests.Infrastructure.Connection
             var server = Task.Run(async () =>
             {
                 var (stream, _) = await Accept(listener);
-                await Task.Delay(100);
+                // A sleep, not Task.Delay: the timers' coarse clock may end a delay a little before
+                // the stopwatch has seen 100 ms.
+                System.Threading.Thread.Sleep(100);
                 Write(stream, new ProtoProxyPingRes(), null, new ProtoMessageMapper(new ProtoMessageTypesProvider(new ServerMessagesMapModule())));
             });
 
