@@ -20,13 +20,13 @@ namespace Mobile.Droid.miriNex.Converters
 			switch (value)
 			{
 				case StringPropertyKind.Number:
-					return InputTypes.ClassText;
+					return InputTypes.ClassNumber;
 				case StringPropertyKind.SingleLine:
 					return InputTypes.ClassText | InputTypes.TextFlagCapSentences;
 				case StringPropertyKind.MultiLine:
-					return InputTypes.ClassPhone;
+					return InputTypes.ClassText | InputTypes.TextFlagMultiLine | InputTypes.TextFlagCapSentences;
 				case StringPropertyKind.Email:
-					return InputTypes.TextFlagCapWords | InputTypes.TextVariationPersonName;
+					return InputTypes.ClassText | InputTypes.TextVariationEmailAddress;
 				// Any kind not listed falls back to plain text input.
 				default:
 					return InputTypes.ClassText;

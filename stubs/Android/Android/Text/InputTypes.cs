@@ -10,9 +10,11 @@ namespace Android.Text
         ClassText = 0x1,
         ClassNumber = 0x2,
         ClassPhone = 0x3,
+        TextVariationEmailAddress = 0x20,
         TextVariationPersonName = 0x60,
         TextFlagCapWords = 0x2000,
         NumberFlagDecimal = 0x2000,
-        TextFlagCapSentences = 0x4000
+        TextFlagCapSentences = 0x4000,
+        TextFlagMultiLine = 0x20000
     }
 }
