@@ -17,7 +17,7 @@ namespace Mobile.Droid.miriNex.Converters
         protected override TextDirection TypedConvert(StringPropertyKind value, object parameter)
         {
             TextDirection textDirection;
-            if (value == StringPropertyKind.Numeric)
+            if (value == StringPropertyKind.Number)
             {
                 textDirection = TextDirection.Ltr;
             }
