@@ -205,10 +205,11 @@ namespace Mobile.Droid.miriNex.Views.Chart.Drawings.Settings
                 return;
             }
 
-            // The scroll only runs when the holder's DataContext is a ColorRowParameterViewModel;
+            // The scroll only runs when the holder's DataContext is a ColorAndOpacityRowParameterViewModel;
             // for any other DataContext the sync is ignored.
-            if (DataContext is ColorRowParameterViewModel colorRowParameterViewModel)
+            if (DataContext is ColorAndOpacityRowParameterViewModel colorAndOpacityRowParameterViewModel)
             {
+                var colorRowParameterViewModel = colorAndOpacityRowParameterViewModel.ColorRowParameterViewModel;
                 var selectableColors = HorizontalItemsControl.ItemsPanel.EnumerateDirectChildren().OfType<DrawingSheetSelectableColorView>().ToArray();
                 // Falls back to the last swatch when no swatch's DataContext matches the selected
                 // colour view model. Last() throws if the panel holds no
