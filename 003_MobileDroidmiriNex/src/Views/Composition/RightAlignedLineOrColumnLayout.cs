@@ -44,6 +44,7 @@ namespace Mobile.Droid.miriNex.Views.Composition
             int heightPadding = MeasureSpec.GetSize(heightMeasureSpec) - PaddingTop - PaddingBottom;
             
             int x = PaddingLeft;
+            _lineHeight = 0;
             int y = PaddingTop;
             // Children get the available height as their limit only when the parent is AtMost;
             // otherwise they measure freely.
@@ -70,7 +71,7 @@ namespace Mobile.Droid.miriNex.Views.Composition
 
                 //Find out if the width of the line(inc. this view) has exceeded the max width
                 //if so then we need to jump to the next line
-                if (x + childWidth > widthPadding)
+                if (x - PaddingLeft + childWidth > widthPadding)
                 {
                     x = PaddingLeft; //move the left padding
                     y = y + _lineHeight;
@@ -80,23 +81,23 @@ namespace Mobile.Droid.miriNex.Views.Composition
             }
 
             // With an Unspecified or roomy AtMost height the view shrinks to its content, for
-            // example two lines of 40 below a top padding of 8 give 88.
+            // example two lines of 40 below a top padding of 8 give 88 plus the bottom padding.
             if (MeasureSpec.GetMode(heightMeasureSpec) == MeasureSpecMode.Unspecified || 
                 MeasureSpec.GetMode(heightMeasureSpec) == MeasureSpecMode.AtMost && y + _lineHeight < heightPadding)
             {
-                heightPadding = y + _lineHeight;
+                heightPadding = y + _lineHeight - PaddingTop;
             }
 
-            // The measured width is the full width minus the horizontal padding, whatever the
+            // The measured width is the full width, whatever the
             // children need.
-            SetMeasuredDimension(widthPadding, heightPadding);
+            SetMeasuredDimension(widthPadding + PaddingLeft + PaddingRight, heightPadding + PaddingTop + PaddingBottom);
         }
 
         protected override void OnLayout(bool changed, int left, int top, int right, int bottom)
         {
             // Children are placed from the right edge inward, so the first child ends up rightmost
             // on its line.
-            int width = right - PaddingRight;
+            int width = right - left - PaddingRight;
             int y = PaddingTop;
 
             for (int i = 0; i < ChildCount; i++)
@@ -109,11 +110,10 @@ namespace Mobile.Droid.miriNex.Views.Composition
                 int heightChild = child.MeasuredHeight;
 
                 int newX = width - widthChild;
-                // Compares against the left bound passed in by the parent, not against the left
-                // padding used when measuring.
-                if (newX < left)
+                // Compares against the left padding, as when measuring.
+                if (newX < PaddingLeft)
                 {
-                    width = right - PaddingRight;
+                    width = right - left - PaddingRight;
                     y = y + _lineHeight;
                 }
 
