@@ -84,6 +84,12 @@ namespace Mobile.Tests.Screens.History
 
             alert.IsEnabled = false;
             Assert.False(combo.Enabled);
+
+            // With no level chosen yet, a tap still opens the list.
+            var unset = ShowRows("MarginCallAlertItemViewHolder", typeof(MarginCallEmailAlertViewModel), new MarginCallEmailAlertViewModel("Margin call", true, true, true, levels, null))
+                .GetChildAt(0).FindViewById<ComboBox>(Resource.Id.emailNotificationsDefaultMarginLevelsComboboxView);
+            unset.PerformClick();
+            Assert.True(Popup(unset).IsShowing);
         }
     }
 }

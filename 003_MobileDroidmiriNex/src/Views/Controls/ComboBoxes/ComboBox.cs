@@ -355,6 +355,10 @@ namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
 
         private void CreateSelectedViewIfNeeded()
         {
+            // The handler is removed before being added so that it stays attached exactly once.
+            Click -= OnClick;
+            Click += OnClick;
+
             if (SelectedItem == null)
             {
                 return;
@@ -364,10 +368,6 @@ namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
 
             SelectedItemContainer.RemoveAllViews();
             SelectedItemContainer.AddView(_selectedView.Content);
-
-            // Each call adds the handler again. After several selections or attaches, one tap
-            // invokes OnClick several times. The IsShowing check stops a second Show.
-            Click += OnClick;
         }
 
         protected override void OnDetachedFromWindow()
@@ -375,7 +375,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.ComboBoxes
             InstanceLog($"{nameof(OnDetachedFromWindow)} started");
 
             // Detaching also removes the click handler and the app-state subscription.
-            // Re-attaching restores the click handler only when SelectedItem is not null.
+            // Re-attaching restores the click handler.
             ClosePopupIfShown();
 
             Click -= OnClick;
