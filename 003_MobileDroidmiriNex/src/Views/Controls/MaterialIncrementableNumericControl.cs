@@ -120,7 +120,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
         public decimal StepSize { get; set; } = 1;
         public string Hint
         {
-            get => HintTextView.Hint;
+            get => HintTextView.Text;
             set
             {
                 HintTextView.Text = value;
