@@ -108,6 +108,12 @@ namespace Mobile.Droid.miriNex.Views.Controls
         {
             _theme = theme;
 
+            // Before the first layout pass the layout hook builds the backgrounds with this theme.
+            if (TradeButton.Width == 0 || TradeButton.Height == 0)
+            {
+                return;
+            }
+
             InitializeBackground();
             UpdateBackground();
         }
