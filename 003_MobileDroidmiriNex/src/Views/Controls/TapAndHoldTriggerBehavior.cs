@@ -76,8 +76,8 @@ namespace Mobile.Droid.miriNex.Views.Controls
         }
 
         /// <summary>
-        /// Stops the timer on its first tick, so a hold fires Triggered once per press, after one
-        /// delay.
+        /// Stops the timer on its first tick, after one delay; the handler then repeats Triggered
+        /// while the view is held.
         /// </summary>
         private void OnTick()
         {
@@ -99,6 +99,7 @@ namespace Mobile.Droid.miriNex.Views.Controls
             _uiThreadDispatcher.ExecuteAsync(() => Triggered?.Invoke(), DispatcherPriority.Background,
                 _cancellationToken.PublicToken);
 #pragma warning restore
+            _handler?.PostDelayed(TriggerAndScheduleNextTrigger, (long)_delayBetweenTriggers.TotalMilliseconds);
         }
 
         private void ButtonUpTrigger(bool buttonWasHold)
@@ -149,13 +150,15 @@ namespace Mobile.Droid.miriNex.Views.Controls
         #region Dispose
 
         /// <summary>
-        /// Cancelling the token drops any queued trigger callbacks after disposal.
+        /// Removing the repeat and cancelling the token drop any queued trigger callbacks after
+        /// disposal.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing)
             {
                 _view.SetOnTouchListener(null);
+                _handler?.RemoveCallbacks(TriggerAndScheduleNextTrigger);
                 _cancellationToken.Cancel();
                 _timer.Stop();
                 _timer.Dispose();

@@ -18,6 +18,7 @@ using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.ViewModels.Settings;
 using Mobile.Infrastructure.Drawings.FibonacciRetracement;
 using Mobile.Tests.Domain;
+using Mobile.Tests.Start;
 using Mobile.ViewModels.Chart.Colors;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet;
 using Mobile.ViewModels.Chart.FullScreenChart.Sheet.DrawingDetails;
@@ -101,6 +102,20 @@ namespace Mobile.Tests.Screens.Drawings
 
             Assert.Equal(41.5, drawing.Levels[2].Percentage);
             Assert.Equal(2, _persistence.Saved.Count);
+        }
+
+        [Fact]
+        public void HoldingTheIncrementButtonKeepsRaisingTheLevel()
+        {
+            var increment = ShowLevels(PlaceRetracement(_repository), 2).FindViewById(Resource.Id.controlIncrementButton);
+            _persistence.Saved.Clear();
+
+            // Each trigger of the hold saves the raised level; one trigger alone would save once.
+            increment.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 0, 0, 0));
+            var held = StartTests.WaitFor(() => _persistence.Saved.Count >= 3 ? increment : null);
+            increment.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, 0, 0, 0));
+
+            Assert.NotNull(held);
         }
 
         [Fact]
