@@ -233,6 +233,22 @@ namespace Mobile.Droid.miriNex.Views.Controls.ViewPager
 
         private void UpdateFragments(object? sender, NotifyCollectionChangedEventArgs e)
         {
+            if (e.OldItems != null)
+            {
+                foreach (ITabViewModel tabViewModel in e.OldItems)
+                {
+                    tabViewModel.PropertyChanged -= OnPropertyChanged;
+                }
+            }
+
+            if (e.NewItems != null)
+            {
+                foreach (ITabViewModel tabViewModel in e.NewItems)
+                {
+                    tabViewModel.PropertyChanged += OnPropertyChanged;
+                }
+            }
+
             UpdateFragments();
         }
 
