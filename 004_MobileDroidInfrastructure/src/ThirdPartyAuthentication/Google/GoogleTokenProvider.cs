@@ -27,13 +27,24 @@ namespace Mobile.Droid.Infrastructure.ThirdPartyAuthentication.Google
       // interactive priority.
       _uiThreadDispatcher.ExecuteAsync(async () =>
       {
-        ThreadAssert.IsUI();
-        // The receiver is created on the UI thread and disposed only after its result has been
-        // passed to source.
-        using(var googleTokenReceiver = _googleTokenReceiverFactory.Create())
+        try
         {
-          var externalTokenResult = await googleTokenReceiver.Task;
-          source.SetResult(externalTokenResult);
+          ThreadAssert.IsUI();
+          // The receiver is created on the UI thread and disposed only after its result has been
+          // passed to source.
+          using(var googleTokenReceiver = _googleTokenReceiverFactory.Create())
+          {
+            var externalTokenResult = await googleTokenReceiver.Task;
+            source.SetResult(externalTokenResult);
+          }
+        }
+        catch (System.OperationCanceledException)
+        {
+          source.TrySetCanceled();
+        }
+        catch (System.Exception exception)
+        {
+          source.TrySetException(exception);
         }
       }, DispatcherPriority.INTERACTIVE, PublicCancellationToken.None);
       return source.Task;
