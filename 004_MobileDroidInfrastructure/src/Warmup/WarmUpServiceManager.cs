@@ -56,15 +56,22 @@ namespace Mobile.Droid.Infrastructure.Warmup
     /// </summary>
     private async void StartWarmUp()
     {
-      _logger.Info("Warming ISymbolOverviewWarmUpService started");
-      // Unwrap makes the await cover the whole async warm-up, not just its start. Lazy.Value is
-      // first read here, on the main thread.
-      await MainThread.TaskFactory.StartNew(() => _symbolOverviewWarmUpService.Value.WarmUpAsync()).Unwrap();
-      _logger.Info("Warming ISymbolOverviewWarmUpService finished");
+      try
+      {
+        _logger.Info("Warming ISymbolOverviewWarmUpService started");
+        // Unwrap makes the await cover the whole async warm-up, not just its start. Lazy.Value is
+        // first read here, on the main thread.
+        await MainThread.TaskFactory.StartNew(() => _symbolOverviewWarmUpService.Value.WarmUpAsync()).Unwrap();
+        _logger.Info("Warming ISymbolOverviewWarmUpService finished");
 
-      _logger.Info("Warming ICreateOrderViewModelWarmUpService started");
-      await MainThread.TaskFactory.StartNew(() => _createOrderViewModelWarmUpService.Value.WarmUpAsync()).Unwrap();
-      _logger.Info("Warming ICreateOrderViewModelWarmUpService finished");
+        _logger.Info("Warming ICreateOrderViewModelWarmUpService started");
+        await MainThread.TaskFactory.StartNew(() => _createOrderViewModelWarmUpService.Value.WarmUpAsync()).Unwrap();
+        _logger.Info("Warming ICreateOrderViewModelWarmUpService finished");
+      }
+      catch (Exception ex)
+      {
+        _logger.Error($"Warm-up failed: {ex}");
+      }
     }
 
     /// <summary>
