@@ -36,9 +36,15 @@ namespace Mobile.Infrastructure.Server.Trading
         public IPromise<GetEntityResult<TDomain>> GetEntity(long entityId)
         {
             // A cache hit returns an already completed promise and sends no request.
-            if (Contains(entityId))
+            TDomain cached;
+            bool found;
+            lock (_lockObject)
             {
-                return Promise.WithResult(new GetEntityResult<TDomain>(true, _domainObjects[entityId]));
+                found = _domainObjects.TryGetValue(entityId, out cached);
+            }
+            if (found)
+            {
+                return Promise.WithResult(new GetEntityResult<TDomain>(true, cached));
             }
             var resultAction = new Promise<GetEntityResult<TDomain>>();
             // A failed request or failed translation is not cached, so the next call for the same
@@ -108,7 +114,10 @@ namespace Mobile.Infrastructure.Server.Trading
 
         private bool Contains(long orderId)
         {
-            return _domainObjects.ContainsKey(orderId);
+            lock (_lockObject)
+            {
+                return _domainObjects.ContainsKey(orderId);
+            }
         }
     }
 }
