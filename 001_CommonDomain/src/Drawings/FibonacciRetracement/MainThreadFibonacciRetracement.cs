@@ -29,8 +29,7 @@ namespace Common.Domain.Drawings.FibonacciRetracement
                 .ToArray();
             Levels = CreateLevels();
             LevelsUpdated?.Invoke(this);
-            // Mended: the new levels were never saved, because the repository saves on settings
-            // changes only.
+            // The repository saves on settings changes only; raising one saves the new levels.
             RaiseSettingsChanged();
         }
 

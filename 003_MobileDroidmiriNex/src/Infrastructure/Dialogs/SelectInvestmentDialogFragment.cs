@@ -37,7 +37,6 @@ namespace Mobile.Droid.miriNex.Infrastructure.Dialogs
             
             // The holder creator must be set before binding the items source so that rows created
             // for the brokers list use this holder type.
-            // Mended: the holder was named ...BrokersListItemHolder here; its class is ...AccountsListItemHolder.
             BrokersList.SetViewHolderCreator((itemView, context) => new SelectInvestmentDialogFragmentAccountsListItemHolder(itemView, context));
 
             bindingSet.BindItemsSource(BrokersList, vm => vm.Brokers);

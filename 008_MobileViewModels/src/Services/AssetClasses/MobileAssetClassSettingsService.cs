@@ -76,8 +76,6 @@ namespace Mobile.ViewModels.Services.AssetClasses
             // Settings are rebuilt on next request against the asset classes the repository now
             // provides.
             _assetClassSettings.Clear();
-
-            // Mended: Updated was declared for the settings screen but never raised.
             Updated?.Invoke();
         }
 

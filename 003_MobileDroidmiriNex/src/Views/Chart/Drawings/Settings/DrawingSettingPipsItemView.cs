@@ -25,7 +25,6 @@ namespace Mobile.Droid.miriNex.Views.Chart.Drawings.Settings
         protected override void CreateBindings(View view, Core.Binding.BindingContext.MvxFluentBindingDescriptionSet<BaseRecyclerViewHolder<PipsParameterViewModel>, PipsParameterViewModel> bindingSet)
         {
             base.CreateBindings(view, bindingSet);
-            // Mended: the mode was passed as "bindingMode:", a name BindProperty does not have.
             // MaxDigitsAfterDot is bound before Value, so the first value pushed into the control
             // is shown with the right number of decimals.
             bindingSet.BindOneWay(MaterialIncrementableNumericControl, (v, value) => v.MaxDigitsAfterDot = value, vm => vm.MaxDigitsAfterDot)

@@ -50,7 +50,6 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet
         /// InflatePriority4 ranks this view relative to others that inflate through the same base
         /// view.
         /// </summary>
-        // Mended: InflatePriority4 is named Fourth in the enum.
         public override InflatePriority InflatePriority => InflatePriority.Fourth;
         #endregion
 

@@ -7,7 +7,7 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Chart.PriceAlerts;
-// Mended: the base takes the fluent binding set; BindingSet names it for this view.
+// The base takes the fluent binding set; BindingSet names it for this view.
 using BindingSet = Core.Binding.BindingContext.MvxFluentBindingDescriptionSet<Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.ChartEditPriceAlertSheetView, Mobile.ViewModels.Chart.PriceAlerts.IChartEditPriceAlertSheetViewModel>;
 
 namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet {

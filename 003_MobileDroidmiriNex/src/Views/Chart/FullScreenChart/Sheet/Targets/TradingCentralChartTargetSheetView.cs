@@ -1,5 +1,5 @@
 using Core.Binding;
-using BindingContext = Core.Binding.BindingContext; // Mended: the bare BindingContext below names this namespace.
+using BindingContext = Core.Binding.BindingContext; // The bare BindingContext below names this namespace.
 using Core.Framework.Extension.System;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
