@@ -88,8 +88,8 @@ public class TargetTradeView : BindableConstraintView<TargetTradeView, TargetTra
         bindingSet.BindSingleClickAndEnability(SellButton, vm => vm.SellSingleTapCommand);
         bindingSet.BindDoubleClick(SellButton, vm => vm.SellDoubleTapCommand);
         // IsRising picks which one of the two trade buttons is shown: true or null hides Sell,
-        // false shows it. Buy below uses the mirrored converter, so at any moment exactly one
-        // button is visible, and null always leaves Buy showing.
+        // false shows it. Buy below uses the mirrored converter, so true or false shows exactly one
+        // button; null, which only stands before the view model is activated, shows neither.
         bindingSet.BindVisibility(SellButton, vm => vm.IsRising, TrueOrNullToInVisibleFalseToVisibleConverter.Instance);
         // Both buttons receive the same tap mode so single and double tap behave alike on either
         // side.
