@@ -18,7 +18,7 @@ namespace Mobile.Droid.miriNex.Converters
         /// </summary>
         private static readonly Dictionary<MenuIconType, int> _imageResourceIdByMenuIconType = new Dictionary<MenuIconType, int>
         {
-            // TrashBin (the delete-account item's icon) had no entry, so its binding threw; mended.
+            // TrashBin is the delete-account item's icon.
             { MenuIconType.TrashBin, Resource.Drawable.ic_trash_bin },
             // Menu Icons
             { MenuIconType.MenuItem_Account, Resource.Drawable.ic_account_setings },

@@ -180,10 +180,9 @@ namespace Mobile.Droid.miriNex.Extensions
         {
             // Quick repeated clicks are filtered by the target binding before the command is
             // executed.
-            var b = set.Bind(target)
-                .ForTargetBindingFactory(v => new SkipQuickClickCommandAndEnabilityBinding(v));
-
-            b = b.To(sourceCommand);
+            _ = set.Bind(target)
+                .ForTargetBindingFactory(v => new SkipQuickClickCommandAndEnabilityBinding(v))
+                .To(sourceCommand);
 
             return set;
         }
@@ -206,10 +205,9 @@ namespace Mobile.Droid.miriNex.Extensions
             where TOwningTarget : class, IMvxBindingContextOwner
             where TChildTarget : View
         {
-            var b = set.Bind(target)
-                .ForTargetBindingFactory(v => new MvxViewLongClickBinding(v));
-
-            b = b.To(sourceCommand);
+            _ = set.Bind(target)
+                .ForTargetBindingFactory(v => new MvxViewLongClickBinding(v))
+                .To(sourceCommand);
 
             return set;
         }

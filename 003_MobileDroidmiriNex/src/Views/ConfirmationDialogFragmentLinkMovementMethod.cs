@@ -57,7 +57,7 @@ namespace Mobile.Droid.miriNex.Views
                 : null;
         }
 
-        static void HandleUrlSpan(View view, ISpannable d, MotionEventActions? motionEventActions, URLSpan urlSpan)
+        static void HandleUrlSpan(View view, ISpannable spannable, MotionEventActions? motionEventActions, URLSpan urlSpan)
         {
             // Down is consumed but only Up acts, so a press-release pair opens the link once.
             if (motionEventActions != MotionEventActions.Up ||

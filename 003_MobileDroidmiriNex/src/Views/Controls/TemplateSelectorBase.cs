@@ -49,9 +49,8 @@ namespace Mobile.Droid.miriNex.Views.Controls
         protected virtual TViewKind GetItemKind(object item)
         {
             var dataType = item.GetType();
-            foreach (var (key, value) in DataContextToViewKindDictionary)
+            foreach (var (sourceType, value) in DataContextToViewKindDictionary)
             {
-                var sourceType = key;
                 if (sourceType.IsAssignableFrom(dataType))
                 {
                     return value;

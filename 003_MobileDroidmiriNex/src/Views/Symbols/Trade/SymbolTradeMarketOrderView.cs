@@ -1,7 +1,7 @@
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
-using Core.Binding.BindingContext; // The binding set's namespace was not imported (mended).
+using Core.Binding.BindingContext;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;

@@ -16,7 +16,7 @@ using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.miriNex.Views.Controls.SizeControl;
 using Mobile.Droid.miriNex.Views.Extensions;
-using Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders; // Named Views.Orders, a namespace that does not exist (mended).
+using Mobile.Droid.miriNex.Views.Apps.TradeApp.Orders;
 using Mobile.Droid.Infrastructure.Views;
 using Mobile.LocalizedStrings;
 using Mobile.ViewModels.Chart.Colors;
@@ -187,8 +187,8 @@ namespace Mobile.Droid.miriNex.Views.Symbols.Trade
             base.Localize();
             BidTextLabelView.Text = MobileStrings.Bid + ": ";
             AskLabelTextView.Text = MobileStrings.Ask + ": ";
-            ((MaterialButton)BuyButton).Text = MobileStrings.Buy;
-            ((MaterialButton)SellButton).Text = MobileStrings.Sell;
+            BuyButton.Text = MobileStrings.Buy;
+            SellButton.Text = MobileStrings.Sell;
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ using Core.Binding.BindingContext;
 using Core.Framework.Extension.System;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Converters;
-using Mobile.Droid.miriNex.Converters.Symbols; // The tab colour combiner's namespace was not imported (mended).
+using Mobile.Droid.miriNex.Converters.Symbols;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;
 using Mobile.Droid.Infrastructure.Views;

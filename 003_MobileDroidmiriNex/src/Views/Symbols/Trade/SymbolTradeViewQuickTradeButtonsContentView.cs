@@ -4,7 +4,7 @@ using Android.Util;
 using Android.Views;
 using Core.Binding.BindingContext;
 using Core.Framework.Extension.Application.Instrumentation.Log;
-using Core.Framework.Extension.Exceptions; // Named Extension.Framework.Exceptions, a namespace that does not exist (mended).
+using Core.Framework.Extension.Exceptions;
 using JetBrains.Annotations;
 using Mobile.Droid.miriNex.Extensions;
 using Mobile.Droid.miriNex.Views.Controls;

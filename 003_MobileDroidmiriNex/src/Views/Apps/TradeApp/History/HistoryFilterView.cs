@@ -86,10 +86,10 @@ namespace Mobile.Droid.miriNex.Views.Apps.TradeApp.History
         private TextInputLayout ToMaterialDateButton => FindViewById<TextInputLayout>(Resource.Id.historyFilter_to_textInputLayout);
         private Button ResetDefaultButton => FindViewById<Button>(Resource.Id.historyFilter_resetDefault_button);
         /// <summary>
-        /// The cast goes through object because EditText is typed as the base class; this yields
-        /// null when the layout is missing.
+        /// EditText is typed as the base class, so it is cast down; this yields null when the
+        /// layout is missing.
         /// </summary>
-        private MaterialDateInputEditText? DateFromEditText => (MaterialDateInputEditText?)(object?)FromMaterialDateButton?.EditText;
-        private MaterialDateInputEditText? DateToEditText => (MaterialDateInputEditText?)(object?)ToMaterialDateButton?.EditText;
+        private MaterialDateInputEditText? DateFromEditText => (MaterialDateInputEditText?)FromMaterialDateButton?.EditText;
+        private MaterialDateInputEditText? DateToEditText => (MaterialDateInputEditText?)ToMaterialDateButton?.EditText;
     }
 }

@@ -114,7 +114,7 @@ namespace Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Drawings
 					NullToGoneNotNullToVisibleConverter.Instance)
 				.BindOneWay(
 					TextEdit,
-					(view, value) => ((TextView) view.EditText).SetTextColor(value.ToAndroidColor()),
+					(view, value) => view.EditText.SetTextColor(value.ToAndroidColor()),
 					vm => vm.MainThreadChartColorsViewModel.Configuration.MenuLabelForeground_QuarterTransparent)
 				.BindTextWithValidationInSpecificViewModel(
 					TextEdit,
