@@ -28,7 +28,7 @@ namespace Common.Domain.Promises
             _cancellationToken = cancellationToken ?? CancellationToken.None;
         }
 
-        public Promise(IPublicCancellationToken publicCancellationToken) : this((CancellationToken?)publicCancellationToken.SystemThreadingToken)
+        public Promise(IPublicCancellationToken publicCancellationToken) : this(publicCancellationToken.SystemThreadingToken)
         {
         }
 

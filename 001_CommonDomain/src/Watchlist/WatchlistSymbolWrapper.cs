@@ -37,8 +37,7 @@ namespace Common.Domain.Watchlist
             _symbolName = memento.SymbolName;
             _symbolRepository.IsReadyChanged += OnSymbolRepositoryReadyChanged;
 
-            var cachedSymbol = _watchlistSymbolItemFactory.CreateCachedSymbol(memento);
-            _watchlistSymbolItem = cachedSymbol;
+            _watchlistSymbolItem = _watchlistSymbolItemFactory.CreateCachedSymbol(memento);
 
             // Runs the handler once here, in case the repository is already ready, since no ready
             // change would then arrive. It is subscribed first so a change that comes later is not

@@ -20,8 +20,7 @@ namespace Mobile.Droid.Infrastructure.Views
     public IBindingBehavior Create<TView, TViewModel>(TView view)
       where TView : class, IBindable<TViewModel>
     {
-      var behavior = new BindingBehavior<TView, TViewModel>(_viewActionScheduler, _bindingSetFactory, view);
-      return behavior;
+      return new BindingBehavior<TView, TViewModel>(_viewActionScheduler, _bindingSetFactory, view);
     }
   }
 }

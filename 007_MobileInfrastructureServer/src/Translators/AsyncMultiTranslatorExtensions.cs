@@ -19,12 +19,10 @@ namespace Mobile.Infrastructure.Server.Translators
             translator.ToDomain(proto.AsArray()).OnSuccess(r =>
             {
                 // Single throws if the translator returns zero items or more than one.
-                var result = new TranslatedItemResult<TDomain>(true, r.Items.Single());
-                resultPromise.RaiseCompleted(result);
+                resultPromise.RaiseCompleted(new TranslatedItemResult<TDomain>(true, r.Items.Single()));
             }).OnFailure(r =>
             {
-                var result = new TranslatedItemResult<TDomain>(false, default(TDomain));
-                resultPromise.RaiseCompleted(result);
+                resultPromise.RaiseCompleted(new TranslatedItemResult<TDomain>(false, default(TDomain)));
             });
             return resultPromise;
         }

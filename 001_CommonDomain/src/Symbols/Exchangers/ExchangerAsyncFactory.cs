@@ -103,7 +103,7 @@ namespace Common.Domain.Symbols.Exchangers
             }
 
             // A single step is returned as is. An empty list gives a chain with no steps.
-            return exchangers.Count == 1 ? exchangers.Single() : (IAssetExchanger)new ChainedAssetExchanger(exchangers);
+            return exchangers.Count == 1 ? exchangers.Single() : new ChainedAssetExchanger(exchangers);
         }
 
         private void LogAssetIsObsolete()

@@ -76,9 +76,7 @@ namespace Mobile.Droid.Infrastructure.Chat.Attachments
                 return default;
             }
 
-            var content = await _mediaStoreDownloadsCollectionService.GetContent(fileUri);
-            
-            return content;
+            return await _mediaStoreDownloadsCollectionService.GetContent(fileUri);
         }
 
         /// <summary>

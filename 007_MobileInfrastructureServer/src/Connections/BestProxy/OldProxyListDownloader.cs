@@ -40,8 +40,7 @@ namespace Mobile.Infrastructure.Server.Connections.BestProxy
                         var result = task.Result;
                         // The raw body is logged before parsing, so a parse failure still leaves
                         // the received text in the log.
-                        var logMessage = "Received proxy list response: \n" + result + ".";
-                        _logger.Info(logMessage);
+                        _logger.Info("Received proxy list response: \n" + result + ".");
 
                         return _proxyCloudConfigurationParser.Parse(result);
                     },

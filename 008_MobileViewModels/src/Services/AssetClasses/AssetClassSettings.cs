@@ -50,14 +50,12 @@ namespace Mobile.ViewModels.Services.AssetClasses
             {
                 // With no stored entry, the default is Lots when the asset class trades in lots,
                 // otherwise StakesAndMargin.
-                var tradingMode = _assetsSettingsMemento.AssetClasses.GetOrCreateItem(_assetClass.Id, id => new TradingModeMemento()
+                return _assetsSettingsMemento.AssetClasses.GetOrCreateItem(_assetClass.Id, id => new TradingModeMemento()
                 {
                     AssetClassTradingMode = _assetClass.TradeInLots ?
                         AssetClass.AssetClassTradingMode.Lots :
                         AssetClass.AssetClassTradingMode.StakesAndMargin
                 }).AssetClassTradingMode;
-
-                return tradingMode;
             }
 
             set

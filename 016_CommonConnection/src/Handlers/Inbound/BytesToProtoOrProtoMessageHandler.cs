@@ -58,7 +58,7 @@ namespace Common.Connection.Handlers.Inbound
             }
 
             var cmdId = string.IsNullOrEmpty(protoMessage.ClientMsgId) ? null : protoMessage.ClientMsgId;
-            next(new ReceivedResponseOrEventPipelineMessage((object) payload ?? protoMessage, cmdId));
+            next(new ReceivedResponseOrEventPipelineMessage(payload ?? protoMessage, cmdId));
         }
     }
 }

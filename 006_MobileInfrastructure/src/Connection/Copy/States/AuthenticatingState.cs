@@ -46,16 +46,16 @@ namespace Mobile.Infrastructure.Connection.Copy.States
 
         private void OnAuthenticationFailed(PromiseResultWithResponse response)
         {
-            // The failure result is cast to ServerResult to read its error, which
-            // ConnectFailedState then hands to the caller through the promise.
-            Transition.MoveToConnectFailedState(_loginWithTokenContext, ((ServerResult) response).Error);
+            // The failure's error goes to ConnectFailedState, which hands it to the caller through
+            // the promise.
+            Transition.MoveToConnectFailedState(_loginWithTokenContext, response.Error);
         }
 
         private void OnAuthenticated(PromiseResultWithResponse obj)
         {
             // The profile must be stored on the context before the transition, because
             // AuthenticatedState reads it when completing the promise.
-            var protoProfile = ((IProtoCHAuthCtidRes) (object) obj.Response).Profile;
+            var protoProfile = ((IProtoCHAuthCtidRes) obj.Response).Profile;
             var profile = _userProfileTranslator.ToDomain(protoProfile);
             _loginWithTokenContext.Profile = profile;
             Transition.MoveToAuthenticatedState(_loginWithTokenContext);

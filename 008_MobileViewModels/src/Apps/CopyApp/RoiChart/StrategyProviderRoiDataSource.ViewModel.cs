@@ -160,8 +160,7 @@ namespace Mobile.ViewModels.Apps.CopyApp.RoiChart
                 return GetDefaultRoiWithValue();
             }
 
-            var roi = rois.Single();
-            var roiValue = roi.RoiValueInPercent;
+            var roiValue = rois.Single().RoiValueInPercent;
             var localNow = _localTimeService.LocalNow;
             var startTime = _userTimeService.UtcToUserTime(_strategyProvider.Details?.CreationUtcTime) ?? localNow.Date.Subtract(StrategyRoiPeriod.ToTimeSpan());
 

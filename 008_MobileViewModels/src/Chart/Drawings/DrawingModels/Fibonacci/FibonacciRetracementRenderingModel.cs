@@ -25,10 +25,10 @@ namespace Mobile.ViewModels.Chart.Drawings.DrawingModels.Fibonacci
         public bool IsLocked { get; set; }
 
         /// <summary>
-        /// The reported bounds are the line's boundary passed through IncreaseWidth(3), not the raw
-        /// line bounds.
+        /// The reported bounds are the line's boundary passed through IncreaseWidth(WidthRation), not
+        /// the raw line bounds.
         /// </summary>
-        public Bounds Boundary => PivotLineModel.LineShape.Boundary.IncreaseWidth(3);
+        public Bounds Boundary => PivotLineModel.LineShape.Boundary.IncreaseWidth(FibonacciRetracementConstants.WidthRation);
 
         public UIThreadDrawingType DrawingType { get; } = UIThreadDrawingType.FibonacciRetracement;
 
