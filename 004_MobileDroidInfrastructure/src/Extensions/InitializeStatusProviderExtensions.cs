@@ -31,11 +31,11 @@ namespace Mobile.Droid.Infrastructure.Extensions
             await initializedStatusProvider.Initialized;
             _logger.Info($"End waiting for initialization of {initializedStatusProvider.GetType().Name}");
 
-            var thread = Resolver.Instance.Resolve<IMainThreadDispatcher>();
+            var mainThreadDispatcher = Resolver.Instance.Resolve<IMainThreadDispatcher>();
 
             try
             {
-                await thread.ExecuteAsync(action,
+                await mainThreadDispatcher.ExecuteAsync(action,
                     DispatcherPriority.Normal,
                     cancellationToken);
             }

@@ -112,11 +112,11 @@ namespace Mobile.Infrastructure.Server.Trading
             }
         }
 
-        private bool Contains(long orderId)
+        private bool Contains(long entityId)
         {
             lock (_lockObject)
             {
-                return _domainObjects.ContainsKey(orderId);
+                return _domainObjects.ContainsKey(entityId);
             }
         }
     }

@@ -24,7 +24,7 @@ namespace Mobile.Infrastructure.Server.Connections.BestProxy.Measure
     public class ProxyLatencyMeasureConnection : IProxyLatencyMeasureConnection
     {
         private readonly ConnectionEndPoint _connectionEndPoint;
-        private readonly IFinalInboundHandler _intermediateHandler;
+        private readonly IFinalInboundHandler _finalHandler;
         private readonly IPipeline _pipeline;
         private readonly IStopwatch _stopwatch;
         private readonly ISynchronizationEvent _synchronizationEvent;
@@ -49,15 +49,15 @@ namespace Mobile.Infrastructure.Server.Connections.BestProxy.Measure
             _stopwatch = stopwatchFactory.Create();
             _synchronizationEvent = synchronizationEventFactory.CreateManualResetEvent();
 
-            _intermediateHandler = finalInboundStreamHandlerFactory.Create();
+            _finalHandler = finalInboundStreamHandlerFactory.Create();
             // All three handlers signal the same event; a failure also stores the message so the
             // waiter can tell it from success.
-            _intermediateHandler.On<ConnectedMessage>().Received += OnConnectedMessageReceived;
-            _intermediateHandler.On<PipelineFailureMessage>().Received += OnPipelineFailureMessageReceived;
-            _intermediateHandler.On<ReceivedResponseOrEventPipelineMessage>().Received += OnPipelineMessageReceived;
+            _finalHandler.On<ConnectedMessage>().Received += OnConnectedMessageReceived;
+            _finalHandler.On<PipelineFailureMessage>().Received += OnPipelineFailureMessageReceived;
+            _finalHandler.On<ReceivedResponseOrEventPipelineMessage>().Received += OnPipelineMessageReceived;
 
             var loggerFactory = LoggerFactory.GetLoggerFactory("ProxyLatencyMeasureConnection");
-            _pipeline = pipelineFactory.Create(_intermediateHandler, loggerFactory);
+            _pipeline = pipelineFactory.Create(_finalHandler, loggerFactory);
         }
 
         public void Connect()
@@ -82,7 +82,7 @@ namespace Mobile.Infrastructure.Server.Connections.BestProxy.Measure
             return _stopwatch.Elapsed;
         }
 
-        private void OnPipelineMessageReceived(ReceivedResponseOrEventPipelineMessage orEventPipelineMessage)
+        private void OnPipelineMessageReceived(ReceivedResponseOrEventPipelineMessage message)
         {
             // Each handler takes this lock and checks IsDisposed, so a message arriving after
             // Dispose is dropped instead of touching a disposed event.
@@ -94,7 +94,7 @@ namespace Mobile.Infrastructure.Server.Connections.BestProxy.Measure
                 }
 
                 // Only a ping response signals; other responses and events are ignored.
-                var pingRes = orEventPipelineMessage.ResponseOrEvent as ProtoProxyPingRes;
+                var pingRes = message.ResponseOrEvent as ProtoProxyPingRes;
                 if (pingRes != null)
                 {
                     _synchronizationEvent.Set();
@@ -161,9 +161,9 @@ namespace Mobile.Infrastructure.Server.Connections.BestProxy.Measure
         {
             // Handlers are detached before disconnecting, and the event is disposed under the
             // handlers' lock, so a late message cannot set it.
-            _intermediateHandler.On<ConnectedMessage>().Received -= OnConnectedMessageReceived;
-            _intermediateHandler.On<PipelineFailureMessage>().Received -= OnPipelineFailureMessageReceived;
-            _intermediateHandler.On<ReceivedResponseOrEventPipelineMessage>().Received -= OnPipelineMessageReceived;
+            _finalHandler.On<ConnectedMessage>().Received -= OnConnectedMessageReceived;
+            _finalHandler.On<PipelineFailureMessage>().Received -= OnPipelineFailureMessageReceived;
+            _finalHandler.On<ReceivedResponseOrEventPipelineMessage>().Received -= OnPipelineMessageReceived;
 
             _pipeline.SendOutboundStream(new DisconnectMessage());
             lock(_synchronizationEvent)
