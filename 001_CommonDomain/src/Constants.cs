@@ -69,7 +69,7 @@ namespace Common.Domain
         public static readonly decimal DefaultSlippageInPips = 5m;
 
         /// <summary>
-        /// PROTP-25705, This value is used to set the default PIPs value for protection, depending on the symbol price.
+        /// This value is used to set the default PIPs value for protection, depending on the symbol price.
         /// </summary>
         public const int OffsetForDefaultValuePips = 10;
 

@@ -1,7 +1,7 @@
 namespace Common.Domain.Connection
 {
     /// <summary>
-    /// A broker's own proxy list, from before the shared list. No build fills one any more.
+    /// A broker's own proxy list; no build fills one.
     /// </summary>
     public sealed class BrokerProxyConfiguration
     {

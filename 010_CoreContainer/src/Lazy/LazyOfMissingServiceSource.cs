@@ -9,9 +9,9 @@ using Autofac.Core;
 namespace Core.Container.Lazy
 {
     /// <summary>
-    /// Gives a <see cref="Lazy{T}"/> of a service that nothing registers (a step not in the build),
+    /// Gives a <see cref="Lazy{T}"/> of a service that nothing registers (a part of the app left out of this build),
     /// so that its consumer is built; reading its value fails as resolving the service would.
-    /// A registered service's Lazy comes from the underlying container as before.
+    /// A registered service's Lazy comes from Autofac's own Lazy support.
     /// </summary>
     internal sealed class LazyOfMissingServiceSource : IRegistrationSource
     {

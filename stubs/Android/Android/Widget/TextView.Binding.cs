@@ -9,7 +9,7 @@ namespace Android.Widget
         /// <summary>
         /// The colour of the text, as ARGB.
         /// </summary>
-        public int CurrentTextColor { get; private set; } = unchecked((int)0xFF000000);
+        public int CurrentTextColor { get; private set; } = Color.Black.ToArgb();
 
         public IMovementMethod MovementMethod { get; set; }
 

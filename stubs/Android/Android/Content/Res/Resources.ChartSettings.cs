@@ -8,7 +8,7 @@ namespace Android.Content.Res
     {
         private static readonly Dictionary<int, Color> _platformColors = new Dictionary<int, Color>
         {
-            { Android.Resource.Color.Black, new Color(unchecked((int)0xFF000000)) }
+            { Android.Resource.Color.Black, Color.Black }
         };
     }
 }
