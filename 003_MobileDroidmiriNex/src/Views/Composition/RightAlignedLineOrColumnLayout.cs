@@ -88,8 +88,7 @@ namespace Mobile.Droid.miriNex.Views.Composition
                 heightPadding = y + _lineHeight - PaddingTop;
             }
 
-            // The measured width is the full width, whatever the
-            // children need.
+            // The measured width is the full width, whatever the children need.
             SetMeasuredDimension(widthPadding + PaddingLeft + PaddingRight, heightPadding + PaddingTop + PaddingBottom);
         }
 
