@@ -11,10 +11,7 @@ namespace Mobile.ViewModels.Dialogs.ColorPicker.Standard
     {
         StandardColorPickerViewModel StandardColorPickerViewModel { get; }
 
-        /// <summary>
-        /// Shared name of the pages' switch: on this page it goes over to the custom picker.
-        /// </summary>
-        IMobileCommand SwitchToStandardColorPickerCommand { get; }
+        IMobileCommand SwitchToCustomColorPickerCommand { get; }
 
         IMobileCommand CancelCommand { get; }
 

@@ -29,7 +29,7 @@ namespace Mobile.ViewModels.Dialogs.ColorPicker.Standard
             StandardColorPickerViewModel = new StandardColorPickerViewModel(currentColor);
             ApplyCommand = new MobileRelayCommand(Apply, null, true);
             CancelCommand = new MobileRelayCommand(() => _navigationService.Close(this), null, true);
-            SwitchToStandardColorPickerCommand = new MobileRelayCommand(SwitchToCustom, null, true);
+            SwitchToCustomColorPickerCommand = new MobileRelayCommand(SwitchToCustom, null, true);
         }
 
         #region Properties
@@ -38,7 +38,7 @@ namespace Mobile.ViewModels.Dialogs.ColorPicker.Standard
 
         public StandardColorPickerViewModel StandardColorPickerViewModel { get; }
 
-        public IMobileCommand SwitchToStandardColorPickerCommand { get; }
+        public IMobileCommand SwitchToCustomColorPickerCommand { get; }
 
         public IMobileCommand CancelCommand { get; }
 
@@ -67,7 +67,7 @@ namespace Mobile.ViewModels.Dialogs.ColorPicker.Standard
         {
             ApplyCommand.Dispose();
             CancelCommand.Dispose();
-            SwitchToStandardColorPickerCommand.Dispose();
+            SwitchToCustomColorPickerCommand.Dispose();
         }
     }
 }

@@ -64,7 +64,7 @@ namespace Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Standard
                 .BindDataContext(Color55, model => model.StandardColorPickerViewModel.RowViewModel5.ColorViewModel5)
 
 
-                .BindClick(SwitchButton, vm => vm.SwitchToStandardColorPickerCommand)
+                .BindClick(SwitchButton, vm => vm.SwitchToCustomColorPickerCommand)
                 .BindClick(CancelButton, vm => vm.CancelCommand)
                 .BindClick(ApplyButton, vm => vm.ApplyCommand)
                 ;
