@@ -72,20 +72,6 @@ namespace Mobile.Tests.Screens.Drawings
         }
 
         [Fact]
-        public void TheStandardPickersCustomButtonSwitchesToTheCustomPicker()
-        {
-            var switched = false;
-            var view = Show(new StandardColorPickerDialogView
-            {
-                DataContext = new StandardColorPickerPageViewModel(Navigation, Color.FromArgb(255, 255, 255, 255), c => { }, () => switched = true)
-            });
-
-            view.FindViewById(2131233430).PerformClick();
-
-            Assert.True(switched);
-        }
-
-        [Fact]
         public void TouchingTheHueScaleAndTheAreaPicksACustomColour()
         {
             Color? applied = null;

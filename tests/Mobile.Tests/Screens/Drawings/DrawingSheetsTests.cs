@@ -8,6 +8,7 @@ using Core.Framework.Extension.System;
 using Mobile.Droid.miriNex;
 using Mobile.Droid.miriNex.Views.Chart.FullScreenChart.Sheet.Drawings;
 using Mobile.Droid.miriNex.Views.Controls;
+using Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Custom;
 using Mobile.Droid.miriNex.Views.Controls.Dialog.ColorPicker.Standard;
 using Mobile.Droid.miriNex.Views.Main;
 using Mobile.Droid.ViewModels.Settings;
@@ -87,6 +88,16 @@ namespace Mobile.Tests.Screens.Drawings
 
             Assert.Equal(before, _drawing.Color);
             Assert.Empty(_persistence.Saved);
+        }
+
+        [Fact]
+        public void ThePickersCustomButtonSwitchesToTheCustomPicker()
+        {
+            var picker = TapColour();
+            ScreenHost.OnUI(() => picker.View.FindViewById(2131233430).PerformClick());
+            ScreenHost.OnUI(() => { });
+
+            Assert.NotNull(_activity.SupportFragmentManager.FindFragmentByTag(nameof(CustomColorPickerDialogView)));
         }
 
         [Fact]
